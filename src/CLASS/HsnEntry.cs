@@ -1,0 +1,65 @@
+using Newtonsoft.Json;
+
+namespace POS.CLASS
+{
+    /// <summary>
+    /// Quantity and rate are decimals here. HsnEntryFormatted holds both as ints, so fractional
+    /// parts cannot carry over.
+    /// </summary>
+    public class HSNEntry
+    {
+        public string hsn_sc { get; set; }    // HSN Code
+        public decimal txval { get; set; }    // Taxable Value
+        public decimal iamt { get; set; }     // IGST
+        public decimal camt { get; set; }     // CGST
+        public decimal samt { get; set; }     // SGST
+        public decimal csamt { get; set; }    // Cess
+
+        public string desc { get; set; }      // Description
+        public string uqc { get; set; }       // Unit Quantity Code
+        public decimal qty { get; set; }      // Quantity
+        public decimal rt { get; set; }       // Tax rate
+    }
+    public class HsnEntryFormatted
+    {
+        /// <summary>
+        /// This is set separately for each entry and has no counterpart in HSNEntry.
+        /// </summary>
+        public int num { get; set; }
+        public string hsn_sc { get; set; }
+
+
+        /// <summary>
+        /// Only the five amount fields use this converter; qty and rt serialize with default
+        /// handling.
+        /// </summary>
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal txval { get; set; }
+
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal iamt { get; set; }
+
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal camt { get; set; }
+
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal samt { get; set; }
+
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal csamt { get; set; }
+
+        public string desc { get; set; }
+        public string uqc { get; set; }
+
+        /// <summary>
+        /// This is an int, unlike HSNEntry.qty, so fractional quantities cannot be held.
+        /// </summary>
+        public int qty { get; set; }
+
+        /// <summary>
+        /// This is an int, unlike HSNEntry.rt, so a fractional rate cannot be held.
+        /// </summary>
+        public int rt { get; set; }
+    }
+
+}
