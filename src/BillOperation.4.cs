@@ -16,6 +16,7 @@ namespace POS
         /// </summary>
         public delegate void delPassData(string a, ComboBox cmb1);
         public delegate void delPassData1(string a, ComboBox cmb1);
+        public delegate void delPassData2(string a, ComboBox cmb1);
         #endregion
 
         #region Bill Undo

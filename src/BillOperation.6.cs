@@ -6,7 +6,6 @@ using System.Text;
 using System.Security;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Selenium;
 using System.Web.UI.WebControls;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Management;

@@ -9,11 +9,8 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ZXing;
 using ZXing.QrCode;
-using System.Speech.Synthesis;
-using MANTRA.MFS100;
 using POS.CLASS;
 using System.IO.Compression;
-using MailSettings = POS.CLASS.MailSettings;
 using System.Net.Sockets;
 namespace POS
 {

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Data.SqlTypes;
 using POS.CLASS;
-using POS.ACTIONS;
 using System.Text.RegularExpressions;
 
 #endregion
@@ -16,6 +15,7 @@ namespace POS
 {
     public partial class CustomerProfile : Form
     {
+        string sqry;
     /// <summary>
     /// Saves the profile on the form. When rbtnCUSTM is checked it updates an existing customer.
     /// When rbtnCUSTN is checked it inserts a new one, but only if SP_CHECKDBCONFIG answers

@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.IO;
 using System.IO.Ports;
-using System.Speech.Synthesis;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 

@@ -853,5 +853,123 @@ namespace POS
                 e.Handled = true;
             }
         }
+        /// <summary>
+        /// Key filters for the item-mode columns 3 to 14. The discount percentages (3, 10, 13)
+        /// take the Column1_KeyPress rule, so a chained "10+5" can be typed. Amounts, quantities
+        /// and the happy rate take digits and one '.', and the free item (7) is an item code, so
+        /// its keys are not filtered.
+        /// </summary>
+        private void Column3_KeyPress(object sender, KeyPressEventArgs e) { Column1_KeyPress(sender, e); }
+        private void Column4_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column5_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column6_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column7_KeyPress(object sender, KeyPressEventArgs e) { }
+        private void Column8_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column9_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column10_KeyPress(object sender, KeyPressEventArgs e) { Column1_KeyPress(sender, e); }
+        private void Column11_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column12_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+        private void Column13_KeyPress(object sender, KeyPressEventArgs e) { Column1_KeyPress(sender, e); }
+        private void Column14_KeyPress(object sender, KeyPressEventArgs e) { DecimalCell_KeyPress(e); }
+
+        /// <summary>
+        /// Accepts digits, editing keys and one '.' in the cell being edited.
+        /// </summary>
+        private void DecimalCell_KeyPress(KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '.')
+            {
+                if (tb.Text.Contains("."))
+                {
+                    e.Handled = true;
+                }
+            }
+            else if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
+            {
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// A value cell left blank after editing is written back as "0", the same default the
+        /// all-items fill and the save use. Columns 0 to 2 are read-only in item mode, and columns
+        /// 7 and 8 (free item, happy rate) are saved as typed, so they are left alone.
+        /// </summary>
+        private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex == 7 || e.ColumnIndex == 8)
+            {
+                return;
+            }
+            DataGridViewCell cell = dgvDISCOUNT.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            if (!cell.ReadOnly && cell is DataGridViewTextBoxCell && (cell.Value == null || cell.Value == DBNull.Value || cell.Value.ToString().Trim() == string.Empty))
+            {
+                cell.Value = "0";
+            }
+        }
+
+        /// <summary>
+        /// Moves the grid to the first row whose code (F1) or description (F2) starts with the
+        /// typed text, or whose code belongs to the typed barcode (F3). Rows are only selected,
+        /// never filtered out, because the save writes every row of the grid.
+        /// </summary>
+        private void txtGRIDSEARCH_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                string search = txtGRIDSEARCH.Text.Trim().ToUpper();
+                if (search == "")
+                {
+                    return;
+                }
+                int col = rbtnIDESC.Checked ? 1 : 0;
+                bool exact = false;
+                if (rbtnIBARCODE.Checked)
+                {
+                    // The grid holds no barcode, so the item code of the barcode is looked up.
+                    cmd = new SqlCommand("select Item_Code from APOS_Item_Master where BarCode=@BarCode and POS_Code=@POS_Code and Firm=@Firm", con);
+                    cmd.Parameters.AddWithValue("@BarCode", txtGRIDSEARCH.Text.Trim());
+                    cmd.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
+                    cmd.Parameters.AddWithValue("@Firm", firm);
+                    con.Open();
+                    object icode = cmd.ExecuteScalar();
+                    con.Close();
+                    if (icode == null || icode == DBNull.Value)
+                    {
+                        return;
+                    }
+                    search = icode.ToString().Trim().ToUpper();
+                    exact = true;
+                }
+                foreach (DataGridViewRow row in dgvDISCOUNT.Rows)
+                {
+                    object v = row.Cells[col].Value;
+                    string text = v == null ? "" : v.ToString().Trim().ToUpper();
+                    if (exact ? text == search : text.StartsWith(search))
+                    {
+                        dgvDISCOUNT.ClearSelection();
+                        row.Selected = true;
+                        dgvDISCOUNT.FirstDisplayedScrollingRowIndex = row.Index;
+                        if (dgvDISCOUNT.Columns[col].Visible)
+                        {
+                            dgvDISCOUNT.CurrentCell = row.Cells[col];
+                        }
+                        break;
+                    }
+                }
+            }
+            catch (SqlException sqlError)
+            {
+                MessageBox.Show(sqlError.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
     }
 }

@@ -994,7 +994,7 @@ namespace POS
             this.toolStripClose.Size = new System.Drawing.Size(23, 22);
             this.toolStripClose.Text = "toolStripButton1";
             this.toolStripClose.ToolTipText = "Close";
-            this.toolStripClose.Click += new System.EventHandler(this.toolStripClose_Click);
+            this.toolStripClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // toolStripNew
             // 
@@ -1076,84 +1076,6 @@ namespace POS
 
         #endregion
 
-        private DataGridView dgvDISCOUNT;
-        private TextBox textBox2;
-        private TextBox textBox5;
-        private TextBox textBox4;
-        private TextBox textBox3;
-        private Panel panel1;
-        private CheckBox chkAllItems;
-        private RadioButton radioButton13;
-        private RadioButton radioButton14;
-        private ComboBox cmbDisc;
-        private ComboBox cmbPCode;
-        private Label label22;
-        private Label label23;
-        private Label label24;
-        private Label label25;
-        private Label label26;
-        private ToolStrip toolStrip1;
-        private ToolStripButton toolStripClose;
-        private ToolStripButton toolStripNew;
-        private ToolStripButton toolStripAlert;
-        private ToolStripButton toolStripPrint;
-        private TextBox txtDiscount;
-        private GroupBox grbFilter;
-        private Label label16;
-        private ComboBox cmbGrp;
-        private Label label17;
-        private ComboBox cmbCat;
-        private ComboBox cmbStatus;
-        private Panel panel5;
-        private DateTimePicker dateTimePicker5;
-        private DateTimePicker dateTimePicker6;
-        private DateTimePicker dateTimePicker7;
-        private DateTimePicker dateTimePicker8;
-        private Label label18;
-        private Label label19;
-        private Label label20;
-        private Label label21;
-        private GroupBox grbDW;
-        private Button btnSave;
-        private Button btnReset;
-        private Button btnClose;
-        private Button btnDelete;
-        private CheckedListBox checkedListBox2;
-        private TextBox txtDescription;
-        private RadioButton rbtnFixed;
-        private RadioButton rbtnOpen;
-        private GroupBox grbAppOn;
-        private RadioButton radioButton10;
-        private RadioButton radioButton11;
-        private RadioButton radioButton12;
-        private GroupBox grbRange;
-        private TextBox txtTo;
-        private TextBox txtFrom;
-        private Label label14;
-        private Label label15;
-        private GroupBox grbType;
-        private DataGridViewTextBoxColumn Column1;
-        private DataGridViewTextBoxColumn Column2;
-        private DataGridViewTextBoxColumn Column3;
-        private DataGridViewTextBoxColumn Column4;
-        private DataGridViewTextBoxColumn Column15;
-        private DataGridViewTextBoxColumn Column5;
-        private DataGridViewTextBoxColumn Column6;
-        private DataGridViewTextBoxColumn Column7;
-        private DataGridViewTextBoxColumn Column8;
-        private DataGridViewTextBoxColumn Column9;
-        private DataGridViewTextBoxColumn Column10;
-        private DataGridViewTextBoxColumn Column13;
-        private DataGridViewTextBoxColumn Column11;
-        private DataGridViewTextBoxColumn Column12;
-        private DataGridViewTextBoxColumn Column14;
-        private DataGridViewCheckBoxColumn Column16;
-        private TextBox txtGRIDSEARCH;
 
-        private Label label1;
-        private RadioButton rbtnIDESC;
-        private RadioButton rbtnITEMCODE;
-        private GroupBox groupBox1;
-        private RadioButton rbtnIBARCODE;
     }
 }

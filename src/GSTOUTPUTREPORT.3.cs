@@ -12,7 +12,6 @@ using ExcelDataReader;
 using System.Text;
 using System.Text.RegularExpressions;
 using Google.Apis.Auth.OAuth2;
-using Google.Apis.Drive.v3;
 using Google.Apis.Download;
 using Google.Apis.Http;
 using Google.Apis.Services;
@@ -25,8 +24,6 @@ using ZXing.Common;
 using ZXing.Rendering;
 using System.Management;
 using System.Net.NetworkInformation;
-using static POS.SupplierWiseSalesReport;
-using static POS.clsCommon;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 

@@ -6,7 +6,6 @@ using System.Web;
 using System.Windows.Forms;
 using ExcelDataReader;
 using System.Configuration;
-using System.Speech.Synthesis;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Firefox;
 using System.Net.Http.Headers;
@@ -22,11 +21,9 @@ using iTextSharp.text.pdf;
 using iTextSharp.text;
 using System.DirectoryServices;
 
-using iTextSharp.text.pdf.parser;
 using Microsoft.VisualBasic;
 using CrystalDecisions.Shared;
 using Google.Apis.Auth.OAuth2;
-using Google.Apis.Drive.v3;
 using Google.Apis.Services;
 using Google.Apis.Download;
 

@@ -12,9 +12,7 @@ namespace POS
   using System.Text.RegularExpressions;
   using System.Windows.Forms;
   using Google.Apis.Auth.OAuth2;
-  using Google.Apis.Drive.v3;
   using Google.Apis.Services;
-  using Google.Apis.Drive.v3.Data;
   using OfficeOpenXml;
   using OfficeOpenXml.Style;
   using CrystalDecisions.CrystalReports.Engine;
@@ -22,7 +20,6 @@ namespace POS
   using POS.CLASS;
   using CsvHelper;
   using CsvHelper.Configuration;
-  using POS.Module;
   using POS.Report;
 
 
@@ -61,6 +58,7 @@ namespace POS
     private Label label5;
     private Button btnGNEXCEL;
     private Button btnGENERATEJSON;
+    public delegate void delPASSDATA(string frm, string to, string tp, string frmt, string ssn, string fm, string pos);
     public GSTOUTPUTREPORT()
     {
 

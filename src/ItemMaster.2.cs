@@ -6,8 +6,6 @@ using System.Data.SqlTypes;
 using System.Data;
 using System.Drawing.Printing;
 using Newtonsoft.Json;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.Data.Sql;
 
 namespace POS

@@ -7,7 +7,6 @@ using System.Web;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Speech.Synthesis;
 using System.Management;
 using System.Drawing;
 using Newtonsoft.Json;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using POS.Ordertableadapters;
 using System.Data.SqlClient;
 
 namespace POS

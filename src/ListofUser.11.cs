@@ -1,4 +1,3 @@
-using BL;
 using System;
 using System.Windows.Forms;
 

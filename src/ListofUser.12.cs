@@ -5,9 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Configuration.Install;
-using System.Windows.Forms.PowerPacks;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 
 namespace POS 
 {

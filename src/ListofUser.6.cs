@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using POS.ClsFunction;
 namespace POS
 {
     public partial class ListofUser : Form

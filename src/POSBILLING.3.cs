@@ -4,11 +4,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Text.RegularExpressions;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
 using System.Collections.Generic;
 using System.Linq;
-using System.Speech.Synthesis;
 using System.Data.OleDb;
 using System.Net.Http;
 

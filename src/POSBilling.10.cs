@@ -6,14 +6,11 @@ using System.Windows;
 using System.Data.OleDb;
 using System.IO.Ports;
 using System.Linq;
-using POS.Query;
-using POS.Model;
 using System.Drawing.Text;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Drawing.Printing;
 using System.DirectoryServices.ActiveDirectory;
-using POS.util;
 namespace POS
 {
     public partial class POSBilling : Form

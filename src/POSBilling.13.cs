@@ -12,7 +12,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Management;
 using System.Net.Sockets;
-using System.Speech.Synthesis;
 using System.Web;
 using System.Windows.Forms;
 

@@ -5,7 +5,6 @@ using System.Data;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using System.Speech.Synthesis;
 using System.Net.NetworkInformation;
 
 namespace POS

@@ -2,25 +2,19 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using System.Speech.Synthesis;
 using Newtonsoft.Json;
-using CrystalDecisions.CrystalReports.Engine;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Linq;
 using Microsoft.SqlServer.Management.Smo;
 using Newtonsoft.Json.Linq;
-using MANTRA.MFS100;
 using ZXing;
 using System.Drawing.Printing;
 using System.Net.Sockets;
 using System.Net.Http;
 using ZXing.Common;
-using POS.Class;
 using System.Security.Policy;
 using System.Diagnostics.Eventing.Reader;
-using OfferNamespace;
-using POS.OFFER;
 
 namespace POS
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Windows.Forms;
-using MANTRA.MFS100;
 namespace POS
 {
     public partial class POSBilling : System.Windows.Forms.Form

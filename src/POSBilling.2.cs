@@ -300,6 +300,41 @@ namespace POS
         }
 
         /// <summary>
+        /// Serial numbers typed in the serial-number window ("PB"). They go with the line into
+        /// column 10, and the item held back by PassMUOMDetail, PassSUOMDetail or the add button
+        /// is added now.
+        /// </summary>
+        public void PassSnoDetail(string sno)
+        {
+            getserialno = sno;
+            BUTTONADD();
+        }
+
+        /// <summary>
+        /// Order type chosen outside this form (order booking closed without an order gives
+        /// "M-Customer"); cmbOType_TextChanged resets the bill for it.
+        /// </summary>
+        public void OrderType(string otype)
+        {
+            cmbOType.Text = otype;
+        }
+
+        /// <summary>
+        /// Colour/size pick from ChooseSubItem: rate, sub-item description, free QOH, expiry and
+        /// tax go where the item lookup puts them, so add() checks stock and expiry against the
+        /// sub-item and the line takes its tax code.
+        /// </summary>
+        public void SubItemValue(string rate, string desc, string qoh, string expdate, string tax)
+        {
+            txtRate.Text = rate;
+            txtDescription.Text = desc;
+            txtQOH.Text = qoh;
+            itemexpiry = expdate;
+            taxcode = tax;
+            lblSaleGST.Text = tax;
+        }
+
+        /// <summary>
         /// Stores the cheque, transaction, due and buyer-order details, then saves the bill. These
         /// fields must be set before SAVEBILL reads them.
         /// </summary>
@@ -837,6 +872,194 @@ namespace POS
             {
                 con.Close();
             }
+        }
+
+        /// <summary>
+        /// Reprices row qrcurrindex of dgvBILL with the values passed back by the quantity or price
+        /// override (qrpassqty, qrcurrrate, qrcurrdisc, qrcurrcper, qrcurruc, qrcurrunittype) and
+        /// the tax that QRGetVAT looked up for qrcurrgst. The figures are worked out and written
+        /// the same way as the edit-row path of Calculate; the code, description and other cells
+        /// of the row are kept. Failures go to the handler of QRGetCalculate.
+        /// </summary>
+        private void QRCALCULATE()
+        {
+            int qrindex = qrcurrindex;
+            newquan = Convert.ToDouble(qrpassqty);
+            rate = Convert.ToDouble(qrcurrrate);
+            if (qrcurrunittype == "AU")
+            {
+                rate = rate / qrcurruc;
+            }
+            total = rate * newquan;
+            // The row's discount column holds a percentage, or two chained as "a+b".
+            string qrdisc = (qrcurrdisc ?? "").Trim();
+            discount1 = 0;
+            discount3 = 0;
+            if (qrdisc.Contains("+"))
+            {
+                discount1 = Convert.ToDouble(qrdisc.Substring(0, qrdisc.IndexOf("+")));
+                string second = qrdisc.Substring(qrdisc.IndexOf("+") + 1);
+                discount3 = string.IsNullOrEmpty(second) ? 0 : Convert.ToDouble(second);
+            }
+            else if (!string.IsNullOrEmpty(qrdisc))
+            {
+                discount1 = Convert.ToDouble(qrdisc);
+            }
+            caldiscount1 = total * discount1 / 100;
+            caldiscount2 = total - caldiscount1;
+            caldiscount = (caldiscount2 * discount3) / 100 + caldiscount1;
+            cessper = string.IsNullOrEmpty(qrcurrcper) ? 0 : Convert.ToDouble(qrcurrcper);
+
+            fcaltaxamt = 0;
+            calTaxAmt = 0;
+            nontax = 0;
+            calVAT = 0;
+            calVAT1 = 0;
+            calVAT2 = 0;
+            gettt = 0;
+            cessamt = 0;
+            if (cumtype == "Percentage")
+            {
+                if (taxon == "On Value")
+                {
+                    if (stax == "Extra")
+                    {
+                        calTaxAmt = total;
+                        calVAT = total * vat / 100;
+                        cessamt = total * cessper / 100;
+                    }
+                    if (stax == "Inclusive")
+                    {
+                        calTaxAmt = total / (100 + vat + cessper) * 100;
+                        calVAT = calTaxAmt * vat / 100;
+                        cessamt = calTaxAmt * cessper / 100;
+                    }
+                }
+                else if (taxon == "On Discounted Value")
+                {
+                    if (stax == "Extra")
+                    {
+                        calTaxAmt = total - caldiscount;
+                        calVAT = calTaxAmt * vat / 100;
+                        cessamt = calTaxAmt * cessper / 100;
+                    }
+                    if (stax == "Inclusive")
+                    {
+                        gettt = total - caldiscount;
+                        calTaxAmt = gettt / (100 + vat + cessper) * 100;
+                        calVAT = calTaxAmt * vat / 100;
+                        cessamt = calTaxAmt * cessper / 100;
+                    }
+                }
+                else if (taxon == "On Tax")
+                {
+                    if (taxon1 == "On Value")
+                    {
+                        if (stax == "Extra")
+                        {
+                            calTaxAmt = total;
+                        }
+                        if (stax == "Inclusive")
+                        {
+                            calTaxAmt = total / (100 + vat + cessper) * 100;
+                        }
+                        calVAT1 = calTaxAmt * vat1 / 100;
+                        calVAT2 = calTaxAmt * vat2 / 100;
+                        cessamt = calTaxAmt * cessper / 100;
+                        calVAT = Math.Round(calVAT1, 2, MidpointRounding.ToEven) + Math.Round(calVAT2, 2, MidpointRounding.ToEven);
+                    }
+                    if (taxon1 == "On Discounted Value")
+                    {
+                        if (stax == "Extra")
+                        {
+                            calTaxAmt = total - caldiscount;
+                            calVAT1 = calTaxAmt * vat1 / 100;
+                            calVAT2 = calTaxAmt * vat2 / 100;
+                            cessamt = calTaxAmt * cessper / 100;
+                        }
+                        if (stax == "Inclusive")
+                        {
+                            gettt = total - caldiscount;
+                            calTaxAmt = gettt / (100 + vat + cessper) * 100;
+                            calVAT1 = calTaxAmt * vat1 / 100;
+                            calVAT2 = calTaxAmt * vat2 / 100;
+                            cessamt = calTaxAmt * cessper / 100;
+                            calTaxAmt = Math.Round(gettt, 2, MidpointRounding.ToEven) - ((Math.Round(calVAT1, 2, MidpointRounding.ToEven) + Math.Round(calVAT2, 2, MidpointRounding.ToEven)) + Math.Round(cessamt, 2, MidpointRounding.ToEven));
+                        }
+                        calVAT = Math.Round(calVAT1, 2, MidpointRounding.ToEven) + Math.Round(calVAT2, 2, MidpointRounding.ToEven);
+                    }
+                }
+            }
+            if (stax == "Inclusive")
+            {
+                value = calTaxAmt + calVAT + cessamt;
+            }
+            else
+            {
+                value = total - caldiscount + calVAT + cessamt;
+            }
+            subvalue1 = value.ToString("0.00");
+            subvalue = Convert.ToDouble(subvalue1);
+            if (Structaxtype.Equals("T-Taxable"))
+            {
+                nontax = 0;
+            }
+            if (Structaxtype.Equals("N-NonTaxable"))
+            {
+                nontax = calTaxAmt;
+                calTaxAmt = 0;
+            }
+            spcomm = string.IsNullOrEmpty(dgvBILL[43, qrindex].FormattedValue.ToString()) ? 0 : Convert.ToDouble(dgvBILL[43, qrindex].FormattedValue);
+            if (commpercal == "A")
+            {
+                spcommamt = subvalue * spcomm / 100;
+            }
+            else
+            {
+                spcommamt = (calTaxAmt + nontax) * spcomm / 100;
+            }
+
+            // Cells are written by index, which also reaches the bound table of orders,
+            // estimates and held bills (its columns carry the same indexes).
+            dgvBILL[5, qrindex].Value = itemrateget;
+            dgvBILL[6, qrindex].Value = vat.ToString();
+            if (stax == "Inclusive")
+            {
+                dgvBILL[7, qrindex].Value = Math.Round((calTaxAmt + nontax) / newquan);
+                dgvBILL[9, qrindex].Value = Math.Round(calTaxAmt + nontax, 2, MidpointRounding.ToEven);
+            }
+            else
+            {
+                dgvBILL[7, qrindex].Value = rate.ToString("N" + dirbrate);
+                dgvBILL[9, qrindex].Value = Math.Round(total, 2);
+            }
+            dgvBILL[8, qrindex].Value = Convert.ToDecimal(qrpassqty);
+            dgvBILL[13, qrindex].Value = subvalue.ToString("0.00");
+            dgvBILL[16, qrindex].Value = qrdisc;
+            dgvBILL[17, qrindex].Value = caldiscount.ToString("0.00");
+            dgvBILL[18, qrindex].Value = Math.Round(calVAT, 2, MidpointRounding.ToEven);
+            dgvBILL[19, qrindex].Value = Math.Round(calTaxAmt, 2, MidpointRounding.ToEven);
+            dgvBILL[20, qrindex].Value = qrcurrgst;
+            dgvBILL[27, qrindex].Value = Math.Round(nontax, 2, MidpointRounding.ToEven);
+            if (taxon == "On Tax")
+            {
+                dgvBILL[29, qrindex].Value = vat1;
+                dgvBILL[30, qrindex].Value = Math.Round(calVAT1, 2, MidpointRounding.ToEven);
+                dgvBILL[31, qrindex].Value = vat2;
+                dgvBILL[32, qrindex].Value = Math.Round(calVAT2, 2, MidpointRounding.ToEven);
+            }
+            else
+            {
+                dgvBILL[29, qrindex].Value = "NT";
+                dgvBILL[30, qrindex].Value = "0.00";
+                dgvBILL[31, qrindex].Value = "NT";
+                dgvBILL[32, qrindex].Value = "0.00";
+            }
+            dgvBILL[34, qrindex].Value = cessper;
+            dgvBILL[35, qrindex].Value = Math.Round(cessamt, 2, MidpointRounding.ToEven);
+            dgvBILL[44, qrindex].Value = spcommamt.ToString("0.00");
+            dgvBILL[51, qrindex].Value = qrcurruc;
+            dgvBILL[52, qrindex].Value = qrcurrunittype;
         }
     }
 }

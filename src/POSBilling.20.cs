@@ -1,11 +1,9 @@
 #define TRACE
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using MANTRA.MFS100;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using POS.CLASS;
-using POS.SLAVE;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -13,7 +11,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Mail;
-using System.Speech.Synthesis;
 using System.Windows.Forms;
 using Path = System.IO.Path;
 using File = System.IO.File;

@@ -375,7 +375,7 @@ namespace POS
                     txtTQuantity.Text = "";
                     txtPF.Text = "";
                     txtInsurance.Text = "";
-                    EstimateBookingNo open = new EstimateBookingNo(this);
+                    OrderBookingNo open = new OrderBookingNo(this);
                     delPassEstimate del = open.POSDATA;
                     del(cmbPOS, session, firm, defloc, oetype);
                     open.Owner = this;

@@ -1,4 +1,3 @@
-using CrystalDecisions.Shared;
 using System;
 using System.CodeDom.Compiler;
 using System.Data.SqlClient;
@@ -10,14 +9,6 @@ namespace POS
 {
     public partial class POSBilling : Form
     {
-        SqlConnection con;
-        SaleCustomerDisplay saleCustomerDisplay;
-        public string taxcode, taxon1, taxon, stax, cumtype, Structaxtype, subvalue1;
-        double discount1, value, vat, getroundValue, gettt, nontax, calTaxAmt, spcomm, spcommamt, getcoudisc, cessamt, getpntdisc, subvalue, rate, total, vat1, calVAT1, vat2, calVAT2, cessper, calVAT;
-        TextBox txtAllDiscount, txtCOUCODE;
-        public DataGridView dgvBILL;
-        string cod, cdactivate, posscreendisplay;
-        public string commpercal, dirbrate;
         /// <summary>
         /// Reapplies the bill-wide discount in txtAllDiscount to every billed line, recomputes each
         /// line's tax, cess, taxable, non-taxable and commission amounts, then refreshes the totals

@@ -6,9 +6,6 @@ using System.Media;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Net.Mail;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 using System.Configuration.Install;
 
 namespace POS

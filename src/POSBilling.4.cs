@@ -1,9 +1,7 @@
 namespace POS
 {
-    using CrystalDecisions.Shared;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
-    using Mantra.MFS100.Net;
     using Microsoft.VisualBasic;
     using OfficeOpenXml;
     using POS.CLASS;

@@ -1,8 +1,5 @@
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using com.google.zxing.qrcode;
+using ZXing.QrCode;
 using Google.Apis.Auth.OAuth2;
-using Google.Apis.Drive.v3;
 using Google.Apis.Services;
 using Google.Apis.Util;
 using System;

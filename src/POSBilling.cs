@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
-using System.Speech.Synthesis;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using POS.Reports;
 using POS.Properties;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Text.RegularExpressions;

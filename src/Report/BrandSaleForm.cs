@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System;
 using System.Data;
-using POS.Print;
 using System.Net.NetworkInformation;
 namespace POS.Report
 {

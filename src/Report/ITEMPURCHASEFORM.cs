@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using POS.ReportForms;
 
 namespace POS.Report
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
-using COMMON;
 using System.Windows.Forms;
 
 namespace POS.Report

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data.SqlClient;
 using System.Data;
-using POS.Sqlconn;
 
 namespace POS.Report
 {

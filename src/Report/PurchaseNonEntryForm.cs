@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
-using POS.Sqlconn;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace POS.Report

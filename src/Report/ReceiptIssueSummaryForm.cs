@@ -1,5 +1,4 @@
 using CrystalDecisions.CrystalReports.Engine;
-using POS.Report.Dataset;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -10,8 +9,6 @@ using System.Windows.Forms;
 using CrystalDecisions.Shared;
 using System.Drawing.Printing;
 using System.Data.SqlClient;
-using POS.BAL;
-using POS.DAL;
 
 
 namespace POS.Report

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Microsoft.VisualBasic.PowerPacks;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 

@@ -373,7 +373,7 @@ namespace POS.ZENTETRA
   /// This is a cached version of the report.  Crystal Report Engine recognizes objects of this type and handles them specially.
   /// Crystal Report Engine will create instances of this object instead of BillReprint.  BillReprint will never be instantiated.
   /// </summary>
-  [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+  [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
   public class CachedBillReprint : System.ComponentModel.Component, ICachedReport
   {
     /// <summary>

@@ -320,7 +320,7 @@ namespace POS.ZENTETRA
   /// This is a cached version of the report.  Crystal Report Engine recognizes objects of this type and handles them specially.
   /// Crystal Report Engine will create instances of this object instead of BillReprint1.  BillReprint1 will never be instantiated.
   /// </summary>
-  [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+  [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
   public class CachedBillReprint1 : System.ComponentModel.Component, ICachedReport
   {
     /// <summary>

@@ -11,7 +11,7 @@ namespace POS.ZENTETRA
   /// Crystal Report Engine will create instances of this object instead of BillWiseLOTMarginReport.  BillWiseLOTMarginReport will
   /// never be instantiated.
   /// </summary>
-  [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+  [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
   public class CachedBillWiseLOTMarginReport : System.ComponentModel.Component, ICachedReport
   {
     /// <summary>

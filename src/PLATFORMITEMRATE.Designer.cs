@@ -1,0 +1,71 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace POS
+{
+    partial class PLATFORMITEMRATE
+    {
+        private System.ComponentModel.IContainer components = null;
+        private TextBox txtICode;
+        private Label label1;
+        private TextBox txtDescription;
+        private Label label2;
+        private TextBox txtPOS;
+        private Label label3;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.txtICode = new TextBox();
+            this.label1 = new Label();
+            this.txtDescription = new TextBox();
+            this.label2 = new Label();
+            this.txtPOS = new TextBox();
+            this.label3 = new Label();
+            this.SuspendLayout();
+            this.label1.Location = new Point(12, 15);
+            this.label1.AutoSize = true;
+            this.label1.Text = "Item Code";
+            this.txtICode.Location = new Point(130, 12);
+            this.txtICode.Size = new Size(278, 22);
+            this.txtICode.Name = "txtICode";
+            this.label2.Location = new Point(12, 45);
+            this.label2.AutoSize = true;
+            this.label2.Text = "Description";
+            this.txtDescription.Location = new Point(130, 42);
+            this.txtDescription.Size = new Size(278, 22);
+            this.txtDescription.Name = "txtDescription";
+            this.label3.Location = new Point(12, 75);
+            this.label3.AutoSize = true;
+            this.label3.Text = "POS";
+            this.txtPOS.Location = new Point(130, 72);
+            this.txtPOS.Size = new Size(278, 22);
+            this.txtPOS.Name = "txtPOS";
+            this.AutoScaleDimensions = new SizeF(7F, 14F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(420, 120);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.txtICode);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.txtDescription);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.txtPOS);
+            this.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.Name = "PLATFORMITEMRATE";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "PLATFORM ITEM RATE";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
