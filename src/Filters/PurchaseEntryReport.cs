@@ -1,0 +1,57 @@
+using System;
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Filter screen for Report.PurchaseEntryForm (print one saved document).
+    /// </summary>
+    public class PurchaseEntryReport : ReportFilter
+    {
+        ComboBox cmbLoc;
+        public ComboBox cmbRefNo;
+
+        public PurchaseEntryReport()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            cmbLoc = Combo("LOCATION", LocSql, true);
+            cmbRefNo = Combo("REFERENCE NO", null);
+            OnF1(cmbRefNo, () => Help(new ListofUser(this), "Reference No Help for Purchase Entry Report", cmbLoc));
+            Finish("PURCHASE ENTRY REPORT");
+        }
+
+        public void PassValue3(string id, string nm) { cmbRefNo.Text = nm; }
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            FillRef();
+        }
+        /// <summary>The firm's saved reference numbers.</summary>
+        private void FillRef()
+        {
+            try
+            {
+                System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter("select distinct Reference_No from APOS_PurchaseEntry where Firm=@Firm", con);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
+                System.Data.DataTable t = new System.Data.DataTable();
+                da.Fill(t);
+                cmbRefNo.DataSource = t;
+                cmbRefNo.DisplayMember = "Reference_No";
+                cmbRefNo.SelectedIndex = -1;
+            }
+            catch (Exception ee) { ee.ToString(); }
+        }
+
+        protected override void ShowReport()
+        {
+            if (!Need(cmbRefNo, "REFERENCE NO")) { return; }
+            Report.PurchaseEntryForm rf = new Report.PurchaseEntryForm();
+            rf.LRData(cmbLoc.Text, cmbRefNo.Text, session, firm);
+            rf.Show();
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Filter screen for Report.PurchaseOrderForm (print one saved document).
+    /// </summary>
+    public class PurchaseOrderReport : ReportFilter
+    {
+        ComboBox cmbLoc;
+        ComboBox cmbRefNo;
+
+        public PurchaseOrderReport()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            cmbLoc = Combo("LOCATION", LocSql, true);
+            cmbRefNo = Combo("REFERENCE NO", null);
+            Finish("PURCHASE ORDER REPORT");
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            FillRef();
+        }
+        /// <summary>The firm's saved reference numbers.</summary>
+        private void FillRef()
+        {
+            try
+            {
+                System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter("select distinct Reference_No from APOS_PurchaseOrder where Firm=@Firm", con);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
+                System.Data.DataTable t = new System.Data.DataTable();
+                da.Fill(t);
+                cmbRefNo.DataSource = t;
+                cmbRefNo.DisplayMember = "Reference_No";
+                cmbRefNo.SelectedIndex = -1;
+            }
+            catch (Exception ee) { ee.ToString(); }
+        }
+
+        protected override void ShowReport()
+        {
+            if (!Need(cmbRefNo, "REFERENCE NO")) { return; }
+            Report.PurchaseOrderForm rf = new Report.PurchaseOrderForm();
+            rf.LRData(cmbLoc.Text, cmbRefNo.Text, session, firm);
+            rf.Show();
+        }
+    }
+}
