@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Group-wise item list: location and group range, printed by GroupItemListForm.
+    /// </summary>
+    public partial class GroupWiseItem : Form
+    {
+        private SqlConnection con;
+        private DataLAccess dlac = new DataLAccess();
+        private string firm, session;
+
+        public GroupWiseItem()
+        {
+            dlac.CreateConnection();
+            con = new SqlConnection(dlac.SqlCon.ConnectionString);
+            InitializeComponent();
+        }
+
+        public void DATAFM(string fm, string ssn)
+        {
+            firm = fm;
+            session = ssn;
+        }
+
+        private void GroupWiseItem_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                SqlDataAdapter da = new SqlDataAdapter("select distinct Location from APOS_LocationAssign where Firm=@Firm", con);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                cmbLocation.DataSource = dt;
+                cmbLocation.DisplayMember = "Location";
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        private void btnPrint_Click(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(cmbLocation.Text.Trim()) || string.IsNullOrEmpty(txtFrom.Text.Trim()) || string.IsNullOrEmpty(txtTo.Text.Trim()))
+            {
+                MessageBox.Show("Please fill the location and the range", "Empty", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            Report.GroupItemListForm rf = new Report.GroupItemListForm();
+            rf.GRPDATA(cmbLocation, txtFrom, txtTo, firm, session);
+            rf.Show();
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Supplier-wise item list: location and supplier range, printed by SupplierItemListForm.
+    /// </summary>
+    public partial class SupplierWiseItem : Form
+    {
+        private SqlConnection con;
+        private DataLAccess dlac = new DataLAccess();
+        private string firm, session;
+
+        public SupplierWiseItem()
+        {
+            dlac.CreateConnection();
+            con = new SqlConnection(dlac.SqlCon.ConnectionString);
+            InitializeComponent();
+        }
+
+        public void DATAFM(string fm, string ssn)
+        {
+            firm = fm;
+            session = ssn;
+        }
+
+        private void SupplierWiseItem_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                SqlDataAdapter da = new SqlDataAdapter("select distinct Location from APOS_LocationAssign where Firm=@Firm", con);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                cmbLocation.DataSource = dt;
+                cmbLocation.DisplayMember = "Location";
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        private void btnPrint_Click(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(cmbLocation.Text.Trim()) || string.IsNullOrEmpty(txtFrom.Text.Trim()) || string.IsNullOrEmpty(txtTo.Text.Trim()))
+            {
+                MessageBox.Show("Please fill the location and the range", "Empty", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            Report.SupplierItemListForm rf = new Report.SupplierItemListForm();
+            rf.SUPPDATA(cmbLocation, txtFrom, txtTo, firm, session);
+            rf.Show();
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}
