@@ -1,0 +1,59 @@
+-- First data of a new company database: rows the code reads that no screen of the program creates.
+-- Firm 'MY COMPANY', company code '001', location 'MAIN' and POS 'POS1' are defaults; change them together.
+-- The admin password ('admin') is stored encrypted with POS.CLASS.EDPassword, as the login decrypts it.
+-- No licence data (LICENSE_ACTIVE, AUTOENROLL, AUTO_DBConfig, AUTO_FirmNo, PCS_INFO.Expiry_Date) is seeded.
+
+INSERT INTO PCS_INFO(Company_Name,Company_Code,User_Level,Location,Supervisor_Password) VALUES('MY COMPANY','001','Admin','MAIN','IhcZEViaeYl5PXWJhbZS4Q==');
+INSERT INTO AUTO_Login(User_Id,User_Password,Company_Code,User_Level,Logged) VALUES('admin','IhcZEViaeYl5PXWJhbZS4Q==','001','Admin',0);
+INSERT INTO AUTO_Firm(Company_Name,Country) VALUES('MY COMPANY','India');
+INSERT INTO APOS_DefaultLocation(Location,Default_Set,Firm) VALUES('MAIN','True','MY COMPANY');
+INSERT INTO APOS_LocationAssign(Location,POS_Code,Firm) VALUES('MAIN','POS1','MY COMPANY');
+-- the first financial session of the firm; later ones are made by the session screen from the previous one
+INSERT INTO AUTO_Session(Running_Date,Session,Firm,Status,StartDate,EndDate) VALUES(CONVERT(varchar(10),GETDATE(),103),CAST(YEAR(GETDATE()) AS varchar(4))+'-'+CAST(YEAR(GETDATE())+1 AS varchar(4)),'MY COMPANY','True',GETDATE(),DATEADD(year,1,GETDATE()));
+GO
+-- settlement modes: the code compares the chosen Description with these texts
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CASH','CASH','C - CASH PAYMENT','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CARD','CARD','R - CREDIT CARD','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CHEQUE','CHEQUE','B - BANKER CHEQUE','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('TRANSFER','TRANSFER','B - BANK TRANSFER','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('ACR','ACR','A - A/C RECEIVABLE','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CREDIT','CREDIT','G - CUSTOMER CREDIT','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('LOYALITY','LOYALITY','L - LOYALITY CARD','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('COUPON','COUPON','U - PAID BY COUPONS','0','N');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('UPI','UPI','U - UPI','0','Y');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('PAYTM','PAYTM','P - PAYTM','0','Y');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('GPAY','GPAY','G - GPAY','0','Y');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('PHONEPE','PHONEPE','P - PHONEPE','0','Y');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('AMAZONPAY','AMAZONPAY','A - AmazonPay','0','Y');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('BHARATPE','BHARATPE','B - BharatPe','0','Y');
+GO
+-- print layouts offered per print kind (papertype A4 / A5 / THERMAL3 is what the printing code tests)
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('A4','Bill Print','A4');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('A5','Bill Print','A5');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','Bill Print','THERMAL3');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','Cancel Print','THERMAL3');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','Coupon Print','THERMAL3');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','DayEnd Print','THERMAL3');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','Hold Print','THERMAL3');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','Order Print','THERMAL3');
+INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('THERMAL3','Wallet Print','THERMAL3');
+GO
+INSERT INTO AUTO_UOM(UOM_Code,Description,DecimalPlace) VALUES('PCS','Pieces','0');
+INSERT INTO AUTO_UOM(UOM_Code,Description,DecimalPlace) VALUES('KG','Kilogram','3');
+INSERT INTO AUTO_UOM(UOM_Code,Description,DecimalPlace) VALUES('LTR','Litre','3');
+INSERT INTO AUTO_UOM(UOM_Code,Description,DecimalPlace) VALUES('MTR','Metre','2');
+INSERT INTO AUTO_UOM(UOM_Code,Description,DecimalPlace) VALUES('BOX','Box','0');
+INSERT INTO AUTO_Country(Country) VALUES('India');
+INSERT INTO AUTO_ORDERTYPE(Order_Type,IsShow) VALUES('Dine In','True');
+INSERT INTO AUTO_ORDERTYPE(Order_Type,IsShow) VALUES('Take Away','True');
+INSERT INTO AUTO_ORDERTYPE(Order_Type,IsShow) VALUES('Home Delivery','True');
+GO
+-- reference-number kinds of the Ref. No. setup screen; SP_CHECKTRANNO knows these tables
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('R - Receipt','APOS_DayBook_Management','Reference_No','POS_Code','Location','Y','N','Y','Y','Ssn','R');
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('P - Payment','APOS_DayBook_Management','Reference_No','POS_Code','Location','Y','N','Y','Y','Ssn','P');
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('V - Voucher','APOS_BillPrint','Voucher_No','POS_Code','Location','Y','N','Y','Y','Ssn','V');
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('AR - AR Receipt','APOS_AR_CustSettlement','AR_ReceiptNo','POS_Code','Location','Y','N','Y','Y','Ssn','AR');
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('C - Customer Code','APOS_Customer','Cust_Code','POS_Code','Location','N','N','N','N','All','C');
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('I - Item Code','APOS_Item_Master','Item_Code','POS_Code','Location','N','N','N','N','All','I');
+INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('E - PmtComm','AUTO_EMPPMTCOMM','PmtCommNo','','','N','N','Y','Y','Ssn','E');
+GO
