@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Runs the program's forms on one UI thread, as the program does, against the SQL Server
+    /// stand-in that tests/run.sh starts (port in SQL_PORT). Message boxes are answered with their
+    /// default button and their texts kept in Messages, so no test hangs on one.
+    /// </summary>
+    public static class Ui
+    {
+        public const string Db = "POSDB", User = "sa", Password = "Pos#Stand1n";
+        public static readonly List<string> Messages = new List<string>();
+        static Thread thread;
+        static SynchronizationContext context;
+
+        static Ui()
+        {
+            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
+            // The terminal file and the settings file are plain file names in the working folder
+            // under Mono, as the program names them.
+            File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(Db + ",127.0.0.1," + User + "," + Password + "," + port + ",1,1,1,1,1") + Environment.NewLine);
+            File.WriteAllText(@"C:\ZENTETRA\SETTING.ini", "[SP]\nALOGINTEXT=POS\nGCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\nMYSCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\n");
+            var ready = new ManualResetEvent(false);
+            SynchronizationContext ui = null;
+            thread = new Thread(() =>
+            {
+                Application.EnableVisualStyles();
+                var f = new Form();
+                var h = f.Handle;
+                ui = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(ui);
+                var t = new System.Windows.Forms.Timer { Interval = 50 };
+                t.Tick += (s, e) => CloseMessageBoxes();
+                t.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            context = ui;
+        }
+
+        /// <summary>Runs a step on the UI thread and waits for it.</summary>
+        public static T Run<T>(Func<T> step)
+        {
+            T result = default(T);
+            Exception error = null;
+            var done = new ManualResetEvent(false);
+            context.Post(_ =>
+            {
+                try { result = step(); }
+                catch (Exception ex) { error = ex; }
+                finally { done.Set(); }
+            }, null);
+            if (!done.WaitOne(TimeSpan.FromSeconds(120)))
+                throw new TimeoutException("UI step did not finish");
+            if (error != null)
+                throw new Exception("UI step failed", error);
+            return result;
+        }
+
+        public static void Run(Action step)
+        {
+            Run(() => { step(); return 0; });
+        }
+
+        /// <summary>Lets the UI thread handle what is queued (Load, Shown, timers).</summary>
+        public static void Pump(int ms = 300)
+        {
+            Thread.Sleep(ms);
+            Run(() => Application.DoEvents());
+        }
+
+        static void CloseMessageBoxes()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f.GetType().Name != "MessageBoxForm")
+                    continue;
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                lock (Messages)
+                    Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                f.DialogResult = DialogResult.OK;
+                f.Close();
+            }
+        }
+
+        /// <summary>Takes the message box texts shown so far.</summary>
+        public static List<string> TakeMessages()
+        {
+            lock (Messages)
+            {
+                var list = Messages.ToList();
+                Messages.Clear();
+                return list;
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        public static T OpenForm<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+    }
+}
