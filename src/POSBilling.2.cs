@@ -199,8 +199,6 @@ namespace POS
             dlac = new DataLAccess();
             dlac.CreateConnection();
             con= new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString);
-            // Mono's OleDbConnection throws from its finalizer, which would end the program.
-            GC.SuppressFinalize(oconn);
             InitializeComponent();
             // The form is sized to the working area of the primary screen, whichever screen it
             // opens on.

@@ -17,15 +17,15 @@ namespace POS
         /// <summary>
         /// Created without a connection string, so ConnectionString must be assigned before Open();
         /// SqlClient throws InvalidOperationException when it is opened uninitialised. This applies
-        /// to iconn and oconn as well.
+        /// to iconn as well.
         /// </summary>
         SqlConnection con = new SqlConnection();
         SqlConnection iconn=new SqlConnection();
         /// <summary>
-        /// An OLE DB connection kept beside the two SqlClient ones. It has its own ConnectionString
-        /// and provider, and it takes part in no SqlClient transaction.
+        /// An OLE DB connection kept beside the two SqlClient ones. Nothing uses it, and it is not
+        /// created: Mono has no OLE DB, and its constructor throws there.
         /// </summary>
-        System.Data.OleDb.OleDbConnection oconn = new System.Data.OleDb.OleDbConnection();
+        System.Data.OleDb.OleDbConnection oconn;
         /// <summary>
         /// Each command below is a single field, so reusing one for another query replaces its
         /// previous CommandText and parameters. Any reader still open on it must be closed before
