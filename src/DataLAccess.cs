@@ -16,6 +16,13 @@ namespace POS
 
         public void CreateConnection()
         {
+            // Before the ConnectionString screen has written the terminal file (a new terminal),
+            // the connection has no target; the screens that set the terminal up still open.
+            if (!File.Exists(@"C:\ZENTETRA\TerminalInfo.txt"))
+            {
+                SqlCon = new SqlConnection();
+                return;
+            }
             string[] info = Decrypt(File.ReadAllLines(@"C:\ZENTETRA\TerminalInfo.txt")[0].Trim()).Split(',');
 
             // ConnectionString writes "1" when no port was entered, so the server name is used alone.
