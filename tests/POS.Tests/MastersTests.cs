@@ -1,0 +1,169 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Settings and masters: the item master (through the AdminLogin gate) and its dialogs, the
+    /// discount master (through ADMINSUPERLOGIN), the setting screens and the two print screens.
+    /// </summary>
+    public class MastersTests
+    {
+        static Login SignIn()
+        {
+            // The program formats and parses dates as dd/MM/yyyy, the date format of the machines it
+            // is made for; the test process gets that culture, as such a machine would have.
+            var culture = new System.Globalization.CultureInfo("en-GB");
+            culture.DateTimeFormat.ShortTimePattern = "hh:mm tt";
+            culture.DateTimeFormat.AMDesignator = "AM";
+            culture.DateTimeFormat.PMDesignator = "PM";
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
+            Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
+            // The item master reads the HSN length rule from SETTING.ini (an installation setting
+            // no screen writes): 8 digits, rule off.
+            if (!System.IO.File.ReadAllText(@"C:\ZENTETRA\SETTING.ini").Contains("HSNLEN="))
+                System.IO.File.AppendAllText(@"C:\ZENTETRA\SETTING.ini", "HSNLEN=8\nHSNLENCMP=N\n");
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
+                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
+                Ui.Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Ui.Pump();
+            CHOOSEFIRM choose = Ui.Run(() => Ui.OpenForm<CHOOSEFIRM>());
+            Ui.Run(() =>
+            {
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                grid.Rows[0].Cells[0].Selected = true;
+                grid.Rows[0].Cells[1].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            Ui.Run(() => { foreach (var c in main.MdiChildren.OfType<CurrentDate>().ToList()) c.Close(); });
+            Ui.TakeMessages();
+            return main;
+        }
+
+        static void Menu(Login main, string text)
+        {
+            Ui.Run(() => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .First(i => i.Text == text).PerformClick());
+            Ui.Pump();
+        }
+
+        static void Gate(Login main, string menu, string gateType)
+        {
+            Menu(main, menu);
+            Ui.Run(() =>
+            {
+                Form gate = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == gateType);
+                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                Ui.Find<Button>(gate, gateType == "AdminLogin" ? "button1" : "btnLogin").PerformClick();
+            });
+            Ui.Pump(600);
+        }
+
+        static DataTable Query(string sql, params object[] args)
+        {
+            var cs = "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=POSDB;User ID=sa;Password=Pos#Stand1n";
+            using (var da = new SqlDataAdapter(sql, cs))
+            {
+                for (int i = 0; i < args.Length; i++)
+                    da.SelectCommand.Parameters.AddWithValue("@p" + i, args[i]);
+                var dt = new DataTable();
+                da.Fill(dt);
+                return dt;
+            }
+        }
+
+        static string Unique(string prefix)
+        {
+            return prefix + DateTime.Now.Ticks.ToString().Substring(10);
+        }
+
+        static DataTable ViewerData(Form f)
+        {
+            return Ui.Run(() => (DataTable)Ui.Find<Control>(f, "crystalReportViewer1").Controls.OfType<DataGridView>().First().DataSource);
+        }
+
+        [Fact]
+        public void StatesAndSettlementHeadsArePrinted()
+        {
+            string state = Unique("ST");
+            Query("insert into AUTO_State(Country,State,StateCode) values('India',@p0,'99')", state);
+            Login main = SignIn();
+            Menu(main, "States");
+            Menu(main, "Settlement Heads");
+            Assert.Empty(Ui.TakeMessages());
+            StateForm sf = Ui.Run(() => Ui.OpenForm<StateForm>());
+            Assert.Contains(ViewerData(sf).Rows.Cast<DataRow>(), r => (string)r["State"] == state);
+            Assert.Contains("StateReport", Ui.Run(() => sf.Controls.Find("crystalReportViewer1", true)[0].Controls.OfType<TextBox>().First().Text));
+            SettlementRForm rf = Ui.Run(() => Ui.OpenForm<SettlementRForm>());
+            Assert.Contains(ViewerData(rf).Rows.Cast<DataRow>(), r => (string)r["Settlement_Code"] == "CASH");
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void DiscountMasterSavesScheme()
+        {
+            string pos = Unique("P");
+            Query("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Firm) values(@p0,@p0,'T - Self Service','MY COMPANY')", pos);
+            Login main = SignIn();
+            Gate(main, "Discount Master", "ADMINSUPERLOGIN");
+            DiscountMaster dm = Ui.Run(() => Ui.OpenForm<DiscountMaster>());
+            string code = Unique("D");
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(dm, "cmbPCode").Text = pos;
+                Ui.Find<Button>(dm, "btnSave").PerformClick();
+                Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+                Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
+                Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
+                Ui.Find<RadioButton>(dm, "rbtnFixed").Checked = true;
+                Ui.Find<Button>(dm, "btnSave").PerformClick();
+            });
+            Ui.Pump();
+            Assert.Equal(new[] { "PLEASE CHOOSE/ENTER DISCOUNT CODE", "Discount Code Created Successfully" }, Ui.TakeMessages());
+            DataTable t = Query("select * from AUTO_CHECKDISC where DiscCode=@p0 and POS_Code=@p1", code, pos);
+            Assert.Equal("Active", t.Rows[0]["Active"]);
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void AttributesSwitchesAreSavedForThisMachine()
+        {
+            Login main = SignIn();
+            Menu(main, "Attributes");
+            Attributes at = Ui.Run(() => Ui.OpenForm<Attributes>());
+            Ui.Run(() =>
+            {
+                var list = Ui.Find<CheckedListBox>(at, "checkedListBox1");
+                list.SetItemChecked(list.Items.IndexOf("Create Multiple POS"), true);
+                Ui.Find<Button>(at, "btnApply").PerformClick();
+            });
+            Assert.Contains("Record Saved Successfully", Ui.TakeMessages());
+            Assert.Equal("True", Query("select Active from APOS_Attributes where Attributes='Create Multiple POS' and Machine_Name=@p0 and Firm='MY COMPANY'", Environment.MachineName).Rows[0][0]);
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void ItemMasterOpensThroughSupervisorGate()
+        {
+            // The item master's plan limits (AUTO_DBConfig) come only from licence activation,
+            // which is not seeded: its load stops at that lookup and a new item stays refused.
+            Login main = SignIn();
+            Gate(main, "Create Item", "AdminLogin");
+            ItemMaster im = Ui.Run(() => Ui.OpenForm<ItemMaster>());
+            Assert.Same(main, Ui.Run(() => im.MdiParent));
+            Assert.False(Ui.Run(() => Ui.OpenForm<AdminLogin>().Visible));
+            Assert.Single(Ui.TakeMessages());
+            Ui.Run(() => main.Close());
+        }
+    }
+}
