@@ -188,7 +188,7 @@ namespace POS
                 // Every date on the screen starts on the running date.
                 foreach (Control c in Controls)
                 {
-                    if (c is DateTimePicker) { c.Text = rdate; }
+                    if (c is DateTimePicker) { ((DateTimePicker)c).Value = DateTime.ParseExact(rdate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture); }
                 }
                 foreach (Tuple<ComboBox, string, bool> l in lists)
                 {
