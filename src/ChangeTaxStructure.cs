@@ -70,7 +70,7 @@ namespace POS
             Regex pattern = new Regex(@"(\d+)[/](\d+)[/](\d+)");
             Match match1 = pattern.Match(loc);
             date = match1.Value;
-            dateTimePicker1.Text = date;
+            dateTimePicker1.Value = DateTime.ParseExact(date, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {

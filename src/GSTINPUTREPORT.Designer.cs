@@ -53,8 +53,8 @@ namespace POS
 				firm = Frm.Groups[1].Value.Trim();
 				Regex date = new Regex(@"(\d+)[/](\d+)[/](\d+)");
 				Match Date = date.Match(str);
-				dateFROM.Text = Date.Value;
-				dateTO.Text = Date.Value;
+				dateFROM.Value = DateTime.ParseExact(Date.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+				dateTO.Value = DateTime.ParseExact(Date.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
 				mname = Environment.MachineName;
 				//-----------------------LOCATION

@@ -131,8 +131,8 @@ namespace POS
         // day.
         Regex rx1 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
         Match m1 = rx1.Match(a);
-        dateFROM.Text = m1.Value;
-        dateTO.Text = m1.Value;
+        dateFROM.Value = DateTime.ParseExact(m1.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        dateTO.Value = DateTime.ParseExact(m1.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
         mname = System.Environment.MachineName;
         string query = "select Active from APOS_Attributes where Attributes='SD POS' and Machine_Name=@MachineName";

@@ -97,8 +97,8 @@ namespace POS
                 // Both pickers start at the first "d/d/d" date found in the title.
                 Regex regex1 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
                 Match match1 = regex1.Match(p);
-                dateFROM.Text = match1.Value;
-                dateTO.Text = match1.Value;
+                dateFROM.Value = DateTime.ParseExact(match1.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dateTO.Value = DateTime.ParseExact(match1.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 // The till mode is stored per workstation, keyed on the Windows machine name.
                 mname = System.Environment.MachineName;
