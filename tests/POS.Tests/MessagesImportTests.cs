@@ -1,0 +1,271 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using OfficeOpenXml;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Messages (SMS, WhatsApp, mail) and the import/export screens, opened from the main
+    /// window's menus as a signed-in user does.
+    /// </summary>
+    public class MessagesImportTests
+    {
+        static Login main;
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "msgimp-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+
+        /// <summary>Signs in once, picks the first firm and session, and returns the main window.</summary>
+        static Login Main()
+        {
+            if (main != null)
+                return main;
+            Directory.CreateDirectory(Dir);
+            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
+                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
+                Ui.Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var choose = Ui.OpenForm<CHOOSEFIRM>();
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                grid.Rows[0].Cells[0].Selected = true;
+                grid.Rows[0].Cells[1].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            Ui.TakeMessages();
+            Setting("SMSPWD", "gateway");
+            foreach (var img in new[] { "textmessageimage.jpg", "whatsappimage.jpg" })
+                using (var b = new System.Drawing.Bitmap(8, 8))
+                    b.Save(@"C:\ZENTETRA\" + img, System.Drawing.Imaging.ImageFormat.Jpeg);
+            return main;
+        }
+
+        /// <summary>Clicks a menu entry of the main window by its text and returns the form it opened.</summary>
+        static T Open<T>(string menu) where T : Form
+        {
+            Login m = Main();
+            Ui.Run(() => Items(m.MainMenuStrip.Items).First(i => i.Text == menu).PerformClick());
+            Ui.Pump();
+            return Ui.Run(() => Ui.OpenForm<T>());
+        }
+
+        static System.Collections.Generic.IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)
+        {
+            foreach (var i in items.OfType<ToolStripMenuItem>())
+            {
+                yield return i;
+                foreach (var c in Items(i.DropDownItems))
+                    yield return c;
+            }
+        }
+
+        static void Click(Form f, string button)
+        {
+            Ui.Run(() => Ui.Find<Button>(f, button).PerformClick());
+            Ui.Pump(100);
+        }
+
+        static object Scalar(string sql, params object[] args)
+        {
+            var d = new DataLAccess();
+            d.CreateConnection();
+            using (var con = d.SqlCon)
+            using (var cmd = new SqlCommand(sql, con))
+            {
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+
+        static string Root()
+        {
+            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(d.FullName, "stubs")))
+                d = d.Parent;
+            return d.FullName;
+        }
+
+        /// <summary>
+        /// Starts the SMS/WhatsApp gateway stand-in on 127.0.0.1:14517 and points the program's
+        /// gateway rows (AUTO_SMSAPI, default message type "Text") at it. With no internet here it
+        /// is also the HTTP proxy that answers the program's reachability check.
+        /// </summary>
+        static System.Diagnostics.Process Gateway(string log)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
+                "\"" + Path.Combine(Root(), "stubs", "SmsGateway", "sms_gateway.py") + "\" 14517 \"" + log + "\"") { UseShellExecute = false });
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:14517", true);
+            Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Text',1)");
+            Exec("delete from AUTO_SMSAPI where MessageType='Text'");
+            foreach (var api in new[] { "SMS Default", "SMS Bulk", "SMS WhatsApp" })
+                Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Text',@p0,@p1,'1')", api,
+                    "http://127.0.0.1:14517/" + api.Replace(" ", "") + "?to=@MobileNo&text=@Message&type=@filetype");
+            for (int i = 0; i < 50 && !Reachable(); i++)
+                System.Threading.Thread.Sleep(100);
+            return p;
+        }
+
+        static bool Reachable()
+        {
+            try { using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", 14517)) return true; }
+            catch { return false; }
+        }
+
+        static void Exec(string sql, params object[] args)
+        {
+            var d = new DataLAccess();
+            d.CreateConnection();
+            using (var con = d.SqlCon)
+            using (var cmd = new SqlCommand(sql, con))
+            {
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Adds a key to the [SP] section of SETTING.ini, as a user's settings file holds it.</summary>
+        static void Setting(string key, string value)
+        {
+            string ini = @"C:\ZENTETRA\SETTING.ini";
+            if (!File.ReadAllText(ini).Contains("\n" + key + "="))
+                File.AppendAllText(ini, key + "=" + value + "\n");
+        }
+
+        static string NewCustomer(string name)
+        {
+            string code = Unique("MC"), mobile = "8" + DateTime.Now.Ticks.ToString().Substring(9);
+            Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_MobileNo) values(@p0,@p1,@p2)", code, name, mobile);
+            return mobile;
+        }
+
+        static string Unique(string prefix)
+        {
+            return prefix + DateTime.Now.Ticks.ToString().Substring(10);
+        }
+
+
+        [Fact]
+        public void SmsTemplateIsSavedAndFilledIntoTheDefaultSms()
+        {
+            string log = Path.Combine(Dir, "tmpl.log");
+            var f = Open<ConfigureSmsText>("Configure SMS Text");
+            Click(f, "btnSAVE");
+            Assert.Contains("Please Choose valid Message Type", Ui.TakeMessages());
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(f, "cmbMessageType").Text = "Text";
+                Ui.Find<ComboBox>(f, "cmbSMSTYPE").Text = "SMS Default";
+                Ui.Find<TextBox>(f, "txtSMS").Text = "Welcome ";
+                Ui.Find<CheckBox>(f, "chkCNM").Checked = true;
+                Ui.Find<CheckBox>(f, "chkFirm").Checked = true;
+                Assert.Equal("Welcome {CustomerName}{Firm}", Ui.Find<TextBox>(f, "txtSMS").Text);
+            });
+            Click(f, "btnSAVE");
+            Assert.Matches("Record (Saved|Updated) Successfully", Ui.TakeMessages().Single());
+            Assert.Equal("Welcome {CustomerName}{Firm}", Scalar("select SMSText from AUTO_ConfigureSmsText where MessageType='Text' and SMSType='SMS Default' and SMSFirm='MY COMPANY'"));
+            // Billing sends the default SMS through SENDSMS with this template.
+            var gw = Gateway(log);
+            try
+            {
+                Assert.Equal("SMS SEND", POS.CLASS.SENDSMS.SendSms("Ravi", "8000000001", "Text", "MY COMPANY", "x"));
+                Assert.Contains("/SMSDefault?to=8000000001&text=Welcome RaviMY COMPANY&type=msg", File.ReadAllLines(log));
+            }
+            finally { gw.Kill(); }
+            Ui.Run(() => f.Dispose());
+        }
+
+        [Fact]
+        public void SmsGoesToTickedCustomersAndWhatsAppShowsStatusPerRow()
+        {
+            string log = Path.Combine(Dir, "send.log");
+            string name = Unique("Zed "), mobile = NewCustomer(name);
+            var gw = Gateway(log);
+            try
+            {
+                var f = Open<SENDCUSTOMERMESSAGE>("Send Customer Message");
+                Ui.TakeMessages();
+                // Tab 0: SMS to the ticked customer.
+                Ui.Run(() =>
+                {
+                    var grid = Ui.Find<DataGridView>(f, "dgvCust");
+                    grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[1].FormattedValue.ToString() == mobile).Cells[0].Value = true;
+                    Ui.Find<TextBox>(f, "txtMESSAGE").Text = "Sale today";
+                });
+                Click(f, "btnSEND");
+                Assert.Contains("SMS SEND SUCCESSFULLY", Ui.TakeMessages());
+                Assert.Contains("/SMSBulk?to=" + mobile + ",&text=Sale today&type=msg", File.ReadAllLines(log));
+                // Tab 1: WhatsApp; an empty text is refused, then the ticked row gets its status.
+                Ui.Run(() => Ui.Find<TabControl>(f, "tabSMS").SelectedIndex = 1);
+                Ui.Run(() => Ui.Find<ComboBox>(f, "cmbFileType").Text = "Text");
+                Click(f, "btnSEND");
+                Assert.Contains("MESSAGE SHOULDN'T EMPTY", Ui.TakeMessages());
+                DataGridViewRow row = null;
+                Ui.Run(() =>
+                {
+                    Ui.Find<ComboBox>(f, "cmbWType").Text = "Default";
+                    Ui.Find<TextBox>(f, "txtWMessage").Text = "Hi {CustomerName}";
+                    row = Ui.Find<DataGridView>(f, "dgvWCust").Rows.Cast<DataGridViewRow>().First(r => r.Cells[1].FormattedValue.ToString() == mobile);
+                    row.Cells[0].Value = true;
+                });
+                Click(f, "btnSEND");
+                Assert.Contains("WHATSAPP SMS SEND SUCCESSFULLY", Ui.TakeMessages());
+                Assert.Equal("SMS SEND", Ui.Run(() => row.Cells[3].Value));
+                Assert.Contains("/SMSWhatsApp?to=" + mobile + "&text=Hi " + name + "&type=msg", File.ReadAllLines(log));
+                Ui.Run(() => f.Dispose());
+            }
+            finally { gw.Kill(); }
+        }
+
+        [Fact]
+        public void CustomersExportToSheetAndImportFromSheet()
+        {
+            string code = Unique("IC"), mobile = "9" + DateTime.Now.Ticks.ToString().Substring(9);
+            string folder = Path.Combine(Dir, "cust");
+            var f = Open<ImportExportCustomerDetail>("Import / Export Customers");
+            // Import: a CustDetail sheet in the template's 44 columns.
+            string sheet = Path.Combine(Dir, code + ".xlsx");
+            using (var xp = new ExcelPackage(new FileInfo(sheet)))
+            {
+                var ws = xp.Workbook.Worksheets.Add("CustDetail");
+                for (int c = 1; c <= 44; c++) { ws.Cells[1, c].Value = "H" + c; ws.Cells[2, c].Value = "0"; }
+                ws.Cells[2, 1].Value = code; ws.Cells[2, 4].Value = "Imported " + code; ws.Cells[2, 13].Value = mobile;
+                ws.Cells[2, 21].Value = "01/01/2000"; ws.Cells[2, 25].Value = "01/01/2000"; ws.Cells[2, 26].Value = "01/01/2000";
+                ws.Cells[2, 27].Value = "01/01/2000"; ws.Cells[2, 28].Value = "01/01/2000";
+                xp.Save();
+            }
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtFILEPATH").Text = sheet);
+            Click(f, "btnImport");
+            Assert.Contains("Customer Details Import Successfully", Ui.TakeMessages());
+            Assert.Equal("Imported " + code, Scalar("select Cust_Name from APOS_Customer where Cust_Code=@p0", code));
+            Assert.Equal(mobile, Scalar("select Cust_MobileNo from APOS_Customer where Cust_Code=@p0", code));
+            // Export: blank format first, then Import.xlsx holds the Customer rows.
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtFILEPATH").Text = folder);
+            Click(f, "btnBlnkFormat");
+            Click(f, "btnExport");
+            Assert.Equal(new[] { "Blank Format created Successfully", "Data Exported successfully" }, Ui.TakeMessages());
+            using (var xp = new ExcelPackage(new FileInfo(folder + @"\Import.xlsx")))
+            {
+                var ws = xp.Workbook.Worksheets[1];
+                int rows = ws.Dimension.End.Row - 1;
+                Assert.Equal(Convert.ToInt32(Scalar("select count(*) from APOS_Customer")), rows);
+                Assert.Contains(Enumerable.Range(2, rows), r => (ws.Cells[r, 1].Text == code && ws.Cells[r, 4].Text == "Imported " + code));
+            }
+            Ui.Run(() => f.Dispose());
+        }
+    }
+}
