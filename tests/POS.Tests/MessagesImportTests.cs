@@ -232,6 +232,85 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void MenuItemsImportFromSheetAndExportWithRates()
+        {
+            string code = Unique("MI"), folder = Path.Combine(Dir, "items"), sheet = Path.Combine(Dir, code + ".xlsx");
+            var f = Open<ImportExportMenuItems>("Import / Export Menu Items");
+            // The import reads 21 columns by position: ... BarCode, EAN, MRP, purchase rate,
+            // purchase tax, opening, free qty, three rates, tax, POS code.
+            object[] values = { code, "Item " + code, "0", "0", "GENERAL", "GENERAL", "0", "0", "0", "0", "0", "120", "80", "0", "5", "0", "110", "105", "100", "0", "POS1" };
+            using (var xp = new ExcelPackage(new FileInfo(sheet)))
+            {
+                var ws = xp.Workbook.Worksheets.Add("Inventory");
+                for (int c = 0; c < values.Length; c++) { ws.Cells[1, c + 1].Value = "H" + c; ws.Cells[2, c + 1].Value = values[c]; }
+                xp.Save();
+            }
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtFILEPATH").Text = sheet);
+            Assert.Equal("IMPORT", Ui.Run(() => Ui.Find<Button>(f, "btnExport").Text));
+            Click(f, "btnExport");
+            Assert.Contains("Menu Items Import Successfully", Ui.TakeMessages());
+            Assert.Equal("Item " + code, Scalar("select Description from APOS_Item_Master where Item_Code=@p0 and POS_Code='POS1'", code));
+            Assert.Equal("110", Convert.ToString(Scalar("select Rate_F from APOS_TempRate where Item_Code=@p0 and Location='MAIN'", code)));
+            Assert.Equal("Item " + code, Scalar("select Item_Description from APOS_PurchaseMaster where Item_Code=@p0", code));
+            // Export: the item with its three rates.
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtFILEPATH").Text = folder);
+            Click(f, "btnBlank");
+            Click(f, "btnImport");
+            Assert.Equal(new[] { "Blank Format created Successfully", "Data Exported successfully" }, Ui.TakeMessages());
+            using (var xp = new ExcelPackage(new FileInfo(folder + @"\Import.xlsx")))
+            {
+                var ws = xp.Workbook.Worksheets[1];
+                int r = Enumerable.Range(2, ws.Dimension.End.Row - 1).Single(i => ws.Cells[i, 1].Text == code);
+                Assert.Equal(new[] { "Item " + code, "110", "105", "100", "POS1" }, new[] { 2, 15, 16, 17, 19 }.Select(c => ws.Cells[r, c].Text));
+            }
+            Ui.Run(() => f.Dispose());
+        }
+
+        [Fact]
+        public void PurchaseLinesExportToPurchaseImportSheet()
+        {
+            string no = Unique("PE");
+            Exec("insert into APOS_PurchaseEntry(Pur_EntryNo,Date,Item_Description,Quantity,Rate,Tax,Tax_Amt,NonTax_Amt,VT,VT_Value,ST,ST_Value,Amount) values(@p0,'2026-04-02','Soap','3',40,'NT',0,120,'2.5',1.5,'2.5',1.5,123)", no);
+            var f = Open<PURCHASEIMPORT>("Purchase Import");
+            string folder = Path.Combine(Dir, "pur");
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtPATH").Text = folder);
+            Click(f, "btnBLANKFORMAT");
+            Click(f, "btnIMPORT");
+            Assert.Equal(new[] { "Blank Format created Successfully", "Purchase Exported Successfully" }, Ui.TakeMessages());
+            using (var xp = new ExcelPackage(new FileInfo(folder + "\\PurchaseImport.xlsx")))
+            {
+                var ws = xp.Workbook.Worksheets[1];
+                Assert.Equal(Convert.ToInt32(Scalar("select count(*) from APOS_PurchaseEntry")), ws.Dimension.End.Row - 1);
+                int r = Enumerable.Range(2, ws.Dimension.End.Row - 1).Single(i => ws.Cells[i, 1].Text == no);
+                Assert.Equal(new[] { "02/04/2026", "Credit Sale", "Soap", "3", "40", "Purchase @ 0%", "120", "Inputvat @ 2.5%", "1.5", "123" },
+                    new[] { 2, 3, 4, 5, 6, 8, 9, 16, 17, 24 }.Select(c => ws.Cells[r, c].Text));
+            }
+            Ui.Run(() => f.Dispose());
+        }
+
+        [Fact]
+        public void SaleLinesExportToSaleImportSheet()
+        {
+            string no = Unique("SB");
+            Exec("insert into APOS_Billing(Bill_No,Date,Item_Description,Quantity,MRP,VAT_Percentage,Taxable_Amt,NonTax_Amt,VT,VT_Value,ST,ST_Value,NetAmount) values(@p0,'2026-04-03','Tea','2','50','5',95.24,0,'2.5',2.38,'2.5',2.38,100)", no);
+            Exec("insert into APOS_BillPrint(Bill_No,Sett_Mode,Cust_Code) values(@p0,'Cash','C1')", no);
+            var f = Open<SALEIMPORT>("Sale Import");
+            string folder = Path.Combine(Dir, "sale");
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtPATH").Text = folder);
+            Click(f, "btnBLANKFORMAT");
+            Click(f, "btnIMPORT");
+            Assert.Equal(new[] { "Blank Format created Successfully", "Sale Exported Successfully" }, Ui.TakeMessages());
+            using (var xp = new ExcelPackage(new FileInfo(folder + @"\SaleImport.xlsx")))
+            {
+                var ws = xp.Workbook.Worksheets[1];
+                int r = Enumerable.Range(2, ws.Dimension.End.Row - 1).Single(i => ws.Cells[i, 1].Text == no);
+                Assert.Equal(new[] { "03/04/2026", "Cash Sale", "Tea", "2", "50", "Sales @ 5%", "95.24", "Output Vat @ 2.5%", "2.38", "100" },
+                    new[] { 2, 3, 4, 5, 6, 8, 9, 16, 17, 24 }.Select(c => ws.Cells[r, c].Text));
+            }
+            Ui.Run(() => f.Dispose());
+        }
+
+        [Fact]
         public void CustomersExportToSheetAndImportFromSheet()
         {
             string code = Unique("IC"), mobile = "9" + DateTime.Now.Ticks.ToString().Substring(9);
