@@ -311,6 +311,28 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void SchemaScriptIsKeptAndRunWhenTicked()
+        {
+            string table = Unique("CAQ_T");
+            var f = Open<CREATEALTERQUERY>("Create / Alter Query");
+            Click(f, "btnSAVE");
+            Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() => Ui.Find<TextBox>(f, "txtQuery").Text = "create table " + table + "(A int)");
+            Click(f, "btnSAVE");
+            Assert.Contains("QUERY SAVED SUCCESSFULLY", Ui.TakeMessages());
+            Ui.Run(() =>
+            {
+                var row = Ui.Find<DataGridView>(f, "dgvCAQUERY").Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString().Contains(table));
+                row.Cells[3].Value = true;
+            });
+            Click(f, "btnRUN");
+            Assert.Empty(Ui.TakeMessages());
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from " + table)));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select CAStatus from AUTO_CAQUERY where CAQuery=@p0", "create table " + table + "(A int)")));
+            Ui.Run(() => f.Dispose());
+        }
+
+        [Fact]
         public void CustomersExportToSheetAndImportFromSheet()
         {
             string code = Unique("IC"), mobile = "9" + DateTime.Now.Ticks.ToString().Substring(9);
