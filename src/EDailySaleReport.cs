@@ -83,8 +83,8 @@ namespace POS
             Regex crx = new Regex(@"(\d+)[/](\d+)[/](\d+)");
             Match cmch = crx.Match(dll);
             // Both pickers start on the first "d/d/d" date found anywhere in the title.
-            this.dateTimePicker1.Text = cmch.Value;
-            this.dateTimePicker2.Text = cmch.Value;
+            this.dateTimePicker1.Value = DateTime.ParseExact(cmch.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            this.dateTimePicker2.Value = DateTime.ParseExact(cmch.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {

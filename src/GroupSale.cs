@@ -79,8 +79,8 @@ namespace POS
                 System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");
                 System.Text.RegularExpressions.Match m = r.Match(val);
 
-                dateTimePicker1.Text = m.Value;
-                dateTimePicker2.Text = m.Value;
+                dateTimePicker1.Value = DateTime.ParseExact(m.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dateTimePicker2.Value = DateTime.ParseExact(m.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 // Matches the designer default of Daily, since CheckedChanged doesn't fire for the
                 // initial state.
                 label3.Text = "DATE";

@@ -98,8 +98,8 @@ namespace POS
                 Match nm1 = rex1.Match(fff);
                 // Both pickers start on the same date from the title, so the initial range is a
                 // single day.
-                dateTimePicker1.Text = nm1.Value.ToString();
-                dateTimePicker2.Text = nm1.Value.ToString();
+                dateTimePicker1.Value = DateTime.ParseExact(nm1.Value.ToString(), "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dateTimePicker2.Value = DateTime.ParseExact(nm1.Value.ToString(), "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 string cmd = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
                 da = new SqlDataAdapter(cmd, con);

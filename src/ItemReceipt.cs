@@ -113,8 +113,8 @@ namespace POS
                 // The first d/d/d date in the title seeds both pickers, so the report range starts
                 // as a single day.
                 Match match2 = new Regex(@"(\d+)[/](\d+)[/](\d+)").Match(text);
-                this.frmDate.Text = match2.Value;
-                this.toDate.Text = match2.Value;
+                this.frmDate.Value = DateTime.ParseExact(match2.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                this.toDate.Value = DateTime.ParseExact(match2.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 string selectCommandText = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
                 this.da = new SqlDataAdapter(selectCommandText, this.con);
                 this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);

@@ -906,7 +906,7 @@ namespace POS
                                     cmd.Parameters.AddWithValue("@MRP", row.Cells[4].FormattedValue.ToString());
                                     cmd.Parameters.AddWithValue("@Rate", row.Cells[4].FormattedValue.ToString());
                                     cmd.Parameters.AddWithValue("@Item_Code", row.Cells[1].FormattedValue.ToString());
-                                    cmd.Parameters.AddWithValue("@POS_Code", getposcode);
+                                    cmd.Parameters.AddWithValue("@POS_Code", defpos);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
                                     con.Open();
                                     cmd.ExecuteNonQuery();

@@ -82,8 +82,8 @@ namespace POS
             // before the try, so a failed date parse is not caught by the handlers below.
             Regex rDate = new Regex(@"(\d+)[/](\d+)[/](\d+)");
             Match mDate = rDate.Match(mt);
-            dateFrom.Text = mDate.Value;
-            dateTo.Text = mDate.Value;
+            dateFrom.Value = DateTime.ParseExact(mDate.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            dateTo.Value = DateTime.ParseExact(mDate.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 mname = Environment.MachineName;

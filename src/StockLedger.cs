@@ -72,8 +72,8 @@ namespace POS
                 Regex regex = new Regex(@"(\d+)[/](\d+)[/](\d+)");
                 Match match = regex.Match(s);
                 string frmDt = match.ToString();
-                fromdtp.Text = frmDt;
-                todtp.Text = frmDt;
+                fromdtp.Value = DateTime.ParseExact(frmDt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                todtp.Value = DateTime.ParseExact(frmDt, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 string str = "select POS_Description from APOS_SaleInfo order by POS_Description";
                 da = new SqlDataAdapter(str, con);

@@ -78,8 +78,8 @@ namespace POS
                 // period defaults to one day.
                 System.Text.RegularExpressions.Regex r1 = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");
                 System.Text.RegularExpressions.Match match2 = r1.Match(data);
-                this.dateTimePicker1.Text = match2.Value;
-                this.dateTimePicker2.Text = match2.Value;
+                this.dateTimePicker1.Value = DateTime.ParseExact(match2.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                this.dateTimePicker2.Value = DateTime.ParseExact(match2.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 string data1 = "select POS_Code from APOS_SaleInfo";
                 this.da = new System.Data.SqlClient.SqlDataAdapter(data1, con);

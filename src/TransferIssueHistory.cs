@@ -80,8 +80,8 @@ namespace POS {
                 System.Text.RegularExpressions.Regex rextime = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");
                 System.Text.RegularExpressions.Match MT = rextime.Match(inpdt);
 
-                frmDate.Text = MT.Value;
-                toDate.Text = MT.Value;
+                frmDate.Value = DateTime.ParseExact(MT.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                toDate.Value = DateTime.ParseExact(MT.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 string query = $"select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
                 da = new SqlDataAdapter(query, con);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
