@@ -21,21 +21,33 @@ namespace POS.Tests
     {
         static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(); }
 
-        static void Sql(string text, params object[] args)
+        static string Digits() { return new Random().Next(100000, 999999).ToString(); }
+
+        /// <summary>Session of the signed-in firm, read from the main window's title by Begin.</summary>
+        static string Ssn = "";
+
+        static SqlCommand Command(string text, object[] args)
         {
             string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
-            using (var con = new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password))
-            using (var cmd = new SqlCommand(text, con))
-            {
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
+            var cmd = new SqlCommand(text, new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password));
+            for (int i = 0; i < args.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+            cmd.Connection.Open();
+            return cmd;
+        }
+
+        static void Sql(string text, params object[] args)
+        {
+            using (var cmd = Command(text, args)) { cmd.ExecuteNonQuery(); cmd.Connection.Close(); }
+        }
+
+        static string Scalar(string text, params object[] args)
+        {
+            using (var cmd = Command(text, args)) { string v = Convert.ToString(cmd.ExecuteScalar()); cmd.Connection.Close(); return v; }
         }
 
         /// <summary>Signs in as admin and picks the first firm and session, as a user does.</summary>
-        static Login Start()
+        static Login Begin()
         {
             Ui.TakeMessages();
             Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
@@ -56,19 +68,25 @@ namespace POS.Tests
                 Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
             });
             Ui.Pump();
+            Ssn = Regex.Match(Ui.Run(() => main.Text), @"--(\d+-\d+)$").Groups[1].Value;
             return main;
         }
 
-        static string Session(Login main) { return Regex.Match(Ui.Run(() => main.Text), @"--(\d+-\d+)$").Groups[1].Value; }
+        static void End(Login main)
+        {
+            Ui.Run(() => main.Close());
+        }
+
+        static DateTime RunDate(Login main)
+        {
+            string d = Regex.Match(Ui.Run(() => main.Text), @"Running Date ->(\d+/\d+/\d+)").Groups[1].Value;
+            return DateTime.ParseExact(d, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        }
 
         /// <summary>Clicks the menu entry with this text; a gated one is passed with admin/admin.</summary>
         static T Menu<T>(Login main, string text, bool gate = false) where T : Form
         {
-            Ui.Run(() =>
-            {
-                var item = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Text == text);
-                item.PerformClick();
-            });
+            Ui.Run(() => main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Text == text).PerformClick());
             Ui.Pump();
             if (gate)
             {
@@ -86,43 +104,7 @@ namespace POS.Tests
 
         static IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem m)
         {
-            yield return m;
-            foreach (var c in m.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items))
-                yield return c;
-        }
-
-        /// <summary>The rows the report viewer of this form was handed.</summary>
-        static DataTable Shown(Form report)
-        {
-            return Ui.Run(() =>
-            {
-                var viewer = report.Controls.Find("crystalReportViewer1", true).First();
-                object doc = viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
-                var tables = (IList)doc.GetType().GetProperty("Tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc);
-                return (DataTable)tables[0];
-            });
-        }
-
-        /// <summary>One sold line and its bill, with the columns POSBilling's procedures fill.</summary>
-        static void Bill(string pos, string bill, string item, string ssn, DateTime date, double qty, double amount, string person = "")
-        {
-            Sql("INSERT INTO APOS_Billing(Bill_Status,Bill_No,POS_Code,DPOS,Location,Session,Firm,Sett_Type,Date,Item_Code,Item_Description,Quantity,MRP,Rate,NetAmount,SubTotal,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,ITYPE,Type,S_No,SalePerson) " +
-                "VALUES('Paid',@p0,@p1,@p1,'MAIN',@p2,'MY COMPANY','Bill',@p3,@p4,@p4,@p5,@p6,@p6,@p7,@p7,0,0,@p7,0,'GST0','N','Normal','1',@p8)",
-                bill, pos, ssn, date, item, qty.ToString(), amount / qty, amount, person);
-            Sql("INSERT INTO APOS_BillPrint(Bill_Status,Bill_No,POS_Code,DPOS,Location,Session,Firm,Sett_Type,Date,Cash,Sett_Mode,Amount,SubTotal,Taxable_Amt,Discount,VAT,Sale_Person,Billing_Time) " +
-                "VALUES('Paid',@p0,@p1,@p1,'MAIN',@p2,'MY COMPANY','Bill',@p3,@p4,'CASH',@p4,@p4,@p4,0,0,@p5,'10:00:00 AM')",
-                bill, pos, ssn, date, amount, person);
-        }
-
-        static DateTime RunDate(Login main)
-        {
-            string d = Regex.Match(Ui.Run(() => main.Text), @"Running Date ->(\d+/\d+/\d+)").Groups[1].Value;
-            return DateTime.ParseExact(d, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-        }
-
-        static List<string> Col(DataTable t, string column)
-        {
-            return t.Rows.Cast<DataRow>().Select(r => r[column].ToString()).OrderBy(x => x).ToList();
+            return new[] { m }.Concat(m.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items));
         }
 
         /// <summary>Clicks the button, then returns the rows the report viewer it opens was handed.</summary>
@@ -130,37 +112,61 @@ namespace POS.Tests
         {
             Ui.Run(() => Ui.Find<Button>(filter, button).PerformClick());
             Ui.Pump();
-            T report = Ui.Run(() => Ui.OpenForm<T>());
-            Assert.NotNull(report);
-            DataTable rows = Shown(report);
-            Ui.Run(() => report.Close());
-            return rows;
+            return Ui.Run(() =>
+            {
+                T report = Ui.OpenForm<T>();
+                var viewer = report.Controls.Find("crystalReportViewer1", true).First();
+                object doc = viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+                var tables = (IList)doc.GetType().GetProperty("Tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc);
+                report.Close();
+                return (DataTable)tables[0];
+            });
         }
 
+        static List<string> Col(DataTable t, string column)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => r[column].ToString()).OrderBy(x => x).ToList();
+        }
+
+        /// <summary>Opens the item lookup with this handler and double-clicks the item's row.</summary>
+        static void Pick(Form owner, string opener, string code)
+        {
+            Ui.Run(() => Ui.Call(owner, opener, owner, EventArgs.Empty));
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var list = Ui.OpenForm<ListofUser>();
+                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
+                int i = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == code).Index;
+                grid.CurrentCell = grid.Rows[i].Cells[0];
+                Ui.Call(list, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i));
+            });
+            Ui.Pump();
+        }
+
+        /// <summary>One sold line and its bill, with the columns POSBilling's BILLRECORD / BILLPRINTRECORD fill.</summary>
+        static void Bill(string pos, string bill, string item, DateTime date, double qty, double amount, string person = "")
+        {
+            Sql("INSERT INTO APOS_Billing(Bill_Status,Bill_No,POS_Code,DPOS,Location,Session,Firm,Sett_Type,Date,Item_Code,Item_Description,Quantity,MRP,Rate,NetAmount,SubTotal,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,ITYPE,Type,S_No,SalePerson) " +
+                "VALUES('Paid',@p0,@p1,@p1,'MAIN',@p2,'MY COMPANY','Bill',@p3,@p4,@p4,@p5,@p6,@p6,@p7,@p7,0,0,@p7,0,'GST0','N','Normal','1',@p8)",
+                bill, pos, Ssn, date, item, qty.ToString(), amount / qty, amount, person);
+            Sql("INSERT INTO APOS_BillPrint(Bill_Status,Bill_No,POS_Code,DPOS,Location,Session,Firm,Sett_Type,Date,Cash,Sett_Mode,Amount,SubTotal,Taxable_Amt,Discount,VAT,Sale_Person,Billing_Time) " +
+                "VALUES('Paid',@p0,@p1,@p1,'MAIN',@p2,'MY COMPANY','Bill',@p3,@p4,'CASH',@p4,@p4,@p4,0,0,@p5,'10:00:00 AM')",
+                bill, pos, Ssn, date, amount, person);
+        }
+
+        /// <summary>An item of the item master and its stock (QOH 5, MRP 10) at a location.</summary>
         static void Item(string code, string pos, string group = "", string loc = "MAIN")
         {
-            Sql("INSERT INTO APOS_Item_Master(Item_Code,Description,POS_Code,Firm,UOM,Item_Group,Item_Category,Rate,MRP,Location) VALUES(@p0,@p1,@p2,'MY COMPANY','PCS',@p3,'CAT',10,'10',@p4)", code, "Item " + code, pos, group, loc);
+            Sql("INSERT INTO APOS_Item_Master(Item_Code,Description,POS_Code,Firm,UOM,Item_Group,Item_Category,Rate,MRP,Location,Active) VALUES(@p0,@p1,@p2,'MY COMPANY','PCS',@p3,'CAT',10,'10',@p4,'Y')", code, "Item " + code, pos, group, loc);
             Sql("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Short_Code,Location,Firm,UOM,Item_Group,QOH,FQOH,Free_Qty,MRP,Opening_Balance,BarCode) VALUES(@p0,@p1,@p0,@p3,'MY COMPANY','PCS',@p2,5,0,0,'10','0',@p0)", code, "Item " + code, group, loc);
         }
 
+        /// <summary>A purchase entry line at MAIN (the entry screen itself is missing from the program).</summary>
         static void Purchase(string code, string refno, DateTime date, double qty, double amount)
         {
             Sql("INSERT INTO APOS_PurchaseEntry(Date,PEDATE,Supplier_Code,Pur_EntryNo,Reference_No,Location,Session,Firm,S_No,Item_Code,Item_Description,UOM,Rate,Quantity,Amount) VALUES(@p0,@p0,'S1',@p1,@p1,'MAIN',@p2,'MY COMPANY','1',@p3,@p4,'PCS',@p5,@p6,@p7)",
                 date, refno, Ssn, code, "Item " + code, amount / qty, qty.ToString(), amount);
-        }
-
-        static string Ssn = "";
-
-        static Login Begin()
-        {
-            Login main = Start();
-            Ssn = Session(main);
-            return main;
-        }
-
-        static void End(Login main)
-        {
-            Ui.Run(() => main.Close());
         }
 
         [Fact]
@@ -170,9 +176,9 @@ namespace POS.Tests
             Sql("INSERT INTO APOS_SaleInfo(POS_Code,Firm) VALUES(@p0,'MY COMPANY')", pos);
             Login main = Begin();
             DateTime day = RunDate(main);
-            Bill(pos, "B1" + t, "I" + t, Ssn, day, 2, 50);
-            Bill(pos, "B2" + t, "I" + t, Ssn, day.AddDays(-1), 1, 25);
-            Bill("X" + t, "B3" + t, "I" + t, Ssn, day, 1, 25);
+            Bill(pos, "B1" + t, "I" + t, day, 2, 50);
+            Bill(pos, "B2" + t, "I" + t, day.AddDays(-1), 1, 25);
+            Bill("X" + t, "B3" + t, "I" + t, day, 1, 25);
             var f = Menu<EDailySaleReport>(main, "E-Daily Sale Report");
             Ui.Run(() => Ui.Find<ComboBox>(f, "cmbPOS").Text = pos);
             var rows = Report<POS.Report.ESaleReportForm>(f, "btnOK");
@@ -193,8 +199,8 @@ namespace POS.Tests
             Item("B" + t, pos);
             Login main = Begin();
             DateTime day = RunDate(main);
-            Bill(pos, "B1" + t, "A" + t, Ssn, day, 3, 30);
-            Bill(pos, "B2" + t, "B" + t, Ssn, day.AddDays(-1), 1, 10);
+            Bill(pos, "B1" + t, "A" + t, day, 3, 30);
+            Bill(pos, "B2" + t, "B" + t, day.AddDays(-1), 1, 10);
             var f = Menu<TopBottomItemSaleReport>(main, "Top / Bottom Item Sale");
             Ui.Run(() => Ui.Find<ComboBox>(f, "cmbPOS").Text = pos);
             Assert.Equal(new[] { "A" + t }, Col(Report<POS.Report.TopSaleForm>(f, "btnOK"), "Item_Code"));
@@ -220,14 +226,14 @@ namespace POS.Tests
             Item("B" + t, pos, "G2" + t);
             Login main = Begin();
             DateTime day = RunDate(main);
-            Bill(pos, "B1" + t, "A" + t, Ssn, day, 2, 20);
-            Bill(pos, "B2" + t, "B" + t, Ssn, day, 1, 10);
+            Bill(pos, "B1" + t, "A" + t, day, 2, 20);
+            Bill(pos, "B2" + t, "B" + t, day, 1, 10);
             var f = Menu<GroupSale>(main, "Group Sale Report", true);
             Ui.Run(() =>
             {
                 Ui.Find<ComboBox>(f, "cmbPOS").Text = pos;
-                Ui.Find<ComboBox>(f, "cmbFGroup").Text = "G1" + t;
-                Ui.Find<ComboBox>(f, "cmbTGroup").Text = "G1" + t;
+                foreach (var c in new[] { Ui.Find<ComboBox>(f, "cmbFGroup"), Ui.Find<ComboBox>(f, "cmbTGroup") })
+                    c.SelectedIndex = c.FindStringExact("G1" + t);
             });
             var rows = Report<POS.Report.GroupSaleForm>(f, "btnOk");
             Assert.Equal(new[] { "A" + t }, Col(rows, "Item_Code"));
@@ -246,8 +252,8 @@ namespace POS.Tests
             Item("A" + t, pos);
             Login main = Begin();
             DateTime day = RunDate(main);
-            Bill(pos, "B1" + t, "A" + t, Ssn, day, 2, 20, "E1" + t);
-            Bill(pos, "B2" + t, "A" + t, Ssn, day, 1, 10, "E2" + t);
+            Bill(pos, "B1" + t, "A" + t, day, 2, 20, "E1" + t);
+            Bill(pos, "B2" + t, "A" + t, day, 1, 10, "E2" + t);
             var f = Menu<SalePersonWiseSaleReport>(main, "Sale Person Sale Report", true);
             Ui.Run(() =>
             {
@@ -266,6 +272,8 @@ namespace POS.Tests
         public void ItemPurchaseReportShowsThePurchasesOfTheItemRange()
         {
             string t = Tag();
+            Item("A" + t, "POS1");
+            Item("B" + t, "POS1");
             Login main = Begin();
             DateTime day = RunDate(main);
             Purchase("A" + t, "PE1" + t, day, 4, 40);
@@ -273,7 +281,9 @@ namespace POS.Tests
             Purchase("A" + t, "PE3" + t, day.AddDays(-1), 1, 10);
             var f = Menu<ITEMPURCHASE>(main, "Item Purchase");
             Assert.Equal("MAIN", Ui.Run(() => Ui.Find<ComboBox>(f, "cmbLOC").Text));
-            Ui.Run(() => { f.cmbFICode.Text = "A" + t; f.cmbTICode.Text = "A" + t; });
+            Pick(f, "pictureBox2_Click", "A" + t);
+            Pick(f, "pictureBox1_Click", "A" + t);
+            Assert.Equal("A" + t, Ui.Run(() => f.cmbTICode.Text));
             var rows = Report<POS.Report.ITEMPURCHASEFORM>(f, "btnOK");
             Assert.Equal(new[] { "A" + t }, Col(rows, "Item_Code"));
             Assert.Equal("4", rows.Rows[0]["Quantity"].ToString());
@@ -298,19 +308,6 @@ namespace POS.Tests
                 Ui.Find<Button>(f, "btnAdd").PerformClick();
             });
             Ui.Pump();
-        }
-
-        static string Scalar(string text, params object[] args)
-        {
-            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
-            using (var con = new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password))
-            using (var cmd = new SqlCommand(text, con))
-            {
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
         }
 
         [Fact]
@@ -367,7 +364,7 @@ namespace POS.Tests
         {
             string t = Tag();
             Login main = Begin();
-            DateTime day = DateTime.Today;
+            DateTime day = DateTime.Today; // this filter's pickers start on today, not on the running date
             foreach (var row in new[] { new { Code = "A" + t, Loc = "MAIN", Date = day }, new { Code = "B" + t, Loc = "L" + t, Date = day }, new { Code = "C" + t, Loc = "MAIN", Date = day.AddDays(-3) } })
                 Sql("INSERT INTO APOS_Physical_Stock(POS_Code,Help_On,S_No,Item_Code,Item_Description,Unit,MRP,QOH,Phy_QOH,Date,Time,Location,Firm,Session) VALUES(@p0,'Item','1',@p1,@p1,'PCS','10',5,'7',@p2,'10:00:00',@p0,'MY COMPANY',@p3)",
                     row.Loc, row.Code, row.Date, Ssn);
@@ -384,15 +381,17 @@ namespace POS.Tests
         public void StockLedgerShowsTheSalesAndPurchasesOfTheItem()
         {
             string t = Tag();
+            Sql("INSERT INTO APOS_SaleInfo(POS_Code,POS_Description,Firm) VALUES(@p0,@p0,'MY COMPANY')", "P" + t);
             Item("A" + t, "POS1");
             Item("B" + t, "POS1");
             Login main = Begin();
             DateTime day = RunDate(main);
             Purchase("A" + t, "PE1" + t, day, 10, 100);
             Purchase("B" + t, "PE2" + t, day, 10, 100);
-            Bill("POS1", "B1" + t, "A" + t, Ssn, day, 2, 20);
-            Bill("POS1", "B2" + t, "B" + t, Ssn, day, 1, 10);
+            Bill("POS1", "B1" + t, "A" + t, day, 2, 20);
+            Bill("POS1", "B2" + t, "B" + t, day, 1, 10);
             var f = Menu<StockLedger>(main, "Stock Ledger Report", true);
+            Assert.NotEqual(0, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbPOS").Items.Count));
             Ui.Run(() => { Ui.Find<ComboBox>(f, "cmbFrmItem").Text = "A" + t; Ui.Find<ComboBox>(f, "cmbToItem").Text = "A" + t; });
             var rows = Report<POS.Report.StockLedgerForm>(f, "btnOk");
             Assert.Equal(new[] { "B1" + t }, Col(rows, "Bill_No"));
@@ -400,8 +399,6 @@ namespace POS.Tests
             Assert.Empty(Ui.TakeMessages());
             End(main);
         }
-
-        static string Digits() { return new Random().Next(100000, 999999).ToString(); }
 
         [Fact]
         public void ItemReceiptReportShowsTheItemsReceivedAtTheLocation()
