@@ -19,6 +19,8 @@ export LANG=en_GB.UTF-8
 # Under mono the program's C:\ZENTETRA\... paths are plain file names in this folder.
 terminal='C:\ZENTETRA\TerminalInfo.txt'
 [ -f "$terminal" ] || csharp -r:../out/pos/POS.exe -e "print(POS.DataLAccess.Encrypt(\"POSDB,127.0.0.1,sa,$password,$port,1,1,1,1,1\"));" >"$terminal"
-# The licence and update servers (GCONN, MYSCONN) point at a port on this machine where nothing answers.
-[ -f 'C:\ZENTETRA\SETTING.ini' ] || printf '[SP]\nALOGINTEXT=POS\nGCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\nMYSCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\n' >'C:\ZENTETRA\SETTING.ini'
+# The settings file; its licence and update servers (GCONN, MYSCONN) point at a port on this
+# machine where nothing answers.
+[ -f 'C:\ZENTETRA\SETTING.ini' ] || cp ../SETTING.ini 'C:\ZENTETRA\SETTING.ini'
+mkdir -p GSTR1 GSTR2 GSTR3B
 if [ -n "${DISPLAY:-}" ]; then mono ../out/pos/POS.exe; else xvfb-run -a mono ../out/pos/POS.exe; fi

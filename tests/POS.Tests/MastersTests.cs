@@ -15,18 +15,7 @@ namespace POS.Tests
     {
         static Login SignIn()
         {
-            // The program formats and parses dates as dd/MM/yyyy, the date format of the machines it
-            // is made for; the test process gets that culture, as such a machine would have.
-            var culture = new System.Globalization.CultureInfo("en-GB");
-            culture.DateTimeFormat.ShortTimePattern = "hh:mm tt";
-            culture.DateTimeFormat.AMDesignator = "AM";
-            culture.DateTimeFormat.PMDesignator = "PM";
-            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
             Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            // The item master reads the HSN length rule from SETTING.ini (an installation setting
-            // no screen writes): 8 digits, rule off.
-            if (!System.IO.File.ReadAllText(@"C:\ZENTETRA\SETTING.ini").Contains("HSNLEN="))
-                System.IO.File.AppendAllText(@"C:\ZENTETRA\SETTING.ini", "HSNLEN=8\nHSNLENCMP=N\n");
             Ui.Pump();
             Ui.Run(() =>
             {

@@ -28,11 +28,14 @@ namespace POS.Tests
             // The terminal file and the settings file are plain file names in the working folder
             // under Mono, as the program names them.
             File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(Db + ",127.0.0.1," + User + "," + Password + "," + port + ",1,1,1,1,1") + Environment.NewLine);
-            File.WriteAllText(@"C:\ZENTETRA\SETTING.ini", "[SP]\nALOGINTEXT=POS\nGCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\nMYSCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\n");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SETTING.ini"), @"C:\ZENTETRA\SETTING.ini", true);
             var ready = new ManualResetEvent(false);
             SynchronizationContext ui = null;
+            // The culture the program's start sets (dd/MM/yyyy dates).
+            Program.UseShopCulture();
             thread = new Thread(() =>
             {
+                Program.UseShopCulture();
                 Application.EnableVisualStyles();
                 var f = new Form();
                 var h = f.Handle;
