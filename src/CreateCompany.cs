@@ -251,7 +251,7 @@ namespace POS
 
 				System.IO.DirectoryInfo pdirectory = new System.IO.DirectoryInfo(drive_Database);
 				SqlConnection olliconn;
-				olliconn = new SqlConnection("Server='" + datasource + "';uid='" + uid + "';pwd='" + pwd + "';Integrated Security=SSPI;database=master");
+				olliconn = new SqlConnection("Server='" + datasource + "';uid='" + uid + "';pwd='" + pwd + "';database=master");
 
 
 				if (pdirectory.Exists == false)
@@ -293,7 +293,7 @@ namespace POS
 
 				// Connects to the new catalog rather than master, so the tables below are created
 				// inside the company database.
-				SqlConnection dbconn = new SqlConnection("Server='" + datasource + "';database='" + db + "';uid='" + uid + "';pwd='" + pwd + "';Integrated Security=SSPI");
+				SqlConnection dbconn = new SqlConnection("Server='" + datasource + "';database='" + db + "';uid='" + uid + "';pwd='" + pwd + "'");
 				SqlCommand cmd = new SqlCommand("create table AUTO_Drive(Drive nvarchar(max))", dbconn);
 				// AUTO_City must exist before the city inserts run; cmd1 is executed first for
 				// that reason.
