@@ -999,8 +999,8 @@ namespace POS
                 da.Fill(dsSSN, "AUTO_Session");
                 if (dsSSN.Tables["AUTO_Session"].Rows.Count > 0)
                 {
-                    dateStart.Text = dsSSN.Tables["AUTO_Session"].Rows[0]["StartDate"].ToString();
-                    dateEnd.Text = dsSSN.Tables["AUTO_Session"].Rows[0]["EndDate"].ToString();
+                    dateStart.Value = Convert.ToDateTime(dsSSN.Tables["AUTO_Session"].Rows[0]["StartDate"]);
+                    dateEnd.Value = Convert.ToDateTime(dsSSN.Tables["AUTO_Session"].Rows[0]["EndDate"]);
                     if (dsSSN.Tables["AUTO_Session"].Rows[0]["SsnType"].ToString().Equals("AS"))
                     {
                         rbtnAttachSame.Checked = true;
@@ -1017,8 +1017,8 @@ namespace POS
                 }
                 else
                 {
-                    dateStart.Text = DateTime.Now.ToString();
-                    dateEnd.Text = DateTime.Now.ToString();
+                    dateStart.Value = DateTime.Now;
+                    dateEnd.Value = DateTime.Now;
                     rbtnAttachSame.Checked = true; chkSession.Checked = false;
                 }
             }

@@ -106,7 +106,7 @@ namespace POS
                     currdate = ds.Tables["AUTO_Session"].Rows[0]["Running_Date"].ToString();
                     // This replaces whatever CDData put in the picker. The day end starts at the
                     // session's end date, and only an Admin can change it.
-                    dateDayEnd.Text = ds.Tables["AUTO_Session"].Rows[0]["EndDate"].ToString();
+                    dateDayEnd.Value = Convert.ToDateTime(ds.Tables["AUTO_Session"].Rows[0]["EndDate"]);
                     startdate = ds.Tables["AUTO_Session"].Rows[0]["StartDate"].ToString();
                     enddate = ds.Tables["AUTO_Session"].Rows[0]["EndDate"].ToString();
                 }
