@@ -18,5 +18,7 @@ cd run
 terminal='C:\ZENTETRA\TerminalInfo.txt'
 [ -f "$terminal" ] || csharp -r:../out/pos/POS.exe -e "print(POS.DataLAccess.Encrypt(\"POSDB,127.0.0.1,sa,$password,$port,1,1,1,1,1\"));" >"$terminal"
 # The licence and update servers (GCONN, MYSCONN) point at a port on this machine where nothing answers.
-[ -f 'C:\ZENTETRA\SETTING.ini' ] || printf '[SP]\nALOGINTEXT=POS\nGCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\nMYSCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\n' >'C:\ZENTETRA\SETTING.ini'
+[ -f 'C:\ZENTETRA\SETTING.ini' ] || printf '[SP]\nALOGINTEXT=POS\nGCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\nMYSCONN=Data Source=127.0.0.1,1;Initial Catalog=X;User ID=x;Password=x;Connect Timeout=2\nMOBNOLEN=10\n' >'C:\ZENTETRA\SETTING.ini'
+# The program reads and writes dates as dd/MM/yyyy with the machine's culture.
+export LANG=en_GB.UTF-8
 if [ -n "${DISPLAY:-}" ]; then mono ../out/pos/POS.exe; else xvfb-run -a mono ../out/pos/POS.exe; fi

@@ -13,6 +13,8 @@ srv=$!
 trap 'kill $srv 2>/dev/null' EXIT
 for i in $(seq 1 60); do grep -q listening "$data/sql.log" && break; sleep 1; done
 export SQL_PORT=$port
+# The program reads and writes dates as dd/MM/yyyy with the machine's culture (e.g. the running date).
+export LANG=en_GB.UTF-8
 xvfb-run -a dotnet test tests/POS.Tests --logger "trx;LogFileName=results.trx" --results-directory "$data/results" 2>&1 | tee "$data/test.log" | tail -40
 trx=$(ls "$data"/results/*.trx 2>/dev/null | head -1)
 if [ -n "$trx" ]; then
