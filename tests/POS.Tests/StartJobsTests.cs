@@ -185,7 +185,6 @@ namespace POS.Tests
             Login main = SignIn(firm);
             try
             {
-                File.AppendAllText(@"C:\ZENTETRA\SETTING.ini", "MOBNOLEN=10\n");
                 Menu(main, "Registration");
                 Ui.Run(() => Ui.Find<Button>(Ui.OpenForm<Registration>(), "btnReconfigure").PerformClick());
                 Ui.Pump();

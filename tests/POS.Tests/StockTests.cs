@@ -320,6 +320,7 @@ namespace POS.Tests
             // a second location with its own POS; with 'Def Loc POS' on, the item prices of that POS are posted
             Sql("INSERT INTO APOS_DefaultLocation(Location,Default_Set,Firm) VALUES(@p0,'False','MY COMPANY')", loc);
             Sql("INSERT INTO APOS_LocationAssign(Location,POS_Code,Firm) VALUES(@p0,@p1,'MY COMPANY')", loc, pos);
+            Sql("DELETE FROM APOS_Attributes WHERE Attributes='Def Loc POS' AND Machine_Name=@p0", Environment.MachineName);
             Sql("INSERT INTO APOS_Attributes(Active,Attributes,Machine_Name,Firm) VALUES('True','Def Loc POS',@p0,'MY COMPANY')", Environment.MachineName);
             try
             {
