@@ -36,6 +36,9 @@ namespace POS.Tests
             thread = new Thread(() =>
             {
                 Program.UseShopCulture();
+                // An exception a screen leaves unhandled is kept with the messages, instead of
+                // the modal exception dialog that would stop the run.
+                Application.ThreadException += (s, e) => { lock (Messages) Messages.Add(e.Exception.Message); };
                 Application.EnableVisualStyles();
                 var f = new Form();
                 var h = f.Handle;
