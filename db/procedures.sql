@@ -358,6 +358,17 @@ AS
 BEGIN
   SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  -- the number is now taken: the series moves on to the next one, zero-padded to the same width
+  DECLARE @r varchar(30), @n varchar(30);
+  SELECT TOP 1 @r=Reference_No FROM APOS_Transaction_Type
+  WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  IF ISNUMERIC(@r)=1
+  BEGIN
+    SET @n=CAST(CAST(@r AS int)+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    UPDATE APOS_Transaction_Type SET Reference_No=@n
+    WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  END
 END
 GO
 CREATE PROCEDURE GETARRECEIPTSERIES
@@ -376,6 +387,17 @@ AS
 BEGIN
   SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  -- the number is now taken: the series moves on to the next one, zero-padded to the same width
+  DECLARE @r varchar(30), @n varchar(30);
+  SELECT TOP 1 @r=Reference_No FROM APOS_Transaction_Type
+  WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  IF ISNUMERIC(@r)=1
+  BEGIN
+    SET @n=CAST(CAST(@r AS int)+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    UPDATE APOS_Transaction_Type SET Reference_No=@n
+    WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  END
 END
 GO
 CREATE PROCEDURE GETASRECEIPTSERIES
@@ -402,6 +424,17 @@ AS
 BEGIN
   SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description;
+  -- the number is now taken: the series moves on to the next one, zero-padded to the same width
+  DECLARE @r varchar(30), @n varchar(30);
+  SELECT TOP 1 @r=Reference_No FROM APOS_Transaction_Type
+  WHERE Transaction_Description=@Transaction_Description;
+  IF ISNUMERIC(@r)=1
+  BEGIN
+    SET @n=CAST(CAST(@r AS int)+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    UPDATE APOS_Transaction_Type SET Reference_No=@n
+    WHERE Transaction_Description=@Transaction_Description;
+  END
 END
 GO
 CREATE PROCEDURE GETCUSTPOINT
@@ -451,6 +484,17 @@ AS
 BEGIN
   SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  -- the number is now taken: the series moves on to the next one, zero-padded to the same width
+  DECLARE @r varchar(30), @n varchar(30);
+  SELECT TOP 1 @r=Reference_No FROM APOS_Transaction_Type
+  WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  IF ISNUMERIC(@r)=1
+  BEGIN
+    SET @n=CAST(CAST(@r AS int)+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    UPDATE APOS_Transaction_Type SET Reference_No=@n
+    WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  END
 END
 GO
 CREATE PROCEDURE GETPAYMENTSERIES
@@ -468,6 +512,17 @@ AS
 BEGIN
   SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  -- the number is now taken: the series moves on to the next one, zero-padded to the same width
+  DECLARE @r varchar(30), @n varchar(30);
+  SELECT TOP 1 @r=Reference_No FROM APOS_Transaction_Type
+  WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  IF ISNUMERIC(@r)=1
+  BEGIN
+    SET @n=CAST(CAST(@r AS int)+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    UPDATE APOS_Transaction_Type SET Reference_No=@n
+    WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  END
 END
 GO
 CREATE PROCEDURE GETPMTCOMMSERIES
@@ -485,6 +540,17 @@ AS
 BEGIN
   SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  -- the number is now taken: the series moves on to the next one, zero-padded to the same width
+  DECLARE @r varchar(30), @n varchar(30);
+  SELECT TOP 1 @r=Reference_No FROM APOS_Transaction_Type
+  WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  IF ISNUMERIC(@r)=1
+  BEGIN
+    SET @n=CAST(CAST(@r AS int)+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    UPDATE APOS_Transaction_Type SET Reference_No=@n
+    WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Firm=@Firm AND (Session=@Session OR LTrnType='All');
+  END
 END
 GO
 CREATE PROCEDURE GETRECEIPTSERIES

@@ -414,7 +414,7 @@ namespace POS
             this.dateReceived.Location = new System.Drawing.Point(120, 66);
             this.dateReceived.Size = new System.Drawing.Size(200, 22);
             this.dateReceived.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dateReceived.CustomFormat = "dd MMMM yyyy";
+            this.dateReceived.CustomFormat = "dd/MM/yyyy";
             this.dateReceived.Name = "dateReceived";
             this.dateReceived.TabIndex = 5;
             // 
@@ -1186,7 +1186,7 @@ namespace POS
             this.datePayment.Location = new System.Drawing.Point(120, 66);
             this.datePayment.Size = new System.Drawing.Size(200, 22);
             this.datePayment.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.datePayment.CustomFormat = "dd MMMM yyyy";
+            this.datePayment.CustomFormat = "dd/MM/yyyy";
             this.datePayment.Name = "datePayment";
             this.datePayment.TabIndex = 5;
             // 

@@ -1178,6 +1178,7 @@ namespace POS
             "Y"});
             this.cmbDEFCUST.Location = new System.Drawing.Point(651, 312);
             this.cmbDEFCUST.Name = "cmbDEFCUST";
+            this.cmbDEFCUST.Text = "N";
             this.cmbDEFCUST.Size = new System.Drawing.Size(155, 21);
             this.cmbDEFCUST.TabIndex = 91;
             this.cmbDEFCUST.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbDEFCUST_KeyDown);
@@ -1195,6 +1196,7 @@ namespace POS
             // 
             this.txtDueDays.Location = new System.Drawing.Point(921, 312);
             this.txtDueDays.Name = "txtDueDays";
+            this.txtDueDays.Text = "0";
             this.txtDueDays.Size = new System.Drawing.Size(155, 21);
             this.txtDueDays.TabIndex = 93;
             this.txtDueDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDueDays_KeyPress);
@@ -1212,9 +1214,11 @@ namespace POS
             // 
             this.txtOpnBal.Location = new System.Drawing.Point(111, 340);
             this.txtOpnBal.Name = "txtOpnBal";
+            this.txtOpnBal.Text = "0.00";
             this.txtOpnBal.Size = new System.Drawing.Size(155, 21);
             this.txtOpnBal.TabIndex = 95;
             this.txtOpnBal.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtOpnBal_KeyPress);
+            this.txtOpnBal.Leave += new System.EventHandler(this.txtOpnBal_Leave);
             // 
             // label69
             // 

@@ -480,7 +480,7 @@ namespace POS
             // 
             // dateRP
             // 
-            this.dateRP.CustomFormat = "dd MMMM yyyy";
+            this.dateRP.CustomFormat = "dd/MM/yyyy";
             this.dateRP.Enabled = false;
             this.dateRP.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateRP.Location = new System.Drawing.Point(114, 3);
