@@ -157,6 +157,118 @@ namespace POS.Tests
             }
         }
 
+        static string Unique() { return DateTime.Now.Ticks.ToString().Substring(8); }
+
+        /// <summary>A card customer as the customer profile saves one.</summary>
+        static void Customer(string code, string name, string mobile, string card)
+        {
+            Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_MobileNo,Cust_Identifier,Cust_Status,AD,Point,Value) values(@p0,@p1,@p2,@p3,'Active','1','25.00','0.00')", code, name, mobile, card);
+        }
+
+        static void Click(Form f, string button)
+        {
+            Ui.Run(() => Ui.Find<Button>(f, button).PerformClick());
+        }
+
+        static void Type(Form f, string box, string text)
+        {
+            Ui.Run(() => { Ui.Find<Control>(f, box).Text = text; });
+        }
+
+        [Fact]
+        public void CustomerLevelIsSavedUpdatedAndDeleted()
+        {
+            string type = "GOLD" + Unique();
+            CUSTOMERLEVELMASTER f = Menu<CUSTOMERLEVELMASTER>("Customer Level Master");
+            Type(f, "txtMemType", type); Type(f, "txtAmount", "1000"); Type(f, "txtMAMOUNT", "5000"); Type(f, "txtUPOINT", "2"); Type(f, "txtDISCOUNT", "5");
+            Click(f, "btnSAVE");
+            Assert.Contains("MEMBERSHIP DETAIL SAVED SUCCESSFULLY", Ui.TakeMessages());
+            Assert.Contains(type, Ui.Run(() => Ui.Find<DataGridView>(f, "dgvMember").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "").ToList()));
+            Type(f, "txtMemType", type); Type(f, "txtAmount", "2000"); Type(f, "txtMAMOUNT", "6000"); Type(f, "txtUPOINT", "3"); Type(f, "txtDISCOUNT", "7.5");
+            Click(f, "btnSAVE");
+            Assert.Equal(new[] { "MEMBER TYPE ALREADY EXIST. DO YOU WANT TO UPDATE?", "MEMBERSHIP DETAIL UPDATED SUCCESSFULLY" }, Ui.TakeMessages());
+            DataTable t = Query("select Amount,MUPoint,MDAmt from APOS_CustomerLevel where Member_Type=@p0", type);
+            Assert.Equal(new object[] { "2000", "3.00", "7.50" }, t.Rows[0].ItemArray.Select(v => (object)v.ToString()).ToArray());
+            Type(f, "txtMemType", type);
+            Click(f, "btnDELETE");
+            Assert.Contains("MEMBERSHIP TYPE DELETED SUCCESSFULLY", Ui.TakeMessages());
+            Assert.Equal(0, Query("select 1 from APOS_CustomerLevel where Member_Type=@p0", type).Rows.Count);
+            Type(f, "txtMemType", type);
+            Click(f, "btnDELETE");
+            Assert.Contains("MEMBERSHIP TYPE DOESN'T EXIST", Ui.TakeMessages());
+            CloseAll();
+        }
+
+        [Fact]
+        public void AddCardDeactivatesAndActivatesACardFoundByMobile()
+        {
+            string u = Unique();
+            Customer("AC" + u, "CARD HOLDER " + u, "91" + u, "CARD" + u);
+            ADCARD f = Menu<ADCARD>("Add Card");
+            Type(f, "txtCONTACT", "91" + u);
+            Assert.Equal("CARD" + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCARD").Text));
+            Assert.Equal("CARD HOLDER " + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCUSTNAME").Text));
+            Click(f, "btnDEACTIVATE");
+            Assert.Contains("CARD SUCCESSFULLY DEACTIVATED", Ui.TakeMessages());
+            Assert.Equal("0", Query("select AD from APOS_Customer where Cust_Code=@p0", "AC" + u).Rows[0][0]);
+            Type(f, "txtCARD", "CARD" + u);
+            Click(f, "btnDEACTIVATE");
+            Assert.Contains("CARD ALREADY DEACTIVATED", Ui.TakeMessages());
+            Click(f, "btnACTIVATE");
+            Assert.Contains("CARD SUCCESSFULLY ACTIVATED", Ui.TakeMessages());
+            Assert.Equal("1", Query("select AD from APOS_Customer where Cust_Code=@p0", "AC" + u).Rows[0][0]);
+            Type(f, "txtCARD", "NOCARD" + u);
+            Click(f, "btnACTIVATE");
+            Assert.Contains("CUSTOMER/CARD NOT FOUND", Ui.TakeMessages());
+            CloseAll();
+        }
+
+        [Fact]
+        public void UpdateCardMovesACustomerToANewCard()
+        {
+            string u = Unique();
+            Customer("UC" + u, "MOVER " + u, "92" + u, "OLD" + u);
+            Customer("UD" + u, "OTHER " + u, "93" + u, "TAKEN" + u);
+            UPDATECARD f = Menu<UPDATECARD>("Update Card");
+            Type(f, "txtCURRENT", "OLD" + u);
+            Assert.Equal("MOVER " + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCUSTOMER").Text));
+            Type(f, "txtNEW", "TAKEN" + u);
+            Click(f, "btnUPDATE");
+            Assert.Contains("CARD ALREADY ASSIGNED ANOTHER CUSTOMER", Ui.TakeMessages());
+            Type(f, "txtNEW", "NEW" + u);
+            Click(f, "btnUPDATE");
+            Assert.Contains("CARD UPDATED SUCCESSFULLY", Ui.TakeMessages());
+            DataRow r = Query("select Cust_Identifier,Old_Card from APOS_Customer where Cust_Code=@p0", "UC" + u).Rows[0];
+            Assert.Equal("NEW" + u, r[0]);
+            Assert.Equal("OLD" + u, r[1]);
+            Type(f, "txtCURRENT", "OLD" + u); Type(f, "txtNEW", "NEWER" + u);
+            Click(f, "btnUPDATE");
+            Assert.Contains("CARD DOESN'T EXIST", Ui.TakeMessages());
+            CloseAll();
+        }
+
+        [Fact]
+        public void UsePointDiscountRecordsPointsAndDiscountPerCard()
+        {
+            string u = Unique();
+            Customer("UP" + u, "POINTS " + u, "94" + u, "PC" + u);
+            USEPOINTDISCOUNT f = Menu<USEPOINTDISCOUNT>("Use Point Discount");
+            Type(f, "txtCONTACT", "94" + u);
+            Assert.Equal("PC" + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCARD").Text));
+            Assert.Equal("25.00", Ui.Run(() => Ui.Find<TextBox>(f, "txtTPOINT").Text));
+            Type(f, "txtUPOINT", "10"); Type(f, "txtDISCOUNT", "20");
+            Click(f, "btnSAVE");
+            Assert.Contains("Point As Discount Saved Successfully", Ui.TakeMessages());
+            Type(f, "txtCONTACT", "94" + u); Type(f, "txtUPOINT", "12"); Type(f, "txtDISCOUNT", "24");
+            Click(f, "btnSAVE");
+            Assert.Contains("Point As Discount Updated Successfully", Ui.TakeMessages());
+            DataTable t = Query("select Customer_Name,UPoint,DAmt from APOS_USEDPoint where Card_No=@p0", "PC" + u);
+            Assert.Equal(1, t.Rows.Count);
+            Assert.Equal(new object[] { "POINTS " + u, "12.00", "24.00" }, t.Rows[0].ItemArray.Select(v => (object)v.ToString()).ToArray());
+            Assert.Contains("PC" + u, Ui.Run(() => Ui.Find<DataGridView>(f, "dgvPDISC").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "").ToList()));
+            CloseAll();
+        }
+
         [Fact]
         public void Probe()
         {
