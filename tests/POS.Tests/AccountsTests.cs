@@ -269,6 +269,56 @@ namespace POS.Tests
             CloseAll();
         }
 
+        static void Settlement(string type, string code, double dr, double cr)
+        {
+            Exec("insert into APOS_AR_CustSettlement(AR_ReceiptNo,Type,Cust_Code,DR,CR,Status,Session,Firm) values('X',@p0,@p1,@p2,@p3,'Paid',@p4,@p5)", type, code, dr, cr, Session(), Firm());
+        }
+
+        static DataGridViewRow GridRow(Form f, string grid, string code)
+        {
+            return Ui.Run(() => Ui.Find<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value + "" == code));
+        }
+
+        [Fact]
+        public void CustomerBalanceShowsTheBalanceAndSetsTheOpeningBalance()
+        {
+            string u = Unique();
+            Customer("CB" + u, "BALANCE " + u, "95" + u, "");
+            Settlement("AR", "CB" + u, 500, 0);
+            Settlement("AR", "CB" + u, 0, 120);
+            CustomerBalance f = Menu<CustomerBalance>("Customer Balance");
+            Assert.Empty(Ui.TakeMessages());
+            DataGridViewRow r = GridRow(f, "dgvCustBalance", "CB" + u);
+            Assert.Equal(new[] { "Dr", "0.00", "500.00", "120.00", "380.00 Dr" }, Ui.Run(() => Enumerable.Range(3, 5).Select(c => r.Cells[c].Value + "").ToArray()));
+            Ui.Run(() => { r.Cells[3].Value = "Cr"; r.Cells[4].Value = "1000"; });
+            Click(f, "btnSetOpnBalance");
+            Assert.Contains("Record Saved Successfully", Ui.TakeMessages());
+            Assert.Equal(1000m, (decimal)Query("select OpnCredit from APOS_SCOpnBal where OpnSCCode=@p0", "CB" + u).Rows[0][0]);
+            r = GridRow(f, "dgvCustBalance", "CB" + u);
+            Assert.Equal("620.00 Cr", Ui.Run(() => r.Cells[7].Value + ""));
+            CloseAll();
+        }
+
+        [Fact]
+        public void SupplierBalanceShowsTheBalanceAndSetsTheOpeningBalance()
+        {
+            string u = Unique();
+            Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,MobileNo) values(@p0,@p1,@p2)", "SB" + u, "SUPPLIER " + u, "96" + u);
+            Settlement("AS", "SB" + u, 0, 800);
+            Settlement("AS", "SB" + u, 300, 0);
+            SupplierBalance f = Menu<SupplierBalance>("Supplier Balance");
+            Assert.Empty(Ui.TakeMessages());
+            DataGridViewRow r = GridRow(f, "dgvSuppBalance", "SB" + u);
+            Assert.Equal("500.00 Cr", Ui.Run(() => r.Cells[7].Value + ""));
+            Ui.Run(() => { r.Cells[3].Value = "Dr"; r.Cells[4].Value = "200"; });
+            Click(f, "btnSetOpnBalance");
+            Assert.Contains("Record Saved Successfully", Ui.TakeMessages());
+            Assert.Equal(200m, (decimal)Query("select OpnDebit from APOS_SCOpnBal where OpnSCCode=@p0", "SB" + u).Rows[0][0]);
+            r = GridRow(f, "dgvSuppBalance", "SB" + u);
+            Assert.Equal("300.00 Cr", Ui.Run(() => r.Cells[7].Value + ""));
+            CloseAll();
+        }
+
         [Fact]
         public void Probe()
         {
