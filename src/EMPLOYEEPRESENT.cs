@@ -85,16 +85,16 @@ namespace POS
                 dgvAttendance.Columns.Insert(1, EMPLOYEENAME);
                 PRESENT.HeaderText = @"PRESENT";
                 PRESENT.Width = 60;
-                dgvAttendance.Columns.Insert(2, PRESENT);
+                dgvAttendance.Columns.Insert(0, PRESENT);
                 ABSENT.HeaderText = @"ABSENT";
                 ABSENT.Width = 60;
-                dgvAttendance.Columns.Insert(3, ABSENT);
+                dgvAttendance.Columns.Insert(1, ABSENT);
                 LEAVE.HeaderText = @"LEAVE";
                 LEAVE.Width = 60;
-                dgvAttendance.Columns.Insert(4, LEAVE);
+                dgvAttendance.Columns.Insert(2, LEAVE);
                 HOLIDAY.HeaderText = @"HOLIDAY";
                 HOLIDAY.Width = 60;
-                dgvAttendance.Columns.Insert(5, HOLIDAY);
+                dgvAttendance.Columns.Insert(3, HOLIDAY);
 
                 // The text is compared after trimming because the combo box also accepts typed
                 // text. A value other than ADD or MODIFY adds columns but loads no rows.
@@ -106,8 +106,8 @@ namespace POS
                     da.Fill(ds);
                     if (ds.Tables[0].Rows.Count > 0)
                     {
-                        dgvAttendance.Columns[0].DataPropertyName = "Employee_Id";
-                        dgvAttendance.Columns[1].DataPropertyName = "Employee_Name";
+                        dgvAttendance.Columns[4].DataPropertyName = "Employee_Id";
+                        dgvAttendance.Columns[5].DataPropertyName = "Employee_Name";
                         dgvAttendance.DataSource = ds.Tables[0];
                         dgvAttendance.ClearSelection();
                     }
@@ -133,8 +133,8 @@ namespace POS
                     da.Fill(dt);
                     if (ds.Tables[0].Rows.Count > 0)
                     {
-                        dgvAttendance.Columns[0].DataPropertyName = "Employee_Id";
-                        dgvAttendance.Columns[1].DataPropertyName = "Employee_Name";
+                        dgvAttendance.Columns[4].DataPropertyName = "Employee_Id";
+                        dgvAttendance.Columns[5].DataPropertyName = "Employee_Name";
                         dgvAttendance.DataSource = dt;
                         dgvAttendance.ClearSelection();
                     }

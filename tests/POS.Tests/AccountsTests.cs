@@ -320,6 +320,41 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void EmployeeAttendanceIsMadeThenModified()
+        {
+            string u = Unique();
+            Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values(@p0,@p1,'Active')", "EA" + u, "WORKER A " + u);
+            Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values(@p0,@p1,'Active')", "EB" + u, "WORKER B " + u);
+            EMPLOYEEPRESENT f = Menu<EMPLOYEEPRESENT>("Employee Attendance");
+            // a day of its own, so other tests' attendance doesn't count
+            DateTime day = new DateTime(2000, 1, 1).AddDays(long.Parse(u) % 9000);
+            Ui.Run(() => Ui.Find<DateTimePicker>(f, "dateATT").Value = day);
+            Click(f, "btnADD");
+            Func<string, DataGridViewRow> row = id => Ui.Run(() => Ui.Find<DataGridView>(f, "dgvAttendance").Rows.Cast<DataGridViewRow>().First(r => r.Cells[4].Value + "" == id));
+            DataGridViewRow a = row("EA" + u);
+            // every employee starts absent; A is marked present
+            Assert.True(Ui.Run(() => (bool)a.Cells[1].Value));
+            Ui.Run(() => { a.Cells[0].Value = true; a.Cells[1].Value = false; });
+            Click(f, "btnOK");
+            Assert.Contains("Employee Attendance Made Successfully", Ui.TakeMessages());
+            Func<string, string> marks = id => string.Join("", Query("select Present,Absent,Leave,Holiday from AUTO_EmployeeAttendance where Employee_Id=@p0 and Date=@p1", id, day).Rows[0].ItemArray);
+            Assert.Equal("YNNN", marks("EA" + u));
+            Assert.Equal("NYNN", marks("EB" + u));
+            Click(f, "btnOK");
+            Assert.Contains("Attendance Made Successfully.. You Can Only Modify", Ui.TakeMessages());
+            Ui.Run(() => Ui.Find<ComboBox>(f, "cmbATYPE").SelectedItem = "MODIFY");
+            Click(f, "btnADD");
+            DataGridViewRow b = row("EB" + u);
+            Assert.True(Ui.Run(() => (bool)b.Cells[1].Value));
+            Ui.Run(() => { b.Cells[1].Value = false; b.Cells[2].Value = true; });
+            Click(f, "btnOK");
+            Assert.Contains("Attendance Modify Successfully", Ui.TakeMessages());
+            Assert.Equal("NNYN", marks("EB" + u));
+            Assert.Equal("YNNN", marks("EA" + u));
+            CloseAll();
+        }
+
+        [Fact]
         public void Probe()
         {
             Main();
