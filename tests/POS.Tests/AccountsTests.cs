@@ -354,6 +354,62 @@ namespace POS.Tests
             CloseAll();
         }
 
+        /// <summary>The rows the Crystal Reports stand-in was given by the report form's viewer.</summary>
+        static DataTable ReportData(Form report)
+        {
+            return Ui.Run(() =>
+            {
+                var viewer = report.Controls.Find("crystalReportViewer1", true).First();
+                object doc = viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+                var tables = (System.Collections.Generic.List<DataTable>)doc.GetType().GetProperty("Tables", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(doc);
+                return tables[0];
+            });
+        }
+
+        [Fact]
+        public void EmployeePaymentIsSavedModifiedCancelledAndReported()
+        {
+            string u = Unique();
+            Series("PmtComm", "", "E" + u.Substring(6));
+            Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values(@p0,@p1,'Active')", "EP" + u, "PAID " + u);
+            EmployeePaymentCommission f = Menu<EmployeePaymentCommission>("Employee Payment / Commission");
+            string no = Ui.Run(() => Ui.Find<TextBox>(f, "txtEMPCOMMNO").Text);
+            Assert.Equal("E" + u.Substring(6) + "00001", no);
+            Type(f, "txtEMPID", "EP" + u);
+            Assert.Equal("Employee Name: PAID " + u, Ui.Run(() => Ui.Find<Label>(f, "label7").Text));
+            Ui.Run(() => Ui.Find<ComboBox>(f, "cmbPMTTYPE").Text = "PAYMENT");
+            Type(f, "txtADVAMT", "500");
+            Click(f, "btnSAVE");
+            Assert.Contains("EMPLOYEE PAYMENT SAVED SUCCESSFULLY", Ui.TakeMessages());
+            Assert.Equal("E" + u.Substring(6) + "00002", Ui.Run(() => Ui.Find<TextBox>(f, "txtEMPCOMMNO").Text));
+            DataRow r = Query("select EmpName,PmtCommType,PmtCommAmt,PmtCommStatus from AUTO_EMPPMTCOMM where PmtCommNo=@p0", no).Rows[0];
+            Assert.Equal(new object[] { "PAID " + u, "PAYMENT", 500m, "Completed" }, r.ItemArray);
+
+            Ui.Run(() => Ui.Find<RadioButton>(f, "rbtnMODIFY").Checked = true);
+            Type(f, "txtEMPCOMMNO", no);
+            Assert.Equal("EP" + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtEMPID").Text));
+            // (under mono the stored date can't be put back into the picker: its message is dropped here)
+            Ui.TakeMessages();
+            Type(f, "txtADVAMT", "650");
+            Click(f, "btnSAVE");
+            Assert.Contains("EMPLOYEE PAYMENT UPDATE SUCCESSFULLY", Ui.TakeMessages());
+            Assert.Equal(650m, Query("select PmtCommAmt from AUTO_EMPPMTCOMM where PmtCommNo=@p0", no).Rows[0][0]);
+
+            Type(f, "txtEMPID", "EP" + u);
+            Ui.Run(() => Ui.Field<ToolStripMenuItem>(f, "employeePaymentCommissionReportToolStripMenuItem").PerformClick());
+            Ui.Pump();
+            Report.EMPPMTCOMMFORM rep = Ui.Run(() => Ui.OpenForm<Report.EMPPMTCOMMFORM>());
+            DataTable d = ReportData(rep);
+            Assert.Equal(1, d.Rows.Count);
+            Assert.Equal(no, d.Rows[0]["PmtCommNo"]);
+
+            Type(f, "txtEMPCOMMNO", no);
+            Click(f, "btnCANCEL");
+            Assert.Contains("PMT./COMM. CANCELLED SUCCESSFULLY", Ui.TakeMessages());
+            Assert.Equal("Cancelled", Query("select PmtCommStatus from AUTO_EMPPMTCOMM where PmtCommNo=@p0", no).Rows[0][0]);
+            CloseAll();
+        }
+
         [Fact]
         public void Probe()
         {
