@@ -410,6 +410,80 @@ namespace POS.Tests
             CloseAll();
         }
 
+        /// <summary>The till as the POS screen creates it, with a receipt/payment series of its own.</summary>
+        static void Till()
+        {
+            Exec("if not exists(select 1 from APOS_SaleInfo where POS_Code='POS1' and Firm=@p0) insert into APOS_SaleInfo(POS_Code,Firm) values('POS1',@p0)", Firm());
+        }
+
+        /// <summary>
+        /// Picks a day book type as a user does: the pick resets the entry and, under Windows, the
+        /// list then still shows the picked type.
+        /// </summary>
+        static void ChooseType(DayBookMngt f, int index)
+        {
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(f, "cmbDBType");
+                c.SelectedIndex = index;
+                c.Text = (string)c.Items[index];
+            });
+        }
+
+        [Fact]
+        public void DayBookSavesAReceiptVoucherPrintsAndCancelsIt()
+        {
+            string u = Unique();
+            Till();
+            Series("Receipt", "POS1", "R");
+            Login m = Main();
+            Ui.Run(() => m.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Text == "Day Book").PerformClick());
+            Ui.Pump();
+            ADMINSUPERLOGIN gate = Ui.Run(() => Ui.OpenForm<ADMINSUPERLOGIN>());
+            Type(gate, "txtUserID", "admin"); Type(gate, "txtPassword", "admin");
+            Click(gate, "btnLogin");
+            Ui.Pump();
+            DayBookMngt f = Ui.Run(() => Ui.OpenForm<DayBookMngt>());
+            Assert.Empty(Ui.TakeMessages());
+
+            // a new head made in the head dialog lands in the day book's head list
+            Ui.Run(() => Ui.Call(f, "pictureBox2_Click", f, EventArgs.Empty));
+            DayBookMasterCreation h = Ui.Run(() => Ui.OpenForm<DayBookMasterCreation>());
+            Type(h, "txtHead", "RENT " + u);
+            Click(h, "btnSave");
+            Ui.Run(() => h.Close());
+            Assert.Contains("RENT " + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbDBHead").Items.Cast<DataRowView>().Select(r => r["DBHead"] + "").ToList()));
+
+            ChooseType(f, 0);
+            string refno = Ui.Run(() => Ui.Find<TextBox>(f, "txtRefNo").Text);
+            Assert.StartsWith("R", refno);
+            Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSMode").Text = "CASH");
+            Ui.Run(() => Ui.Find<ComboBox>(f, "cmbDBHead").Text = "RENT " + u);
+            Type(f, "txtAmount", "250"); Type(f, "txtNarration", "shop rent " + u);
+            Click(f, "btnAdd");
+            Click(f, "btnOk");
+            Assert.Contains("Record Saved Successfully", Ui.TakeMessages());
+            DataRow r = Query("select DayBook_Head,Amount,Cash,Status,POS_Code,Location from APOS_DayBook_Management where Reference_No=@p0", refno).Rows[0];
+            Assert.Equal(new object[] { "RENT " + u, 250m, 250m, "Paid", "POS1", "MAIN" }, r.ItemArray);
+            Assert.Equal(250m, Convert.ToDecimal(Query("select Receipt from AUTO_BANKBALANCE where RPNO=@p0", refno).Rows[0][0]));
+
+            Ui.Run(() => Ui.Call(f, "toolStripButton2_Click", f, EventArgs.Empty));
+            VoucherPrint vp = Ui.Run(() => Ui.OpenForm<VoucherPrint>());
+            Ui.Run(() => Ui.Find<ComboBox>(vp, "cmbVoucherNo").Text = refno);
+            Click(vp, "btnPrint");
+            Ui.Pump();
+            DataTable d = ReportData(Ui.Run(() => Ui.OpenForm<Report.VoucherPrintForm>()));
+            Assert.Equal(refno, d.Rows[0]["Reference_No"]);
+
+            Ui.Run(() => Ui.Find<RadioButton>(f, "rbtnMODIFY").Checked = true);
+            ChooseType(f, 0);
+            Type(f, "txtRefNo", refno);
+            Click(f, "btnDelete");
+            Assert.Contains("OPERATION PERFORM SUCCESSFULLY", Ui.TakeMessages());
+            Assert.Equal("Cancelled", Query("select Status from APOS_DayBook_Management where Reference_No=@p0", refno).Rows[0][0]);
+            CloseAll();
+        }
+
         [Fact]
         public void Probe()
         {
