@@ -360,8 +360,8 @@ namespace POS
                         da.Fill(ds, "APOS_SaleInfo");
                         if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                         {
-                            cmbPOS1.DataSource = ds.Tables["APOS_SaleInfo"];
                             cmbPOS1.DisplayMember = "POS_Code";
+                            cmbPOS1.DataSource = ds.Tables["APOS_SaleInfo"];
                             cmbPOS1.SelectedIndex = 0;
                         }
                     }
@@ -514,8 +514,8 @@ namespace POS
                         da.Fill(ds, "APOS_SaleInfo");
                         if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                         {
-                            cmbPOS.DataSource = ds.Tables["APOS_SaleInfo"];
                             cmbPOS.DisplayMember = "POS_Code";
+                            cmbPOS.DataSource = ds.Tables["APOS_SaleInfo"];
                             cmbPOS.SelectedIndex = 0;
                         }
                     }

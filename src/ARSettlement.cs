@@ -495,8 +495,8 @@ namespace POS
 
                     if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                     {
-                        cmbPOS1.DataSource = ds.Tables["APOS_SaleInfo"];
                         cmbPOS1.DisplayMember = "POS_Code";
+                        cmbPOS1.DataSource = ds.Tables["APOS_SaleInfo"];
                         cmbPOS1.SelectedIndex = 0;
                     }
                 }

@@ -485,6 +485,53 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void ARSettlementTakesACustomerReceiptThatIsReconciled()
+        {
+            string u = Unique();
+            Till();
+            Series("AR Receipt", "POS1", "AR");
+            Series("Receipt", "POS1", "R");
+            Customer("AR" + u, "DEBTOR " + u, "97" + u, "");
+            using (Activated())
+            {
+                ARSettlement f = Menu<ARSettlement>("AR Settlement");
+                Assert.Empty(Ui.TakeMessages());
+                string receipt = Ui.Run(() => Ui.Find<ComboBox>(f, "cmbReceipt").Text);
+                Assert.StartsWith("AR", receipt);
+
+                // the customer picked in the list lands in the receipt
+                Ui.Run(() => Ui.Call(f, "pictureBox1_Click", f, EventArgs.Empty));
+                FormList list = Ui.Run(() => Ui.OpenForm<FormList>());
+                Type(list, "txtSearch", "AR" + u);
+                Click(list, "btnSelect");
+                Assert.Equal("AR" + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCCode").Text));
+                Assert.Equal("DEBTOR " + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCName").Text));
+
+                Type(f, "txtCRAmt", "300");
+                Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSMode").Text = "CASH");
+                Click(f, "btnSave");
+                Assert.Contains("RECORD SAVED SUCCESSFULLY", Ui.TakeMessages());
+                DataRow r = Query("select Cust_Name,Type,Cash_Amt,CR,Status,ReconStatus from APOS_AR_CustSettlement where AR_ReceiptNo=@p0", receipt).Rows[0];
+                Assert.Equal(new object[] { "DEBTOR " + u, "AR", 300m, 300.0, "Paid", "N" }, r.ItemArray);
+
+                // F5 reconciles the customer's receipts
+                Type(f, "txtCCode", "AR" + u);
+                Ui.Run(() => Ui.Call(f, "AR_Settlement_KeyDown", f, new KeyEventArgs(Keys.F5)));
+                ReconcileForm rec = Ui.Run(() => Ui.OpenForm<ReconcileForm>());
+                Ui.Run(() =>
+                {
+                    var g = Ui.Find<DataGridView>(rec, "dgvRecon");
+                    Assert.Equal(1, g.Rows.Count);
+                    g.Rows[0].Cells["Reconciled"].Value = true;
+                });
+                Click(rec, "btnSave");
+                Assert.Contains("Saved", Ui.TakeMessages());
+                Assert.Equal("Y", Query("select ReconStatus from APOS_AR_CustSettlement where AR_ReceiptNo=@p0", receipt).Rows[0][0]);
+                CloseAll();
+            }
+        }
+
+        [Fact]
         public void Probe()
         {
             Main();
