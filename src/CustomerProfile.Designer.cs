@@ -1547,6 +1547,7 @@ namespace POS
             this.Column3});
             this.dataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView2.Location = new System.Drawing.Point(8, 56);
+            this.dataGridView2.AllowUserToAddRows = false;
             this.dataGridView2.Name = "dataGridView2";
             this.dataGridView2.Size = new System.Drawing.Size(660, 200);
             this.dataGridView2.TabIndex = 117;
@@ -1602,6 +1603,7 @@ namespace POS
             this.Column17});
             this.dataGridView5.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView5.Location = new System.Drawing.Point(8, 50);
+            this.dataGridView5.AllowUserToAddRows = false;
             this.dataGridView5.Name = "dataGridView5";
             this.dataGridView5.Size = new System.Drawing.Size(500, 206);
             this.dataGridView5.TabIndex = 121;

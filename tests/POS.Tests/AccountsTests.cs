@@ -531,6 +531,60 @@ namespace POS.Tests
             }
         }
 
+        static T Dialog<T>(Form owner, string opener, object args = null) where T : Form
+        {
+            Ui.Run(() => Ui.Call(owner, opener, owner, args ?? EventArgs.Empty));
+            Ui.Pump();
+            return Ui.Run(() => Ui.OpenForm<T>());
+        }
+
+        static void Pick(FormList list, string code)
+        {
+            Type(list, "txtSearch", code);
+            Click(list, "btnSelect");
+        }
+
+        [Fact]
+        public void CustomerProfileDialogsHandTheirPickToTheProfile()
+        {
+            string u = Unique();
+            Customer("CD" + u, "OLD NAME " + u, "8" + u.Substring(1), "");
+            Exec("update APOS_Customer set Cust_SMS=1,Cust_PMBNo=0,DueDays=0,DefCust='N',Cust_DOB=@p1,Cust_Gender='M' where Cust_Code=@p0", "CD" + u, DateTime.Today);
+            Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values(@p0,@p1,'Active')", "SP" + u, "SELLER " + u);
+            using (Activated())
+            {
+                CustomerProfile f = Menu<CustomerProfile>("Create Customer");
+                GeographyMaster g = Dialog<GeographyMaster>(f, "pbCity_Click");
+                Type(g, "txtCity", "PUNE" + u); Type(g, "txtState", "MAHARASHTRA"); Type(g, "txtCountry", "India");
+                Click(g, "btnSave");
+                Assert.Contains("PUNE" + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbCity").Items.Cast<DataRowView>().Select(r => r["City"] + "").ToList()));
+                LocalityMaster l = Dialog<LocalityMaster>(f, "pbLocality_Click");
+                Type(l, "txtLocality", "KOTHRUD" + u);
+                Click(l, "btnSave");
+                Assert.Contains("KOTHRUD" + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbLocality").Items.Cast<DataRowView>().Select(r => r["Locality_Name"] + "").ToList()));
+                Pick(Dialog<FormList>(f, "cmbSalePerson_KeyPress", new KeyPressEventArgs('s')), "SP" + u);
+                Assert.Equal("SELLER " + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSalePerson").Text));
+                Assert.NotNull(Dialog<GuestCategory>(f, "pictureBox4_Click"));
+                Assert.NotNull(Dialog<SearchClient>(f, "pictureBox6_Click"));
+                Assert.NotNull(Dialog<CustDetail>(f, "detailToolStripMenuItem_Click"));
+
+                // the customer picked in the list is loaded for modifying, and saved back
+                Pick(Dialog<FormList>(f, "pbCustHelp_Click"), "CD" + u);
+                Assert.Equal("CD" + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbCustCode").Text));
+                Assert.True(Ui.Run(() => Ui.Find<RadioButton>(f, "rbtnCUSTM").Checked));
+                Assert.Equal("OLD NAME " + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCName").Text));
+                // (under mono the stored birth date can't be put back into its picker: that message is dropped here)
+                Ui.TakeMessages();
+                Type(f, "txtCName", "NEW NAME " + u);
+                Ui.Run(() => Ui.Find<ComboBox>(f, "cmbCity").Text = "PUNE" + u);
+                Click(f, "btnSave");
+                Assert.Contains("Customer Record Updated Successfully", Ui.TakeMessages());
+                DataRow r = Query("select Cust_Name,Cust_City,Cust_SalePerson from APOS_Customer where Cust_Code=@p0", "CD" + u).Rows[0];
+                Assert.Equal(new object[] { "NEW NAME " + u, "PUNE" + u, "SELLER " + u }, r.ItemArray);
+                CloseAll();
+            }
+        }
+
         [Fact]
         public void Probe()
         {
