@@ -7,17 +7,16 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace POS.Tests
 {
+    /// <summary>
+    /// Customers, cards, points, balances, receipts, day book and employees: each screen opened
+    /// from the main window's menu (or its password gate) and its dialogs, as a user works them.
+    /// </summary>
     public class AccountsTests
     {
-        readonly ITestOutputHelper output;
-        public AccountsTests(ITestOutputHelper o) { output = o; }
-
         static Login main;
-        static System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
 
         /// <summary>Signs in as admin and picks the first firm once; the screens read firm, session and date from the title.</summary>
         static Login Main()
@@ -27,10 +26,11 @@ namespace POS.Tests
             if (main != null && Ui.Run(() => !main.IsDisposed))
                 return main;
             Ui.TakeMessages();
+            // The customer screens read the mobile number length from the settings file.
             string ini = @"C:\ZENTETRA\SETTING.ini";
             if (!File.ReadAllText(ini).Contains("MOBNOLEN"))
                 File.AppendAllText(ini, "MOBNOLEN=10\n");
-            // ... and so does the UI thread's own message loop (a timer tick runs outside any caller's context).
+            // The UI thread's own message loop needs the setting too (a timer tick runs outside any caller's context).
             Ui.Run(() => { var t = new System.Windows.Forms.Timer { Interval = 1 }; t.Tick += (s, e) => { t.Stop(); Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB"); }; t.Start(); });
             Ui.Pump();
             main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
@@ -585,19 +585,65 @@ namespace POS.Tests
             }
         }
 
-        [Fact]
-        public void Probe()
+        static object ReportParameter(Form report, string name)
         {
-            Main();
-            output.WriteLine(Ui.Run(() => CultureInfo.CurrentCulture.Name + Thread.CurrentThread.ManagedThreadId));
-            AppDomain.CurrentDomain.FirstChanceException += (s, e) => { lock (log) log.Add(e.Exception.GetType().Name + ": " + e.Exception.Message + "\n" + Environment.StackTrace.Split('\n').Skip(3).Take(6).Aggregate((a, b) => a + "\n" + b)); };
-            foreach (var t in new[] { "Create Customer", "Customer Level Master", "Add Card", "Update Card", "Use Point Discount", "Customer Balance", "Supplier Balance", "AR Settlement", "Employee Payment / Commission", "Employee Attendance" })
+            return Ui.Run(() =>
             {
-                Form f = Menu<Form>(t);
-                output.WriteLine(t + " -> " + Ui.Run(() => string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name))) + " | " + string.Join(" / ", Ui.TakeMessages()));
-                lock (log) { foreach (var l in log) output.WriteLine("   " + l); log.Clear(); }
-                Ui.Run(() => { foreach (var x in Application.OpenForms.Cast<Form>().Where(x => x != main && x.GetType().Name != "Form").ToList()) x.Close(); });
+                var viewer = report.Controls.Find("crystalReportViewer1", true).First();
+                object doc = viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+                var ps = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>>)doc.GetType().GetProperty("Parameters", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(doc);
+                return ps.First(p => p.Key == name).Value;
+            });
+        }
+
+        [Fact]
+        public void ARSettlementRouteDialogsHandTheirChoiceToTheReports()
+        {
+            string u = Unique();
+            Till();
+            Customer("RT" + u, "ROUTED " + u, "99" + u, "");
+            Exec("update APOS_Customer set Cust_Route=@p1 where Cust_Code=@p0", "RT" + u, "ROUTE" + u);
+            using (Activated())
+            {
+                ARSettlement f = Menu<ARSettlement>("AR Settlement");
+                PAYMENTWITHROUTE w = Dialog<PAYMENTWITHROUTE>(f, "toolStripPrint_Click");
+                Ui.Run(() =>
+                {
+                    var c = Ui.Find<ComboBox>(w, "cmbRoute");
+                    c.SelectedIndex = c.Items.Cast<DataRowView>().Select(r => r["Cust_Route"] + "").ToList().IndexOf("ROUTE" + u);
+                    Ui.Find<CheckBox>(w, "chkWithDate").Checked = true;
+                });
+                Click(w, "btnPrint");
+                Ui.Pump();
+                Assert.EndsWith("OF ROUTE -ROUTE" + u, (string)ReportParameter(Ui.Run(() => Ui.OpenForm<Report.PAYMENTWITHROUTEFORM>()), "HEADER"));
+
+                PAYMENTROUTE r = Dialog<PAYMENTROUTE>(f, "toolStripCDOPrint_Click");
+                Ui.Run(() => { Ui.Find<CheckBox>(r, "chkWithDate").Checked = true; Ui.Find<ComboBox>(r, "cmbParty").SelectedIndex = 1; });
+                Click(r, "btnPrint");
+                Ui.Pump();
+                Assert.StartsWith("PENDING PAYMENT FROM", (string)ReportParameter(Ui.Run(() => Ui.OpenForm<Report.PAYMENTROUTEFORM>()), "HEADER"));
+                Assert.Empty(Ui.TakeMessages());
+                CloseAll();
             }
         }
+
+        [Fact]
+        public void CustomerIsNotCreatedWithoutANameOrBeyondThePlan()
+        {
+            string u = Unique();
+            // no activated plan: the customer limit stays in force
+            CustomerProfile f = Menu<CustomerProfile>("Create Customer");
+            Ui.TakeMessages();
+            Ui.Run(() => Ui.Find<ComboBox>(f, "cmbCustCode").Text = "CX" + u);
+            Click(f, "btnSave");
+            Assert.Empty(Ui.TakeMessages());
+            Assert.Equal(0, Query("select 1 from APOS_Customer where Cust_Code=@p0", "CX" + u).Rows.Count);
+            Type(f, "txtCName", "NO PLAN " + u);
+            Click(f, "btnSave");
+            Assert.StartsWith("You can't create more than", Ui.TakeMessages().Single());
+            Assert.Equal(0, Query("select 1 from APOS_Customer where Cust_Name=@p0", "NO PLAN " + u).Rows.Count);
+            CloseAll();
+        }
+
     }
 }
