@@ -585,6 +585,33 @@ namespace POS.Tests
             }
         }
 
+        [Fact]
+        public void ARSettlementPaysASupplier()
+        {
+            string u = Unique();
+            Till();
+            Series("AS Receipt", "POS1", "AS");
+            Series("Payment", "POS1", "P");
+            Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,MobileNo) values(@p0,@p1,@p2)", "SP" + u, "CREDITOR " + u, "96" + u);
+            using (Activated())
+            {
+                ARSettlement f = Menu<ARSettlement>("AR Settlement");
+                Ui.Run(() => Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1);
+                Ui.Pump();
+                string payment = Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSRECEIPT").Text);
+                Assert.StartsWith("AS", payment);
+                // the supplier list (F1) hands code and name over like this
+                Ui.Run(() => f.PassValue("SP" + u, "CREDITOR " + u));
+                Type(f, "txtPAmount", "400");
+                Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSSMode").Text = "CASH");
+                Click(f, "btnSave");
+                Assert.Contains("RECORD SAVED SUCCESSFULLY", Ui.TakeMessages());
+                DataRow r = Query("select Cust_Name,Type,Cash_Amt,DR,Status from APOS_AR_CustSettlement where AR_ReceiptNo=@p0", payment).Rows[0];
+                Assert.Equal(new object[] { "CREDITOR " + u, "AS", 400m, 400.0, "Paid" }, r.ItemArray);
+                CloseAll();
+            }
+        }
+
         static object ReportParameter(Form report, string name)
         {
             return Ui.Run(() =>
