@@ -1178,6 +1178,7 @@ namespace POS
             "Y"});
             this.cmbDEFCUST.Location = new System.Drawing.Point(651, 312);
             this.cmbDEFCUST.Name = "cmbDEFCUST";
+            this.cmbDEFCUST.Text = "N";
             this.cmbDEFCUST.Size = new System.Drawing.Size(155, 21);
             this.cmbDEFCUST.TabIndex = 91;
             this.cmbDEFCUST.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbDEFCUST_KeyDown);
@@ -1195,6 +1196,7 @@ namespace POS
             // 
             this.txtDueDays.Location = new System.Drawing.Point(921, 312);
             this.txtDueDays.Name = "txtDueDays";
+            this.txtDueDays.Text = "0";
             this.txtDueDays.Size = new System.Drawing.Size(155, 21);
             this.txtDueDays.TabIndex = 93;
             this.txtDueDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtDueDays_KeyPress);
@@ -1212,9 +1214,11 @@ namespace POS
             // 
             this.txtOpnBal.Location = new System.Drawing.Point(111, 340);
             this.txtOpnBal.Name = "txtOpnBal";
+            this.txtOpnBal.Text = "0.00";
             this.txtOpnBal.Size = new System.Drawing.Size(155, 21);
             this.txtOpnBal.TabIndex = 95;
             this.txtOpnBal.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtOpnBal_KeyPress);
+            this.txtOpnBal.Leave += new System.EventHandler(this.txtOpnBal_Leave);
             // 
             // label69
             // 
@@ -1543,6 +1547,7 @@ namespace POS
             this.Column3});
             this.dataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView2.Location = new System.Drawing.Point(8, 56);
+            this.dataGridView2.AllowUserToAddRows = false;
             this.dataGridView2.Name = "dataGridView2";
             this.dataGridView2.Size = new System.Drawing.Size(660, 200);
             this.dataGridView2.TabIndex = 117;
@@ -1598,6 +1603,7 @@ namespace POS
             this.Column17});
             this.dataGridView5.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView5.Location = new System.Drawing.Point(8, 50);
+            this.dataGridView5.AllowUserToAddRows = false;
             this.dataGridView5.Name = "dataGridView5";
             this.dataGridView5.Size = new System.Drawing.Size(500, 206);
             this.dataGridView5.TabIndex = 121;
