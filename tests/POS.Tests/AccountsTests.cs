@@ -21,18 +21,9 @@ namespace POS.Tests
         /// <summary>Signs in as admin and picks the first firm once; the screens read firm, session and date from the title.</summary>
         static Login Main()
         {
-            // The program is written for a dd/MM/yyyy regional setting; UI steps run with the culture of the caller.
-            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
             if (main != null && Ui.Run(() => !main.IsDisposed))
                 return main;
             Ui.TakeMessages();
-            // The customer screens read the mobile number length from the settings file.
-            string ini = @"C:\ZENTETRA\SETTING.ini";
-            if (!File.ReadAllText(ini).Contains("MOBNOLEN"))
-                File.AppendAllText(ini, "MOBNOLEN=10\n");
-            // The UI thread's own message loop needs the setting too (a timer tick runs outside any caller's context).
-            Ui.Run(() => { var t = new System.Windows.Forms.Timer { Interval = 1 }; t.Tick += (s, e) => { t.Stop(); Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB"); }; t.Start(); });
-            Ui.Pump();
             main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
             Ui.Pump();
             Ui.Run(() =>
