@@ -165,7 +165,7 @@ namespace POS.Tests
         /// <summary>A purchase entry line at MAIN (the entry screen itself is missing from the program).</summary>
         static void Purchase(string code, string refno, DateTime date, double qty, double amount)
         {
-            Sql("INSERT INTO APOS_PurchaseEntry(Date,PEDATE,Supplier_Code,Pur_EntryNo,Reference_No,Location,Session,Firm,S_No,Item_Code,Item_Description,UOM,Rate,Quantity,Amount) VALUES(@p0,@p0,'S1',@p1,@p1,'MAIN',@p2,'MY COMPANY','1',@p3,@p4,'PCS',@p5,@p6,@p7)",
+            Sql("INSERT INTO APOS_PurchaseEntry(Date,PEDATE,Supplier_Code,Pur_EntryNo,Reference_No,Location,Session,Firm,S_No,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Tax,Tax_Amt,NonTax_Amt,VT,VT_Value,ST,ST_Value) VALUES(@p0,@p0,'S1',@p1,@p1,'MAIN',@p2,'MY COMPANY','1',@p3,@p4,'PCS',@p5,@p6,@p7,'NT',0,@p7,'0',0,'0',0)",
                 date, refno, Ssn, code, "Item " + code, amount / qty, qty.ToString(), amount);
         }
 
