@@ -596,8 +596,8 @@ namespace POS
 
                     if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
                     {
-                        cmbPOS.DataSource = ds.Tables["APOS_SaleInfo"];
                         cmbPOS.DisplayMember = "POS_Code";
+                        cmbPOS.DataSource = ds.Tables["APOS_SaleInfo"];
                         cmbPOS.SelectedIndex = 0;
                     }
                 }

@@ -25,7 +25,7 @@ namespace POS
         /// An OLE DB connection kept beside the two SqlClient ones. It has its own ConnectionString
         /// and provider, and it takes part in no SqlClient transaction.
         /// </summary>
-        System.Data.OleDb.OleDbConnection oconn = new System.Data.OleDb.OleDbConnection();
+        System.Data.OleDb.OleDbConnection oconn; // never opened; Mono's OleDbConnection constructor throws NotImplementedException
         /// <summary>
         /// Each command below is a single field, so reusing one for another query replaces its
         /// previous CommandText and parameters. Any reader still open on it must be closed before

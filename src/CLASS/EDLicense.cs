@@ -43,6 +43,8 @@ namespace POS.CLASS
         {
             string Password = "LICENSE_KEY_PLACEHOLDER";
 
+            // An empty value (no licence row) decrypts to "", as CryptoStream gives on .NET; Mono throws on it.
+            if (cipherText == "") return "";
             byte[] stringBytes = Convert.FromBase64String(cipherText);
 
             using (Aes encryptor = Aes.Create())

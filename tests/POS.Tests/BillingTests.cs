@@ -1,0 +1,194 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace POS.Tests
+{
+    public class BillingTests
+    {
+        readonly ITestOutputHelper output;
+        public BillingTests(ITestOutputHelper output) { this.output = output; }
+
+        static void Log(string s) { System.IO.File.AppendAllText("/tmp/job-billing/out.txt", s + "\n"); }
+
+        static bool counterReady;
+
+        /// <summary>
+        /// What an installed counter has before billing: the numeric switches of SETTING.ini, this
+        /// machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
+        /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) and its bill
+        /// series (APOS_Series_Master).
+        /// </summary>
+        static void Counter()
+        {
+            if (counterReady) return;
+            counterReady = true;
+            string ini = @"C:\ZENTETRA\SETTING.ini";
+            if (!System.IO.File.ReadAllText(ini).Contains("GTCPNCPY="))
+                System.IO.File.AppendAllText(ini, "GTCPNCPY=1\nMOBNOLEN=10\nRDMPOINTMV=0\n");
+            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
+            Scalar("insert into LOCAL_DB(ServerNameldb,dbnameldb,uidldb,pwdldb,PORT,CODEPAGE,mnameldb,ServerId) values(@s,@d,@u,@p,'','',@m,1)",
+                "@s", "127.0.0.1," + port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
+            Scalar("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Default_SettlementMode,Bill_Printing,Bill_Type,Copies,Coupon_Type,Coupon_Copies,Coupon_Print,SBS,ED,Company_Name,Company_Code,Firm) values('POS1','COUNTER 1','SALE','C - CASH PAYMENT','Y','THERMAL3',1,'THERMAL3',1,0,'N',0,'MY COMPANY','001','MY COMPANY')");
+            Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','1','1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
+                "@ssn", DateTime.Today.Year + "-" + (DateTime.Today.Year + 1));
+        }
+
+        /// <summary>The LOCAL_DB password as EDLConn.Decrypt reads it back.</summary>
+        static string LocalDbPassword(string clear)
+        {
+            using (var aes = System.Security.Cryptography.Aes.Create())
+            {
+                var pdb = new System.Security.Cryptography.Rfc2898DeriveBytes("DB_PASSWORD_KEY_PLACEHOLDER", new byte[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
+                aes.Key = pdb.GetBytes(32);
+                aes.IV = pdb.GetBytes(16);
+                byte[] b = System.Text.Encoding.Unicode.GetBytes(clear);
+                return Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(b, 0, b.Length));
+            }
+        }
+
+        static Login Main()
+        {
+            Counter();
+            Login main = Ui.Run(() => Application.OpenForms.OfType<Login>().FirstOrDefault());
+            if (main != null && main.MainMenuStrip.Enabled)
+                return main;
+            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
+                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
+                Ui.Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Ui.Pump();
+            CHOOSEFIRM choose = Ui.Run(() => Ui.OpenForm<CHOOSEFIRM>());
+            Ui.Run(() =>
+            {
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                grid.Rows[0].Cells[0].Selected = true;
+                grid.Rows[0].Cells[1].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            return main;
+        }
+
+        static T Gate<T>(string menu) where T : Form
+        {
+            Login main = Main();
+            Ui.Run(() =>
+            {
+                foreach (var f in main.MdiChildren.OfType<T>().ToList()) f.Close();
+                Ui.Field<ToolStripMenuItem>(main, menu).PerformClick();
+                var gate = main.MdiChildren.OfType<AdminLogin>().Last();
+                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                Ui.Find<Button>(gate, "button1").PerformClick();
+            });
+            Ui.Pump(800);
+            return Ui.Run(() => main.MdiChildren.OfType<T>().LastOrDefault());
+        }
+
+        static string ConnStr()
+        {
+            return "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password;
+        }
+
+        static object Scalar(string sql, params object[] args)
+        {
+            using (var con = new SqlConnection(ConnStr()))
+            using (var cmd = new SqlCommand(sql, con))
+            {
+                for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static void Proc(string proc, params object[] args)
+        {
+            using (var con = new SqlConnection(ConnStr()))
+            using (var cmd = new SqlCommand(proc, con) { CommandType = CommandType.StoredProcedure })
+            {
+                for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// An item as the item master saves it: ITEMRECORD 'ITEMINSERT' (item per POS),
+        /// PURCHASEMASTERRECORD 'PMINSERT' (stock per location) and TEMPITEMRECORD 'TIINSERT' (rate per MRP).
+        /// </summary>
+        static string NewItem(string rate, string qoh)
+        {
+            string code = "B" + DateTime.Now.Ticks.ToString().Substring(8);
+            DateTime today = DateTime.Today;
+            Proc("ITEMRECORD", "@Action", "ITEMINSERT", "@Item_Code", code, "@Short_Code", code, "@Item_Group", "GENERAL", "@Description", "ITEM " + code,
+                "@Purchase_Tax", "", "@Tax_Type", "", "@Alias_Name", "", "@Item_Category", "GENERAL", "@Purchase_Cost", "1", "@MRP", rate, "@Brand", "",
+                "@UOM", "PCS", "@IMActAltUOM", false, "@IMAlterUOM", "", "@IMUnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*",
+                "@EANCode", "", "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0", "@Qty_SubItem", "N",
+                "@POS_Balance", "N", "@Open_Rate", "N", "@QOH", qoh, "@Opening_Balance", qoh, "@Combo_Item", "N", "@Pershiable_Item", "N", "@No_Days", "0",
+                "@Combo_Type", "", "@MFG_Date", today, "@Active", "Y", "@POS_Code", "POS1", "@Tax", "", "@Rate", rate, "@Expiry_Date", today.AddYears(2),
+                "@Expire", "N", "@Free_Qty", "0", "@Size", "", "@Color", "", "@FQOH", "0", "@Second_Rate", rate, "@HSN", "", "@Location", "MAIN", "@Firm", "MY COMPANY");
+            Proc("PURCHASEMASTERRECORD", "@Action", "PMINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@Item_PrintName", "ITEM " + code,
+                "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", "GENERAL", "@Item_Group", "GENERAL", "@HSN", "", "@UOM", "PCS",
+                "@ActAltUOM", false, "@AlterUOM", "", "@UnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*", "@Manufacturer", "",
+                "@BoxLocation", "", "@BoxColumn", "", "@BoxBox", "", "@Tax", "", "@Purchase_Cost", "1", "@Purchase_CostLP", "1", "@Opening_Balance", qoh,
+                "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", false, "@SerialNoGrp", false, "@TrackInv", true,
+                "@MFG_Date", today, "@Expiry_Date", today.AddYears(2), "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0",
+                "@MRP", rate, "@Active", "Y", "@OpnRate", "N", "@CessPer", "0", "@Disc_Type", "P - Percentage", "@IType", "", "@Supplier_Code", "",
+                "@MRDDISC", "P", "@MRD", "0", "@PMRDDISC", "P", "@PMRD", "0", "@Create_Date", today, "@CreateId", "admin", "@CreateName", "Admin",
+                "@Location", "MAIN", "@Firm", "MY COMPANY");
+            Proc("TEMPITEMRECORD", "@Action", "TIINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@MRP", rate, "@MRDDISC", "P", "@MRD", "0",
+                "@PMRDDISC", "P", "@PMRD", "0", "@Rate_F", rate, "@Rate_S", rate, "@Rate_T", rate, "@Sale_Tax", "", "@MFG_Date", today,
+                "@Expiry_Date", today.AddYears(2), "@Pur_Cost", "1", "@Pur_Tax", "", "@Pur_CostLP", "1", "@TRSupplier_Code", "", "@ModifyDate", today,
+                "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", qoh, "@QOH", qoh, "@Free_Qty", "0", "@CreateDate", today);
+            return code;
+        }
+
+        string Dump(POSBilling pos)
+        {
+            return Ui.Run(() =>
+            {
+                string s = "";
+                foreach (var f in new[] { "getposcode", "defloc", "session", "firm", "type", "sbs", "asbsap", "cqoh", "extdetail", "itemexpiry", "custlimit", "disctype", "se", "tn" })
+                {
+                    try { s += f + "=" + Ui.Field<object>(pos, f) + "; "; } catch { s += f + "=?; "; }
+                }
+                foreach (var c in new[] { "txtBillNo", "txtCode", "txtDescription", "txtRate", "txtMRP", "txtQOH", "txtNAmount", "txtSTotal", "cmbSMode", "txtTAmt" })
+                    s += c + "='" + Ui.Find<Control>(pos, c).Text + "'; ";
+                var g = Ui.Find<DataGridView>(pos, "dgvBILL");
+                s += "rows=" + g.Rows.Count;
+                foreach (DataGridViewRow r in g.Rows) { s += "\n  "; foreach (DataGridViewCell c in r.Cells) s += c.Value + "|"; }
+                return s;
+            });
+        }
+
+        [Fact]
+        public void Explore()
+        {
+            Ui.TakeMessages();
+            Main();
+            try { Ui.Run(() => { var p = new POSBilling(); p.SNMDATA("Admin"); }); } catch (Exception ex) { Log(ex.ToString()); }
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            foreach (var m in Ui.TakeMessages()) Log("MSG: " + m);
+            Assert.NotNull(pos);
+            Log(Dump(pos));
+            string code = NewItem("50", "10");
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = code; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Pump();
+            foreach (var m in Ui.TakeMessages()) Log("MSG: " + m);
+            Log(Dump(pos));
+            Ui.Run(() => { Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = 2; Ui.Find<Button>(pos, "btnADDITEM").PerformClick(); });
+            Ui.Pump();
+            foreach (var m in Ui.TakeMessages()) Log("MSG: " + m);
+            Log(Dump(pos));
+        }
+    }
+}
