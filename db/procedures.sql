@@ -892,15 +892,16 @@ CREATE PROCEDURE SP_MANAGEQOH
   @Location varchar(500) = NULL, @Firm varchar(500) = NULL
 AS
 BEGIN
-  -- @Action '1' takes the billed quantity out of stock, '2' puts it back; an alternate unit counts @UC main units.
+  -- billing calls '1' then '2' with the same row: '1' takes the billed quantity out of the item's stock
+  -- (PurchaseMaster), '2' out of the stock of its MRP (TempRate); an alternate unit counts @UC main units.
   DECLARE @q float, @f float;
   SET @q = CAST(@imqoh AS float) * (CASE WHEN @UnitType='AU' THEN ISNULL(@UC,1) ELSE 1 END);
   SET @f = 0;
   IF @ItemType='Free' BEGIN SET @f = @q; SET @q = 0; END
-  IF @Action='2' BEGIN SET @q = -@q; SET @f = -@f; END
-  UPDATE APOS_PurchaseMaster SET QOH=ISNULL(QOH,0)-@q, FQOH=ISNULL(FQOH,0)-@f
-  WHERE Item_Code=@Item_Code AND Location=@Location AND Firm=@Firm;
-  IF @SameMRP='Y'
+  IF @Action='1'
+    UPDATE APOS_PurchaseMaster SET QOH=ISNULL(QOH,0)-@q, FQOH=ISNULL(FQOH,0)-@f
+    WHERE Item_Code=@Item_Code AND Location=@Location AND Firm=@Firm;
+  IF @Action='2'
     UPDATE APOS_TempRate SET QOH=ISNULL(QOH,0)-@q WHERE Item_Code=@Item_Code AND MRP=@MRP AND Location=@Location AND Firm=@Firm;
 END
 GO

@@ -36,6 +36,11 @@ namespace POS.Tests
             Scalar("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Default_SettlementMode,Bill_Printing,Bill_Type,Copies,Coupon_Type,Coupon_Copies,Coupon_Print,SBS,ED,Company_Name,Company_Code,Firm) values('POS1','COUNTER 1','SALE','C - CASH PAYMENT','Y','THERMAL3',1,'THERMAL3',1,0,'N',0,'MY COMPANY','001','MY COMPANY')");
             Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','1','1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
                 "@ssn", DateTime.Today.Year + "-" + (DateTime.Today.Year + 1));
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Less Stock at Bill Time',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "WALKIN", "@Cust_Name", "WALK IN", "@Cust_Identifier", "WALKIN", "@Cust_MobileNo", "9000000001",
+                "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "Y",
+                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@Title", "MR.", "@Cust_City", "", "@Cust_EmailId", "", "@Cust_TINNO", "", "@Cust_Source", "",
+                "@Cust_DOBTYPE", "", "@AD", "", "@Previous_Value", "0", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", DateTime.Today.Year + "-" + (DateTime.Today.Year + 1));
         }
 
         /// <summary>The LOCAL_DB password as EDLConn.Decrypt reads it back.</summary>
@@ -170,25 +175,76 @@ namespace POS.Tests
             });
         }
 
+        static void AddItem(POSBilling pos, string code, decimal qty, string disc)
+        {
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = code; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Run(() =>
+            {
+                Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = qty;
+                Ui.Find<TextBox>(pos, "txtDisc").Text = disc;
+                Ui.Find<Button>(pos, "btnADDITEM").PerformClick();
+            });
+        }
+
+        static string Session()
+        {
+            return DateTime.Today.Year + "-" + (DateTime.Today.Year + 1);
+        }
+
+        /// <summary>
+        /// Two items, the second with a 10% line discount, F9 for the payment stage, cash tendered.
+        /// Bill amount: 2 x 50 + 3 x 20 less 10% = 154.00.
+        /// </summary>
+        static POSBilling BillOfTwoItems(out string a, out string b)
+        {
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            a = NewItem("50", "10");
+            b = NewItem("20", "10");
+            AddItem(pos, a, 2, "0");
+            AddItem(pos, b, 3, "10");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "200"; });
+            return pos;
+        }
+
+        /// <summary>
+        /// The counter's whole bill: items with a discount, the plan limit (licence data, not here)
+        /// refusing Save Bill, then the other-details dialog that Save Bill opens handing its
+        /// cheque number back, which saves the bill (BILLRECORD, BILLPRINTRECORD), prints it
+        /// through the Crystal Reports stand-in and takes the quantities out of stock (SP_MANAGEQOH).
+        /// </summary>
         [Fact]
-        public void Explore()
+        public void CounterBillIsSavedPrintedAndTakenFromStock()
         {
             Ui.TakeMessages();
-            Main();
-            try { Ui.Run(() => { var p = new POSBilling(); p.SNMDATA("Admin"); }); } catch (Exception ex) { Log(ex.ToString()); }
-            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
-            foreach (var m in Ui.TakeMessages()) Log("MSG: " + m);
-            Assert.NotNull(pos);
-            Log(Dump(pos));
-            string code = NewItem("50", "10");
-            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = code; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+
+            Ui.Run(() => Ui.Call(pos, "btnSaveBill_Click", pos, EventArgs.Empty));
+            Assert.Contains(Ui.TakeMessages(), m => m.StartsWith("You can't create more than"));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+
+            int printed = System.IO.Directory.Exists("Printed") ? System.IO.Directory.GetFiles("Printed").Length : 0;
+            Ui.Run(() =>
+            {
+                var od = new OtherDetail(pos);
+                od.ODDATA("PB", Session(), "MY COMPANY");
+                od.Owner = pos;
+                od.Show();
+                Ui.Find<TextBox>(od, "txtChequeNo").Text = "CHQ77";
+                Ui.Find<Button>(od, "btnOk").PerformClick();
+            });
             Ui.Pump();
-            foreach (var m in Ui.TakeMessages()) Log("MSG: " + m);
-            Log(Dump(pos));
-            Ui.Run(() => { Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = 2; Ui.Find<Button>(pos, "btnADDITEM").PerformClick(); });
-            Ui.Pump();
-            foreach (var m in Ui.TakeMessages()) Log("MSG: " + m);
-            Log(Dump(pos));
+            Assert.Empty(Ui.TakeMessages());
+            Assert.Equal(154.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(154.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(8.0, Convert.ToDouble(Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@c", "@c", a)));
+            Assert.Equal(7.0, Convert.ToDouble(Scalar("select QOH from APOS_TempRate where Item_Code=@c", "@c", b)));
+            Assert.True(System.IO.Directory.GetFiles("Printed").Length > printed);
+            Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
         }
     }
 }
