@@ -152,6 +152,18 @@ AS
 BEGIN
   INSERT INTO APOS_BillPrint(Bill_Status,Bill_No,POS_Code,Location,Session,Firm,Sett_Type,Date,Cash,Card_No,Loyality_Card,Credit_Card,Cust_Credit,Cheque,Cheque_No,CBank_Name,Transfer_Amt,TBank_Name,Sett_BillAmt,Sett_Mode,ACR,Tender_Amt,Bal_Amt,Amount,Cust_Code,Voucher_No,Paid_Coupon,Sett_Date,Remark,Billing_Time,VAT,SubTotal,Round_Value,Taxable_Amt,Discount,Sale_Person,Special_Discount,Special_DiscAmt,PointAmt_Discount,ConsCustCode,RCM,PrintQRBill,PrintSign,ConsActive,Cust_ShippingInfo,CBillType,Advance_Amt,Balance_Amt,OrderNo,OrderType,CDBalance,CDType,BuyerOrderNo,BuyerOrderDate,Cashier,Insurance,CNBNo,CNAmt,Point,Point_Type,Point_Discount,Offer,PAYTM,GPAY,PHONEPE,UPI,CouCode,CouAmt,OLDPOINT,PaymentDue,PaymentDueDate,Prefix,RefPoint,RefCust_Code,NonTax_Amt,Mul_SettMode,VT_Value,ST_Value,Member_Credit,MemParty_Credit,Staff_Credit,Coupon_Code,Wallet,CommPer,CommAmt,BarCodeBill,DPOS,AmazonPay,BharatPe,BTCode,BTName,BCategory,BProgramme,BMemJoinDate,BMemValidity,BRemark,Freight,Transaction_No,PF,IGST,Cess,RefOldPoint,Point_Given,OADType,PRESSKEY,BInvoiceType,BDueDays,BillDueDate)
   VALUES(@Bill_Status,@Bill_No,@POS_Code,@Location,@Session,@Firm,@Sett_Type,@Date,@Cash,@Card_No,@Loyality_Card,@Credit_Card,@Cust_Credit,@Cheque,@Cheque_No,@CBank_Name,@Transfer_Amt,@TBank_Name,@Sett_BillAmt,@Sett_Mode,@ACR,@Tender_Amt,@Bal_Amt,@Amount,@Cust_Code,@Voucher_No,@Paid_Coupon,@Sett_Date,@Remark,@Billing_Time,@VAT,@SubTotal,@Round_Value,@Taxable_Amt,@Discount,@Sale_Person,@Special_Discount,@Special_DiscAmt,@PointAmt_Discount,@ConsCustCode,@RCM,@PrintQRBill,@PrintSign,@ConsActive,@Cust_ShippingInfo,@CBillType,@Advance_Amt,@Balance_Amt,@OrderNo,@OrderType,@CDBalance,@CDType,@BuyerOrderNo,@BuyerOrderDate,@Cashier,@Insurance,@CNBNo,@CNAmt,@Point,@Point_Type,@Point_Discount,@Offer,@PAYTM,@GPAY,@PHONEPE,@UPI,@CouCode,@CouAmt,@OLDPOINT,@PaymentDue,@PaymentDueDate,@Prefix,@RefPoint,@RefCust_Code,@NonTax_Amt,@Mul_SettMode,@VT_Value,@ST_Value,@Member_Credit,@MemParty_Credit,@Staff_Credit,@Coupon_Code,@Wallet,@CommPer,@CommAmt,@BarCodeBill,@DPOS,@AmazonPay,@BharatPe,@BTCode,@BTName,@BCategory,@BProgramme,@BMemJoinDate,@BMemValidity,@BRemark,@Freight,@Transaction_No,@PF,@IGST,@Cess,@RefOldPoint,@Point_Given,@OADType,@PRESSKEY,@BInvoiceType,@BDueDays,@BillDueDate);
+  -- a bill that took its series' current number moves the series on, keeping its letters and digit width
+  -- ("CB0099" gives "CB0100"), as the bill number is read again by GETSERIES / GETCURRSERIES
+  DECLARE @sn varchar(250), @cn varchar(250), @d varchar(30);
+  SELECT TOP 1 @sn=ISNULL(Series_No,''),@cn=Current_No FROM APOS_Series_Master
+  WHERE Current_No=@Bill_No AND Session=@Session AND Firm=@Firm AND (SBS='Y' OR POS_Code=@POS_Code);
+  IF @cn IS NOT NULL
+  BEGIN
+    SET @d = CAST(CAST(SUBSTRING(@cn,LEN(@sn)+1,30) AS int)+1 AS varchar(30));
+    IF LEN(@d) < LEN(@cn)-LEN(@sn) SET @d = RIGHT(REPLICATE('0',30)+@d, LEN(@cn)-LEN(@sn));
+    UPDATE APOS_Series_Master SET Current_No=@sn+@d
+    WHERE Current_No=@Bill_No AND Session=@Session AND Firm=@Firm AND (SBS='Y' OR POS_Code=@POS_Code);
+  END
 END
 GO
 CREATE PROCEDURE BILLRECORD

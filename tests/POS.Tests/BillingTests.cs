@@ -34,8 +34,12 @@ namespace POS.Tests
             Scalar("insert into LOCAL_DB(ServerNameldb,dbnameldb,uidldb,pwdldb,PORT,CODEPAGE,mnameldb,ServerId) values(@s,@d,@u,@p,'','',@m,1)",
                 "@s", "127.0.0.1," + port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
             Scalar("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Default_SettlementMode,Bill_Printing,Bill_Type,Copies,Coupon_Type,Coupon_Copies,Coupon_Print,SBS,ED,Company_Name,Company_Code,Firm) values('POS1','COUNTER 1','SALE','C - CASH PAYMENT','Y','THERMAL3',1,'THERMAL3',1,0,'N',0,'MY COMPANY','001','MY COMPANY')");
-            Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','1','1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
-                "@ssn", DateTime.Today.Year + "-" + (DateTime.Today.Year + 1));
+            Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','CB','CB1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
+                "@ssn", Session());
+            // the counter's reference numbers, as PointofSaleInformation adds them, and the hold series
+            foreach (var t in new[] { "P,Payment", "R,Receipt", "V,Voucher", "M,Membership", "L,Loyality", "AR,AR Receipt", "AS,AS Receipt", "BM,Bill Modify", "H,HOLD" })
+                Scalar("insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values(@t,@d,'Ssn','000001','POS1',@t,'1',@ssn,'MY COMPANY')",
+                    "@t", t.Split(',')[0], "@d", t.Split(',')[1], "@ssn", Session());
             Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Less Stock at Bill Time',@m,'MY COMPANY')", "@m", Environment.MachineName);
             Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "WALKIN", "@Cust_Name", "WALK IN", "@Cust_Identifier", "WALKIN", "@Cust_MobileNo", "9000000001",
                 "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "Y",
@@ -147,7 +151,7 @@ namespace POS.Tests
                 "@BoxLocation", "", "@BoxColumn", "", "@BoxBox", "", "@Tax", "", "@Purchase_Cost", "1", "@Purchase_CostLP", "1", "@Opening_Balance", qoh,
                 "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", false, "@SerialNoGrp", false, "@TrackInv", true,
                 "@MFG_Date", today, "@Expiry_Date", today.AddYears(2), "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0",
-                "@MRP", rate, "@Active", "Y", "@OpnRate", "N", "@CessPer", "0", "@Disc_Type", "P - Percentage", "@IType", "", "@Supplier_Code", "",
+                "@MRP", rate, "@Active", "Y", "@OpnRate", "N", "@CessPer", "0", "@Disc_Type", "P - Percentage", "@IType", "I", "@Supplier_Code", "",
                 "@MRDDISC", "P", "@MRD", "0", "@PMRDDISC", "P", "@PMRD", "0", "@Create_Date", today, "@CreateId", "admin", "@CreateName", "Admin",
                 "@Location", "MAIN", "@Firm", "MY COMPANY");
             Proc("TEMPITEMRECORD", "@Action", "TIINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@MRP", rate, "@MRDDISC", "P", "@MRD", "0",
@@ -245,6 +249,134 @@ namespace POS.Tests
             Assert.Equal(7.0, Convert.ToDouble(Scalar("select QOH from APOS_TempRate where Item_Code=@c", "@c", b)));
             Assert.True(System.IO.Directory.GetFiles("Printed").Length > printed);
             Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+        }
+
+        /// <summary>
+        /// Save Bill's next step once the plan allows the bill: the other-details dialog, whose Ok
+        /// hands its fields to POSBilling.PassOtherDetail, which saves the bill.
+        /// </summary>
+        static void SaveThroughOtherDetail(POSBilling pos)
+        {
+            Ui.Run(() =>
+            {
+                var od = new OtherDetail(pos);
+                od.ODDATA("PB", Session(), "MY COMPANY");
+                od.Owner = pos;
+                od.Show();
+                Ui.Find<Button>(od, "btnOk").PerformClick();
+            });
+            Ui.Pump();
+        }
+
+        /// <summary>A counter bill of 154.00 saved as in CounterBillIsSavedPrintedAndTakenFromStock.</summary>
+        static string SavedCounterBill()
+        {
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveThroughOtherDetail(pos);
+            return billNo;
+        }
+
+        static DataTable ReportData(Form viewer)
+        {
+            return Ui.Run(() => viewer.Controls.Find("crystalReportViewer1", true).First().Controls.OfType<DataGridView>().First().DataSource as DataTable);
+        }
+
+        /// <summary>
+        /// Hold parks the bill's lines (AUTO_SAVEITEM) and clears the screen; Recall lists the
+        /// held bill in HOLDBILL and puts its lines back; saving it takes it off hold.
+        /// </summary>
+        [Fact]
+        public void HeldBillIsRecalledAndSavedOffHold()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            long held = Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM"));
+            Ui.Run(() => Ui.Find<Button>(pos, "btnHOLDBILL").PerformClick());
+            Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal(held + 2, Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM")));
+            string holdNo = (string)Scalar("select max(Bill_No) from AUTO_SAVEITEM where Session=@s", "@s", Session());
+
+            Ui.Run(() => Ui.Find<Button>(pos, "btnRECALBILL").PerformClick());
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var hb = Ui.OpenForm<HOLDBILL>();
+                var g = Ui.Find<DataGridView>(hb, "dgvHold");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Bill_No"].Value.ToString() == holdNo).Cells[0];
+                Ui.Find<Button>(hb, "btnOk").PerformClick();
+            });
+            Assert.Equal(2, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "154"; });
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(154.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(held, Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM")));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// A saved bill is read back where the program shows it: BillOperation's Undo Paid Bill tab
+        /// lists it with its lines and amount, and Bill History (CustomerARR) reprints it as a
+        /// duplicate through the Crystal Reports stand-in.
+        /// </summary>
+        [Fact]
+        public void SavedBillShowsInBillOperationAndReprintsFromBillHistory()
+        {
+            Ui.TakeMessages();
+            string billNo = SavedCounterBill();
+            var pos = Ui.Run(() => Ui.OpenForm<POSBilling>());
+            Ui.Run(() => Ui.Find<Button>(pos, "btnBillHistory").PerformClick());
+            Ui.Pump();
+            var arr = Ui.Run(() => Ui.OpenForm<CustomerARR>());
+            Ui.Run(() =>
+            {
+                var lb = Ui.Find<ListBox>(arr, "listBox1");
+                lb.SelectedIndex = lb.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Bill_No"].ToString() == billNo);
+            });
+            int printed = System.IO.Directory.GetFiles("Printed").Length;
+            Ui.Run(() => Ui.Find<Button>(arr, "btnPRINT").PerformClick());
+            var files = System.IO.Directory.GetFiles("Printed").OrderBy(f => System.IO.File.GetLastWriteTime(f)).ToList();
+            Assert.Equal(printed + 1, files.Count);
+            Assert.Contains("DUPLICATE", System.IO.File.ReadAllText(files.Last()));
+            Ui.Run(() => arr.Close());
+
+            var bo = Gate<BillOperation>("billOperationToolStripMenuItem4");
+            Ui.Run(() => Ui.Find<TabControl>(bo, "tabControl1").SelectedTab = Ui.Find<TabPage>(bo, "tabPage5"));
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(bo, "cmbUPOS");
+                c.SelectedIndex = -1;
+                c.SelectedIndex = 0;
+                var u = Ui.Find<ComboBox>(bo, "cmbUBillNo");
+                Assert.Contains(billNo, u.Items.Cast<DataRowView>().Select(r => r["Bill_No"].ToString()));
+                u.Text = billNo;
+            });
+            Assert.Equal(2, Ui.Run(() => Ui.Find<DataGridView>(bo, "dataGridView2").Rows.Count));
+            Assert.Equal("154", Ui.Run(() => Ui.Find<TextBox>(bo, "txtNTotal").Text));
+            Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() => bo.Close());
+        }
+
+        /// <summary>The counter's own messages for an unknown code, an empty bill and holding nothing.</summary>
+        [Fact]
+        public void EntryMistakesGetTheCountersMessages()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = "NO-SUCH-ITEM"; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Assert.Equal(new[] { "Item Code neither Found nor Active" }, Ui.TakeMessages());
+            Assert.Equal("", Ui.Run(() => Ui.Find<TextBox>(pos, "txtCode").Text));
+            Ui.Run(() => Ui.Find<Button>(pos, "btnSave").PerformClick());
+            Assert.Equal(new[] { "Bill No. Should Not Empty" }, Ui.TakeMessages());
+            Ui.Run(() => Ui.Find<Button>(pos, "btnHOLDBILL").PerformClick());
+            Assert.Equal(new[] { "BILL NO. SHOULDN'T EMPTY" }, Ui.TakeMessages());
         }
     }
 }
