@@ -198,15 +198,15 @@ namespace POS
 
                                         if (bpsettmode.Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cash = bamount - bpcash;
+                                            cash = bpcash - bamount;
                                         }
                                         if (bpsettmode.Equals("Cheque", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cheque = bamount - bpcheque;
+                                            cheque = bpcheque - bamount;
                                         }
                                         if (bpsettmode.Equals("Credit", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            crcard = bamount - bpcreditcard;
+                                            crcard = bpcreditcard - bamount;
                                         }
 
                                         // Each bill total drops by the removed line's share. For
@@ -347,15 +347,15 @@ namespace POS
 
                                         if (bpsettmode.Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cash = bamount - bpcash;
+                                            cash = bpcash - bamount;
                                         }
                                         if (bpsettmode.Equals("Cheque", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cheque = bamount - bpcheque;
+                                            cheque = bpcheque - bamount;
                                         }
                                         if (bpsettmode.Equals("Credit", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            crcard = bamount - bpcreditcard;
+                                            crcard = bpcreditcard - bamount;
                                         }
 
                                         subtotal = bpsubtotal - bsubtotal;
@@ -471,15 +471,15 @@ namespace POS
 
                                         if (bpsettmode.Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cash = bamount - bpcash;
+                                            cash = bpcash - bamount;
                                         }
                                         if (bpsettmode.Equals("Cheque", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cheque = bamount - bpcheque;
+                                            cheque = bpcheque - bamount;
                                         }
                                         if (bpsettmode.Equals("Credit", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            crcard = bamount - bpcreditcard;
+                                            crcard = bpcreditcard - bamount;
                                         }
 
                                         subtotal = bpsubtotal - bsubtotal;
@@ -596,15 +596,15 @@ namespace POS
 
                                         if (bpsettmode.Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cash = bamount - bpcash;
+                                            cash = bpcash - bamount;
                                         }
                                         if (bpsettmode.Equals("Cheque", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            cheque = bamount - bpcheque;
+                                            cheque = bpcheque - bamount;
                                         }
                                         if (bpsettmode.Equals("Credit", StringComparison.InvariantCultureIgnoreCase))
                                         {
-                                            crcard = bamount - bpcreditcard;
+                                            crcard = bpcreditcard - bamount;
                                         }
 
                                         subtotal = bpsubtotal - bsubtotal;

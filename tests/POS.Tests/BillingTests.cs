@@ -134,19 +134,19 @@ namespace POS.Tests
         /// An item as the item master saves it: ITEMRECORD 'ITEMINSERT' (item per POS),
         /// PURCHASEMASTERRECORD 'PMINSERT' (stock per location) and TEMPITEMRECORD 'TIINSERT' (rate per MRP).
         /// </summary>
-        static string NewItem(string rate, string qoh)
+        static string NewItem(string rate, string qoh, string category = "GENERAL")
         {
             string code = "B" + DateTime.Now.Ticks.ToString().Substring(8);
             DateTime today = DateTime.Today;
             Proc("ITEMRECORD", "@Action", "ITEMINSERT", "@Item_Code", code, "@Short_Code", code, "@Item_Group", "GENERAL", "@Description", "ITEM " + code,
-                "@Purchase_Tax", "", "@Tax_Type", "", "@Alias_Name", "", "@Item_Category", "GENERAL", "@Purchase_Cost", "1", "@MRP", rate, "@Brand", "",
+                "@Purchase_Tax", "", "@Tax_Type", "", "@Alias_Name", "", "@Item_Category", category, "@Purchase_Cost", "1", "@MRP", rate, "@Brand", "",
                 "@UOM", "PCS", "@IMActAltUOM", false, "@IMAlterUOM", "", "@IMUnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*",
                 "@EANCode", "", "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0", "@Qty_SubItem", "N",
                 "@POS_Balance", "N", "@Open_Rate", "N", "@QOH", qoh, "@Opening_Balance", qoh, "@Combo_Item", "N", "@Pershiable_Item", "N", "@No_Days", "0",
                 "@Combo_Type", "", "@MFG_Date", today, "@Active", "Y", "@POS_Code", "POS1", "@Tax", "", "@Rate", rate, "@Expiry_Date", today.AddYears(2),
                 "@Expire", "N", "@Free_Qty", "0", "@Size", "", "@Color", "", "@FQOH", "0", "@Second_Rate", rate, "@HSN", "", "@Location", "MAIN", "@Firm", "MY COMPANY");
             Proc("PURCHASEMASTERRECORD", "@Action", "PMINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@Item_PrintName", "ITEM " + code,
-                "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", "GENERAL", "@Item_Group", "GENERAL", "@HSN", "", "@UOM", "PCS",
+                "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", category, "@Item_Group", "GENERAL", "@HSN", "", "@UOM", "PCS",
                 "@ActAltUOM", false, "@AlterUOM", "", "@UnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*", "@Manufacturer", "",
                 "@BoxLocation", "", "@BoxColumn", "", "@BoxBox", "", "@Tax", "", "@Purchase_Cost", "1", "@Purchase_CostLP", "1", "@Opening_Balance", qoh,
                 "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", false, "@SerialNoGrp", false, "@TrackInv", true,
@@ -377,6 +377,99 @@ namespace POS.Tests
             Assert.Equal(new[] { "Bill No. Should Not Empty" }, Ui.TakeMessages());
             Ui.Run(() => Ui.Find<Button>(pos, "btnHOLDBILL").PerformClick());
             Assert.Equal(new[] { "BILL NO. SHOULDN'T EMPTY" }, Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// Quantity and price override reprice the chosen line (10% discount kept): 5 x 50 gives
+        /// 225.00, then 5 x 40 gives 180.00; a quantity of 0 gets the dialog's own warning.
+        /// </summary>
+        [Fact]
+        public void QuantityAndPriceOverrideRepriceTheLine()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 2, "10");
+            Action<string, string, string> over = (button, form, value) => Ui.Run(() =>
+            {
+                var g = Ui.Find<DataGridView>(pos, "dgvBILL");
+                g.CurrentCell = g.Rows[0].Cells[1];
+                Ui.Find<Button>(pos, button).PerformClick();
+                var f = Application.OpenForms.Cast<Form>().Last(o => o.GetType().Name == form);
+                Ui.Find<TextBox>(f, "txtNew").Text = value;
+                Ui.Find<Button>(f, "btnOk").PerformClick();
+                if (f.Visible) f.Close();
+            });
+            over("btnQTYOVERRIDE", "QUANTITYOVERRIDE", "0");
+            Assert.Equal(new[] { "Enter a valid Quantity" }, Ui.TakeMessages());
+            over("btnQTYOVERRIDE", "QUANTITYOVERRIDE", "5");
+            Assert.Equal("225.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            over("btnPOVERRIDE", "PRICEOVERRIDE", "40");
+            Assert.Equal("180.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Equal("40", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[0].Cells[5].Value.ToString()));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string text)
+        {
+            foreach (var m in items.OfType<ToolStripMenuItem>())
+            {
+                if (m.Text == text) return m;
+                var sub = MenuItem(m.DropDownItems, text);
+                if (sub != null) return sub;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Manage Sale removes the sold lines of one category at the counter and takes them off
+        /// their bill's totals and cash: a bill of 154.00 loses its 100.00 line of that category.
+        /// </summary>
+        [Fact]
+        public void ManageSaleRemovesACategorysLinesFromTheBill()
+        {
+            Ui.TakeMessages();
+            string cat = "CAT" + DateTime.Now.Ticks.ToString().Substring(10);
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10", cat), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "154"; });
+            SaveThroughOtherDetail(pos);
+
+            Login main = Main();
+            Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "Manage Sale").PerformClick());
+            Ui.Pump();
+            var ms = Ui.Run(() => Ui.OpenForm<ManageSale>());
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(ms, "cmbPOS");
+                c.SelectedIndex = -1;
+                c.SelectedIndex = 0;
+                Ui.Find<ComboBox>(ms, "cmbCategory").Text = cat;
+                Ui.Find<Button>(ms, "btnDone").PerformClick();
+            });
+            var said = Ui.TakeMessages();
+            Assert.NotEmpty(said);
+            Assert.All(said, m => Assert.Equal("Sale Manage Successfully", m));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(54.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(54.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Ui.Run(() => ms.Close());
+        }
+
+        [Fact]
+        public void Explore()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 2, "10");
+            Ui.Run(() => { var g = Ui.Find<DataGridView>(pos, "dgvBILL"); g.CurrentCell = g.Rows[0].Cells[1]; Ui.Find<Button>(pos, "btnQTYOVERRIDE").PerformClick(); });
+            Ui.Run(() => { var q = Ui.OpenForm<QUANTITYOVERRIDE>(); Log("cur=" + Ui.Find<TextBox>(q, "txtCurrent").Text); Ui.Find<TextBox>(q, "txtNew").Text = "5"; Ui.Find<Button>(q, "btnOk").PerformClick(); });
+            Log(Dump(pos) + " msgs " + string.Join("|", Ui.TakeMessages()));
+            Ui.Run(() => { var g = Ui.Find<DataGridView>(pos, "dgvBILL"); g.CurrentCell = g.Rows[0].Cells[1]; Ui.Find<Button>(pos, "btnPOVERRIDE").PerformClick(); });
+            Ui.Run(() => { var q = Ui.OpenForm<PRICEOVERRIDE>(); Log("cur=" + Ui.Find<TextBox>(q, "txtCurrent").Text); Ui.Find<TextBox>(q, "txtNew").Text = "40"; Ui.Find<Button>(q, "btnOk").PerformClick(); });
+            Log(Dump(pos) + " msgs " + string.Join("|", Ui.TakeMessages()));
         }
     }
 }
