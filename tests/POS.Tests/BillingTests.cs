@@ -134,7 +134,7 @@ namespace POS.Tests
         /// An item as the item master saves it: ITEMRECORD 'ITEMINSERT' (item per POS),
         /// PURCHASEMASTERRECORD 'PMINSERT' (stock per location) and TEMPITEMRECORD 'TIINSERT' (rate per MRP).
         /// </summary>
-        static string NewItem(string rate, string qoh, string category = "GENERAL")
+        static string NewItem(string rate, string qoh, string category = "GENERAL", bool serial = false)
         {
             string code = "B" + DateTime.Now.Ticks.ToString().Substring(8);
             DateTime today = DateTime.Today;
@@ -149,7 +149,7 @@ namespace POS.Tests
                 "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", category, "@Item_Group", "GENERAL", "@HSN", "", "@UOM", "PCS",
                 "@ActAltUOM", false, "@AlterUOM", "", "@UnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*", "@Manufacturer", "",
                 "@BoxLocation", "", "@BoxColumn", "", "@BoxBox", "", "@Tax", "", "@Purchase_Cost", "1", "@Purchase_CostLP", "1", "@Opening_Balance", qoh,
-                "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", false, "@SerialNoGrp", false, "@TrackInv", true,
+                "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", serial, "@SerialNoGrp", false, "@TrackInv", true,
                 "@MFG_Date", today, "@Expiry_Date", today.AddYears(2), "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0",
                 "@MRP", rate, "@Active", "Y", "@OpnRate", "N", "@CessPer", "0", "@Disc_Type", "P - Percentage", "@IType", "I", "@Supplier_Code", "",
                 "@MRDDISC", "P", "@MRD", "0", "@PMRDDISC", "P", "@PMRD", "0", "@Create_Date", today, "@CreateId", "admin", "@CreateName", "Admin",
@@ -456,6 +456,29 @@ namespace POS.Tests
             Assert.Equal(54.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Equal(54.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Ui.Run(() => ms.Close());
+        }
+
+        /// <summary>
+        /// An item kept by serial number asks for the numbers (SerialNo) before its line goes in;
+        /// the line carries them.
+        /// </summary>
+        [Fact]
+        public void SerialNumberedItemTakesItsNumbersIntoTheLine()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("500", "5", serial: true), 2, "0");
+            Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Ui.Run(() =>
+            {
+                var sn = Ui.OpenForm<SerialNo>();
+                Ui.Find<TextBox>(sn, "txtSerialNo").Text = "SN-1, SN-2";
+                Ui.Find<Button>(sn, "btnOK").PerformClick();
+            });
+            Assert.Equal(1, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal("SN-1, SN-2", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[0].Cells[10].Value.ToString()));
+            Assert.Equal("1000.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Empty(Ui.TakeMessages());
         }
 
         [Fact]
