@@ -12,20 +12,20 @@ INSERT INTO APOS_LocationAssign(Location,POS_Code,Firm) VALUES('MAIN','POS1','MY
 INSERT INTO AUTO_Session(Running_Date,Session,Firm,Status,StartDate,EndDate) VALUES(CONVERT(varchar(10),GETDATE(),103),CAST(YEAR(GETDATE()) AS varchar(4))+'-'+CAST(YEAR(GETDATE())+1 AS varchar(4)),'MY COMPANY','True',GETDATE(),DATEADD(year,1,GETDATE()));
 GO
 -- settlement modes: the code compares Settlement_Mode (and Description) with these texts
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CASH','C - CASH PAYMENT','C - CASH PAYMENT','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CARD','R - CREDIT CARD','R - CREDIT CARD','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CHEQUE','B - BANKER CHEQUE','B - BANKER CHEQUE','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('TRANSFER','B - BANK TRANSFER','B - BANK TRANSFER','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('ACR','A - A/C RECEIVABLE','A - A/C RECEIVABLE','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CREDIT','G - CUSTOMER CREDIT','G - CUSTOMER CREDIT','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('LOYALITY','L - LOYALITY CARD','L - LOYALITY CARD','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('COUPON','U - PAID BY COUPONS','U - PAID BY COUPONS','0','N');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('UPI','U - UPI','U - UPI','0','Y');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('PAYTM','P - PAYTM','P - PAYTM','0','Y');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('GPAY','G - GPAY','G - GPAY','0','Y');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('PHONEPE','P - PHONEPE','P - PHONEPE','0','Y');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('AMAZONPAY','A - AmazonPay','A - AmazonPay','0','Y');
-INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('BHARATPE','B - BharatPe','B - BharatPe','0','Y');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CASH','C - CASH PAYMENT','C - CASH PAYMENT','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CARD','R - CREDIT CARD','R - CREDIT CARD','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CHEQUE','B - BANKER CHEQUE','B - BANKER CHEQUE','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('TRANSFER','B - BANK TRANSFER','B - BANK TRANSFER','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('ACR','A - A/C RECEIVABLE','A - A/C RECEIVABLE','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('CREDIT','G - CUSTOMER CREDIT','G - CUSTOMER CREDIT','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('LOYALITY','L - LOYALITY CARD','L - LOYALITY CARD','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('COUPON','U - PAID BY COUPONS','U - PAID BY COUPONS','0','False');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('UPI','U - UPI','U - UPI','0','True');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('PAYTM','P - PAYTM','P - PAYTM','0','True');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('GPAY','G - GPAY','G - GPAY','0','True');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('PHONEPE','P - PHONEPE','P - PHONEPE','0','True');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('AMAZONPAY','A - AmazonPay','A - AmazonPay','0','True');
+INSERT INTO APOS_Settlement_Master(Settlement_Code,Settlement_Mode,Description,Commision,Active_PQR) VALUES('BHARATPE','B - BharatPe','B - BharatPe','0','True');
 GO
 -- print layouts offered per print kind (papertype A4 / A5 / THERMAL3 is what the printing code tests)
 INSERT INTO AUTO_BILLTYPE(Bill_Type,Print_Type,PaperType) VALUES('A4','Bill Print','A4');

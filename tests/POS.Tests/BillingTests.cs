@@ -40,6 +40,7 @@ namespace POS.Tests
             foreach (var t in new[] { "P,Payment", "R,Receipt", "V,Voucher", "M,Membership", "L,Loyality", "AR,AR Receipt", "AS,AS Receipt", "BM,Bill Modify", "H,HOLD" })
                 Scalar("insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values(@t,@d,'Ssn','000001','POS1',@t,'1',@ssn,'MY COMPANY')",
                     "@t", t.Split(',')[0], "@d", t.Split(',')[1], "@ssn", Session());
+            Scalar("insert into AUTO_Bank(Bank_Name,AccountName,AccountNo,IFSCCode,UPI,UPIENCODEDSIGN,UPIORGID,DefQR,DefBank) values('MY BANK','MY COMPANY','1234567890','BANK0000001','shop@upi','','','UPI QR',1)");
             Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Less Stock at Bill Time',@m,'MY COMPANY')", "@m", Environment.MachineName);
             Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "WALKIN", "@Cust_Name", "WALK IN", "@Cust_Identifier", "WALKIN", "@Cust_MobileNo", "9000000001",
                 "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "Y",
@@ -478,6 +479,33 @@ namespace POS.Tests
             Assert.Equal(1, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
             Assert.Equal("SN-1, SN-2", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[0].Cells[10].Value.ToString()));
             Assert.Equal("1000.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// A UPI settlement enables the payment QR; ticking it shows the default bank's UPI QR
+        /// for the bill amount (PAYMENTQRCODE), unticking closes it.
+        /// </summary>
+        [Fact]
+        public void UpiPaymentShowsTheBillAmountAsQrCode()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH");
+            Assert.False(Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Enabled));
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbSMode").Text = "UPI");
+            Assert.True(Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Enabled));
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Checked = true);
+            Ui.Pump();
+            var qr = Ui.Run(() => Ui.OpenForm<PAYMENTQRCODE>());
+            Assert.NotNull(qr);
+            Assert.Equal("UPI ID - shop@upi , IFSC Code - BANK0000001", Ui.Run(() => Ui.Find<TextBox>(qr, "txtAccDetail").Text));
+            string text = Ui.Run(() => new ZXing.BarcodeReader().Decode((System.Drawing.Bitmap)Ui.Find<PictureBox>(qr, "pbPAYMENTQRCODE").Image).Text);
+            Assert.StartsWith("upi://pay?pa=shop@upi&pn=MY COMPANY&am=100.00&", text);
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Checked = false);
+            Assert.Null(Ui.Run(() => Ui.OpenForm<PAYMENTQRCODE>()));
             Assert.Empty(Ui.TakeMessages());
         }
 
