@@ -509,18 +509,42 @@ namespace POS.Tests
             Assert.Empty(Ui.TakeMessages());
         }
 
+        /// <summary>
+        /// An order turned into a bill: order type O-Order opens OrderBookingNo with the counter's
+        /// pending orders; the picked order's lines come in with its advance (30 of 100), the bill
+        /// takes the balance in cash and the order is closed against the bill. The order is stored
+        /// the way billing reads it (APOS_OrderPrint / APOS_OrderBooking), its entry screen being
+        /// outside this job.
+        /// </summary>
         [Fact]
-        public void Explore()
+        public void OrderIsBilledWithItsAdvance()
         {
             Ui.TakeMessages();
+            string a = NewItem("50", "10");
+            string order = "OR" + DateTime.Now.Ticks.ToString().Substring(10);
+            Scalar("insert into APOS_OrderPrint(Session,Firm,Order_No,POS_Code,Order_Status,Location,Order_Type,SubTotal,Amount,Discount,VAT,Taxable_Amt,NonTax_Amt,Advance_Amt,Cust_Code) values(@s,'MY COMPANY',@o,'POS1','P','MAIN','O-Order',100,100,0,0,0,100,'30','WALKIN')", "@s", Session(), "@o", order);
+            Scalar("insert into APOS_OrderBooking(Session,Firm,Order_Status,Order_No,POS_Code,Location,S_No,Item_Code,PartNo,Item_Description,Rate,Quantity,Item_Rate,SubTotal,SerialNo,Discount_Percentage,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Type,FreeWith,Tax_Code,VT,VT_Value,ST,ST_Value,MRP,ITYPE,CessPer,CessAmt,SalePerson,SPCommPer,SPCommAmt,Pur_Cost,APur_Cost,IBSuppCode,Pur_GST,SUOM,MUOM,UC,UnitType,Date,Cust_Code) values(@s,'MY COMPANY','P',@o,'POS1','MAIN','1',@i,@i,'ITEM',50,'2','50',100,0,'0','0',0,0,0,100,100,'Billed','','','NT',0,'NT',0,'50','I','0',0,'','0','0.00','1','1','','0','PCS','PCS','1','MU',GETDATE(),'WALKIN')", "@s", Session(), "@o", order, "@i", a);
             var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
-            AddItem(pos, NewItem("50", "10"), 2, "10");
-            Ui.Run(() => { var g = Ui.Find<DataGridView>(pos, "dgvBILL"); g.CurrentCell = g.Rows[0].Cells[1]; Ui.Find<Button>(pos, "btnQTYOVERRIDE").PerformClick(); });
-            Ui.Run(() => { var q = Ui.OpenForm<QUANTITYOVERRIDE>(); Log("cur=" + Ui.Find<TextBox>(q, "txtCurrent").Text); Ui.Find<TextBox>(q, "txtNew").Text = "5"; Ui.Find<Button>(q, "btnOk").PerformClick(); });
-            Log(Dump(pos) + " msgs " + string.Join("|", Ui.TakeMessages()));
-            Ui.Run(() => { var g = Ui.Find<DataGridView>(pos, "dgvBILL"); g.CurrentCell = g.Rows[0].Cells[1]; Ui.Find<Button>(pos, "btnPOVERRIDE").PerformClick(); });
-            Ui.Run(() => { var q = Ui.OpenForm<PRICEOVERRIDE>(); Log("cur=" + Ui.Find<TextBox>(q, "txtCurrent").Text); Ui.Find<TextBox>(q, "txtNew").Text = "40"; Ui.Find<Button>(q, "btnOk").PerformClick(); });
-            Log(Dump(pos) + " msgs " + string.Join("|", Ui.TakeMessages()));
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbOType").Text = "O-Order");
+            Ui.Pump();
+            var ob = Ui.Run(() => Ui.OpenForm<OrderBookingNo>());
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(ob, "cmbOBNo");
+                c.SelectedIndex = c.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Order_No"].ToString() == order);
+                Ui.Find<Button>(ob, "btnOk").PerformClick();
+            });
+            Assert.Equal(1, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal("30.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtAdvAmt").Text));
+            Assert.Equal("70.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtBalAmount").Text));
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "70"; });
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(70.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal("C", Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Equal(billNo, Scalar("select OPBill_No from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Empty(Ui.TakeMessages());
         }
     }
 }
