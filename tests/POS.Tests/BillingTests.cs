@@ -135,7 +135,7 @@ namespace POS.Tests
         /// An item as the item master saves it: ITEMRECORD 'ITEMINSERT' (item per POS),
         /// PURCHASEMASTERRECORD 'PMINSERT' (stock per location) and TEMPITEMRECORD 'TIINSERT' (rate per MRP).
         /// </summary>
-        static string NewItem(string rate, string qoh, string category = "GENERAL", bool serial = false)
+        static string NewItem(string rate, string qoh, string category = "GENERAL", bool serial = false, string secondRate = "0", string thirdRate = "0")
         {
             string code = "B" + DateTime.Now.Ticks.ToString().Substring(8);
             DateTime today = DateTime.Today;
@@ -156,7 +156,7 @@ namespace POS.Tests
                 "@MRDDISC", "P", "@MRD", "0", "@PMRDDISC", "P", "@PMRD", "0", "@Create_Date", today, "@CreateId", "admin", "@CreateName", "Admin",
                 "@Location", "MAIN", "@Firm", "MY COMPANY");
             Proc("TEMPITEMRECORD", "@Action", "TIINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@MRP", rate, "@MRDDISC", "P", "@MRD", "0",
-                "@PMRDDISC", "P", "@PMRD", "0", "@Rate_F", rate, "@Rate_S", rate, "@Rate_T", rate, "@Sale_Tax", "", "@MFG_Date", today,
+                "@PMRDDISC", "P", "@PMRD", "0", "@Rate_F", rate, "@Rate_S", secondRate, "@Rate_T", thirdRate, "@Sale_Tax", "", "@MFG_Date", today,
                 "@Expiry_Date", today.AddYears(2), "@Pur_Cost", "1", "@Pur_Tax", "", "@Pur_CostLP", "1", "@TRSupplier_Code", "", "@ModifyDate", today,
                 "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", qoh, "@QOH", qoh, "@Free_Qty", "0", "@CreateDate", today);
             return code;
@@ -544,6 +544,65 @@ namespace POS.Tests
             Assert.Equal(70.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Equal("C", Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
             Assert.Equal(billNo, Scalar("select OPBill_No from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// Enter on the MRP of an item with second and third rates opens RATELIST; the second rate
+        /// picked there prices the line: 2 x 45 = 90.00.
+        /// </summary>
+        [Fact]
+        public void RateListPicksTheSecondRate()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            string a = NewItem("50", "10", secondRate: "45", thirdRate: "40");
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = a; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Run(() => { pos.Activate(); Ui.Find<TextBox>(pos, "txtMRP").Focus(); });
+            // the list is modal: Enter is sent from a posted call so this step returns while it is open
+            Ui.Run(() => pos.BeginInvoke((Action)(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.Enter)))));
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var rl = Ui.OpenForm<RATELIST>();
+                var g = Ui.Find<DataGridView>(rl, "dgvRate");
+                Assert.Equal(new[] { "50", "45", "40" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Rate"].Value.ToString()).ToArray());
+                g.CurrentCell = g.Rows[1].Cells[0];
+                Ui.Find<Button>(rl, "btnOk").PerformClick();
+            });
+            Ui.Pump();
+            Assert.Equal("45", Ui.Run(() => Ui.Find<TextBox>(pos, "txtRate").Text));
+            Ui.Run(() => { Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = 2; Ui.Find<Button>(pos, "btnADDITEM").PerformClick(); });
+            Assert.Equal("90.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// LSP and customer LSP on the counter's tool strip list the item's earlier sales (ITEMLSP,
+        /// ITEMBLSP), the sale just saved among them.
+        /// </summary>
+        [Fact]
+        public void LastSalePricesListTheSavedSale()
+        {
+            Ui.TakeMessages();
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveThroughOtherDetail(pos);
+            Ui.Run(() => Ui.Find<TextBox>(pos, "txtCode").Text = b);
+            foreach (var tool in new[] { "tsbLSP", "tsbBLSP" })
+            {
+                Ui.Run(() => ((ToolStripButton)Ui.Field<object>(pos, tool)).PerformClick());
+                Ui.Pump();
+                Ui.Run(() =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().Last(o => o is ITEMLSP || o is ITEMBLSP);
+                    var row = Ui.Find<DataGridView>(f, "dgvLSP").Rows[0];
+                    Assert.Equal(billNo, row.Cells["Bill_No"].Value.ToString());
+                    Assert.Equal(54.0, Convert.ToDouble(row.Cells["NetAmount"].Value));
+                    f.Close();
+                });
+            }
             Assert.Empty(Ui.TakeMessages());
         }
     }
