@@ -605,5 +605,34 @@ namespace POS.Tests
             }
             Assert.Empty(Ui.TakeMessages());
         }
+
+        /// <summary>
+        /// Referral points: ticking Ref. Point opens RefPointCalculation, which finds the referring
+        /// member by card and hands them to billing; the saved bill adds its fixed 5 points to the
+        /// member's 10.
+        /// </summary>
+        [Fact]
+        public void ReferringMemberGetsTheBillsPoints()
+        {
+            Ui.TakeMessages();
+            string card = "RC" + DateTime.Now.Ticks.ToString().Substring(9);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "REFERRER", "@Cust_Identifier", card, "@Cust_MobileNo", "9000000002",
+                "@Point", "10", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
+                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            Ui.Run(() =>
+            {
+                Ui.Find<RadioButton>(pos, "rbtnFixed").Checked = true;
+                Ui.Find<TextBox>(pos, "txtPoint").Text = "5";
+                Ui.Find<CheckBox>(pos, "chkRefPoint").Checked = true;
+                var rp = Ui.OpenForm<RefPointCalculation>();
+                Ui.Find<TextBox>(rp, "txtCard").Text = card;
+                Ui.Find<Button>(rp, "btnOk").PerformClick();
+            });
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(15.0, Convert.ToDouble(Scalar("select Point from APOS_Customer where Cust_Code=@c", "@c", card)));
+            Assert.Empty(Ui.TakeMessages());
+        }
     }
 }
