@@ -905,9 +905,10 @@ CREATE PROCEDURE SP_MANAGEQOH
 AS
 BEGIN
   -- billing calls '1' then '2' with the same row: '1' takes the billed quantity out of the item's stock
-  -- (PurchaseMaster), '2' out of the stock of its MRP (TempRate); an alternate unit counts @UC main units.
+  -- (PurchaseMaster), '2' out of the stock of its MRP (TempRate); stock is kept in the main unit, and one main
+  -- unit is @UC alternate units (a line in the alternate unit, 'AU', of 3 PCS with 1 BOX = 12 PCS takes 0.25 BOX).
   DECLARE @q float, @f float;
-  SET @q = CAST(@imqoh AS float) * (CASE WHEN @UnitType='AU' THEN ISNULL(@UC,1) ELSE 1 END);
+  SET @q = CAST(@imqoh AS float) / (CASE WHEN @UnitType='AU' THEN ISNULL(NULLIF(@UC,0),1) ELSE 1 END);
   SET @f = 0;
   IF @ItemType='Free' BEGIN SET @f = @q; SET @q = 0; END
   IF @Action='1'

@@ -135,20 +135,20 @@ namespace POS.Tests
         /// An item as the item master saves it: ITEMRECORD 'ITEMINSERT' (item per POS),
         /// PURCHASEMASTERRECORD 'PMINSERT' (stock per location) and TEMPITEMRECORD 'TIINSERT' (rate per MRP).
         /// </summary>
-        static string NewItem(string rate, string qoh, string category = "GENERAL", bool serial = false, string secondRate = "0", string thirdRate = "0")
+        static string NewItem(string rate, string qoh, string category = "GENERAL", bool serial = false, string secondRate = "0", string thirdRate = "0", string altUnit = "")
         {
             string code = "B" + DateTime.Now.Ticks.ToString().Substring(8);
             DateTime today = DateTime.Today;
             Proc("ITEMRECORD", "@Action", "ITEMINSERT", "@Item_Code", code, "@Short_Code", code, "@Item_Group", "GENERAL", "@Description", "ITEM " + code,
                 "@Purchase_Tax", "", "@Tax_Type", "", "@Alias_Name", "", "@Item_Category", category, "@Purchase_Cost", "1", "@MRP", rate, "@Brand", "",
-                "@UOM", "PCS", "@IMActAltUOM", false, "@IMAlterUOM", "", "@IMUnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*",
+                "@UOM", altUnit == "" ? "PCS" : "BOX", "@IMActAltUOM", altUnit != "", "@IMAlterUOM", altUnit, "@IMUnitConversion", altUnit == "" ? 1m : 12m, "@BarCode", code, "@BarCode_Print", "*" + code + "*",
                 "@EANCode", "", "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0", "@Qty_SubItem", "N",
                 "@POS_Balance", "N", "@Open_Rate", "N", "@QOH", qoh, "@Opening_Balance", qoh, "@Combo_Item", "N", "@Pershiable_Item", "N", "@No_Days", "0",
                 "@Combo_Type", "", "@MFG_Date", today, "@Active", "Y", "@POS_Code", "POS1", "@Tax", "", "@Rate", rate, "@Expiry_Date", today.AddYears(2),
                 "@Expire", "N", "@Free_Qty", "0", "@Size", "", "@Color", "", "@FQOH", "0", "@Second_Rate", rate, "@HSN", "", "@Location", "MAIN", "@Firm", "MY COMPANY");
             Proc("PURCHASEMASTERRECORD", "@Action", "PMINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@Item_PrintName", "ITEM " + code,
-                "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", category, "@Item_Group", "GENERAL", "@HSN", "", "@UOM", "PCS",
-                "@ActAltUOM", false, "@AlterUOM", "", "@UnitConversion", 1m, "@BarCode", code, "@BarCode_Print", "*" + code + "*", "@Manufacturer", "",
+                "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", category, "@Item_Group", "GENERAL", "@HSN", "", "@UOM", altUnit == "" ? "PCS" : "BOX",
+                "@ActAltUOM", altUnit != "", "@AlterUOM", altUnit, "@UnitConversion", altUnit == "" ? 1m : 12m, "@BarCode", code, "@BarCode_Print", "*" + code + "*", "@Manufacturer", "",
                 "@BoxLocation", "", "@BoxColumn", "", "@BoxBox", "", "@Tax", "", "@Purchase_Cost", "1", "@Purchase_CostLP", "1", "@Opening_Balance", qoh,
                 "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", serial, "@SerialNoGrp", false, "@TrackInv", true,
                 "@MFG_Date", today, "@Expiry_Date", today.AddYears(2), "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0",
@@ -578,8 +578,8 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// LSP and customer LSP on the counter's tool strip list the item's earlier sales (ITEMLSP,
-        /// ITEMBLSP), the sale just saved among them.
+        /// Search Bill finds the saved bill (SEARCHBILL); LSP and customer LSP on the counter's tool
+        /// strip list the item's earlier sales (ITEMLSP, ITEMBLSP), the sale just saved among them.
         /// </summary>
         [Fact]
         public void LastSalePricesListTheSavedSale()
@@ -589,6 +589,16 @@ namespace POS.Tests
             var pos = BillOfTwoItems(out a, out b);
             string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
             SaveThroughOtherDetail(pos);
+            Ui.Run(() => Ui.Find<Button>(pos, "btnSBILL").PerformClick());
+            Ui.Run(() =>
+            {
+                var sb = Ui.OpenForm<SEARCHBILL>();
+                Ui.Find<TextBox>(sb, "txtSearch").Text = billNo;
+                Ui.Find<Button>(sb, "btnSearch").PerformClick();
+                var found = Ui.Find<DataGridView>(sb, "dgvBill").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Bill_No"].Value.ToString() == billNo);
+                Assert.Equal(154.0, Convert.ToDouble(found.Cells["Amount"].Value));
+                sb.Close();
+            });
             Ui.Run(() => Ui.Find<TextBox>(pos, "txtCode").Text = b);
             foreach (var tool in new[] { "tsbLSP", "tsbBLSP" })
             {
@@ -633,6 +643,40 @@ namespace POS.Tests
             SaveThroughOtherDetail(pos);
             Assert.Equal(15.0, Convert.ToDouble(Scalar("select Point from APOS_Customer where Cust_Code=@c", "@c", card)));
             Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// An item with an alternate unit asks for the unit (MUOMSELECTION, with the counter's
+        /// "Active Add" switch on): 3 PCS of a 120.00 BOX of 12 is 30.00, and the saved line takes
+        /// 0.25 BOX out of stock.
+        /// </summary>
+        [Fact]
+        public void AlternateUnitIsPricedAndStockedByItsConversion()
+        {
+            Ui.TakeMessages();
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Active Add',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            try
+            {
+                var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+                string a = NewItem("120", "10", altUnit: "PCS");
+                AddItem(pos, a, 3, "0");
+                Ui.Run(() =>
+                {
+                    var mu = Ui.OpenForm<MUOMSELECTION>();
+                    Assert.Equal("1 BOX = 12 PCS", Ui.Find<Label>(mu, "lblConversion").Text);
+                    Ui.Find<Button>(mu, "btnSUOM").PerformClick();
+                });
+                Assert.Equal("30.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+                Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+                Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "30"; });
+                SaveThroughOtherDetail(pos);
+                Assert.Equal(9.75, Convert.ToDouble(Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@c", "@c", a)));
+                Assert.Empty(Ui.TakeMessages());
+            }
+            finally
+            {
+                Scalar("delete from APOS_Attributes where Attributes='Active Add'");
+            }
         }
     }
 }
