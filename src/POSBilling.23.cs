@@ -23,7 +23,7 @@ namespace POS
                 {
                     // Only rows whose status cell reads "Billed" are recalculated. All other rows
                     // keep their current values.
-                    if (dgvBILL.Rows[i].Cells[23].Value.ToString().Equals("Billed"))
+                    if (dgvBILL.Rows[i].Cells[25].Value.ToString().Equals("Billed"))
                     {
                         dgvBILL.Rows[i].Cells[1].Value.ToString();
                         double itemdisc = Convert.ToDouble(dgvBILL.Rows[i].Cells[16].Value.ToString());

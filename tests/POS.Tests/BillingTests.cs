@@ -678,5 +678,35 @@ namespace POS.Tests
                 Scalar("delete from APOS_Attributes where Attributes='Active Add'");
             }
         }
+
+        /// <summary>
+        /// An overall discount of 10% (the counter's "Overall Discount" switch on) is spread over
+        /// the lines after their own discounts: 154.00 becomes 138.60, saved as the bill amount.
+        /// </summary>
+        [Fact]
+        public void OverallDiscountIsSpreadOverTheLines()
+        {
+            Ui.TakeMessages();
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Overall Discount',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            POSBilling pos;
+            string a, b;
+            try { pos = BillOfTwoItems(out a, out b); }
+            finally { Scalar("delete from APOS_Attributes where Attributes='Overall Discount'"); }
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            Ui.Run(() =>
+            {
+                Ui.Find<Button>(pos, "btnODisc").PerformClick();
+                Ui.Find<RadioButton>(pos, "rbtnP").Checked = true;
+                Ui.Find<TextBox>(pos, "txtAllDiscount").Text = "10";
+                Ui.Call(pos, "txtAllDiscount_Leave", pos, EventArgs.Empty);
+                Ui.Find<Button>(pos, "btnODisc").PerformClick();
+            });
+            Assert.Equal("15.40", Ui.Run(() => Ui.Find<TextBox>(pos, "txtAmountDisc").Text));
+            Assert.Equal("138.60", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Equal("48.60", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[1].Cells[13].Value.ToString()));
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(138.6, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Empty(Ui.TakeMessages());
+        }
     }
 }
