@@ -365,7 +365,7 @@ namespace POS.Tests
             Ui.Run(() => bo.Close());
         }
 
-        /// <summary>The counter's own messages for an unknown code, an empty bill and holding nothing.</summary>
+        /// <summary>The counter's own messages for an unknown code, an empty bill, holding nothing and an unknown coupon.</summary>
         [Fact]
         public void EntryMistakesGetTheCountersMessages()
         {
@@ -378,6 +378,11 @@ namespace POS.Tests
             Assert.Equal(new[] { "Bill No. Should Not Empty" }, Ui.TakeMessages());
             Ui.Run(() => Ui.Find<Button>(pos, "btnHOLDBILL").PerformClick());
             Assert.Equal(new[] { "BILL NO. SHOULDN'T EMPTY" }, Ui.TakeMessages());
+            AddItem(pos, NewItem("50", "10"), 1, "0");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCOUCODE").Text = "NO-SUCH-COUPON"; Ui.Call(pos, "txtCOUCODE_Leave", pos, EventArgs.Empty); });
+            Assert.Equal(new[] { "COUPON CODE DOES NOT EXIST" }, Ui.TakeMessages());
+            Assert.Equal("50.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
         }
 
         /// <summary>
