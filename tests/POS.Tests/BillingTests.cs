@@ -713,5 +713,35 @@ namespace POS.Tests
             Assert.Equal(138.6, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Empty(Ui.TakeMessages());
         }
+
+        /// <summary>
+        /// With this machine's customer display on (AUTO_EDSETUP), billing opens SaleCustomerDisplay
+        /// and brings it up to date with the bill's lines and net amount when the totals are
+        /// worked out (here: leaving the coupon box after F9).
+        /// </summary>
+        [Fact]
+        public void CustomerDisplayShowsTheBillBeingKeyedIn()
+        {
+            Ui.TakeMessages();
+            Scalar("insert into AUTO_EDSETUP(EDType,MName,Firm,ActivatePD,ActivateCD,MsgL1,MsgL2,SetDefault,ComPort,CodePage,ScreenNo,POSScreenDisplay,BillQRDisplay,DefaultScreenDisplay) values('Pole Display',@m,'MY COMPANY',0,1,'WELCOME','',0,'','437',0,1,0,0)", "@m", Environment.MachineName);
+            POSBilling pos;
+            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
+            finally { Scalar("delete from AUTO_EDSETUP"); }
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            // F9 to the payment stage, then past the empty coupon box: the display is brought up to date
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => Ui.Call(pos, "txtCOUCODE_Leave", pos, EventArgs.Empty));
+            Ui.Run(() =>
+            {
+                var cd = Application.OpenForms.OfType<SaleCustomerDisplay>().Single(f => f.pOSBilling == pos);
+                var rows = Ui.Find<DataGridView>(cd, "dgvItems").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+                Assert.Equal(2, rows.Count);
+                Assert.Equal("54.00", rows[1].Cells["Amount"].Value.ToString());
+                Assert.Equal("154.00", Ui.Find<TextBox>(cd, "txtNAmount").Text);
+                Assert.Equal("WALK IN", Ui.Find<TextBox>(cd, "txtCustName").Text);
+            });
+            Assert.Empty(Ui.TakeMessages());
+        }
     }
 }
