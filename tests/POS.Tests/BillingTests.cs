@@ -743,5 +743,59 @@ namespace POS.Tests
             });
             Assert.Empty(Ui.TakeMessages());
         }
+
+        /// <summary>
+        /// Split payment: ticking MS Mode opens MSMODE with the amount still to pay; with no bill
+        /// number yet it gets the counter's message instead.
+        /// </summary>
+        [Fact]
+        public void SplitPaymentOpensWithTheAmountToPay()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkMSMode").Checked = true);
+            Assert.Equal(new[] { "Bill No. Shouldn't Empty" }, Ui.TakeMessages());
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkMSMode").Checked = false);
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkMSMode").Checked = true);
+            Ui.Pump();
+            Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(Ui.OpenForm<MSMODE>(), "txtPayable").Text));
+            Ui.Run(() => Ui.OpenForm<MSMODE>().Close());
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// With SETTING.ini's MTMRP=Y, an item stocked at two MRPs opens MRPLIST on its code; the
+        /// MRP picked there goes back to the counter.
+        /// </summary>
+        [Fact]
+        public void MrpListPicksOneOfTheItemsMrps()
+        {
+            Ui.TakeMessages();
+            string ini = @"C:\ZENTETRA\SETTING.ini", kept = System.IO.File.ReadAllText(ini);
+            string a = NewItem("50", "10");
+            Proc("TEMPITEMRECORD", "@Action", "TIMINSERT", "@Item_Code", a, "@Item_Description", "ITEM " + a, "@MRP", "55", "@Rate_F", "55", "@Rate_S", "0", "@Rate_T", "0",
+                "@Sale_Tax", "", "@Pur_Cost", "1", "@ModifyDate", DateTime.Today, "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", "5", "@QOH", "5",
+                "@Free_Qty", "0", "@CreateDate", DateTime.Today, "@MFG_Date", DateTime.Today, "@Expiry_Date", DateTime.Today.AddYears(2));
+            POSBilling pos;
+            System.IO.File.AppendAllText(ini, "MTMRP=Y\n");
+            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
+            finally { System.IO.File.WriteAllText(ini, kept); }
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = a; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var ml = Ui.OpenForm<MRPLIST>();
+                var g = Ui.Find<DataGridView>(ml, "dgvMRP");
+                Assert.Equal(new[] { "50", "55" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["MRP"].Value.ToString()).ToArray());
+                g.CurrentCell = g.Rows[1].Cells[0];
+                Ui.Find<Button>(ml, "btnOk").PerformClick();
+            });
+            Assert.Equal("55", Ui.Run(() => Ui.Find<TextBox>(pos, "txtMRP").Text));
+            Assert.True(Ui.Run(() => pos.Enabled));
+            Assert.Empty(Ui.TakeMessages());
+        }
     }
 }
