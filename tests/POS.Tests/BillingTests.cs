@@ -4,24 +4,23 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace POS.Tests
 {
+    /// <summary>
+    /// Counter billing (POSBilling, opened from the Billing menu through the AdminLogin gate) and
+    /// the screens and dialogs that work with it, against the SQL Server stand-in.
+    /// </summary>
     public class BillingTests
     {
-        readonly ITestOutputHelper output;
-        public BillingTests(ITestOutputHelper output) { this.output = output; }
-
-        static void Log(string s) { System.IO.File.AppendAllText("/tmp/job-billing/out.txt", s + "\n"); }
-
         static bool counterReady;
 
         /// <summary>
         /// What an installed counter has before billing: the numeric switches of SETTING.ini, this
         /// machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
-        /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) and its bill
-        /// series (APOS_Series_Master).
+        /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) with its bill
+        /// series, reference numbers and hold series, a default bank, a default customer, and the
+        /// machine's "Less Stock at Bill Time" switch.
         /// </summary>
         static void Counter()
         {
@@ -160,24 +159,6 @@ namespace POS.Tests
                 "@Expiry_Date", today.AddYears(2), "@Pur_Cost", "1", "@Pur_Tax", "", "@Pur_CostLP", "1", "@TRSupplier_Code", "", "@ModifyDate", today,
                 "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", qoh, "@QOH", qoh, "@Free_Qty", "0", "@CreateDate", today);
             return code;
-        }
-
-        string Dump(POSBilling pos)
-        {
-            return Ui.Run(() =>
-            {
-                string s = "";
-                foreach (var f in new[] { "getposcode", "defloc", "session", "firm", "type", "sbs", "asbsap", "cqoh", "extdetail", "itemexpiry", "custlimit", "disctype", "se", "tn" })
-                {
-                    try { s += f + "=" + Ui.Field<object>(pos, f) + "; "; } catch { s += f + "=?; "; }
-                }
-                foreach (var c in new[] { "txtBillNo", "txtCode", "txtDescription", "txtRate", "txtMRP", "txtQOH", "txtNAmount", "txtSTotal", "cmbSMode", "txtTAmt" })
-                    s += c + "='" + Ui.Find<Control>(pos, c).Text + "'; ";
-                var g = Ui.Find<DataGridView>(pos, "dgvBILL");
-                s += "rows=" + g.Rows.Count;
-                foreach (DataGridViewRow r in g.Rows) { s += "\n  "; foreach (DataGridViewCell c in r.Cells) s += c.Value + "|"; }
-                return s;
-            });
         }
 
         static void AddItem(POSBilling pos, string code, decimal qty, string disc)
@@ -323,12 +304,13 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// A saved bill is read back where the program shows it: BillOperation's Undo Paid Bill tab
-        /// lists it with its lines and amount, and Bill History (CustomerARR) reprints it as a
-        /// duplicate through the Crystal Reports stand-in.
+        /// A saved bill is read back where the program shows it: Bill History (CustomerARR) reprints
+        /// it as a duplicate through the Crystal Reports stand-in; BillOperation's Undo Paid Bill tab
+        /// lists it with its lines and amount and undoes its payment, and Bill Cancellation cancels
+        /// it and puts its quantities back in stock.
         /// </summary>
         [Fact]
-        public void SavedBillShowsInBillOperationAndReprintsFromBillHistory()
+        public void SavedBillIsReprintedUndoneAndCancelled()
         {
             Ui.TakeMessages();
             string billNo = SavedCounterBill();
@@ -362,6 +344,23 @@ namespace POS.Tests
             Assert.Equal(2, Ui.Run(() => Ui.Find<DataGridView>(bo, "dataGridView2").Rows.Count));
             Assert.Equal("154", Ui.Run(() => Ui.Find<TextBox>(bo, "txtNTotal").Text));
             Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() => { Ui.Find<ComboBox>(bo, "cmbComment").Text = "WRONG MODE"; Ui.Find<Button>(bo, "btnOk").PerformClick(); });
+            Assert.Equal(new[] { "Bill Unsettled Successfully" }, Ui.TakeMessages());
+            Assert.Equal("Pending", Scalar("select Bill_Status from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
+            Assert.Equal(0.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+
+            Ui.Run(() => Ui.Find<TabControl>(bo, "tabControl1").SelectedTab = Ui.Find<TabPage>(bo, "tabPage3"));
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(bo, "cmbBBillNo").Text = billNo;
+                Assert.Equal(2, Ui.Find<DataGridView>(bo, "dataGridView3").Rows.Count);
+                Ui.Find<Button>(bo, "btrnBOk").PerformClick();
+            });
+            Assert.Equal(new[] { "Bill Cancelled Successfully" }, Ui.TakeMessages());
+            Assert.Equal("Cancelled", Scalar("select Bill_Status from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
+            string items = "select {0}(QOH) from APOS_PurchaseMaster where Item_Code in (select Item_Code from APOS_Billing where Bill_No=@b and Session=@s)";
+            Assert.Equal(10.0, Convert.ToDouble(Scalar(string.Format(items, "min"), "@b", billNo, "@s", Session())));
+            Assert.Equal(10.0, Convert.ToDouble(Scalar(string.Format(items, "max"), "@b", billNo, "@s", Session())));
             Ui.Run(() => bo.Close());
         }
 
