@@ -488,13 +488,18 @@ namespace POS.Tests
 
         /// <summary>
         /// A UPI settlement enables the payment QR; ticking it shows the default bank's UPI QR
-        /// for the bill amount (PAYMENTQRCODE), unticking closes it.
+        /// for the bill amount (PAYMENTQRCODE), which the customer's screen can show too
+        /// (SaleQRDisplay); unticking closes it.
         /// </summary>
         [Fact]
         public void UpiPaymentShowsTheBillAmountAsQrCode()
         {
             Ui.TakeMessages();
-            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            // this machine shows the bill's QR on a second screen (AUTO_EDSETUP BillQRDisplay)
+            Scalar("insert into AUTO_EDSETUP(EDType,MName,Firm,ActivatePD,ActivateCD,MsgL1,MsgL2,SetDefault,ComPort,CodePage,ScreenNo,POSScreenDisplay,BillQRDisplay,DefaultScreenDisplay) values('Pole Display',@m,'MY COMPANY',0,1,'','',0,'','437',0,0,1,0)", "@m", Environment.MachineName);
+            POSBilling pos;
+            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
+            finally { Scalar("delete from AUTO_EDSETUP"); }
             AddItem(pos, NewItem("50", "10"), 2, "0");
             Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
             Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH");
@@ -508,6 +513,14 @@ namespace POS.Tests
             Assert.Equal("UPI ID - shop@upi , IFSC Code - BANK0000001", Ui.Run(() => Ui.Find<TextBox>(qr, "txtAccDetail").Text));
             string text = Ui.Run(() => new ZXing.BarcodeReader().Decode((System.Drawing.Bitmap)Ui.Find<PictureBox>(qr, "pbPAYMENTQRCODE").Image).Text);
             Assert.StartsWith("upi://pay?pa=shop@upi&pn=MY COMPANY&am=100.00&", text);
+            Ui.Run(() =>
+            {
+                Ui.Find<CheckBox>(qr, "chkAltDisplay").Checked = true;
+                var shown = Ui.OpenForm<SaleQRDisplay>();
+                Assert.Same(Ui.Find<PictureBox>(qr, "pbPAYMENTQRCODE").Image, Ui.Find<PictureBox>(shown, "pbPAYMENTQRCODE").Image);
+                Ui.Find<CheckBox>(qr, "chkAltDisplay").Checked = false;
+            });
+            Assert.Null(Ui.Run(() => Ui.OpenForm<SaleQRDisplay>()));
             Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Checked = false);
             Assert.Null(Ui.Run(() => Ui.OpenForm<PAYMENTQRCODE>()));
             Assert.Empty(Ui.TakeMessages());
