@@ -1,0 +1,813 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Counter billing (POSBilling, opened from the Billing menu through the AdminLogin gate) and
+    /// the screens and dialogs that work with it, against the SQL Server stand-in.
+    /// </summary>
+    public class BillingTests
+    {
+        static bool counterReady;
+
+        /// <summary>
+        /// What an installed counter has before billing: the numeric switches of SETTING.ini, this
+        /// machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
+        /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) with its bill
+        /// series, reference numbers and hold series, a default bank, a default customer, and the
+        /// machine's "Less Stock at Bill Time" switch.
+        /// </summary>
+        static void Counter()
+        {
+            if (counterReady) return;
+            counterReady = true;
+            string ini = @"C:\ZENTETRA\SETTING.ini";
+            if (!System.IO.File.ReadAllText(ini).Contains("GTCPNCPY="))
+                System.IO.File.AppendAllText(ini, "GTCPNCPY=1\nMOBNOLEN=10\nRDMPOINTMV=0\n");
+            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
+            Scalar("insert into LOCAL_DB(ServerNameldb,dbnameldb,uidldb,pwdldb,PORT,CODEPAGE,mnameldb,ServerId) values(@s,@d,@u,@p,'','',@m,1)",
+                "@s", "127.0.0.1," + port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
+            Scalar("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Default_SettlementMode,Bill_Printing,Bill_Type,Copies,Coupon_Type,Coupon_Copies,Coupon_Print,SBS,ED,Company_Name,Company_Code,Firm) values('POS1','COUNTER 1','SALE','C - CASH PAYMENT','Y','THERMAL3',1,'THERMAL3',1,0,'N',0,'MY COMPANY','001','MY COMPANY')");
+            Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','CB','CB1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
+                "@ssn", Session());
+            // the counter's reference numbers, as PointofSaleInformation adds them, and the hold series
+            foreach (var t in new[] { "P,Payment", "R,Receipt", "V,Voucher", "M,Membership", "L,Loyality", "AR,AR Receipt", "AS,AS Receipt", "BM,Bill Modify", "H,HOLD" })
+                Scalar("insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values(@t,@d,'Ssn','000001','POS1',@t,'1',@ssn,'MY COMPANY')",
+                    "@t", t.Split(',')[0], "@d", t.Split(',')[1], "@ssn", Session());
+            Scalar("insert into AUTO_Bank(Bank_Name,AccountName,AccountNo,IFSCCode,UPI,UPIENCODEDSIGN,UPIORGID,DefQR,DefBank) values('MY BANK','MY COMPANY','1234567890','BANK0000001','shop@upi','','','UPI QR',1)");
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Less Stock at Bill Time',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "WALKIN", "@Cust_Name", "WALK IN", "@Cust_Identifier", "WALKIN", "@Cust_MobileNo", "9000000001",
+                "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "Y",
+                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@Title", "MR.", "@Cust_City", "", "@Cust_EmailId", "", "@Cust_TINNO", "", "@Cust_Source", "",
+                "@Cust_DOBTYPE", "", "@AD", "", "@Previous_Value", "0", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", DateTime.Today.Year + "-" + (DateTime.Today.Year + 1));
+        }
+
+        /// <summary>The LOCAL_DB password as EDLConn.Decrypt reads it back.</summary>
+        static string LocalDbPassword(string clear)
+        {
+            using (var aes = System.Security.Cryptography.Aes.Create())
+            {
+                var pdb = new System.Security.Cryptography.Rfc2898DeriveBytes("DB_PASSWORD_KEY_PLACEHOLDER", new byte[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
+                aes.Key = pdb.GetBytes(32);
+                aes.IV = pdb.GetBytes(16);
+                byte[] b = System.Text.Encoding.Unicode.GetBytes(clear);
+                return Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(b, 0, b.Length));
+            }
+        }
+
+        static Login Main()
+        {
+            Counter();
+            Login main = Ui.Run(() => Application.OpenForms.OfType<Login>().FirstOrDefault());
+            if (main != null && main.MainMenuStrip.Enabled)
+                return main;
+            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
+                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
+                Ui.Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Ui.Pump();
+            CHOOSEFIRM choose = Ui.Run(() => Ui.OpenForm<CHOOSEFIRM>());
+            Ui.Run(() =>
+            {
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                grid.Rows[0].Cells[0].Selected = true;
+                grid.Rows[0].Cells[1].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            return main;
+        }
+
+        static T Gate<T>(string menu) where T : Form
+        {
+            Login main = Main();
+            Ui.Run(() =>
+            {
+                foreach (var f in main.MdiChildren.OfType<T>().ToList()) f.Close();
+                Ui.Field<ToolStripMenuItem>(main, menu).PerformClick();
+                var gate = main.MdiChildren.OfType<AdminLogin>().Last();
+                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                Ui.Find<Button>(gate, "button1").PerformClick();
+            });
+            Ui.Pump(800);
+            return Ui.Run(() => main.MdiChildren.OfType<T>().LastOrDefault());
+        }
+
+        static string ConnStr()
+        {
+            return "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password;
+        }
+
+        static object Scalar(string sql, params object[] args)
+        {
+            using (var con = new SqlConnection(ConnStr()))
+            using (var cmd = new SqlCommand(sql, con))
+            {
+                for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static void Proc(string proc, params object[] args)
+        {
+            using (var con = new SqlConnection(ConnStr()))
+            using (var cmd = new SqlCommand(proc, con) { CommandType = CommandType.StoredProcedure })
+            {
+                for (int i = 0; i < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// An item as the item master saves it: ITEMRECORD 'ITEMINSERT' (item per POS),
+        /// PURCHASEMASTERRECORD 'PMINSERT' (stock per location) and TEMPITEMRECORD 'TIINSERT' (rate per MRP).
+        /// </summary>
+        static string NewItem(string rate, string qoh, string category = "GENERAL", bool serial = false, string secondRate = "0", string thirdRate = "0", string altUnit = "")
+        {
+            string code = "B" + DateTime.Now.Ticks.ToString().Substring(8);
+            DateTime today = DateTime.Today;
+            Proc("ITEMRECORD", "@Action", "ITEMINSERT", "@Item_Code", code, "@Short_Code", code, "@Item_Group", "GENERAL", "@Description", "ITEM " + code,
+                "@Purchase_Tax", "", "@Tax_Type", "", "@Alias_Name", "", "@Item_Category", category, "@Purchase_Cost", "1", "@MRP", rate, "@Brand", "",
+                "@UOM", altUnit == "" ? "PCS" : "BOX", "@IMActAltUOM", altUnit != "", "@IMAlterUOM", altUnit, "@IMUnitConversion", altUnit == "" ? 1m : 12m, "@BarCode", code, "@BarCode_Print", "*" + code + "*",
+                "@EANCode", "", "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0", "@Qty_SubItem", "N",
+                "@POS_Balance", "N", "@Open_Rate", "N", "@QOH", qoh, "@Opening_Balance", qoh, "@Combo_Item", "N", "@Pershiable_Item", "N", "@No_Days", "0",
+                "@Combo_Type", "", "@MFG_Date", today, "@Active", "Y", "@POS_Code", "POS1", "@Tax", "", "@Rate", rate, "@Expiry_Date", today.AddYears(2),
+                "@Expire", "N", "@Free_Qty", "0", "@Size", "", "@Color", "", "@FQOH", "0", "@Second_Rate", rate, "@HSN", "", "@Location", "MAIN", "@Firm", "MY COMPANY");
+            Proc("PURCHASEMASTERRECORD", "@Action", "PMINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@Item_PrintName", "ITEM " + code,
+                "@Short_Code", code, "@Alias_Name", "", "@Brand", "", "@Category", category, "@Item_Group", "GENERAL", "@HSN", "", "@UOM", altUnit == "" ? "PCS" : "BOX",
+                "@ActAltUOM", altUnit != "", "@AlterUOM", altUnit, "@UnitConversion", altUnit == "" ? 1m : 12m, "@BarCode", code, "@BarCode_Print", "*" + code + "*", "@Manufacturer", "",
+                "@BoxLocation", "", "@BoxColumn", "", "@BoxBox", "", "@Tax", "", "@Purchase_Cost", "1", "@Purchase_CostLP", "1", "@Opening_Balance", qoh,
+                "@QOH", qoh, "@Free_Qty", "0", "@FQOH", "0", "@Expire", "N", "@SerialNo", serial, "@SerialNoGrp", false, "@TrackInv", true,
+                "@MFG_Date", today, "@Expiry_Date", today.AddYears(2), "@ReOrder_Qty", "0", "@ReOrder_Level", "0", "@Minimum_Level", "0", "@Maximum_Level", "0",
+                "@MRP", rate, "@Active", "Y", "@OpnRate", "N", "@CessPer", "0", "@Disc_Type", "P - Percentage", "@IType", "I", "@Supplier_Code", "",
+                "@MRDDISC", "P", "@MRD", "0", "@PMRDDISC", "P", "@PMRD", "0", "@Create_Date", today, "@CreateId", "admin", "@CreateName", "Admin",
+                "@Location", "MAIN", "@Firm", "MY COMPANY");
+            Proc("TEMPITEMRECORD", "@Action", "TIINSERT", "@Item_Code", code, "@Item_Description", "ITEM " + code, "@MRP", rate, "@MRDDISC", "P", "@MRD", "0",
+                "@PMRDDISC", "P", "@PMRD", "0", "@Rate_F", rate, "@Rate_S", secondRate, "@Rate_T", thirdRate, "@Sale_Tax", "", "@MFG_Date", today,
+                "@Expiry_Date", today.AddYears(2), "@Pur_Cost", "1", "@Pur_Tax", "", "@Pur_CostLP", "1", "@TRSupplier_Code", "", "@ModifyDate", today,
+                "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", qoh, "@QOH", qoh, "@Free_Qty", "0", "@CreateDate", today);
+            return code;
+        }
+
+        static void AddItem(POSBilling pos, string code, decimal qty, string disc)
+        {
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = code; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Run(() =>
+            {
+                Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = qty;
+                Ui.Find<TextBox>(pos, "txtDisc").Text = disc;
+                Ui.Find<Button>(pos, "btnADDITEM").PerformClick();
+            });
+        }
+
+        static string Session()
+        {
+            return DateTime.Today.Year + "-" + (DateTime.Today.Year + 1);
+        }
+
+        /// <summary>
+        /// Two items, the second with a 10% line discount, F9 for the payment stage, cash tendered.
+        /// Bill amount: 2 x 50 + 3 x 20 less 10% = 154.00.
+        /// </summary>
+        static POSBilling BillOfTwoItems(out string a, out string b)
+        {
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            a = NewItem("50", "10");
+            b = NewItem("20", "10");
+            AddItem(pos, a, 2, "0");
+            AddItem(pos, b, 3, "10");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "200"; });
+            return pos;
+        }
+
+        /// <summary>
+        /// The counter's whole bill: items with a discount, the plan limit (licence data, not here)
+        /// refusing Save Bill, then the other-details dialog that Save Bill opens handing its
+        /// cheque number back, which saves the bill (BILLRECORD, BILLPRINTRECORD), prints it
+        /// through the Crystal Reports stand-in and takes the quantities out of stock (SP_MANAGEQOH).
+        /// </summary>
+        [Fact]
+        public void CounterBillIsSavedPrintedAndTakenFromStock()
+        {
+            Ui.TakeMessages();
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+
+            Ui.Run(() => Ui.Call(pos, "btnSaveBill_Click", pos, EventArgs.Empty));
+            Assert.Contains(Ui.TakeMessages(), m => m.StartsWith("You can't create more than"));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+
+            int printed = System.IO.Directory.Exists("Printed") ? System.IO.Directory.GetFiles("Printed").Length : 0;
+            Ui.Run(() =>
+            {
+                var od = new OtherDetail(pos);
+                od.ODDATA("PB", Session(), "MY COMPANY");
+                od.Owner = pos;
+                od.Show();
+                Ui.Find<TextBox>(od, "txtChequeNo").Text = "CHQ77";
+                Ui.Find<Button>(od, "btnOk").PerformClick();
+            });
+            Ui.Pump();
+            Assert.Empty(Ui.TakeMessages());
+            Assert.Equal(154.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(154.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(8.0, Convert.ToDouble(Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@c", "@c", a)));
+            Assert.Equal(7.0, Convert.ToDouble(Scalar("select QOH from APOS_TempRate where Item_Code=@c", "@c", b)));
+            Assert.True(System.IO.Directory.GetFiles("Printed").Length > printed);
+            Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+        }
+
+        /// <summary>
+        /// Save Bill's next step once the plan allows the bill: the other-details dialog, whose Ok
+        /// hands its fields to POSBilling.PassOtherDetail, which saves the bill.
+        /// </summary>
+        static void SaveThroughOtherDetail(POSBilling pos)
+        {
+            Ui.Run(() =>
+            {
+                var od = new OtherDetail(pos);
+                od.ODDATA("PB", Session(), "MY COMPANY");
+                od.Owner = pos;
+                od.Show();
+                Ui.Find<Button>(od, "btnOk").PerformClick();
+            });
+            Ui.Pump();
+        }
+
+        /// <summary>A counter bill of 154.00 saved as in CounterBillIsSavedPrintedAndTakenFromStock.</summary>
+        static string SavedCounterBill()
+        {
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveThroughOtherDetail(pos);
+            return billNo;
+        }
+
+        static DataTable ReportData(Form viewer)
+        {
+            return Ui.Run(() => viewer.Controls.Find("crystalReportViewer1", true).First().Controls.OfType<DataGridView>().First().DataSource as DataTable);
+        }
+
+        /// <summary>
+        /// Hold parks the bill's lines (AUTO_SAVEITEM) and clears the screen; Recall lists the
+        /// held bill in HOLDBILL and puts its lines back; saving it takes it off hold.
+        /// </summary>
+        [Fact]
+        public void HeldBillIsRecalledAndSavedOffHold()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            long held = Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM"));
+            Ui.Run(() => Ui.Find<Button>(pos, "btnHOLDBILL").PerformClick());
+            Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal(held + 2, Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM")));
+            string holdNo = (string)Scalar("select max(Bill_No) from AUTO_SAVEITEM where Session=@s", "@s", Session());
+
+            Ui.Run(() => Ui.Find<Button>(pos, "btnRECALBILL").PerformClick());
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var hb = Ui.OpenForm<HOLDBILL>();
+                var g = Ui.Find<DataGridView>(hb, "dgvHold");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Bill_No"].Value.ToString() == holdNo).Cells[0];
+                Ui.Find<Button>(hb, "btnOk").PerformClick();
+            });
+            Assert.Equal(2, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "154"; });
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(154.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(held, Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM")));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// A saved bill is read back where the program shows it: Bill History (CustomerARR) reprints
+        /// it as a duplicate through the Crystal Reports stand-in; BillOperation's Undo Paid Bill tab
+        /// lists it with its lines and amount and undoes its payment, and Bill Cancellation cancels
+        /// it and puts its quantities back in stock.
+        /// </summary>
+        [Fact]
+        public void SavedBillIsReprintedUndoneAndCancelled()
+        {
+            Ui.TakeMessages();
+            string billNo = SavedCounterBill();
+            var pos = Ui.Run(() => Ui.OpenForm<POSBilling>());
+            Ui.Run(() => Ui.Find<Button>(pos, "btnBillHistory").PerformClick());
+            Ui.Pump();
+            var arr = Ui.Run(() => Ui.OpenForm<CustomerARR>());
+            Ui.Run(() =>
+            {
+                var lb = Ui.Find<ListBox>(arr, "listBox1");
+                lb.SelectedIndex = lb.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Bill_No"].ToString() == billNo);
+            });
+            int printed = System.IO.Directory.GetFiles("Printed").Length;
+            Ui.Run(() => Ui.Find<Button>(arr, "btnPRINT").PerformClick());
+            var files = System.IO.Directory.GetFiles("Printed").OrderBy(f => System.IO.File.GetLastWriteTime(f)).ToList();
+            Assert.Equal(printed + 1, files.Count);
+            Assert.Contains("DUPLICATE", System.IO.File.ReadAllText(files.Last()));
+            Ui.Run(() => arr.Close());
+
+            var bo = Gate<BillOperation>("billOperationToolStripMenuItem4");
+            Ui.Run(() => Ui.Find<TabControl>(bo, "tabControl1").SelectedTab = Ui.Find<TabPage>(bo, "tabPage5"));
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(bo, "cmbUPOS");
+                c.SelectedIndex = -1;
+                c.SelectedIndex = 0;
+                var u = Ui.Find<ComboBox>(bo, "cmbUBillNo");
+                Assert.Contains(billNo, u.Items.Cast<DataRowView>().Select(r => r["Bill_No"].ToString()));
+                u.Text = billNo;
+            });
+            Assert.Equal(2, Ui.Run(() => Ui.Find<DataGridView>(bo, "dataGridView2").Rows.Count));
+            Assert.Equal("154", Ui.Run(() => Ui.Find<TextBox>(bo, "txtNTotal").Text));
+            Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() => { Ui.Find<ComboBox>(bo, "cmbComment").Text = "WRONG MODE"; Ui.Find<Button>(bo, "btnOk").PerformClick(); });
+            Assert.Equal(new[] { "Bill Unsettled Successfully" }, Ui.TakeMessages());
+            Assert.Equal("Pending", Scalar("select Bill_Status from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
+            Assert.Equal(0.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+
+            Ui.Run(() => Ui.Find<TabControl>(bo, "tabControl1").SelectedTab = Ui.Find<TabPage>(bo, "tabPage3"));
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(bo, "cmbBBillNo").Text = billNo;
+                Assert.Equal(2, Ui.Find<DataGridView>(bo, "dataGridView3").Rows.Count);
+                Ui.Find<Button>(bo, "btrnBOk").PerformClick();
+            });
+            Assert.Equal(new[] { "Bill Cancelled Successfully" }, Ui.TakeMessages());
+            Assert.Equal("Cancelled", Scalar("select Bill_Status from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
+            string items = "select {0}(QOH) from APOS_PurchaseMaster where Item_Code in (select Item_Code from APOS_Billing where Bill_No=@b and Session=@s)";
+            Assert.Equal(10.0, Convert.ToDouble(Scalar(string.Format(items, "min"), "@b", billNo, "@s", Session())));
+            Assert.Equal(10.0, Convert.ToDouble(Scalar(string.Format(items, "max"), "@b", billNo, "@s", Session())));
+            Ui.Run(() => bo.Close());
+        }
+
+        /// <summary>The counter's own messages for an unknown code, an empty bill, holding nothing and an unknown coupon.</summary>
+        [Fact]
+        public void EntryMistakesGetTheCountersMessages()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = "NO-SUCH-ITEM"; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Assert.Equal(new[] { "Item Code neither Found nor Active" }, Ui.TakeMessages());
+            Assert.Equal("", Ui.Run(() => Ui.Find<TextBox>(pos, "txtCode").Text));
+            Ui.Run(() => Ui.Find<Button>(pos, "btnSave").PerformClick());
+            Assert.Equal(new[] { "Bill No. Should Not Empty" }, Ui.TakeMessages());
+            Ui.Run(() => Ui.Find<Button>(pos, "btnHOLDBILL").PerformClick());
+            Assert.Equal(new[] { "BILL NO. SHOULDN'T EMPTY" }, Ui.TakeMessages());
+            AddItem(pos, NewItem("50", "10"), 1, "0");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCOUCODE").Text = "NO-SUCH-COUPON"; Ui.Call(pos, "txtCOUCODE_Leave", pos, EventArgs.Empty); });
+            Assert.Equal(new[] { "COUPON CODE DOES NOT EXIST" }, Ui.TakeMessages());
+            Assert.Equal("50.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+        }
+
+        /// <summary>
+        /// Quantity and price override reprice the chosen line (10% discount kept): 5 x 50 gives
+        /// 225.00, then 5 x 40 gives 180.00; a quantity of 0 gets the dialog's own warning.
+        /// </summary>
+        [Fact]
+        public void QuantityAndPriceOverrideRepriceTheLine()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 2, "10");
+            Action<string, string, string> over = (button, form, value) => Ui.Run(() =>
+            {
+                var g = Ui.Find<DataGridView>(pos, "dgvBILL");
+                g.CurrentCell = g.Rows[0].Cells[1];
+                Ui.Find<Button>(pos, button).PerformClick();
+                var f = Application.OpenForms.Cast<Form>().Last(o => o.GetType().Name == form);
+                Ui.Find<TextBox>(f, "txtNew").Text = value;
+                Ui.Find<Button>(f, "btnOk").PerformClick();
+                if (f.Visible) f.Close();
+            });
+            over("btnQTYOVERRIDE", "QUANTITYOVERRIDE", "0");
+            Assert.Equal(new[] { "Enter a valid Quantity" }, Ui.TakeMessages());
+            over("btnQTYOVERRIDE", "QUANTITYOVERRIDE", "5");
+            Assert.Equal("225.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            over("btnPOVERRIDE", "PRICEOVERRIDE", "40");
+            Assert.Equal("180.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Equal("40", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[0].Cells[5].Value.ToString()));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string text)
+        {
+            foreach (var m in items.OfType<ToolStripMenuItem>())
+            {
+                if (m.Text == text) return m;
+                var sub = MenuItem(m.DropDownItems, text);
+                if (sub != null) return sub;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Manage Sale removes the sold lines of one category at the counter and takes them off
+        /// their bill's totals and cash: a bill of 154.00 loses its 100.00 line of that category.
+        /// </summary>
+        [Fact]
+        public void ManageSaleRemovesACategorysLinesFromTheBill()
+        {
+            Ui.TakeMessages();
+            string cat = "CAT" + DateTime.Now.Ticks.ToString().Substring(10);
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10", cat), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "154"; });
+            SaveThroughOtherDetail(pos);
+
+            Login main = Main();
+            Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "Manage Sale").PerformClick());
+            Ui.Pump();
+            var ms = Ui.Run(() => Ui.OpenForm<ManageSale>());
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(ms, "cmbPOS");
+                c.SelectedIndex = -1;
+                c.SelectedIndex = 0;
+                Ui.Find<ComboBox>(ms, "cmbCategory").Text = cat;
+                Ui.Find<Button>(ms, "btnDone").PerformClick();
+            });
+            var said = Ui.TakeMessages();
+            Assert.NotEmpty(said);
+            Assert.All(said, m => Assert.Equal("Sale Manage Successfully", m));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(54.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal(54.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Ui.Run(() => ms.Close());
+        }
+
+        /// <summary>
+        /// An item kept by serial number asks for the numbers (SerialNo) before its line goes in;
+        /// the line carries them.
+        /// </summary>
+        [Fact]
+        public void SerialNumberedItemTakesItsNumbersIntoTheLine()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("500", "5", serial: true), 2, "0");
+            Assert.Equal(0, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Ui.Run(() =>
+            {
+                var sn = Ui.OpenForm<SerialNo>();
+                Ui.Find<TextBox>(sn, "txtSerialNo").Text = "SN-1, SN-2";
+                Ui.Find<Button>(sn, "btnOK").PerformClick();
+            });
+            Assert.Equal(1, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal("SN-1, SN-2", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[0].Cells[10].Value.ToString()));
+            Assert.Equal("1000.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// A UPI settlement enables the payment QR; ticking it shows the default bank's UPI QR
+        /// for the bill amount (PAYMENTQRCODE), which the customer's screen can show too
+        /// (SaleQRDisplay); unticking closes it.
+        /// </summary>
+        [Fact]
+        public void UpiPaymentShowsTheBillAmountAsQrCode()
+        {
+            Ui.TakeMessages();
+            // this machine shows the bill's QR on a second screen (AUTO_EDSETUP BillQRDisplay)
+            Scalar("insert into AUTO_EDSETUP(EDType,MName,Firm,ActivatePD,ActivateCD,MsgL1,MsgL2,SetDefault,ComPort,CodePage,ScreenNo,POSScreenDisplay,BillQRDisplay,DefaultScreenDisplay) values('Pole Display',@m,'MY COMPANY',0,1,'','',0,'','437',0,0,1,0)", "@m", Environment.MachineName);
+            POSBilling pos;
+            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
+            finally { Scalar("delete from AUTO_EDSETUP"); }
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH");
+            Assert.False(Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Enabled));
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbSMode").Text = "UPI");
+            Assert.True(Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Enabled));
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Checked = true);
+            Ui.Pump();
+            var qr = Ui.Run(() => Ui.OpenForm<PAYMENTQRCODE>());
+            Assert.NotNull(qr);
+            Assert.Equal("UPI ID - shop@upi , IFSC Code - BANK0000001", Ui.Run(() => Ui.Find<TextBox>(qr, "txtAccDetail").Text));
+            string text = Ui.Run(() => new ZXing.BarcodeReader().Decode((System.Drawing.Bitmap)Ui.Find<PictureBox>(qr, "pbPAYMENTQRCODE").Image).Text);
+            Assert.StartsWith("upi://pay?pa=shop@upi&pn=MY COMPANY&am=100.00&", text);
+            Ui.Run(() =>
+            {
+                Ui.Find<CheckBox>(qr, "chkAltDisplay").Checked = true;
+                var shown = Ui.OpenForm<SaleQRDisplay>();
+                Assert.Same(Ui.Find<PictureBox>(qr, "pbPAYMENTQRCODE").Image, Ui.Find<PictureBox>(shown, "pbPAYMENTQRCODE").Image);
+                Ui.Find<CheckBox>(qr, "chkAltDisplay").Checked = false;
+            });
+            Assert.Null(Ui.Run(() => Ui.OpenForm<SaleQRDisplay>()));
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkPaymentQR").Checked = false);
+            Assert.Null(Ui.Run(() => Ui.OpenForm<PAYMENTQRCODE>()));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// An order turned into a bill: order type O-Order opens OrderBookingNo with the counter's
+        /// pending orders; the picked order's lines come in with its advance (30 of 100), the bill
+        /// takes the balance in cash and the order is closed against the bill. The order is stored
+        /// the way billing reads it (APOS_OrderPrint / APOS_OrderBooking), its entry screen being
+        /// outside this job.
+        /// </summary>
+        [Fact]
+        public void OrderIsBilledWithItsAdvance()
+        {
+            Ui.TakeMessages();
+            string a = NewItem("50", "10");
+            string order = "OR" + DateTime.Now.Ticks.ToString().Substring(10);
+            Scalar("insert into APOS_OrderPrint(Session,Firm,Order_No,POS_Code,Order_Status,Location,Order_Type,SubTotal,Amount,Discount,VAT,Taxable_Amt,NonTax_Amt,Advance_Amt,Cust_Code) values(@s,'MY COMPANY',@o,'POS1','P','MAIN','O-Order',100,100,0,0,0,100,'30','WALKIN')", "@s", Session(), "@o", order);
+            Scalar("insert into APOS_OrderBooking(Session,Firm,Order_Status,Order_No,POS_Code,Location,S_No,Item_Code,PartNo,Item_Description,Rate,Quantity,Item_Rate,SubTotal,SerialNo,Discount_Percentage,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,NetAmount,Type,FreeWith,Tax_Code,VT,VT_Value,ST,ST_Value,MRP,ITYPE,CessPer,CessAmt,SalePerson,SPCommPer,SPCommAmt,Pur_Cost,APur_Cost,IBSuppCode,Pur_GST,SUOM,MUOM,UC,UnitType,Date,Cust_Code) values(@s,'MY COMPANY','P',@o,'POS1','MAIN','1',@i,@i,'ITEM',50,'2','50',100,0,'0','0',0,0,0,100,100,'Billed','','','NT',0,'NT',0,'50','I','0',0,'','0','0.00','1','1','','0','PCS','PCS','1','MU',GETDATE(),'WALKIN')", "@s", Session(), "@o", order, "@i", a);
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbOType").Text = "O-Order");
+            Ui.Pump();
+            var ob = Ui.Run(() => Ui.OpenForm<OrderBookingNo>());
+            Ui.Run(() =>
+            {
+                var c = Ui.Find<ComboBox>(ob, "cmbOBNo");
+                c.SelectedIndex = c.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Order_No"].ToString() == order);
+                Ui.Find<Button>(ob, "btnOk").PerformClick();
+            });
+            Assert.Equal(1, Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows.Count));
+            Assert.Equal("30.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtAdvAmt").Text));
+            Assert.Equal("70.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtBalAmount").Text));
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "70"; });
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(70.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Equal("C", Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Equal(billNo, Scalar("select OPBill_No from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// Enter on the MRP of an item with second and third rates opens RATELIST; the second rate
+        /// picked there prices the line: 2 x 45 = 90.00.
+        /// </summary>
+        [Fact]
+        public void RateListPicksTheSecondRate()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            string a = NewItem("50", "10", secondRate: "45", thirdRate: "40");
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = a; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Run(() => { pos.Activate(); Ui.Find<TextBox>(pos, "txtMRP").Focus(); });
+            // the list is modal: Enter is sent from a posted call so this step returns while it is open
+            Ui.Run(() => pos.BeginInvoke((Action)(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.Enter)))));
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var rl = Ui.OpenForm<RATELIST>();
+                var g = Ui.Find<DataGridView>(rl, "dgvRate");
+                Assert.Equal(new[] { "50", "45", "40" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Rate"].Value.ToString()).ToArray());
+                g.CurrentCell = g.Rows[1].Cells[0];
+                Ui.Find<Button>(rl, "btnOk").PerformClick();
+            });
+            Ui.Pump();
+            Assert.Equal("45", Ui.Run(() => Ui.Find<TextBox>(pos, "txtRate").Text));
+            Ui.Run(() => { Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = 2; Ui.Find<Button>(pos, "btnADDITEM").PerformClick(); });
+            Assert.Equal("90.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// Search Bill finds the saved bill (SEARCHBILL); LSP and customer LSP on the counter's tool
+        /// strip list the item's earlier sales (ITEMLSP, ITEMBLSP), the sale just saved among them.
+        /// </summary>
+        [Fact]
+        public void LastSalePricesListTheSavedSale()
+        {
+            Ui.TakeMessages();
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveThroughOtherDetail(pos);
+            Ui.Run(() => Ui.Find<Button>(pos, "btnSBILL").PerformClick());
+            Ui.Run(() =>
+            {
+                var sb = Ui.OpenForm<SEARCHBILL>();
+                Ui.Find<TextBox>(sb, "txtSearch").Text = billNo;
+                Ui.Find<Button>(sb, "btnSearch").PerformClick();
+                var found = Ui.Find<DataGridView>(sb, "dgvBill").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Bill_No"].Value.ToString() == billNo);
+                Assert.Equal(154.0, Convert.ToDouble(found.Cells["Amount"].Value));
+                sb.Close();
+            });
+            Ui.Run(() => Ui.Find<TextBox>(pos, "txtCode").Text = b);
+            foreach (var tool in new[] { "tsbLSP", "tsbBLSP" })
+            {
+                Ui.Run(() => ((ToolStripButton)Ui.Field<object>(pos, tool)).PerformClick());
+                Ui.Pump();
+                Ui.Run(() =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().Last(o => o is ITEMLSP || o is ITEMBLSP);
+                    var row = Ui.Find<DataGridView>(f, "dgvLSP").Rows[0];
+                    Assert.Equal(billNo, row.Cells["Bill_No"].Value.ToString());
+                    Assert.Equal(54.0, Convert.ToDouble(row.Cells["NetAmount"].Value));
+                    f.Close();
+                });
+            }
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// Referral points: ticking Ref. Point opens RefPointCalculation, which finds the referring
+        /// member by card and hands them to billing; the saved bill adds its fixed 5 points to the
+        /// member's 10.
+        /// </summary>
+        [Fact]
+        public void ReferringMemberGetsTheBillsPoints()
+        {
+            Ui.TakeMessages();
+            string card = "RC" + DateTime.Now.Ticks.ToString().Substring(9);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "REFERRER", "@Cust_Identifier", card, "@Cust_MobileNo", "9000000002",
+                "@Point", "10", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
+                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            string a, b;
+            var pos = BillOfTwoItems(out a, out b);
+            Ui.Run(() =>
+            {
+                Ui.Find<RadioButton>(pos, "rbtnFixed").Checked = true;
+                Ui.Find<TextBox>(pos, "txtPoint").Text = "5";
+                Ui.Find<CheckBox>(pos, "chkRefPoint").Checked = true;
+                var rp = Ui.OpenForm<RefPointCalculation>();
+                Ui.Find<TextBox>(rp, "txtCard").Text = card;
+                Ui.Find<Button>(rp, "btnOk").PerformClick();
+            });
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(15.0, Convert.ToDouble(Scalar("select Point from APOS_Customer where Cust_Code=@c", "@c", card)));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// An item with an alternate unit asks for the unit (MUOMSELECTION, with the counter's
+        /// "Active Add" switch on): 3 PCS of a 120.00 BOX of 12 is 30.00, and the saved line takes
+        /// 0.25 BOX out of stock.
+        /// </summary>
+        [Fact]
+        public void AlternateUnitIsPricedAndStockedByItsConversion()
+        {
+            Ui.TakeMessages();
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Active Add',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            try
+            {
+                var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+                string a = NewItem("120", "10", altUnit: "PCS");
+                AddItem(pos, a, 3, "0");
+                Ui.Run(() =>
+                {
+                    var mu = Ui.OpenForm<MUOMSELECTION>();
+                    Assert.Equal("1 BOX = 12 PCS", Ui.Find<Label>(mu, "lblConversion").Text);
+                    Ui.Find<Button>(mu, "btnSUOM").PerformClick();
+                });
+                Assert.Equal("30.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+                Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+                Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "30"; });
+                SaveThroughOtherDetail(pos);
+                Assert.Equal(9.75, Convert.ToDouble(Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@c", "@c", a)));
+                Assert.Empty(Ui.TakeMessages());
+            }
+            finally
+            {
+                Scalar("delete from APOS_Attributes where Attributes='Active Add'");
+            }
+        }
+
+        /// <summary>
+        /// An overall discount of 10% (the counter's "Overall Discount" switch on) is spread over
+        /// the lines after their own discounts: 154.00 becomes 138.60, saved as the bill amount.
+        /// </summary>
+        [Fact]
+        public void OverallDiscountIsSpreadOverTheLines()
+        {
+            Ui.TakeMessages();
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Overall Discount',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            POSBilling pos;
+            string a, b;
+            try { pos = BillOfTwoItems(out a, out b); }
+            finally { Scalar("delete from APOS_Attributes where Attributes='Overall Discount'"); }
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            Ui.Run(() =>
+            {
+                Ui.Find<Button>(pos, "btnODisc").PerformClick();
+                Ui.Find<RadioButton>(pos, "rbtnP").Checked = true;
+                Ui.Find<TextBox>(pos, "txtAllDiscount").Text = "10";
+                Ui.Call(pos, "txtAllDiscount_Leave", pos, EventArgs.Empty);
+                Ui.Find<Button>(pos, "btnODisc").PerformClick();
+            });
+            Assert.Equal("15.40", Ui.Run(() => Ui.Find<TextBox>(pos, "txtAmountDisc").Text));
+            Assert.Equal("138.60", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Equal("48.60", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[1].Cells[13].Value.ToString()));
+            SaveThroughOtherDetail(pos);
+            Assert.Equal(138.6, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// With this machine's customer display on (AUTO_EDSETUP), billing opens SaleCustomerDisplay
+        /// and brings it up to date with the bill's lines and net amount when the totals are
+        /// worked out (here: leaving the coupon box after F9).
+        /// </summary>
+        [Fact]
+        public void CustomerDisplayShowsTheBillBeingKeyedIn()
+        {
+            Ui.TakeMessages();
+            Scalar("insert into AUTO_EDSETUP(EDType,MName,Firm,ActivatePD,ActivateCD,MsgL1,MsgL2,SetDefault,ComPort,CodePage,ScreenNo,POSScreenDisplay,BillQRDisplay,DefaultScreenDisplay) values('Pole Display',@m,'MY COMPANY',0,1,'WELCOME','',0,'','437',0,1,0,0)", "@m", Environment.MachineName);
+            POSBilling pos;
+            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
+            finally { Scalar("delete from AUTO_EDSETUP"); }
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            // F9 to the payment stage, then past the empty coupon box: the display is brought up to date
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => Ui.Call(pos, "txtCOUCODE_Leave", pos, EventArgs.Empty));
+            Ui.Run(() =>
+            {
+                var cd = Application.OpenForms.OfType<SaleCustomerDisplay>().Single(f => f.pOSBilling == pos);
+                var rows = Ui.Find<DataGridView>(cd, "dgvItems").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+                Assert.Equal(2, rows.Count);
+                Assert.Equal("54.00", rows[1].Cells["Amount"].Value.ToString());
+                Assert.Equal("154.00", Ui.Find<TextBox>(cd, "txtNAmount").Text);
+                Assert.Equal("WALK IN", Ui.Find<TextBox>(cd, "txtCustName").Text);
+            });
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// Split payment: ticking MS Mode opens MSMODE with the amount still to pay; with no bill
+        /// number yet it gets the counter's message instead.
+        /// </summary>
+        [Fact]
+        public void SplitPaymentOpensWithTheAmountToPay()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkMSMode").Checked = true);
+            Assert.Equal(new[] { "Bill No. Shouldn't Empty" }, Ui.TakeMessages());
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkMSMode").Checked = false);
+            AddItem(pos, NewItem("50", "10"), 2, "0");
+            AddItem(pos, NewItem("20", "10"), 3, "10");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Ui.Run(() => Ui.Find<CheckBox>(pos, "chkMSMode").Checked = true);
+            Ui.Pump();
+            Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(Ui.OpenForm<MSMODE>(), "txtPayable").Text));
+            Ui.Run(() => Ui.OpenForm<MSMODE>().Close());
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// With SETTING.ini's MTMRP=Y, an item stocked at two MRPs opens MRPLIST on its code; the
+        /// MRP picked there goes back to the counter.
+        /// </summary>
+        [Fact]
+        public void MrpListPicksOneOfTheItemsMrps()
+        {
+            Ui.TakeMessages();
+            string ini = @"C:\ZENTETRA\SETTING.ini", kept = System.IO.File.ReadAllText(ini);
+            string a = NewItem("50", "10");
+            Proc("TEMPITEMRECORD", "@Action", "TIMINSERT", "@Item_Code", a, "@Item_Description", "ITEM " + a, "@MRP", "55", "@Rate_F", "55", "@Rate_S", "0", "@Rate_T", "0",
+                "@Sale_Tax", "", "@Pur_Cost", "1", "@ModifyDate", DateTime.Today, "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", "5", "@QOH", "5",
+                "@Free_Qty", "0", "@CreateDate", DateTime.Today, "@MFG_Date", DateTime.Today, "@Expiry_Date", DateTime.Today.AddYears(2));
+            POSBilling pos;
+            System.IO.File.AppendAllText(ini, "MTMRP=Y\n");
+            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
+            finally { System.IO.File.WriteAllText(ini, kept); }
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = a; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var ml = Ui.OpenForm<MRPLIST>();
+                var g = Ui.Find<DataGridView>(ml, "dgvMRP");
+                Assert.Equal(new[] { "50", "55" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["MRP"].Value.ToString()).ToArray());
+                g.CurrentCell = g.Rows[1].Cells[0];
+                Ui.Find<Button>(ml, "btnOk").PerformClick();
+            });
+            Assert.Equal("55", Ui.Run(() => Ui.Find<TextBox>(pos, "txtMRP").Text));
+            Assert.True(Ui.Run(() => pos.Enabled));
+            Assert.Empty(Ui.TakeMessages());
+        }
+    }
+}
