@@ -16,8 +16,7 @@ namespace POS.Tests
         static bool counterReady;
 
         /// <summary>
-        /// What an installed counter has before billing: the numeric switches of SETTING.ini, this
-        /// machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
+        /// What an installed counter has before billing: this machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
         /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) with its bill
         /// series, reference numbers and hold series, a default bank, a default customer, and the
         /// machine's "Less Stock at Bill Time" switch.
@@ -26,9 +25,6 @@ namespace POS.Tests
         {
             if (counterReady) return;
             counterReady = true;
-            string ini = @"C:\ZENTETRA\SETTING.ini";
-            if (!System.IO.File.ReadAllText(ini).Contains("GTCPNCPY="))
-                System.IO.File.AppendAllText(ini, "GTCPNCPY=1\nMOBNOLEN=10\nRDMPOINTMV=0\n");
             string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
             Scalar("insert into LOCAL_DB(ServerNameldb,dbnameldb,uidldb,pwdldb,PORT,CODEPAGE,mnameldb,ServerId) values(@s,@d,@u,@p,'','',@m,1)",
                 "@s", "127.0.0.1," + port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
