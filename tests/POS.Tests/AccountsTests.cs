@@ -16,6 +16,8 @@ namespace POS.Tests
     /// </summary>
     public class AccountsTests
     {
+        static AccountsTests() { Ui.OwnDatabase("ACCOUNTS"); }
+
         static Login main;
 
         /// <summary>Signs in as admin and picks the first firm once; the screens read firm, session and date from the title.</summary>

@@ -13,6 +13,8 @@ namespace POS.Tests
     /// </summary>
     public class BillingTests
     {
+        static BillingTests() { Ui.OwnDatabase("BILLING"); }
+
         static bool counterReady;
 
         /// <summary>

@@ -13,6 +13,8 @@ namespace POS.Tests
     /// </summary>
     public class MastersTests
     {
+        static MastersTests() { Ui.OwnDatabase("MASTERS"); }
+
         static Login SignIn()
         {
             Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
@@ -60,7 +62,7 @@ namespace POS.Tests
 
         static DataTable Query(string sql, params object[] args)
         {
-            var cs = "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=POSDB;User ID=sa;Password=Pos#Stand1n";
+            var cs = "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=sa;Password=Pos#Stand1n";
             using (var da = new SqlDataAdapter(sql, cs))
             {
                 for (int i = 0; i < args.Length; i++)
@@ -144,14 +146,12 @@ namespace POS.Tests
         [Fact]
         public void ItemMasterOpensThroughSupervisorGate()
         {
-            // The item master's plan limits (AUTO_DBConfig) come only from licence activation,
-            // which is not seeded: its load stops at that lookup and a new item stays refused.
             Login main = SignIn();
             Gate(main, "Create Item", "AdminLogin");
             ItemMaster im = Ui.Run(() => Ui.OpenForm<ItemMaster>());
             Assert.Same(main, Ui.Run(() => im.MdiParent));
             Assert.False(Ui.Run(() => Ui.OpenForm<AdminLogin>().Visible));
-            Assert.Single(Ui.TakeMessages());
+            Assert.Empty(Ui.TakeMessages());
             Ui.Run(() => main.Close());
         }
     }

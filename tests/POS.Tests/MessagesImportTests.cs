@@ -15,6 +15,8 @@ namespace POS.Tests
     /// </summary>
     public class MessagesImportTests
     {
+        static MessagesImportTests() { Ui.OwnDatabase("MESSAGES"); }
+
         static Login main;
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "msgimp-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 

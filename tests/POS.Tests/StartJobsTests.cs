@@ -20,6 +20,8 @@ namespace POS.Tests
     /// </summary>
     public class StartJobsTests
     {
+        static StartJobsTests() { Ui.OwnDatabase("STARTJOBS"); }
+
         static readonly string Mname = Environment.MachineName;
 
         // ---------- database and setup ----------

@@ -19,6 +19,8 @@ namespace POS.Tests
     /// </summary>
     public class StockTests
     {
+        static StockTests() { Ui.OwnDatabase("STOCK"); }
+
         static string Tag() { return Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(); }
 
         static string Digits() { return new Random().Next(100000, 999999).ToString(); }

@@ -17,17 +17,19 @@ namespace POS.Tests
     /// </summary>
     public static class Ui
     {
-        public const string Db = "POSDB", User = "sa", Password = "Pos#Stand1n";
+        public const string User = "sa", Password = "Pos#Stand1n";
+        /// <summary>The database the terminal file points at: POSDB, or the test class's own.</summary>
+        public static string Db { get; private set; } = "POSDB";
+        static readonly string Port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
         public static readonly List<string> Messages = new List<string>();
         static Thread thread;
         static SynchronizationContext context;
 
         static Ui()
         {
-            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
             // The terminal file and the settings file are plain file names in the working folder
             // under Mono, as the program names them.
-            File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(Db + ",127.0.0.1," + User + "," + Password + "," + port + ",1,1,1,1,1") + Environment.NewLine);
+            PointTerminalAt(Db);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SETTING.ini"), @"C:\ZENTETRA\SETTING.ini", true);
             var ready = new ManualResetEvent(false);
             SynchronizationContext ui = null;
@@ -55,6 +57,35 @@ namespace POS.Tests
             thread.Start();
             ready.WaitOne();
             context = ui;
+        }
+
+        static void PointTerminalAt(string db)
+        {
+            File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(db + ",127.0.0.1," + User + "," + Password + "," + Port + ",1,1,1,1,1") + Environment.NewLine);
+            Db = db;
+        }
+
+        /// <summary>
+        /// Gives a test class a database of its own, made from db/ as a new installation is, and
+        /// points the terminal file at it, so the classes' data do not meet.
+        /// </summary>
+        public static void OwnDatabase(string db)
+        {
+            string server = "Data Source=127.0.0.1," + Port + ";User ID=" + User + ";Password=" + Password + ";Pooling=false;Initial Catalog=";
+            using (var con = new System.Data.SqlClient.SqlConnection(server + "master"))
+            {
+                con.Open();
+                new System.Data.SqlClient.SqlCommand("CREATE DATABASE " + db, con).ExecuteNonQuery();
+            }
+            using (var con = new System.Data.SqlClient.SqlConnection(server + db))
+            {
+                con.Open();
+                foreach (string file in new[] { "schema.sql", "procedures.sql", "seed.sql" })
+                    foreach (string batch in System.Text.RegularExpressions.Regex.Split(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db", file)), @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline))
+                        if (batch.Trim().Length > 0)
+                            new System.Data.SqlClient.SqlCommand(batch, con).ExecuteNonQuery();
+            }
+            PointTerminalAt(db);
         }
 
         /// <summary>Runs a step on the UI thread and waits for it.</summary>
