@@ -23,4 +23,8 @@ terminal='C:\ZENTETRA\TerminalInfo.txt'
 # machine where nothing answers.
 [ -f 'C:\ZENTETRA\SETTING.ini' ] || cp ../SETTING.ini 'C:\ZENTETRA\SETTING.ini'
 mkdir -p GSTR1 GSTR2 GSTR3B
+# The send buttons' pictures the message screen loads from the installation folder.
+for img in textmessageimage whatsappimage; do
+  [ -f "C:\\ZENTETRA\\$img.jpg" ] || cp ../src/Resources/blank.png "C:\\ZENTETRA\\$img.jpg"
+done
 if [ -n "${DISPLAY:-}" ]; then mono ../out/pos/POS.exe; else xvfb-run -a mono ../out/pos/POS.exe; fi

@@ -48,8 +48,10 @@ namespace POS
             StartPosition = FormStartPosition.CenterScreen;
         }
 
-        protected string D1 { get { return dateTimePicker1.Text; } }
-        protected string D2 { get { return dateTimePicker2.Text; } }
+        // The pickers' display text, read from Value: Mono's picker gives no Text while it has
+        // no window handle (the to date is hidden on Daily).
+        protected string D1 { get { return dateTimePicker1.Value.ToString(dateTimePicker1.CustomFormat); } }
+        protected string D2 { get { return dateTimePicker2.Value.ToString(dateTimePicker2.CustomFormat); } }
         protected bool Daily { get { return rbtnDaily == null || rbtnDaily.Checked; } }
         /// <summary>The type text the viewers compare: "Daily" or "Periodically".</summary>
         protected string Period { get { return Daily ? "Daily" : "Periodically"; } }
