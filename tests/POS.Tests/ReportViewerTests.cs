@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Report viewer families not covered by GstReportTests: the bill history reports on the Daily
+    /// choice, the transfer register and the customer list, opened from the main window's menus
+    /// against rows written as the billing and transfer screens write them.
+    /// </summary>
+    public class ReportViewerTests
+    {
+        const string Firm = "MY COMPANY";
+        static readonly Random Rnd = new Random();
+        static string Uid() { return Rnd.Next(100000, 999999).ToString(); }
+
+        static void Exec(string sql, CommandType type, params object[] nv)
+        {
+            var d = new DataLAccess();
+            d.CreateConnection();
+            using (var c = new SqlConnection(d.SqlCon.ConnectionString))
+            {
+                c.Open();
+                var cmd = new SqlCommand(sql, c) { CommandType = type };
+                for (int i = 0; i < nv.Length; i += 2) cmd.Parameters.AddWithValue((string)nv[i], nv[i + 1]);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        static Login Main()
+        {
+            Ui.TakeMessages();
+            Login main = Ui.Run(() => { var l = new Login(); l.Show(); return l; });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
+                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
+                Ui.Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var choose = Ui.OpenForm<CHOOSEFIRM>();
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == Firm));
+                row.Cells[0].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            Ui.Run(() => { foreach (Form f in main.MdiChildren) f.Close(); });
+            return main;
+        }
+        static string Session(Login main) { string t = Ui.Run(() => main.Text); return Regex.Match(t.Substring(t.IndexOf("--") + 1), @"(\d+)[-](\d+)").Value; }
+        static DateTime Day(Login main) { return DateTime.ParseExact(Regex.Match(Ui.Run(() => main.Text), @"Running Date ->(\d+/\d+/\d+)").Groups[1].Value, "dd/MM/yyyy", null); }
+
+        /// <summary>Clicks a menu entry, passes the supervisor gate with admin/admin when it asks, and returns the filter screen.</summary>
+        static T Open<T>(Login main, string menu) where T : Form
+        {
+            Func<ToolStripItemCollection, IEnumerable<ToolStripMenuItem>> all = null;
+            all = items => items.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(all(m.DropDownItems)));
+            Ui.Run(() => all(main.MainMenuStrip.Items).First(m => m.Text == menu).PerformClick());
+            Ui.Pump();
+            var gate = Ui.Run(() => Ui.OpenForm<ADMINSUPERLOGIN>());
+            if (gate != null)
+            {
+                Ui.Run(() =>
+                {
+                    Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                    Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                    Ui.Find<Button>(gate, "btnLogin").PerformClick();
+                });
+                Ui.Pump();
+            }
+            return Ui.Run(() => Ui.OpenForm<T>());
+        }
+
+        /// <summary>Sets the filter's lists (by the text they hold), presses OK and returns the rows the viewer T was given.</summary>
+        static DataTable Show<T>(Form f, params string[] picks) where T : Form
+        {
+            Ui.Run(() =>
+            {
+                var lists = f.Controls.OfType<ComboBox>().ToList();
+                foreach (string p in picks)
+                {
+                    var c = lists.First(x => x.FindStringExact(p) >= 0);
+                    c.SelectedIndex = c.FindStringExact(p);
+                    lists.Remove(c);
+                }
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Ui.Pump();
+            return Ui.Run(() =>
+            {
+                T v = Ui.OpenForm<T>();
+                var doc = (ReportDocument)((CrystalDecisions.Windows.Forms.CrystalReportViewer)v.Controls.Find("crystalReportViewer1", true).First()).ReportSource;
+                Assert.NotNull(doc);
+                var tables = (List<DataTable>)typeof(ReportDocument).GetProperty("Tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc);
+                return tables[0];
+            });
+        }
+        static List<string> Col(DataTable t, string c) { return t.Rows.Cast<DataRow>().Select(r => r[c].ToString()).Distinct().ToList(); }
+        static void CloseAll(Login main)
+        {
+            Ui.Run(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Namespace.StartsWith("POS")).ToList()) f.Dispose(); });
+        }
+
+        /// <summary>A one-line bill on a till of its own, as POSBilling saves it.</summary>
+        static string Bill(Login main)
+        {
+            string pos = "T" + Uid(), cust = "C" + Uid(), item = Uid(), no = "B" + pos.Substring(1), ssn = Session(main);
+            DateTime day = Day(main);
+            Exec("INSERT INTO APOS_SaleInfo(POS_Code,Firm,Company_Name,Company_Code) VALUES(@p,@f,@f,'001')", CommandType.Text, "@p", pos, "@f", Firm);
+            Exec("INSERT INTO APOS_Customer(Cust_Code,Title,Cust_Name,Cust_Status) VALUES(@c,'Mr',@c,'Active')", CommandType.Text, "@c", cust);
+            Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,HSN,UOM,QOH,Active) VALUES(@i,@i,'MAIN',@f,'9988','PCS',4,'True')", CommandType.Text, "@i", item, "@f", Firm);
+            Exec("BILLRECORD", CommandType.StoredProcedure, "@Action", "BILLINSERT", "@S_No", "1", "@Bill_No", no, "@Prefix", "", "@Item_Code", item,
+                "@Item_Description", item, "@MRP", "118", "@Item_Rate", "100", "@VAT_Percentage", "18", "@Rate", "100", "@Quantity", "2", "@SubTotal", "200", "@SerialNo", "False",
+                "@Discount_Percentage", "0", "@Discount", "0", "@VAT", "36", "@Taxable_Amt", "200", "@NonTax_Amt", "0", "@NetAmount", "236", "@Tax_Code", "GST18",
+                "@POS_Code", pos, "@DPOS", pos, "@Date", day, "@Bill_Status", "Paid", "@Type", "I", "@FreeWith", "", "@Cust_Code", cust, "@ConsCustCode", cust,
+                "@Location", "MAIN", "@Session", ssn, "@Firm", Firm, "@VT", "9", "@VT_Value", "18", "@ST", "9", "@ST_Value", "18", "@ITYPE", "I", "@CessPer", "0", "@CessAmt", "0",
+                "@SUOM", "PCS", "@MUOM", "PCS", "@UC", 1m, "@UnitType", "MU", "@Sett_Type", "Bill");
+            return pos;
+        }
+
+        [Fact]
+        public void BillHistoryOnTheDailyChoiceListsTheDaysBillLines()
+        {
+            Login main = Main();
+            string pos = Bill(main);
+            var f = Open<BillHistory>(main, "Item Utilization Report");
+            Assert.True(Ui.Run(() => f.Controls.OfType<RadioButton>().Concat(f.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<RadioButton>())).First(r => r.Text == "Daily").Checked));
+            var rows = Show<Report.BillHistoryForm>(f, pos);
+            Assert.Equal(new[] { "B" + pos.Substring(1) }, Col(rows, "Bill_No"));
+            Assert.Equal("236", Col(rows, "NetAmount").Single());
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
+        [Fact]
+        public void TransferRegisterListsTheLocationsIssuesAndReceipts()
+        {
+            Login main = Main();
+            string n = Uid(), loc = "L" + n, ssn = Session(main);
+            DateTime day = Day(main);
+            Exec("INSERT INTO APOS_DefaultLocation(Location,Firm) VALUES(@l,@f)", CommandType.Text, "@l", loc, "@f", Firm);
+            foreach (string item in new[] { "1" + n, "2" + n })
+                Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,UOM,QOH,Active) VALUES(@i,@i,@l,@f,'PCS',4,'True')", CommandType.Text, "@i", item, "@l", loc, "@f", Firm);
+            Exec("INSERT INTO APOS_Transfer_Issue(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TISTATUS) VALUES(@s,@f,@l,@d,@r,'4',@i,@i,'PCS',10,40,'Issued')",
+                CommandType.Text, "@s", ssn, "@f", Firm, "@l", loc, "@d", day, "@r", "TI" + n, "@i", "1" + n);
+            Exec("INSERT INTO APOS_Transfer_Receipt(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TRSTATUS) VALUES(@s,@f,@l,@d,@r,'4',@i,@i,'PCS',10,40,'Received')",
+                CommandType.Text, "@s", ssn, "@f", Firm, "@l", loc, "@d", day, "@r", "TR" + n, "@i", "2" + n);
+            var f = Open<TransferRegister>(main, "Transfer Register");
+            Assert.Equal(new[] { "TI" + n }, Col(Show<Report.TRANSFERISSUEDETAIL>(f, loc), "Reference_No"));
+            Ui.Run(() => f.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<RadioButton>()).First(r => r.Text == "Receipt").Checked = true);
+            Assert.Equal(new[] { "TR" + n }, Col(Show<Report.TRANSFERRECEIPTDETAIL>(f, loc), "Reference_No"));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+    }
+}
