@@ -18,7 +18,9 @@ namespace POS
         private void InitializeComponent()
         {
             cmbRpt = Choice("REPORT", "CRF", "CPR", "CMSR");
-            cmbSource = Choice("CUSTOMERS", "All", "Active");
+            // Blank is every source for the CRF list (which reads this as Cust_Source); All/Active
+            // are the CMSR membership choices.
+            cmbSource = Choice("CUSTOMERS", "", "All", "Active");
             Finish("CUSTOMER REPORT");
         }
 
