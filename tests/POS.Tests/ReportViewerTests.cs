@@ -18,6 +18,8 @@ namespace POS.Tests
     /// </summary>
     public class ReportViewerTests
     {
+        static ReportViewerTests() { Ui.OwnDatabase("VIEWERS"); }
+
         const string Firm = "MY COMPANY";
         static readonly Random Rnd = new Random();
         static string Uid() { return Rnd.Next(100000, 999999).ToString(); }
