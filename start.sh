@@ -22,5 +22,5 @@ terminal='C:\ZENTETRA\TerminalInfo.txt'
 # The settings file; its licence and update servers (GCONN, MYSCONN) point at a port on this
 # machine where nothing answers.
 [ -f 'C:\ZENTETRA\SETTING.ini' ] || cp ../SETTING.ini 'C:\ZENTETRA\SETTING.ini'
-mkdir -p GSTR1 GSTR2 GSTR3B
+mkdir -p GSTR1 GSTR2 GSTR3B BILLMERGE MERGEBILL
 if [ -n "${DISPLAY:-}" ]; then mono ../out/pos/POS.exe; else xvfb-run -a mono ../out/pos/POS.exe; fi

@@ -66,8 +66,8 @@ namespace POS
                 // cmbPOS is bound. That is why BINDBILL runs again at the end of Load.
                 Regex sdate = new Regex("(\\d+)[/](\\d+)[/](\\d+)");// Date format dd/mm/yyyy
                 string values = sdate.Match(frmstrtxt).Value;
-                dateFromBill.Text = values;
-                dateToBill.Text = values;
+                dateFromBill.Value = DateTime.ParseExact(values, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dateToBill.Value = DateTime.ParseExact(values, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 mname = Environment.MachineName;
 

@@ -311,6 +311,15 @@ public sealed class Tr
         bool str = tl != null && tl.IsStr || tr != null && tr.IsStr;
         return $"{l} {op} {r}{(str ? " COLLATE CI" : "")}";
     }
+    // SQL Server turns a string variable or literal compared with a number into that number; SQLite
+    // does so only through a column's affinity, so against an expression (e.g. CAST(... AS INT)) it
+    // would compare number with text.
+    static string Num(string s, ref SqlT t, ScalarExpression e, SqlT other)
+    {
+        if (t == null || !t.IsStr || other == null || !other.IsNum || other.Name == "bit" || e is not (VariableReference or StringLiteral)) return s;
+        t = other;
+        return $"CAST({s} AS NUMERIC)";
+    }
     public string B(BooleanExpression b)
     {
         switch (b)
@@ -324,6 +333,7 @@ public sealed class Tr
                         BooleanComparisonType.GreaterThanOrEqualTo or BooleanComparisonType.NotLessThan => ">=",
                         BooleanComparisonType.LessThanOrEqualTo or BooleanComparisonType.NotGreaterThan => "<=", _ => "<>"
                     };
+                    var tl0 = tl; l = Num(l, ref tl, c.FirstExpression, tr); r = Num(r, ref tr, c.SecondExpression, tl0);
                     return Cmp(l, tl, op, r, tr);
                 }
             case BooleanBinaryExpression bb: return $"({B(bb.FirstExpression)} {(bb.BinaryExpressionType == BooleanBinaryExpressionType.And ? "AND" : "OR")} {B(bb.SecondExpression)})";
@@ -344,6 +354,7 @@ public sealed class Tr
             case BooleanTernaryExpression t:
                 {
                     var x = E(t.FirstExpression, out var tx); var a = E(t.SecondExpression, out var ta); var c = E(t.ThirdExpression, out var tc);
+                    a = Num(a, ref ta, t.SecondExpression, tx); c = Num(c, ref tc, t.ThirdExpression, tx);
                     if (tx != null && tx.IsDate) { if (ta == null || !ta.IsDate) a = $"ts_dt({a}, NULL)"; if (tc == null || !tc.IsDate) c = $"ts_dt({c}, NULL)"; }
                     bool s = tx != null && tx.IsStr;
                     return $"{x}{(s ? " COLLATE CI" : "")} {(t.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? "NOT " : "")}BETWEEN {a} AND {c}";
