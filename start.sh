@@ -22,7 +22,7 @@ terminal='C:\ZENTETRA\TerminalInfo.txt'
 # The settings file; its licence and update servers (GCONN, MYSCONN) point at a port on this
 # machine where nothing answers.
 [ -f 'C:\ZENTETRA\SETTING.ini' ] || cp ../SETTING.ini 'C:\ZENTETRA\SETTING.ini'
-mkdir -p GSTR1 GSTR2 GSTR3B
+mkdir -p GSTR1 GSTR2 GSTR3B BILLMERGE MERGEBILL
 # The send buttons' pictures the message screen loads from the installation folder.
 for img in textmessageimage whatsappimage; do
   [ -f "C:\\ZENTETRA\\$img.jpg" ] || cp ../src/Resources/blank.png "C:\\ZENTETRA\\$img.jpg"
