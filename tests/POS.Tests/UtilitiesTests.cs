@@ -13,6 +13,8 @@ namespace POS.Tests
     /// </summary>
     public class UtilitiesTests
     {
+        static UtilitiesTests() { Ui.OwnDatabase("UTILITIES"); }
+
         static Login main;
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "util-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
