@@ -11,18 +11,25 @@ namespace POS.Tests
     /// Counter billing (POSBilling, opened from the Billing menu through the AdminLogin gate) and
     /// the screens and dialogs that work with it, against the SQL Server stand-in.
     /// </summary>
-    public class BillingTests
+    public class BillingTests : IDisposable
     {
         static bool counterReady;
+
+        public BillingTests() { Counter(); }
+
+        /// <summary>The plan data goes again after each test: other screens' tests check their plan limits without it.</summary>
+        public void Dispose() { Scalar("delete from AUTO_DBConfig"); }
 
         /// <summary>
         /// What an installed counter has before billing: this machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
         /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) with its bill
         /// series, reference numbers and hold series, a default bank, a default customer, and the
-        /// machine's "Less Stock at Bill Time" switch.
+        /// machine's "Less Stock at Bill Time" switch. Each test begins behind the licence: the plan
+        /// data an activation writes (AUTO_DBConfig, encrypted as Registration stores it) allows 1000 bills.
         /// </summary>
         static void Counter()
         {
+            Plan("1000");
             if (counterReady) return;
             counterReady = true;
             string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
@@ -43,6 +50,15 @@ namespace POS.Tests
                 "@Cust_DOBTYPE", "", "@AD", "", "@Previous_Value", "0", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", DateTime.Today.Year + "-" + (DateTime.Today.Year + 1));
         }
 
+        /// <summary>The plan limits as Registration writes them after activation (read by billing when it opens).</summary>
+        static void Plan(string limit)
+        {
+            string e = POS.CLASS.EDLicense.Encrypt(limit);
+            Scalar("delete from AUTO_DBConfig");
+            Scalar("insert into AUTO_DBConfig(TOTITEM,TOTCUST,TOTBILL,TOTAR,TOTAS,TOTDB,PLANTYPE,DF,SESSION,FIRM) values(@e,@e,@e,@e,@e,@e,@t,@t,@s,'MY COMPANY')",
+                "@e", e, "@t", POS.CLASS.EDLicense.Encrypt("TEST"), "@s", Session());
+        }
+
         /// <summary>The LOCAL_DB password as EDLConn.Decrypt reads it back.</summary>
         static string LocalDbPassword(string clear)
         {
@@ -58,7 +74,6 @@ namespace POS.Tests
 
         static Login Main()
         {
-            Counter();
             Login main = Ui.Run(() => Application.OpenForms.OfType<Login>().FirstOrDefault());
             if (main != null && main.MainMenuStrip.Enabled)
                 return main;
@@ -185,14 +200,14 @@ namespace POS.Tests
             AddItem(pos, a, 2, "0");
             AddItem(pos, b, 3, "10");
             Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
-            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "200"; });
+            Pay(pos, "200");
             return pos;
         }
 
         /// <summary>
-        /// The counter's whole bill: items with a discount, the plan limit (licence data, not here)
-        /// refusing Save Bill, then the other-details dialog that Save Bill opens handing its
-        /// cheque number back, which saves the bill (BILLRECORD, BILLPRINTRECORD), prints it
+        /// The counter's whole bill: items with a discount, cash tendered, Save Bill; with the
+        /// counter's extra details on (APOS_SaleInfo.ED) Save Bill opens OtherDetail, whose Ok hands
+        /// the cheque number back and saves the bill (BILLRECORD, BILLPRINTRECORD), prints it
         /// through the Crystal Reports stand-in and takes the quantities out of stock (SP_MANAGEQOH).
         /// </summary>
         [Fact]
@@ -200,26 +215,25 @@ namespace POS.Tests
         {
             Ui.TakeMessages();
             string a, b;
-            var pos = BillOfTwoItems(out a, out b);
+            POSBilling pos;
+            Scalar("update APOS_SaleInfo set ED=1 where POS_Code='POS1'");
+            try { pos = BillOfTwoItems(out a, out b); }
+            finally { Scalar("update APOS_SaleInfo set ED=0 where POS_Code='POS1'"); }
             Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
             string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
 
-            Ui.Run(() => Ui.Call(pos, "btnSaveBill_Click", pos, EventArgs.Empty));
-            Assert.Contains(Ui.TakeMessages(), m => m.StartsWith("You can't create more than"));
-            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
-
             int printed = System.IO.Directory.Exists("Printed") ? System.IO.Directory.GetFiles("Printed").Length : 0;
+            SaveBill(pos);
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Ui.Run(() =>
             {
-                var od = new OtherDetail(pos);
-                od.ODDATA("PB", Session(), "MY COMPANY");
-                od.Owner = pos;
-                od.Show();
+                var od = Ui.OpenForm<OtherDetail>();
                 Ui.Find<TextBox>(od, "txtChequeNo").Text = "CHQ77";
                 Ui.Find<Button>(od, "btnOk").PerformClick();
             });
             Ui.Pump();
             Assert.Empty(Ui.TakeMessages());
+            Assert.Equal("CHQ77", Scalar("select Cheque_No from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
             Assert.Equal(154.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Equal(154.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
@@ -230,19 +244,26 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// Save Bill's next step once the plan allows the bill: the other-details dialog, whose Ok
-        /// hands its fields to POSBilling.PassOtherDetail, which saves the bill.
+        /// The payment stage after F9 as the cashier keys it: the settlement mode typed into its box
+        /// (a key there enables Save Bill) and the amount tendered.
         /// </summary>
-        static void SaveThroughOtherDetail(POSBilling pos)
+        static void Pay(POSBilling pos, string tendered)
         {
             Ui.Run(() =>
             {
-                var od = new OtherDetail(pos);
-                od.ODDATA("PB", Session(), "MY COMPANY");
-                od.Owner = pos;
-                od.Show();
-                Ui.Find<Button>(od, "btnOk").PerformClick();
+                pos.Activate();
+                var mode = Ui.Find<ComboBox>(pos, "cmbSMode");
+                mode.Focus();
+                mode.Text = "CASH";
+                Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.H));
+                Ui.Find<TextBox>(pos, "txtTAmt").Text = tendered;
             });
+        }
+
+        /// <summary>The Save Bill button; the plan allows the bill and the counter saves it.</summary>
+        static void SaveBill(POSBilling pos)
+        {
+            Ui.Run(() => Ui.Find<Button>(pos, "btnSaveBill").PerformClick());
             Ui.Pump();
         }
 
@@ -252,7 +273,7 @@ namespace POS.Tests
             string a, b;
             var pos = BillOfTwoItems(out a, out b);
             string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
-            SaveThroughOtherDetail(pos);
+            SaveBill(pos);
             return billNo;
         }
 
@@ -292,8 +313,8 @@ namespace POS.Tests
             Assert.Equal("154.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
 
             Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
-            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "154"; });
-            SaveThroughOtherDetail(pos);
+            Pay(pos, "154");
+            SaveBill(pos);
             Assert.Equal(154.0, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Equal(held, Convert.ToInt64(Scalar("select count(*) from AUTO_SAVEITEM")));
             Assert.Empty(Ui.TakeMessages());
@@ -360,11 +381,16 @@ namespace POS.Tests
             Ui.Run(() => bo.Close());
         }
 
-        /// <summary>The counter's own messages for an unknown code, an empty bill, holding nothing and an unknown coupon.</summary>
+        /// <summary>
+        /// The counter's own messages for an unknown code, an empty bill, holding nothing and an
+        /// unknown coupon; and Save Bill refusing a bill once the plan's bill limit is reached.
+        /// </summary>
         [Fact]
         public void EntryMistakesGetTheCountersMessages()
         {
             Ui.TakeMessages();
+            string bills = Scalar("select count(*) from APOS_BillPrint where Session=@s and Firm='MY COMPANY'", "@s", Session()).ToString();
+            Plan(bills);
             var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
             Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = "NO-SUCH-ITEM"; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
             Assert.Equal(new[] { "Item Code neither Found nor Active" }, Ui.TakeMessages());
@@ -378,6 +404,10 @@ namespace POS.Tests
             Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCOUCODE").Text = "NO-SUCH-COUPON"; Ui.Call(pos, "txtCOUCODE_Leave", pos, EventArgs.Empty); });
             Assert.Equal(new[] { "COUPON CODE DOES NOT EXIST" }, Ui.TakeMessages());
             Assert.Equal("50.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Pay(pos, "50");
+            SaveBill(pos);
+            Assert.Equal(new[] { "You can't create more than " + bills + " Bill...For further please contact to administrator...https://billing-support.example..." }, Ui.TakeMessages());
+            Assert.Equal(bills, Scalar("select count(*) from APOS_BillPrint where Session=@s and Firm='MY COMPANY'", "@s", Session()).ToString());
         }
 
         /// <summary>
@@ -435,8 +465,8 @@ namespace POS.Tests
             AddItem(pos, NewItem("20", "10"), 3, "10");
             string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
             Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
-            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "154"; });
-            SaveThroughOtherDetail(pos);
+            Pay(pos, "154");
+            SaveBill(pos);
 
             Login main = Main();
             Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "Manage Sale").PerformClick());
@@ -551,9 +581,9 @@ namespace POS.Tests
             Assert.Equal("30.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtAdvAmt").Text));
             Assert.Equal("70.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtBalAmount").Text));
             Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
-            Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "70"; });
+            Pay(pos, "70");
             string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
-            SaveThroughOtherDetail(pos);
+            SaveBill(pos);
             Assert.Equal(70.0, Convert.ToDouble(Scalar("select Cash from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Equal("C", Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
             Assert.Equal(billNo, Scalar("select OPBill_No from APOS_OrderPrint where Order_No=@o", "@o", order));
@@ -601,7 +631,7 @@ namespace POS.Tests
             string a, b;
             var pos = BillOfTwoItems(out a, out b);
             string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
-            SaveThroughOtherDetail(pos);
+            SaveBill(pos);
             Ui.Run(() => Ui.Find<Button>(pos, "btnSBILL").PerformClick());
             Ui.Run(() =>
             {
@@ -653,7 +683,7 @@ namespace POS.Tests
                 Ui.Find<TextBox>(rp, "txtCard").Text = card;
                 Ui.Find<Button>(rp, "btnOk").PerformClick();
             });
-            SaveThroughOtherDetail(pos);
+            SaveBill(pos);
             Assert.Equal(15.0, Convert.ToDouble(Scalar("select Point from APOS_Customer where Cust_Code=@c", "@c", card)));
             Assert.Empty(Ui.TakeMessages());
         }
@@ -681,8 +711,8 @@ namespace POS.Tests
                 });
                 Assert.Equal("30.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
                 Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
-                Ui.Run(() => { Ui.Find<ComboBox>(pos, "cmbSMode").Text = "CASH"; Ui.Find<TextBox>(pos, "txtTAmt").Text = "30"; });
-                SaveThroughOtherDetail(pos);
+                Pay(pos, "30");
+                SaveBill(pos);
                 Assert.Equal(9.75, Convert.ToDouble(Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@c", "@c", a)));
                 Assert.Empty(Ui.TakeMessages());
             }
@@ -717,7 +747,7 @@ namespace POS.Tests
             Assert.Equal("15.40", Ui.Run(() => Ui.Find<TextBox>(pos, "txtAmountDisc").Text));
             Assert.Equal("138.60", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
             Assert.Equal("48.60", Ui.Run(() => Ui.Find<DataGridView>(pos, "dgvBILL").Rows[1].Cells[13].Value.ToString()));
-            SaveThroughOtherDetail(pos);
+            SaveBill(pos);
             Assert.Equal(138.6, Convert.ToDouble(Scalar("select Amount from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
             Assert.Empty(Ui.TakeMessages());
         }
