@@ -17,19 +17,31 @@ namespace POS.Tests
 
         public BillingTests() { Counter(); }
 
-        /// <summary>The plan data goes again after each test: other screens' tests check their plan limits without it.</summary>
-        public void Dispose() { Scalar("delete from AUTO_DBConfig"); }
+        /// <summary>
+        /// The plan data and this machine's counter assignment go again after each test: other
+        /// screens' tests check their plan limits without the one and list every counter without the other.
+        /// </summary>
+        public void Dispose()
+        {
+            Scalar("delete from AUTO_DBConfig");
+            Scalar("delete from APOS_Attributes where Attributes='SD POS' and Machine_Name=@m", "@m", Environment.MachineName);
+            Scalar("delete from AUTO_CDPOS where MACHINENAME=@m", "@m", Environment.MachineName);
+        }
 
         /// <summary>
         /// What an installed counter has before billing: this machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
         /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) with its bill
         /// series, reference numbers and hold series, a default bank, a default customer, and the
         /// machine's "Less Stock at Bill Time" switch. Each test begins behind the licence: the plan
-        /// data an activation writes (AUTO_DBConfig, encrypted as Registration stores it) allows 1000 bills.
+        /// data an activation writes (AUTO_DBConfig, encrypted as Registration stores it) allows 1000 bills;
+        /// and this machine bills at POS1 (the "SD POS" switch and its AUTO_CDPOS row), whatever other
+        /// counters the firm has.
         /// </summary>
         static void Counter()
         {
             Plan("1000");
+            Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','SD POS',@m,'MY COMPANY')", "@m", Environment.MachineName);
+            Scalar("insert into AUTO_CDPOS(POSNAME,MACHINENAME,Firm,PDEFAULT) values('POS1',@m,'MY COMPANY','N')", "@m", Environment.MachineName);
             if (counterReady) return;
             counterReady = true;
             string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
@@ -353,7 +365,7 @@ namespace POS.Tests
             {
                 var c = Ui.Find<ComboBox>(bo, "cmbUPOS");
                 c.SelectedIndex = -1;
-                c.SelectedIndex = 0;
+                c.SelectedIndex = c.FindStringExact("POS1");
                 var u = Ui.Find<ComboBox>(bo, "cmbUBillNo");
                 Assert.Contains(billNo, u.Items.Cast<DataRowView>().Select(r => r["Bill_No"].ToString()));
                 u.Text = billNo;
@@ -369,6 +381,9 @@ namespace POS.Tests
             Ui.Run(() => Ui.Find<TabControl>(bo, "tabControl1").SelectedTab = Ui.Find<TabPage>(bo, "tabPage3"));
             Ui.Run(() =>
             {
+                var c = Ui.Find<ComboBox>(bo, "cmbBPOS");
+                c.SelectedIndex = -1;
+                c.SelectedIndex = c.FindStringExact("POS1");
                 Ui.Find<ComboBox>(bo, "cmbBBillNo").Text = billNo;
                 Assert.Equal(2, Ui.Find<DataGridView>(bo, "dataGridView3").Rows.Count);
                 Ui.Find<Button>(bo, "btrnBOk").PerformClick();
@@ -476,7 +491,7 @@ namespace POS.Tests
             {
                 var c = Ui.Find<ComboBox>(ms, "cmbPOS");
                 c.SelectedIndex = -1;
-                c.SelectedIndex = 0;
+                c.SelectedIndex = c.FindStringExact("POS1");
                 Ui.Find<ComboBox>(ms, "cmbCategory").Text = cat;
                 Ui.Find<Button>(ms, "btnDone").PerformClick();
             });
