@@ -381,9 +381,6 @@ namespace POS.Tests
             Ui.Run(() => Ui.Find<TabControl>(bo, "tabControl1").SelectedTab = Ui.Find<TabPage>(bo, "tabPage3"));
             Ui.Run(() =>
             {
-                var c = Ui.Find<ComboBox>(bo, "cmbBPOS");
-                c.SelectedIndex = -1;
-                c.SelectedIndex = c.FindStringExact("POS1");
                 Ui.Find<ComboBox>(bo, "cmbBBillNo").Text = billNo;
                 Assert.Equal(2, Ui.Find<DataGridView>(bo, "dataGridView3").Rows.Count);
                 Ui.Find<Button>(bo, "btrnBOk").PerformClick();
