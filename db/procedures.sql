@@ -465,16 +465,38 @@ CREATE PROCEDURE GETITEMCURRSERIES
   @Transaction_Description varchar(500) = NULL, @Firm varchar(500) = NULL, @CurrNo varchar(30) = NULL OUTPUT
 AS
 BEGIN
-  SELECT TOP 1 @CurrNo=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
+  -- the next free item code: the series' number, or past the highest code already in the item master
+  DECLARE @p varchar(30), @r varchar(30), @m int, @n varchar(30);
+  SELECT TOP 1 @p=ISNULL(Prefix,''),@r=ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm;
+  SELECT @m=MAX(CAST(SUBSTRING(Item_Code,LEN(@p)+1,30) AS int)) FROM APOS_Item_Master
+  WHERE Firm=@Firm AND LEFT(Item_Code,LEN(@p))=@p AND ISNUMERIC(SUBSTRING(Item_Code,LEN(@p)+1,30))=1;
+  IF ISNUMERIC(@r)=1 AND @m IS NOT NULL AND @m>=CAST(@r AS int)
+  BEGIN
+    SET @n=CAST(@m+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    SET @r=@n;
+  END
+  IF @p IS NOT NULL SET @CurrNo=@p+@r;
 END
 GO
 CREATE PROCEDURE GETITEMSERIES
   @Transaction_Description varchar(500) = NULL, @Firm varchar(500) = NULL, @CurrSeries varchar(30) = NULL OUTPUT
 AS
 BEGIN
-  SELECT TOP 1 @CurrSeries=ISNULL(Prefix,'')+ISNULL(Reference_No,'') FROM APOS_Transaction_Type
+  -- the next free item code: the series' number, or past the highest code already in the item master
+  DECLARE @p varchar(30), @r varchar(30), @m int, @n varchar(30);
+  SELECT TOP 1 @p=ISNULL(Prefix,''),@r=ISNULL(Reference_No,'') FROM APOS_Transaction_Type
   WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm;
+  SELECT @m=MAX(CAST(SUBSTRING(Item_Code,LEN(@p)+1,30) AS int)) FROM APOS_Item_Master
+  WHERE Firm=@Firm AND LEFT(Item_Code,LEN(@p))=@p AND ISNUMERIC(SUBSTRING(Item_Code,LEN(@p)+1,30))=1;
+  IF ISNUMERIC(@r)=1 AND @m IS NOT NULL AND @m>=CAST(@r AS int)
+  BEGIN
+    SET @n=CAST(@m+1 AS varchar(30));
+    IF LEN(@n)<LEN(@r) SET @n=RIGHT(REPLICATE('0',LEN(@r))+@n,LEN(@r));
+    SET @r=@n;
+  END
+  IF @p IS NOT NULL SET @CurrSeries=@p+@r;
 END
 GO
 CREATE PROCEDURE GETPAYMENTCURRSERIES
@@ -784,7 +806,7 @@ CREATE PROCEDURE PURCHASEMASTERRECORD
   varchar(500) = NULL, @Maximum_Level varchar(500) = NULL, @MRP varchar(500) = NULL, @Active varchar(500) = NULL, @OpnRate varchar(500) = NULL, @CessPer
   varchar(500) = NULL, @Disc_Type varchar(500) = NULL, @IType varchar(500) = NULL, @Supplier_Code varchar(500) = NULL, @MRDDISC varchar(500) = NULL,
   @MRD varchar(500) = NULL, @PMRDDISC varchar(500) = NULL, @PMRD varchar(500) = NULL, @Create_Date datetime = NULL, @CreateId varchar(500) = NULL,
-  @CreateName varchar(500) = NULL, @Modify_Date datetime = NULL, @ModifyId varchar(500) = NULL, @ModifyName varchar(500) = NULL
+  @CreateName varchar(500) = NULL, @Modify_Date datetime = NULL, @ModifyId varchar(500) = NULL, @ModifyName varchar(500) = NULL, @PRDIMAGE varbinary(max) = NULL
 AS
 BEGIN
   IF @Action='PMITEMDESC'
@@ -801,10 +823,10 @@ BEGIN
     SELECT Item_PrintName,Disc_Type,IType,BoxLocation,BoxColumn,BoxBox,CessPer,PRDIMAGE,Manufacturer,Supplier_Code,SerialNo,SerialNoGrp,TrackInv
     FROM APOS_PurchaseMaster WHERE Item_Code=@Item_Code AND Location=@Location AND Firm=@Firm;
   ELSE IF @Action='PMINSERT'
-    INSERT INTO APOS_PurchaseMaster(Item_Code,Location,Firm,Item_Description,Item_PrintName,Short_Code,Alias_Name,Brand,Category,Item_Group,HSN,UOM,ActAltUOM,AlterUOM,UnitConversion,BarCode,BarCode_Print,Manufacturer,BoxLocation,BoxColumn,BoxBox,Tax,Purchase_Cost,Purchase_CostLP,Opening_Balance,QOH,Free_Qty,FQOH,Expire,SerialNo,SerialNoGrp,TrackInv,MFG_Date,Expiry_Date,ReOrder_Qty,ReOrder_Level,Minimum_Level,Maximum_Level,MRP,Active,OpnRate,CessPer,Disc_Type,IType,Supplier_Code,MRDDISC,MRD,PMRDDISC,PMRD,Create_Date,CreateId,CreateName)
-    VALUES(@Item_Code,@Location,@Firm,@Item_Description,@Item_PrintName,@Short_Code,@Alias_Name,@Brand,@Category,@Item_Group,@HSN,@UOM,@ActAltUOM,@AlterUOM,@UnitConversion,@BarCode,@BarCode_Print,@Manufacturer,@BoxLocation,@BoxColumn,@BoxBox,@Tax,@Purchase_Cost,@Purchase_CostLP,@Opening_Balance,@QOH,@Free_Qty,@FQOH,@Expire,@SerialNo,@SerialNoGrp,@TrackInv,@MFG_Date,@Expiry_Date,@ReOrder_Qty,@ReOrder_Level,@Minimum_Level,@Maximum_Level,@MRP,@Active,@OpnRate,@CessPer,@Disc_Type,@IType,@Supplier_Code,@MRDDISC,@MRD,@PMRDDISC,@PMRD,@Create_Date,@CreateId,@CreateName);
+    INSERT INTO APOS_PurchaseMaster(Item_Code,Location,Firm,Item_Description,Item_PrintName,Short_Code,Alias_Name,Brand,Category,Item_Group,HSN,UOM,ActAltUOM,AlterUOM,UnitConversion,BarCode,BarCode_Print,Manufacturer,BoxLocation,BoxColumn,BoxBox,Tax,Purchase_Cost,Purchase_CostLP,Opening_Balance,QOH,Free_Qty,FQOH,Expire,SerialNo,SerialNoGrp,TrackInv,MFG_Date,Expiry_Date,ReOrder_Qty,ReOrder_Level,Minimum_Level,Maximum_Level,MRP,Active,OpnRate,CessPer,Disc_Type,IType,Supplier_Code,MRDDISC,MRD,PMRDDISC,PMRD,Create_Date,CreateId,CreateName,PRDIMAGE)
+    VALUES(@Item_Code,@Location,@Firm,@Item_Description,@Item_PrintName,@Short_Code,@Alias_Name,@Brand,@Category,@Item_Group,@HSN,@UOM,@ActAltUOM,@AlterUOM,@UnitConversion,@BarCode,@BarCode_Print,@Manufacturer,@BoxLocation,@BoxColumn,@BoxBox,@Tax,@Purchase_Cost,@Purchase_CostLP,@Opening_Balance,@QOH,@Free_Qty,@FQOH,@Expire,@SerialNo,@SerialNoGrp,@TrackInv,@MFG_Date,@Expiry_Date,@ReOrder_Qty,@ReOrder_Level,@Minimum_Level,@Maximum_Level,@MRP,@Active,@OpnRate,@CessPer,@Disc_Type,@IType,@Supplier_Code,@MRDDISC,@MRD,@PMRDDISC,@PMRD,@Create_Date,@CreateId,@CreateName,@PRDIMAGE);
   ELSE IF @Action='PMUPDATE'
-    UPDATE APOS_PurchaseMaster SET Item_Description=@Item_Description,Item_PrintName=@Item_PrintName,Short_Code=@Short_Code,Alias_Name=@Alias_Name,Brand=@Brand,Category=@Category,Item_Group=@Item_Group,HSN=@HSN,UOM=@UOM,ActAltUOM=@ActAltUOM,AlterUOM=@AlterUOM,UnitConversion=@UnitConversion,BarCode=@BarCode,BarCode_Print=@BarCode_Print,Manufacturer=@Manufacturer,BoxLocation=@BoxLocation,BoxColumn=@BoxColumn,BoxBox=@BoxBox,Tax=@Tax,Purchase_Cost=@Purchase_Cost,Purchase_CostLP=@Purchase_CostLP,Opening_Balance=@Opening_Balance,QOH=@QOH,Free_Qty=@Free_Qty,FQOH=@FQOH,Expire=@Expire,SerialNo=@SerialNo,SerialNoGrp=@SerialNoGrp,TrackInv=@TrackInv,MFG_Date=@MFG_Date,Expiry_Date=@Expiry_Date,ReOrder_Qty=@ReOrder_Qty,ReOrder_Level=@ReOrder_Level,Minimum_Level=@Minimum_Level,Maximum_Level=@Maximum_Level,MRP=@MRP,Active=@Active,OpnRate=@OpnRate,CessPer=@CessPer,Disc_Type=@Disc_Type,IType=@IType,Supplier_Code=@Supplier_Code,MRDDISC=@MRDDISC,MRD=@MRD,PMRDDISC=@PMRDDISC,PMRD=@PMRD,Modify_Date=@Modify_Date,ModifyId=@ModifyId,ModifyName=@ModifyName
+    UPDATE APOS_PurchaseMaster SET Item_Description=@Item_Description,Item_PrintName=@Item_PrintName,Short_Code=@Short_Code,Alias_Name=@Alias_Name,Brand=@Brand,Category=@Category,Item_Group=@Item_Group,HSN=@HSN,UOM=@UOM,ActAltUOM=@ActAltUOM,AlterUOM=@AlterUOM,UnitConversion=@UnitConversion,BarCode=@BarCode,BarCode_Print=@BarCode_Print,Manufacturer=@Manufacturer,BoxLocation=@BoxLocation,BoxColumn=@BoxColumn,BoxBox=@BoxBox,Tax=@Tax,Purchase_Cost=@Purchase_Cost,Purchase_CostLP=@Purchase_CostLP,Opening_Balance=@Opening_Balance,QOH=@QOH,Free_Qty=@Free_Qty,FQOH=@FQOH,Expire=@Expire,SerialNo=@SerialNo,SerialNoGrp=@SerialNoGrp,TrackInv=@TrackInv,MFG_Date=@MFG_Date,Expiry_Date=@Expiry_Date,ReOrder_Qty=@ReOrder_Qty,ReOrder_Level=@ReOrder_Level,Minimum_Level=@Minimum_Level,Maximum_Level=@Maximum_Level,MRP=@MRP,Active=@Active,OpnRate=@OpnRate,CessPer=@CessPer,Disc_Type=@Disc_Type,IType=@IType,Supplier_Code=@Supplier_Code,MRDDISC=@MRDDISC,MRD=@MRD,PMRDDISC=@PMRDDISC,PMRD=@PMRD,Modify_Date=@Modify_Date,ModifyId=@ModifyId,ModifyName=@ModifyName,PRDIMAGE=@PRDIMAGE
     WHERE Item_Code=@Item_Code AND Location=@Location AND Firm=@Firm;
   ELSE IF @Action='PMDELETE'
     DELETE FROM APOS_PurchaseMaster WHERE Item_Code=@Item_Code AND Firm=@Firm;

@@ -7,7 +7,7 @@ namespace POS
 {
     /// <summary>
     /// Item groups of the firm (Group_Master): lists them and adds a new group for the item
-    /// master's POS.
+    /// master's POS, which then lands in the item master's group list.
     /// </summary>
     public partial class GroupMaster : Form
     {
@@ -76,6 +76,7 @@ namespace POS
                 con.Close();
                 txtGroup.Text = "";
                 txtCommodity.Text = "";
+                ownerForm.GROUPBIND();
             }
             catch (Exception ex)
             {

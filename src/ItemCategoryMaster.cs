@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace POS
 {
     /// <summary>
-    /// Item categories of the firm (Item_Category_Master): saves a category and hands its code to
-    /// the item master through PassValue1. ListofUser fills the code through PassValue.
+    /// Item categories of the firm (Item_Category_Master): saves a category and hands it to the
+    /// item master's category list and field (CATEGORYBIND, PassValue1). ListofUser fills the code through PassValue.
     /// </summary>
     public partial class ItemCategoryMaster : Form
     {
@@ -91,7 +91,9 @@ namespace POS
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();
-                ownerForm.PassValue1(txtCode.Text.Trim(), txtDescription.Text.Trim());
+                // the item master lists and looks up categories by description
+                ownerForm.CATEGORYBIND();
+                ownerForm.PassValue1(txtDescription.Text.Trim(), txtCode.Text.Trim());
                 Close();
             }
             catch (Exception ex)

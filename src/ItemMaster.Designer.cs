@@ -717,6 +717,7 @@ namespace POS
             this.cmbAlterUOM.Name = "cmbAlterUOM";
             this.cmbAlterUOM.Size = new System.Drawing.Size(190, 21);
             this.cmbAlterUOM.TabIndex = 31;
+            this.cmbAlterUOM.Enabled = false;
             // 
             // label61
             // 
@@ -732,6 +733,8 @@ namespace POS
             this.txtConversion.Name = "txtConversion";
             this.txtConversion.Size = new System.Drawing.Size(190, 21);
             this.txtConversion.TabIndex = 33;
+            this.txtConversion.Text = "0";
+            this.txtConversion.Enabled = false;
             this.txtConversion.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtConversion_KeyPress);
             // 
             // label13
@@ -1410,6 +1413,7 @@ namespace POS
             this.chkTRACKINVENTORY.Name = "chkTRACKINVENTORY";
             this.chkTRACKINVENTORY.Size = new System.Drawing.Size(140, 23);
             this.chkTRACKINVENTORY.TabIndex = 111;
+            this.chkTRACKINVENTORY.Checked = true;
             this.chkTRACKINVENTORY.Text = "Track Inventory";
             // 
             // chkAltUnit

@@ -1,0 +1,250 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// The item master (through the AdminLogin gate) and the dialogs it opens, the POS information
+    /// screen and the series, default and report setting screens.
+    /// </summary>
+    public class ItemsTests
+    {
+
+        static Login main;
+
+        static Login Main()
+        {
+            if (main != null && Ui.Run(() => !main.IsDisposed))
+                return main;
+            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
+                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
+                Ui.Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                CHOOSEFIRM choose = Ui.OpenForm<CHOOSEFIRM>();
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                grid.Rows[0].Cells[0].Selected = true;
+                grid.Rows[0].Cells[1].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            Ui.Run(() => { foreach (var c in main.MdiChildren) c.Close(); });
+            Ui.TakeMessages();
+            return main;
+        }
+
+        static void Menu(string text)
+        {
+            Login m = Main();
+            Ui.Run(() => m.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()).First(i => i.Text == text).PerformClick());
+            Ui.Pump();
+        }
+
+        static ItemMaster OpenItemMaster()
+        {
+            Menu("Create Item");
+            Ui.Run(() =>
+            {
+                AdminLogin gate = Ui.OpenForm<AdminLogin>();
+                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                Ui.Find<Button>(gate, "button1").PerformClick();
+            });
+            Ui.Pump(600);
+            return Ui.Run(() => Ui.OpenForm<ItemMaster>());
+        }
+
+        static string Cs { get { return "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password; } }
+
+        static DataTable Query(string sql, params object[] args)
+        {
+            var da = new SqlDataAdapter(sql, Cs);
+            for (int i = 0; i < args.Length; i++)
+                da.SelectCommand.Parameters.AddWithValue("@p" + i, args[i]);
+            var dt = new DataTable();
+            da.Fill(dt);
+            return dt;
+        }
+
+        static void Exec(string sql, params object[] args)
+        {
+            using (var con = new SqlConnection(Cs))
+            {
+                var cmd = new SqlCommand(sql, con);
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        static string Title() { Login m = Main(); return Ui.Run(() => m.Text); }
+        static string Firm() { return System.Text.RegularExpressions.Regex.Match(Title(), "->(.*?)-@-").Groups[1].Value.Trim(); }
+        static string Session() { return System.Text.RegularExpressions.Regex.Match(Title().Substring(Title().IndexOf("--") + 1), @"(\d+)[-](\d+)").Value; }
+
+        /// <summary>
+        /// The tests begin behind the licence: the plan limits an activation writes (AUTO_DBConfig,
+        /// encrypted as Registration stores them) are put in for the test and taken out after it.
+        /// </summary>
+        static IDisposable Activated(int items)
+        {
+            string e = POS.CLASS.EDLicense.Encrypt("1000");
+            Exec("insert into AUTO_DBConfig(TOTITEM,TOTCUST,TOTBILL,TOTAR,TOTAS,TOTDB,PLANTYPE,DF,SESSION,FIRM) values(@p4,@p0,@p0,@p0,@p0,@p0,@p1,@p1,@p2,@p3)", e, POS.CLASS.EDLicense.Encrypt("TEST"), Session(), Firm(), POS.CLASS.EDLicense.Encrypt(items.ToString()));
+            return new Undo(() => Exec("delete from AUTO_DBConfig"));
+        }
+
+        sealed class Undo : IDisposable
+        {
+            readonly Action a;
+            public Undo(Action a) { this.a = a; }
+            public void Dispose() { a(); }
+        }
+
+        static void CloseAll()
+        {
+            Ui.Run(() => { foreach (var x in Application.OpenForms.Cast<Form>().Where(x => x != main && x.GetType().Name != "Form").ToList()) x.Close(); });
+            Ui.TakeMessages();
+        }
+
+        static void Type(Control f, string box, string text) { Ui.Run(() => { Ui.Find<Control>(f, box).Text = text; }); }
+        static void Click(Control f, string button) { Ui.Run(() => Ui.Find<Button>(f, button).PerformClick()); }
+        static string Text(Control f, string box) { return Ui.Run(() => Ui.Find<Control>(f, box).Text); }
+
+        static void ItemSeries()
+        {
+            Exec("if not exists(select 1 from APOS_Transaction_Type where Transaction_Description='Item Code' and Firm=@p1)"
+                + " insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values('I','Item Code','All','1','','',1,@p0,@p1)",
+                Session(), Firm());
+        }
+
+        /// <summary>What a new item needs: the item code series, a tax structure, a group and a category.</summary>
+        static void ItemMasters(string group, string category)
+        {
+            ItemSeries();
+            Exec("if not exists(select 1 from APOS_Tax_Structure where Tax_Structure_Code='GST5')"
+                + " insert into APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,S_No) values('GST5','A-Active','GST','T-Taxable','5','1')");
+            Exec("insert into APOS_Group_Master(GroupCode,Firm) values(@p0,@p1)", group, Firm());
+            Exec("insert into APOS_Item_Category_Master(Item_Code,Item_Description,Firm) values(@p0,@p0,@p1)", category, Firm());
+        }
+
+        static void FillItem(ItemMaster im, string description, string group, string category)
+        {
+            Ui.Run(() =>
+            {
+                Ui.Find<Control>(im, "txtDescription").Text = description;
+                Ui.Find<Control>(im, "cmbIGroup").Text = group;
+                Ui.Find<Control>(im, "cmbICategory").Text = category;
+                Ui.Find<Control>(im, "cmbUOM").Text = "PCS";
+                Ui.Find<Control>(im, "cmbSTCODE").Text = "GST5";
+                Ui.Find<Control>(im, "cmbPurcTax").Text = "GST5";
+                // the MRP first: it brings back the costs and rates saved for that MRP, or clears them
+                Ui.Find<Control>(im, "txtMRP").Text = "30";
+                Ui.Find<Control>(im, "txtPCost").Text = "20";
+                Ui.Find<Control>(im, "txtRate").Text = "25";
+            });
+        }
+
+        static string Tip(ItemMaster im)
+        {
+            var tip = Ui.Field<ToolTip>(im, "tooltip");
+            return Ui.Run(() => tip.ToolTipTitle + ": " + ((Control)typeof(ToolTip).GetField("tooltip_window", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tip)).Text);
+        }
+
+        [Fact]
+        public void ItemMasterCreatesAnItemWithItsRatesAndTax()
+        {
+            string u = DateTime.Now.Ticks.ToString().Substring(9);
+            ItemMasters("GRP" + u, "CAT" + u);
+            using (Activated(1000))
+            {
+                ItemMaster im = OpenItemMaster();
+                Assert.Empty(Ui.TakeMessages());
+                string code = Text(im, "txtICode");
+                FillItem(im, "SOAP " + u, "GRP" + u, "CAT" + u);
+                // the landed purchase cost: cost plus the 5% of the purchase tax
+                Assert.Equal("21.00", Text(im, "txtLPCost"));
+                Click(im, "btnSave");
+                Assert.Equal(new[] { "ITEM SAVED SUCCESSFULLY. DO YOU WANT TO SAVE FOR ANOTHER POS ...PRESS CANCEL" }, Ui.TakeMessages());
+                DataRow item = Query("select * from APOS_Item_Master where Item_Code=@p0 and Firm=@p1", code, Firm()).Rows[0];
+                Assert.Equal(new object[] { "SOAP " + u, "POS1", "MAIN", "GRP" + u, "CAT" + u, "PCS", "GST5", "T-Taxable", "30", "Y" },
+                    new[] { "Description", "POS_Code", "Location", "Item_Group", "Item_Category", "UOM", "Tax", "Tax_Type", "MRP", "Active" }.Select(c => item[c]).ToArray());
+                Assert.Equal(25.0, Convert.ToDouble(item["Rate"]));
+                DataRow pm = Query("select * from APOS_PurchaseMaster where Item_Code=@p0 and Firm=@p1", code, Firm()).Rows[0];
+                Assert.Equal(new object[] { "SOAP " + u, "MAIN", "GST5", "20", "21.00", "30" },
+                    new[] { "Item_Description", "Location", "Tax", "Purchase_Cost", "Purchase_CostLP", "MRP" }.Select(c => pm[c]).ToArray());
+                DataRow rate = Query("select * from APOS_TempRate where Item_Code=@p0 and Firm=@p1", code, Firm()).Rows[0];
+                Assert.Equal(new object[] { "POS1", "MAIN", "30", "25", "GST5", "20" },
+                    new[] { "POS_Code", "Location", "MRP", "Rate_F", "Sale_Tax", "Pur_Cost" }.Select(c => rate[c]).ToArray());
+                // the form is cleared for the next item, with the next code of the series
+                Assert.Equal((int.Parse(code) + 1).ToString(), Text(im, "txtICode"));
+                Assert.Equal("", Text(im, "txtDescription"));
+                CloseAll();
+            }
+        }
+
+        [Fact]
+        public void ItemMasterRefusesAnIncompleteItemAndOneOverThePlan()
+        {
+            string u = DateTime.Now.Ticks.ToString().Substring(9);
+            ItemMasters("GRP" + u, "CAT" + u);
+            int count = Query("select Item_Code from APOS_Item_Master where Firm=@p0", Firm()).Rows.Count;
+            using (Activated(count))
+            {
+                ItemMaster im = OpenItemMaster();
+                string code = Text(im, "txtICode");
+                FillItem(im, "", "GRP" + u, "CAT" + u);
+                Click(im, "btnSave");
+                Assert.Equal("Empty: Please Enter Description", Tip(im));
+                Type(im, "txtDescription", "OIL " + u);
+                Type(im, "txtICode", (int.Parse(code) + 5).ToString());
+                Click(im, "btnSave");
+                Assert.Equal("Wrong Input: You can't enter Item Code bigger than Current Code", Tip(im));
+                Type(im, "txtICode", code);
+                Click(im, "btnSave");
+                Assert.Contains("You can't create more than " + count + " Item", Ui.TakeMessages().Single());
+                Assert.Equal(0, Query("select 1 from APOS_Item_Master where Description=@p0", "OIL " + u).Rows.Count);
+                CloseAll();
+            }
+        }
+
+        [Fact]
+        public void GroupAndCategoryMadeFromTheItemMasterLandInIt()
+        {
+            string u = DateTime.Now.Ticks.ToString().Substring(9);
+            using (Activated(1000))
+            {
+                ItemMaster im = OpenItemMaster();
+                Ui.Run(() => Ui.Call(im, "pbGroupHelp_Click", im, EventArgs.Empty));
+                Ui.Pump();
+                GroupMaster gm = Ui.Run(() => Ui.OpenForm<GroupMaster>());
+                Type(gm, "txtGroup", "GRP" + u);
+                Click(gm, "btnSave");
+                Assert.Equal(1, Query("select 1 from APOS_Group_Master where GroupCode=@p0 and Firm=@p1", "GRP" + u, Firm()).Rows.Count);
+                Assert.Contains("GRP" + u, Ui.Run(() => Ui.Find<ComboBox>(im, "cmbIGroup").Items.Cast<DataRowView>().Select(r => r["GroupCode"].ToString()).ToList()));
+                Ui.Run(() => Ui.Call(im, "pbCategoryHelp_Click", im, EventArgs.Empty));
+                Ui.Pump();
+                ItemCategoryMaster cm = Ui.Run(() => Ui.OpenForm<ItemCategoryMaster>());
+                Type(cm, "txtCode", "C" + u);
+                Type(cm, "txtDescription", "CAT" + u);
+                Type(cm, "txtHSN", "3401");
+                Click(cm, "btnSave");
+                Assert.Empty(Ui.TakeMessages());
+                // the category is picked in the item master, which brings its HSN along
+                Assert.Equal("CAT" + u, Text(im, "cmbICategory"));
+                Assert.Equal("3401", Text(im, "txtHSN"));
+                CloseAll();
+            }
+        }
+    }
+}
