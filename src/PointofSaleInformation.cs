@@ -67,6 +67,10 @@ namespace POS
             dlac.CreateConnection();  
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            // A maximized MDI child that also sizes itself to its content makes Mono redraw its
+            // frame without end (Windows leaves a maximized form's size alone), so the form keeps
+            // the size set below.
+            this.AutoSize = false;
             // This fills the primary screen's working area, so the taskbar stays visible.
             this.Size = Screen.PrimaryScreen.WorkingArea.Size;
             // These handlers add the focus highlight to controls the designer did not wire. The

@@ -246,5 +246,31 @@ namespace POS.Tests
                 CloseAll();
             }
         }
+
+        [Fact]
+        public void PointOfSaleInformationCreatesACounterWithItsSeries()
+        {
+            Exec("if not exists(select 1 from APOS_Attributes where Attributes='Create Multiple POS' and Machine_Name=@p0 and Active='True')"
+                + " insert into APOS_Attributes(Attributes,Machine_Name,Active,Firm) values('Create Multiple POS',@p0,'True',@p1)", Environment.MachineName, Firm());
+            string pos = "C" + DateTime.Now.Ticks.ToString().Substring(11);
+            Menu("Create POS");
+            PointofSaleInformation f = Ui.Run(() => Ui.OpenForm<PointofSaleInformation>());
+            Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() =>
+            {
+                Ui.Find<Control>(f, "cmbPOSCode").Text = pos;
+                Ui.Find<Control>(f, "txtDescription").Text = "COUNTER " + pos;
+                var type = Ui.Find<ComboBox>(f, "cmbType");
+                type.SelectedIndex = 0;
+                Ui.Find<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal(new[] { "POS Created Successfully" }, Ui.TakeMessages());
+            DataRow r = Query("select * from APOS_SaleInfo where POS_Code=@p0 and Firm=@p1", pos, Firm()).Rows[0];
+            Assert.Equal("COUNTER " + pos, r["POS_Description"]);
+            Assert.Equal("001", r["Company_Code"]);
+            Assert.Equal(8, Query("select 1 from APOS_Transaction_Type where Transaction_Location=@p0 and Reference_No='000001'", pos).Rows.Count);
+            Assert.Contains(pos, Ui.Run(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + "").ToList()));
+            CloseAll();
+        }
     }
 }
