@@ -272,5 +272,68 @@ namespace POS.Tests
             Assert.Contains(pos, Ui.Run(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + "").ToList()));
             CloseAll();
         }
+
+        [Fact]
+        public void RefNoSetupSavesASeriesForACounter()
+        {
+            string loc = "S" + DateTime.Now.Ticks.ToString().Substring(11);
+            Menu("Create Series");
+            RefNoSetup f = Ui.Run(() => Ui.OpenForm<RefNoSetup>());
+            Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(f, "cmbTType").Text = "R Receipt";
+                Ui.Find<Control>(f, "cmbLocation").Text = loc;
+                Ui.Find<Control>(f, "cmbCodeType").Text = "1- By Reference no.";
+                Ui.Find<Control>(f, "txtCode").Text = "00050";
+                Ui.Find<Button>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal(new[] { "Record Saved Successfully" }, Ui.TakeMessages());
+            DataRow r = Query("select * from APOS_Transaction_Type where Transaction_Location=@p0", loc).Rows[0];
+            Assert.Equal(new object[] { "R", "Receipt", "00050", "R", "Ssn", Session() },
+                new[] { "Transaction_Type", "Transaction_Description", "Reference_No", "Prefix", "LTrnType", "Session" }.Select(c => r[c]).ToArray());
+            Assert.Contains(loc, Ui.Run(() => Ui.Find<DataGridView>(f, "dgvTranType").Rows.Cast<DataGridViewRow>().Select(x => x.Cells[4].Value + "").ToList()));
+            CloseAll();
+        }
+
+        [Fact]
+        public void DefaultSettingsSavesATitleOnce()
+        {
+            string title = "T" + DateTime.Now.Ticks.ToString().Substring(11);
+            Menu("Default Settings");
+            Default f = Ui.Run(() => Ui.OpenForm<Default>());
+            Assert.Empty(Ui.TakeMessages());
+            for (int i = 0; i < 2; i++)
+                Ui.Run(() =>
+                {
+                    var tabs = Ui.Find<TabControl>(f, "tabControl1");
+                    tabs.SelectedTab = Ui.Field<TabPage>(f, "tbTitleSetup");
+                    Ui.Find<Control>(f, "cmbTitle").Text = title;
+                    Ui.Find<Button>(f, "btnSave").PerformClick();
+                });
+            Assert.Equal(new[] { "Title Saved Successfully", "Title Already Exist" }, Ui.TakeMessages());
+            Assert.Equal(1, Query("select 1 from APOS_Title where Title=@p0", title).Rows.Count);
+            CloseAll();
+        }
+
+        [Fact]
+        public void ReportSetupSavesTheCheckedDetails()
+        {
+            Menu("Report Setup");
+            ReportSetup f = Ui.Run(() => Ui.OpenForm<ReportSetup>());
+            Assert.Empty(Ui.TakeMessages());
+            string first = Ui.Run(() =>
+            {
+                var list = Ui.Find<CheckedListBox>(f, "checkedListBox1");
+                bool was = list.GetItemChecked(0);
+                list.SetItemChecked(0, !was);
+                Ui.Find<Button>(f, "btnOk").PerformClick();
+                return list.Items[0] + "=" + !was;
+            });
+            Assert.Equal(new[] { "Record Saved Successfully" }, Ui.TakeMessages());
+            string[] kv = first.Split('=');
+            Assert.Equal(kv[1], Query("select Active from AUTO_ReportSetup where Attributes=@p0", kv[0]).Rows[0][0]);
+            CloseAll();
+        }
     }
 }
