@@ -271,6 +271,8 @@ namespace POS.Tests
             Assert.Equal(8, Query("select 1 from APOS_Transaction_Type where Transaction_Location=@p0 and Reference_No='000001'", pos).Rows.Count);
             Assert.Contains(pos, Ui.Run(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(x => x.Cells[0].Value + "").ToList()));
             CloseAll();
+            // the new counter has no location: other screens that take the first counter must not get it
+            Exec("delete from APOS_SaleInfo where POS_Code=@p0; delete from APOS_Transaction_Type where Transaction_Location=@p0", pos);
         }
 
         [Fact]
