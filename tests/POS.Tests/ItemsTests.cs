@@ -14,6 +14,8 @@ namespace POS.Tests
     /// </summary>
     public class ItemsTests
     {
+        static ItemsTests() { Ui.OwnDatabase("ITEMS"); }
+
 
         static Login main;
 

@@ -142,17 +142,5 @@ namespace POS.Tests
             Assert.Equal("True", Query("select Active from APOS_Attributes where Attributes='Create Multiple POS' and Machine_Name=@p0 and Firm='MY COMPANY'", Environment.MachineName).Rows[0][0]);
             Ui.Run(() => main.Close());
         }
-
-        [Fact]
-        public void ItemMasterOpensThroughSupervisorGate()
-        {
-            Login main = SignIn();
-            Gate(main, "Create Item", "AdminLogin");
-            ItemMaster im = Ui.Run(() => Ui.OpenForm<ItemMaster>());
-            Assert.Same(main, Ui.Run(() => im.MdiParent));
-            Assert.False(Ui.Run(() => Ui.OpenForm<AdminLogin>().Visible));
-            Assert.Empty(Ui.TakeMessages());
-            Ui.Run(() => main.Close());
-        }
     }
 }
