@@ -14,8 +14,6 @@ dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user 
 trap 'kill $! 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
 cd run
-# The program writes and parses dates as dd/MM/yyyy, as on the shop's machines: run under that culture.
-export LANG=en_GB.UTF-8
 # Under mono the program's C:\ZENTETRA\... paths are plain file names in this folder.
 terminal='C:\ZENTETRA\TerminalInfo.txt'
 [ -f "$terminal" ] || csharp -r:../out/pos/POS.exe -e "print(POS.DataLAccess.Encrypt(\"POSDB,127.0.0.1,sa,$password,$port,1,1,1,1,1\"));" >"$terminal"

@@ -12,8 +12,7 @@ dotnet "$data/srv/SqlServerStandIn.dll" --port "$port" --data "$data/db" --user 
 srv=$!
 trap 'kill $srv 2>/dev/null' EXIT
 for i in $(seq 1 60); do grep -q listening "$data/sql.log" && break; sleep 1; done
-# The program writes and parses dates as dd/MM/yyyy, as on the shop's machines: run under that culture.
-export SQL_PORT=$port LANG=en_GB.UTF-8
+export SQL_PORT=$port
 xvfb-run -a dotnet test tests/POS.Tests --logger "trx;LogFileName=results.trx" --results-directory "$data/results" 2>&1 | tee "$data/test.log" | tail -40
 trx=$(ls "$data"/results/*.trx 2>/dev/null | head -1)
 if [ -n "$trx" ]; then
