@@ -472,7 +472,7 @@ namespace POS
                         // stored. The split boxes keep whatever they held before.
                         cmbSMode.Text = dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Settlement_Mode"].ToString();
                     }
-                    dateReceived.Text = dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Received_Date"].ToString();
+                    dateReceived.Value = Convert.ToDateTime(dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Received_Date"]);
                     txtCNarration.Text = dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Narration"].ToString();
                     cmbCRBANK.Text = dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["CSABANK"].ToString();
                     txtChequeNo.Text = dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Cheque_No"].ToString();

@@ -51,11 +51,11 @@ namespace POS
                     // empty string here. That empty string cannot be parsed as a date, and the
                     // resulting exception is caught and shown by the handler below. Any controls
                     // not yet filled then keep the values of the previous customer.
-                    dateDOB.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_DOB"].ToString();
-                    dateSDOB.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_SpouseDOB"].ToString();
-                    dateMARRIAGE.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_MarriageDate"].ToString();
-                    dateTimePicker4.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_InfoDate"].ToString();
-                    dateTimePicker5.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_LoyalityEffDate"].ToString();
+                    dateDOB.Value = Convert.ToDateTime(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_DOB"]);
+                    dateSDOB.Value = Convert.ToDateTime(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_SpouseDOB"]);
+                    dateMARRIAGE.Value = Convert.ToDateTime(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_MarriageDate"]);
+                    dateTimePicker4.Value = Convert.ToDateTime(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_InfoDate"]);
+                    dateTimePicker5.Value = Convert.ToDateTime(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_LoyalityEffDate"]);
                     // The old picture is cleared first so that a customer with no stored image
                     // does not show the previous customer's photo.
                     picCUSTIMAGE.Image = null;
@@ -253,8 +253,8 @@ namespace POS
                         da.Fill(dsCUSTACT, "APOS_Customer_Disc");
                         if (dsCUSTACT.Tables["APOS_Customer_Disc"].Rows.Count > 0)
                         {
-                            dateTimePicker6.Text = dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Discount_Valid"].ToString();
-                            dateTimePicker7.Text = dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Valid_To"].ToString();
+                            dateTimePicker6.Value = Convert.ToDateTime(dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Discount_Valid"]);
+                            dateTimePicker7.Value = Convert.ToDateTime(dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Valid_To"]);
                             // Only "Y" counts as active. Any other value, including null, unchecks
                             // the box.
                             if (dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Active"].ToString().Equals("Y"))

@@ -470,7 +470,7 @@ namespace POS
                     if (dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows.Count > 0)
                     {
                         txtEMPID.Text = dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows[0]["EmpId"].ToString();
-                        currentDate.Text = dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows[0]["PmtCommDate"].ToString();
+                        currentDate.Value = Convert.ToDateTime(dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows[0]["PmtCommDate"]);
                         cmbPMTTYPE.Text = dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows[0]["PmtCommType"].ToString();
                         txtADVAMT.Text = dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows[0]["PmtCommAmt"].ToString();
                         cmbSMode.Text = dsPMTCOMM.Tables["AUTO_EMPPMTCOMM"].Rows[0]["PmtCommSettMode"].ToString();

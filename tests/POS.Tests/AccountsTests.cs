@@ -542,7 +542,7 @@ namespace POS.Tests
         {
             string u = Unique();
             Customer("CD" + u, "OLD NAME " + u, "8" + u.Substring(1), "");
-            Exec("update APOS_Customer set Cust_SMS=1,Cust_PMBNo=0,DueDays=0,DefCust='N',Cust_DOB=@p1,Cust_Gender='M' where Cust_Code=@p0", "CD" + u, DateTime.Today);
+            Exec("update APOS_Customer set Cust_SMS=1,Cust_PMBNo=0,DueDays=15,DefCust='N',Cust_DOB=@p1,Cust_SpouseDOB=@p1,Cust_MarriageDate=@p1,Cust_InfoDate=@p1,Cust_LoyalityEffDate=@p1,Cust_Gender='M' where Cust_Code=@p0", "CD" + u, DateTime.Today);
             Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values(@p0,@p1,'Active')", "SP" + u, "SELLER " + u);
             using (Activated())
             {
@@ -555,8 +555,6 @@ namespace POS.Tests
                 Type(l, "txtLocality", "KOTHRUD" + u);
                 Click(l, "btnSave");
                 Assert.Contains("KOTHRUD" + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbLocality").Items.Cast<DataRowView>().Select(r => r["Locality_Name"] + "").ToList()));
-                Pick(Dialog<FormList>(f, "cmbSalePerson_KeyPress", new KeyPressEventArgs('s')), "SP" + u);
-                Assert.Equal("SELLER " + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSalePerson").Text));
                 Assert.NotNull(Dialog<GuestCategory>(f, "pictureBox4_Click"));
                 Assert.NotNull(Dialog<SearchClient>(f, "pictureBox6_Click"));
                 Assert.NotNull(Dialog<CustDetail>(f, "detailToolStripMenuItem_Click"));
@@ -566,8 +564,11 @@ namespace POS.Tests
                 Assert.Equal("CD" + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbCustCode").Text));
                 Assert.True(Ui.Run(() => Ui.Find<RadioButton>(f, "rbtnCUSTM").Checked));
                 Assert.Equal("OLD NAME " + u, Ui.Run(() => Ui.Find<TextBox>(f, "txtCName").Text));
-                // (under mono the stored birth date can't be put back into its picker: that message is dropped here)
+                Assert.Equal("15", Ui.Run(() => Ui.Find<TextBox>(f, "txtDueDays").Text));
+                // (this customer has no opening balance row: the profile's message for that is dropped here)
                 Ui.TakeMessages();
+                Pick(Dialog<FormList>(f, "cmbSalePerson_KeyPress", new KeyPressEventArgs('s')), "SP" + u);
+                Assert.Equal("SELLER " + u, Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSalePerson").Text));
                 Type(f, "txtCName", "NEW NAME " + u);
                 Ui.Run(() => Ui.Find<ComboBox>(f, "cmbCity").Text = "PUNE" + u);
                 Click(f, "btnSave");
