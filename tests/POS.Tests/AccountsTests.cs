@@ -63,7 +63,7 @@ namespace POS.Tests
 
         static DataTable Query(string sql, params object[] args)
         {
-            var con = new SqlConnection("Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password);
+            var con = new SqlConnection(Ui.ConnectionString);
             var da = new SqlDataAdapter(sql, con);
             for (int i = 0; i < args.Length; i++)
                 da.SelectCommand.Parameters.AddWithValue("@p" + i, args[i]);
@@ -78,7 +78,7 @@ namespace POS.Tests
 
         static void Exec(string sql, params object[] args)
         {
-            using (var con = new SqlConnection("Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password))
+            using (var con = new SqlConnection(Ui.ConnectionString))
             {
                 var cmd = new SqlCommand(sql, con);
                 for (int i = 0; i < args.Length; i++)

@@ -130,7 +130,7 @@ namespace POS.Tests
 
         static string ConnStr()
         {
-            return "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password;
+            return Ui.ConnectionString;
         }
 
         static object Scalar(string sql, params object[] args)

@@ -67,7 +67,7 @@ namespace POS.Tests
             return Ui.Run(() => Ui.OpenForm<ItemMaster>());
         }
 
-        static string Cs { get { return "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password; } }
+        static string Cs { get { return Ui.ConnectionString; } }
 
         static DataTable Query(string sql, params object[] args)
         {

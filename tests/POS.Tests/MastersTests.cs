@@ -62,7 +62,7 @@ namespace POS.Tests
 
         static DataTable Query(string sql, params object[] args)
         {
-            var cs = "Data Source=127.0.0.1," + (Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333") + ";Initial Catalog=" + Ui.Db + ";User ID=sa;Password=Pos#Stand1n";
+            var cs = Ui.ConnectionString;
             using (var da = new SqlDataAdapter(sql, cs))
             {
                 for (int i = 0; i < args.Length; i++)

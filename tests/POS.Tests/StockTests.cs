@@ -30,8 +30,7 @@ namespace POS.Tests
 
         static SqlCommand Command(string text, object[] args)
         {
-            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
-            var cmd = new SqlCommand(text, new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=" + Ui.Db + ";User ID=" + Ui.User + ";Password=" + Ui.Password));
+            var cmd = new SqlCommand(text, new SqlConnection(Ui.ConnectionString));
             for (int i = 0; i < args.Length; i++)
                 cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
             cmd.Connection.Open();

@@ -21,6 +21,9 @@ namespace POS.Tests
         /// <summary>The database the terminal file points at: POSDB, or the test class's own.</summary>
         public static string Db { get; private set; } = "POSDB";
         static readonly string Port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
+        static readonly string Server = "Data Source=127.0.0.1," + Port + ";User ID=" + User + ";Password=" + Password + ";Initial Catalog=";
+        /// <summary>The connection string of that database, for the tests' own checks.</summary>
+        public static string ConnectionString { get { return Server + Db; } }
         public static readonly List<string> Messages = new List<string>();
         static Thread thread;
         static SynchronizationContext context;
@@ -71,7 +74,7 @@ namespace POS.Tests
         /// </summary>
         public static void OwnDatabase(string db)
         {
-            string server = "Data Source=127.0.0.1," + Port + ";User ID=" + User + ";Password=" + Password + ";Pooling=false;Initial Catalog=";
+            string server = "Pooling=false;" + Server;
             using (var con = new System.Data.SqlClient.SqlConnection(server + "master"))
             {
                 con.Open();
