@@ -11,8 +11,13 @@ dotnet build stubs/SqlServer -c Release -o out/sqlserver -v q -nologo
 mkdir -p run
 dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user sa --password "$password" \
   --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >run/sqlserver.log 2>&1 &
-trap 'kill $! 2>/dev/null' EXIT
+trap 'kill $(jobs -p) 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
+# The program mails through smtp.gmail.com; once stubs/LocalTls/setup.sh (as root) has mapped it
+# to this machine, the mail stand-in answers there and keeps each message in run/mail.
+if [ -f out/tls/server.crt ]; then
+  python3 stubs/MailServer/smtp_server.py 587 run/mail out/tls/server.crt out/tls/server.key >run/mail.log 2>&1 &
+fi
 cd run
 # Under mono the program's C:\ZENTETRA\... paths are plain file names in this folder.
 terminal='C:\ZENTETRA\TerminalInfo.txt'

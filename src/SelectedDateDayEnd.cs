@@ -930,10 +930,10 @@ namespace POS
                     System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient();
                     smtp.Host = "smtp.gmail.com";
                     smtp.Port = 587;
-                    smtp.UseDefaultCredentials = true;
-                    // Credentials must be set after UseDefaultCredentials, because setting that
-                    // flag replaces Credentials. In this order the mail account's own name and
-                    // password are the ones sent.
+                    smtp.UseDefaultCredentials = false;
+                    // Set after UseDefaultCredentials, which resets Credentials; true would make no
+                    // difference on Windows (replaced here) and Mono refuses it ("Default
+                    // credentials are not supported").
                     smtp.Credentials = new System.Net.NetworkCredential(eid, epwd);
                     System.Net.Mail.Attachment attachment;
                     attachment = new System.Net.Mail.Attachment(body);

@@ -458,7 +458,7 @@ namespace POS.CLASS
                     {
                         Host = "smtp.gmail.com",
                         Port = 587,
-                        UseDefaultCredentials = true,
+                        UseDefaultCredentials = false,
                         Credentials = new NetworkCredential(eid, epwd)
                     };
                     Attachment attachment;

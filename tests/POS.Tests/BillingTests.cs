@@ -258,6 +258,40 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// With bill mail on (SETTING.ini SIM=Y) and an e-mail id on the bill, saving it mails the
+        /// bill as a PDF from the mail setup's sender (SENDIM) to that id.
+        /// </summary>
+        [Fact]
+        public void SavedBillIsMailedToTheBillsEmailId()
+        {
+            string settings = System.IO.File.ReadAllText(@"C:\ZENTETRA\SETTING.ini");
+            System.IO.File.AppendAllText(@"C:\ZENTETRA\SETTING.ini", Environment.NewLine + "SIM=Y" + Environment.NewLine);
+            Scalar("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD) values('MY COMPANY','bills@shop.example',@p)",
+                "@p", typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" }));
+            try
+            {
+                string a, b;
+                var pos = BillOfTwoItems(out a, out b);
+                string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+                Ui.Run(() => Ui.Find<TextBox>(pos, "txtEMAILID").Text = "buyer@shop.example");
+                using (new Internet())
+                using (var mail = new MailStandIn())
+                {
+                    SaveBill(pos);
+                    string m = Assert.Single(mail.Mails);
+                    Assert.Contains("X-Auth-User: bills@shop.example", m);
+                    Assert.Contains("X-Envelope-To: buyer@shop.example", m);
+                    Assert.Contains(billNo.Replace("/", " ") + "-" + DateTime.Today.ToString("dd MMMM yyyy") + ".pdf", m);
+                }
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(@"C:\ZENTETRA\SETTING.ini", settings);
+                Scalar("delete from AUTO_MailSetup");
+            }
+        }
+
+        /// <summary>
         /// The payment stage after F9 as the cashier keys it: the settlement mode typed into its box
         /// (a key there enables Save Bill) and the amount tendered.
         /// </summary>

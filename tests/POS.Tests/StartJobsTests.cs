@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -111,36 +108,6 @@ namespace POS.Tests
 
         static string RunningDate(string firm) => (string)Scalar("select Running_Date from AUTO_Session where Firm=@f", "@f", firm);
 
-        /// <summary>Answers every HTTP request on this machine with 200, as the internet would answer
-        /// the program's connectivity check; the maker's servers stay unreachable.</summary>
-        sealed class Internet : IDisposable
-        {
-            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            readonly IWebProxy saved = WebRequest.DefaultWebProxy;
-            public Internet()
-            {
-                listener.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                            using (var c = listener.AcceptTcpClient())
-                            {
-                                var s = c.GetStream();
-                                var buf = new byte[4096];
-                                s.Read(buf, 0, buf.Length);
-                                var r = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
-                                s.Write(r, 0, r.Length);
-                            }
-                    }
-                    catch (Exception) { }
-                }) { IsBackground = true }.Start();
-                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            }
-            public void Dispose() { WebRequest.DefaultWebProxy = saved; listener.Stop(); }
-        }
-
         /// <summary>The backup drive the code falls back to (D:\, a plain folder name under Mono),
         /// removed afterwards: a folder named so breaks the build's file globbing.</summary>
         sealed class BackupDrive : IDisposable
@@ -173,6 +140,31 @@ namespace POS.Tests
             Assert.DoesNotContain("Registered Successfully", msgs);
             Assert.Contains("SNI_ERROR_40", msgs[0]);
             Assert.Equal(0, (int)Scalar("select count(*) from AUTOENROLL where Firm=@f", "@f", firm));
+            CloseAll(main);
+        }
+
+        [Fact]
+        public void RegistrationMailsTheMachineIdToTheMakerThroughTheMailServer()
+        {
+            Login main = SignIn(NewFirm(DateTime.Today, false));
+            Menu(main, "Registration");
+            Registration reg = Ui.Run(() => Ui.OpenForm<Registration>());
+            Ui.TakeMessages();
+            Ui.Run(() => Ui.Find<TextBox>(reg, "txtReg").Text = "LIC-0002");
+            using (new Internet())
+            {
+                // Nothing answers on the mail port: the code's own advice.
+                Ui.Run(() => Ui.Call(reg, "pbSENDMAIL_Click", null, EventArgs.Empty));
+                Assert.Equal(new[] { "MAIL NOT SEND....PLEASE TRY TO SEND AFTER FEW MINUTES OR CHECK INTERNET CONNECTION" }, Ui.TakeMessages());
+                using (var mail = new MailStandIn())
+                {
+                    Ui.Run(() => Ui.Call(reg, "pbSENDMAIL_Click", null, EventArgs.Empty));
+                    Assert.Equal(new[] { "MAIL SEND SUCCESSFULLY....PLEASE TRY TO REGISTER AFTER FEW MINUTES" }, Ui.TakeMessages());
+                    string m = Assert.Single(mail.Mails);
+                    Assert.Contains("X-Envelope-To: licensing@vendor.example", m);
+                    Assert.Contains("License No. : LIC-0002", m.Replace("=\r\n", ""));
+                }
+            }
             CloseAll(main);
         }
 
@@ -390,21 +382,32 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void SelectedDateDayEndClosesTheRunningDateOnceAndExportsTheReport()
+        public void SelectedDateDayEndClosesTheRunningDateOnceAndMailsTheReport()
         {
             DateTime run = DateTime.Today.AddDays(-1);
             string firm = NewFirm(run, true);
             string pdf = run.ToString("dd MMMM yyyy") + ".pdf";
             File.Delete(pdf);
+            // The mail setup (Default) names the sender and the receivers; the report goes to them.
+            Exec("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD,RMailId) values(@f,'dayend@shop.example',@p,'owner@shop.example;accounts@shop.example')",
+                "@f", firm, "@p", typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" }));
             Login main = SignIn(firm);
             Menu(main, "Selected Date Day End");
             SelectedDateDayEnd f = Ui.Run(() => Ui.OpenForm<SelectedDateDayEnd>());
             Ui.TakeMessages();
             Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run.AddDays(-1); Ui.Find<Button>(f, "btnOK").PerformClick(); });
             Assert.Equal(new[] { "Are you sure want to Day End", "YOU CAN'T DAY END OF FIN YEAR...BECAUSE RUNNING DATE DOESN'T MATCH" }, Ui.TakeMessages());
-            Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });
-            Ui.Pump();
-            Assert.Equal(new[] { "Are you sure want to Day End", "DAYEND DONE SUCCESSFULLY!!" }, Ui.TakeMessages());
+            using (new Internet())
+            using (var mail = new MailStandIn())
+            {
+                Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });
+                Ui.Pump();
+                Assert.Equal(new[] { "Are you sure want to Day End", "DAYEND DONE SUCCESSFULLY!!" }, Ui.TakeMessages());
+                string m = Assert.Single(mail.Mails);
+                Assert.Contains("X-Auth-User: dayend@shop.example", m);
+                Assert.Contains("X-Envelope-To: owner@shop.example, accounts@shop.example", m);
+                Assert.Contains("name=\"" + pdf + "\"", m);
+            }
             Assert.Equal("Y", (string)Scalar("select DayEnd from AUTO_DAYENDINFO where Firm=@f and DayEndDate=@d", "@f", firm, "@d", run));
             Assert.Equal("8", (string)Scalar("select ClsQOHBal from AUTO_STOCK where Firm=@f and StockDate=@d", "@f", firm, "@d", run));
             Assert.True(File.Exists(pdf));

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -165,6 +168,67 @@ namespace POS.Tests
         public static T OpenForm<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+    }
+    /// <summary>Answers every HTTP request on this machine with 200, as the internet would answer
+    /// the program's connectivity check; the maker's servers stay unreachable.</summary>
+    public sealed class Internet : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly IWebProxy saved = WebRequest.DefaultWebProxy;
+        public Internet()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (var c = listener.AcceptTcpClient())
+                        {
+                            var s = c.GetStream();
+                            var buf = new byte[4096];
+                            s.Read(buf, 0, buf.Length);
+                            var r = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
+                            s.Write(r, 0, r.Length);
+                        }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        }
+        public void Dispose() { WebRequest.DefaultWebProxy = saved; listener.Stop(); }
+    }
+
+    /// <summary>
+    /// The mail server stand-in (stubs/MailServer) on port 587 of this machine, where the
+    /// program's smtp.gmail.com resolves after stubs/LocalTls/setup.sh (run by .ci/run). Each mail
+    /// it takes is a file in Dir; Mails gives their texts in order.
+    /// </summary>
+    public sealed class MailStandIn : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
+        readonly System.Diagnostics.Process server;
+
+        public MailStandIn()
+        {
+            var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
+                root = root.Parent;
+            string tls = Path.Combine(root.FullName, "out", "tls");
+            server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", string.Join(" ", new[] {
+                Path.Combine(root.FullName, "stubs", "MailServer", "smtp_server.py"), "587", Dir,
+                Path.Combine(tls, "server.crt"), Path.Combine(tls, "server.key") }.Select(a => "\"" + a + "\"")))
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            server.StandardOutput.ReadLine();
+        }
+
+        public string[] Mails => Directory.Exists(Dir) ? Directory.GetFiles(Dir, "*.eml").OrderBy(f => f).Select(File.ReadAllText).ToArray() : new string[0];
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
         }
     }
 }
