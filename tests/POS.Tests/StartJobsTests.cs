@@ -388,10 +388,19 @@ namespace POS.Tests
             string firm = NewFirm(run, true);
             string pdf = run.ToString("dd MMMM yyyy") + ".pdf";
             File.Delete(pdf);
-            // The mail setup (Default) names the sender and the receivers; the report goes to them.
-            Exec("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD,RMailId) values(@f,'dayend@shop.example',@p,'owner@shop.example;accounts@shop.example')",
-                "@f", firm, "@p", typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" }));
             Login main = SignIn(firm);
+            // The mail setup (Default Settings) names the sender and the receivers; the report goes to them.
+            Menu(main, "Default Settings");
+            Ui.Run(() =>
+            {
+                Default d = Ui.OpenForm<Default>();
+                Ui.Find<TabControl>(d, "tabControl1").SelectedTab = Ui.Field<TabPage>(d, "tbMailSetup");
+                Ui.Find<TextBox>(d, "txtSenderMId").Text = "dayend@shop.example";
+                Ui.Find<TextBox>(d, "txtSenderMPwd").Text = "secret";
+                Ui.Find<TextBox>(d, "txtReceiverMId").Text = "owner@shop.example;accounts@shop.example";
+                Ui.Find<Button>(d, "btnSave").PerformClick();
+                d.Close();
+            });
             Menu(main, "Selected Date Day End");
             SelectedDateDayEnd f = Ui.Run(() => Ui.OpenForm<SelectedDateDayEnd>());
             Ui.TakeMessages();
