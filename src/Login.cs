@@ -23,6 +23,7 @@ namespace POS
         {
             InitializeComponent();
             BuildMenus();
+            FormClosed += (s, e) => WHATSAPPAUTOMATION.disposewhatsapp();
         }
 
         private void Login_Load(object sender, EventArgs e)
@@ -71,12 +72,28 @@ namespace POS
                 cmd.ExecuteNonQuery();
                 con.Close();
                 pnlSignIn.Visible = false;
+                StartWhatsApp();
                 Open(new CHOOSEFIRM(), false);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Starts the browser the WhatsApp automation sends through, when the default message type
+        /// (CALLDEFAULTMSGTYPE) is "Whats App Automation". The main window's closing ends it.
+        /// </summary>
+        void StartWhatsApp()
+        {
+            SqlCommand cmd = new SqlCommand("CALLDEFAULTMSGTYPE", con);
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Parameters.AddWithValue("@DefMsg", "1");
+            cmd.Parameters.Add("@DEFMSGTYPE", SqlDbType.VarChar, 50).Direction = ParameterDirection.Output;
+            con.Open(); cmd.ExecuteNonQuery(); con.Close();
+            if (cmd.Parameters["@DEFMSGTYPE"].Value.ToString() == "Whats App Automation")
+                WHATSAPPAUTOMATION.initializewhatsapp(null);
         }
 
         private void txtPassword_KeyDown(object sender, KeyEventArgs e)

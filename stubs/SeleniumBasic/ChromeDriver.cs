@@ -33,6 +33,8 @@ namespace Selenium
                 options.BinaryLocation = BrowserPath;
                 // Chromium started by root (as here) does not start without --no-sandbox, even with a display.
                 options.AddArgument("--no-sandbox");
+                // No outside network here: no first-run, update, sync or background requests.
+                options.AddArguments("--no-first-run", "--disable-background-networking", "--disable-component-update", "--disable-sync");
                 if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY"))
                     || Environment.GetEnvironmentVariable("SELENIUM_HEADLESS") == "1")
                 {

@@ -234,6 +234,57 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void WhatsAppAutomationTypesTheMessageInWhatsAppWeb()
+        {
+            string outDir = Path.Combine(Dir, "wa"), tls = Path.Combine(Root(), "out", "tls"), bad = Unique("Wrong ");
+            Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_MobileNo) values(@p0,@p1,'12345')", Unique("MW"), bad);
+            var gw = Gateway(Path.Combine(Dir, "wa.log"));
+            var web = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", string.Join(" ",
+                new[] { Path.Combine(Root(), "stubs", "WhatsAppWeb", "whatsapp_web.py"), "443", outDir, Path.Combine(tls, "server.crt"), Path.Combine(tls, "server.key") }.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Equal("listening", web.StandardOutput.ReadLine());
+            Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values(@p0,1)", "Whats App Automation");
+            Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values(@p0,'SMS WhatsApp',@p1,'1')", "Whats App Automation", "https://web.whatsapp.com/send?phone=");
+            try
+            {
+                // As after sign-in: the default message type starts the browser.
+                Login m = Main();
+                Ui.Run(() => Ui.Call(m, "StartWhatsApp"));
+                var f = Open<SENDCUSTOMERMESSAGE>("Send Customer Message");
+                Ui.TakeMessages();
+                Ui.Run(() =>
+                {
+                    Ui.Find<TabControl>(f, "tabSMS").SelectedIndex = 1;
+                    Ui.Find<ComboBox>(f, "cmbFileType").Text = "Text";
+                    Ui.Find<ComboBox>(f, "cmbWType").Text = "Default";
+                    Ui.Find<TextBox>(f, "txtWMOBILENO").Text = "919800000001";
+                    Ui.Find<TextBox>(f, "txtWMessage").Text = "Order ready";
+                });
+                Click(f, "btnSEND");
+                Assert.Contains("WHATSAPP SMS SEND SUCCESSFULLY", Ui.TakeMessages());
+                Assert.Contains("919800000001\tOrder ready", File.ReadAllLines(Path.Combine(outDir, "messages.log")));
+                // A number WhatsApp Web refuses: the ticked row's status says so.
+                DataGridViewRow row = null;
+                Ui.Run(() =>
+                {
+                    Ui.Find<TextBox>(f, "txtWMOBILENO").Text = "";
+                    row = Ui.Find<DataGridView>(f, "dgvWCust").Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].FormattedValue.ToString() == bad);
+                    row.Cells[0].Value = true;
+                });
+                Click(f, "btnSEND");
+                Assert.Equal("Invalid No.", Ui.Run(() => row.Cells[3].Value));
+                Assert.Single(File.ReadAllLines(Path.Combine(outDir, "messages.log")));
+                Ui.Run(() => f.Dispose());
+            }
+            finally
+            {
+                Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
+                web.Kill();
+                gw.Kill();
+                Exec("delete from AUTO_DefaultMsgType where MessageType=@p0; delete from AUTO_SMSAPI where MessageType=@p0", "Whats App Automation");
+            }
+        }
+
+        [Fact]
         public void MenuItemsImportFromSheetAndExportWithRates()
         {
             string code = Unique("MI"), folder = Path.Combine(Dir, "items"), sheet = Path.Combine(Dir, code + ".xlsx");
