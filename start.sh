@@ -13,10 +13,12 @@ dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user 
   --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >run/sqlserver.log 2>&1 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
-# The program mails through smtp.gmail.com; once stubs/LocalTls/setup.sh (as root) has mapped it
-# to this machine, the mail stand-in answers there and keeps each message in run/mail.
+# The program mails through smtp.gmail.com and automates web.whatsapp.com; once
+# stubs/LocalTls/setup.sh (as root) has mapped them to this machine, the stand-ins answer there
+# and keep what they get in run/mail and run/whatsapp.
 if [ -f out/tls/server.crt ]; then
   python3 stubs/MailServer/smtp_server.py 587 run/mail out/tls/server.crt out/tls/server.key >run/mail.log 2>&1 &
+  python3 stubs/WhatsAppWeb/whatsapp_web.py 443 run/whatsapp out/tls/server.crt out/tls/server.key >run/whatsapp.log 2>&1 &
 fi
 cd run
 # Under mono the program's C:\ZENTETRA\... paths are plain file names in this folder.
