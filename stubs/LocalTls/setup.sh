@@ -25,7 +25,8 @@ if [ ! -f server.crt ]; then
 fi
 cp ca.crt /usr/local/share/ca-certificates/pos-stand-in-ca.crt
 update-ca-certificates >/dev/null 2>&1
-cert-sync --quiet /usr/local/share/ca-certificates/pos-stand-in-ca.crt >/dev/null
+# cert-sync makes mono's store match the bundle it is given: the whole system bundle.
+cert-sync --quiet /etc/ssl/certs/ca-certificates.crt >/dev/null
 mkdir -p "$HOME/.pki/nssdb"
 [ -f "$HOME/.pki/nssdb/cert9.db" ] || certutil -d "sql:$HOME/.pki/nssdb" -N --empty-password
 certutil -d "sql:$HOME/.pki/nssdb" -A -t "C,," -n "$(openssl x509 -in ca.crt -noout -subject -nameopt multiline | sed -n "s/ *commonName *= //p")" -i ca.crt

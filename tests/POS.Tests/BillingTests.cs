@@ -275,7 +275,7 @@ namespace POS.Tests
                 string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
                 Ui.Run(() => Ui.Find<TextBox>(pos, "txtEMAILID").Text = "buyer@shop.example");
                 using (new Internet())
-                using (var mail = new MailStandIn())
+                using (var mail = StandIn.Mail())
                 {
                     SaveBill(pos);
                     string m = Assert.Single(mail.Mails);
@@ -289,6 +289,54 @@ namespace POS.Tests
                 System.IO.File.WriteAllText(@"C:\ZENTETRA\SETTING.ini", settings);
                 Scalar("delete from AUTO_MailSetup");
             }
+        }
+
+        /// <summary>
+        /// Bill History sends the customer's bill as a PDF through the WhatsApp automation: the
+        /// browser, started as after sign-in, opens the customer's chat in WhatsApp Web and
+        /// attaches the PDF exported to the settings' PATH folder.
+        /// </summary>
+        [Fact]
+        public void BillHistorySendsTheBillPdfToTheCustomersWhatsApp()
+        {
+            Ui.TakeMessages();
+            string card = "WA" + DateTime.Now.Ticks.ToString().Substring(9), ini = @"C:\ZENTETRA\SETTING.ini", settings = System.IO.File.ReadAllText(ini);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "WA BUYER", "@Cust_Identifier", card, "@Cust_MobileNo", "919800000002",
+                "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
+                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            // The browser uploads a file by its full path, so the export folder is one.
+            System.IO.Directory.CreateDirectory("PDF");
+            System.IO.File.AppendAllText(ini, Environment.NewLine + "PATH=" + System.IO.Path.GetFullPath("PDF") + "/" + Environment.NewLine);
+            Scalar("insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Whats App Automation',1)");
+            Scalar("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Whats App Automation','SMS WhatsApp','https://web.whatsapp.com/send?phone=','1')");
+            using (var web = StandIn.WhatsAppWeb())
+                try
+                {
+                    string a, b;
+                    var pos = BillOfTwoItems(out a, out b);
+                    string billNo = Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCustomer").Text = card; return Ui.Find<TextBox>(pos, "txtBillNo").Text; });
+                    SaveBill(pos);
+                    Login main = Main();
+                    Ui.Run(() => Ui.Call(main, "StartWhatsApp"));
+                    Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCustomer").Text = card; Ui.Find<Button>(pos, "btnBillHistory").PerformClick(); });
+                    Ui.Pump();
+                    var arr = Ui.Run(() => Ui.OpenForm<CustomerARR>());
+                    Ui.Run(() =>
+                    {
+                        var lb = Ui.Find<ListBox>(arr, "listBox1");
+                        lb.SelectedIndex = lb.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Bill_No"].ToString() == billNo);
+                        Ui.Find<Button>(arr, "btnWHATSAPP").PerformClick();
+                        arr.Close();
+                    });
+                    Assert.Contains("919800000002\tfile:" + billNo + "-Bill-" + DateTime.Today.ToString("dd-MMMM-yyyy") + ".pdf", web.Messages);
+                    Assert.Empty(Ui.TakeMessages());
+                }
+                finally
+                {
+                    Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
+                    System.IO.File.WriteAllText(ini, settings);
+                    Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_SMSAPI");
+                }
         }
 
         /// <summary>

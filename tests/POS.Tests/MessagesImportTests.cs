@@ -236,12 +236,10 @@ namespace POS.Tests
         [Fact]
         public void WhatsAppAutomationTypesTheMessageInWhatsAppWeb()
         {
-            string outDir = Path.Combine(Dir, "wa"), tls = Path.Combine(Root(), "out", "tls"), bad = Unique("Wrong ");
+            string bad = Unique("Wrong ");
             Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_MobileNo) values(@p0,@p1,'12345')", Unique("MW"), bad);
             var gw = Gateway(Path.Combine(Dir, "wa.log"));
-            var web = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", string.Join(" ",
-                new[] { Path.Combine(Root(), "stubs", "WhatsAppWeb", "whatsapp_web.py"), "443", outDir, Path.Combine(tls, "server.crt"), Path.Combine(tls, "server.key") }.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.Equal("listening", web.StandardOutput.ReadLine());
+            var web = StandIn.WhatsAppWeb();
             Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values(@p0,1)", "Whats App Automation");
             Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values(@p0,'SMS WhatsApp',@p1,'1')", "Whats App Automation", "https://web.whatsapp.com/send?phone=");
             try
@@ -261,7 +259,7 @@ namespace POS.Tests
                 });
                 Click(f, "btnSEND");
                 Assert.Contains("WHATSAPP SMS SEND SUCCESSFULLY", Ui.TakeMessages());
-                Assert.Contains("919800000001\tOrder ready", File.ReadAllLines(Path.Combine(outDir, "messages.log")));
+                Assert.Contains("919800000001\tOrder ready", web.Messages);
                 // A number WhatsApp Web refuses: the ticked row's status says so.
                 DataGridViewRow row = null;
                 Ui.Run(() =>
@@ -272,13 +270,13 @@ namespace POS.Tests
                 });
                 Click(f, "btnSEND");
                 Assert.Equal("Invalid No.", Ui.Run(() => row.Cells[3].Value));
-                Assert.Single(File.ReadAllLines(Path.Combine(outDir, "messages.log")));
+                Assert.Single(web.Messages);
                 Ui.Run(() => f.Dispose());
             }
             finally
             {
                 Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
-                web.Kill();
+                web.Dispose();
                 gw.Kill();
                 Exec("delete from AUTO_DefaultMsgType where MessageType=@p0; delete from AUTO_SMSAPI where MessageType=@p0", "Whats App Automation");
             }

@@ -156,7 +156,7 @@ namespace POS.Tests
                 // Nothing answers on the mail port: the code's own advice.
                 Ui.Run(() => Ui.Call(reg, "pbSENDMAIL_Click", null, EventArgs.Empty));
                 Assert.Equal(new[] { "MAIL NOT SEND....PLEASE TRY TO SEND AFTER FEW MINUTES OR CHECK INTERNET CONNECTION" }, Ui.TakeMessages());
-                using (var mail = new MailStandIn())
+                using (var mail = StandIn.Mail())
                 {
                     Ui.Run(() => Ui.Call(reg, "pbSENDMAIL_Click", null, EventArgs.Empty));
                     Assert.Equal(new[] { "MAIL SEND SUCCESSFULLY....PLEASE TRY TO REGISTER AFTER FEW MINUTES" }, Ui.TakeMessages());
@@ -407,7 +407,7 @@ namespace POS.Tests
             Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run.AddDays(-1); Ui.Find<Button>(f, "btnOK").PerformClick(); });
             Assert.Equal(new[] { "Are you sure want to Day End", "YOU CAN'T DAY END OF FIN YEAR...BECAUSE RUNNING DATE DOESN'T MATCH" }, Ui.TakeMessages());
             using (new Internet())
-            using (var mail = new MailStandIn())
+            using (var mail = StandIn.Mail())
             {
                 Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });
                 Ui.Pump();

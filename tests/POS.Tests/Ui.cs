@@ -201,29 +201,35 @@ namespace POS.Tests
     }
 
     /// <summary>
-    /// The mail server stand-in (stubs/MailServer) on port 587 of this machine, where the
-    /// program's smtp.gmail.com resolves after stubs/LocalTls/setup.sh (run by .ci/run). Each mail
-    /// it takes is a file in Dir; Mails gives their texts in order.
+    /// A stand-in from stubs/ where the code's outside host resolves after stubs/LocalTls/setup.sh
+    /// (run by .ci/run): the mail server (smtp.gmail.com:587) or WhatsApp Web (web.whatsapp.com:443).
+    /// What it receives lands in Dir: Mails gives the mails' texts in order, Messages the WhatsApp
+    /// messages log.
     /// </summary>
-    public sealed class MailStandIn : IDisposable
+    public sealed class StandIn : IDisposable
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
+        public static StandIn Mail() { return new StandIn(Path.Combine("MailServer", "smtp_server.py"), 587); }
+        public static StandIn WhatsAppWeb() { return new StandIn(Path.Combine("WhatsAppWeb", "whatsapp_web.py"), 443); }
+
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
         readonly System.Diagnostics.Process server;
 
-        public MailStandIn()
+        StandIn(string script, int port)
         {
             var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
                 root = root.Parent;
             string tls = Path.Combine(root.FullName, "out", "tls");
             server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", string.Join(" ", new[] {
-                Path.Combine(root.FullName, "stubs", "MailServer", "smtp_server.py"), "587", Dir,
+                Path.Combine(root.FullName, "stubs", script), port.ToString(), Dir,
                 Path.Combine(tls, "server.crt"), Path.Combine(tls, "server.key") }.Select(a => "\"" + a + "\"")))
             { UseShellExecute = false, RedirectStandardOutput = true });
             server.StandardOutput.ReadLine();
         }
 
         public string[] Mails => Directory.Exists(Dir) ? Directory.GetFiles(Dir, "*.eml").OrderBy(f => f).Select(File.ReadAllText).ToArray() : new string[0];
+
+        public string[] Messages => File.Exists(Path.Combine(Dir, "messages.log")) ? File.ReadAllLines(Path.Combine(Dir, "messages.log")) : new string[0];
 
         public void Dispose()
         {
