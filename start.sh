@@ -26,7 +26,9 @@ terminal='C:\ZENTETRA\TerminalInfo.txt'
 [ -f "$terminal" ] || csharp -r:../out/pos/POS.exe -e "print(POS.DataLAccess.Encrypt(\"POSDB,127.0.0.1,sa,$password,$port,1,1,1,1,1\"));" >"$terminal"
 # The settings file; its licence and update servers (GCONN, MYSCONN) point at a port on this
 # machine where nothing answers.
-[ -f 'C:\ZENTETRA\SETTING.ini' ] || cp ../SETTING.ini 'C:\ZENTETRA\SETTING.ini'
+# PATH, the folder exports go to, is this one by its full path: the WhatsApp automation's browser
+# uploads an exported bill by that path.
+[ -f 'C:\ZENTETRA\SETTING.ini' ] || { cp ../SETTING.ini 'C:\ZENTETRA\SETTING.ini'; echo "PATH=$PWD/" >>'C:\ZENTETRA\SETTING.ini'; }
 mkdir -p GSTR1 GSTR2 GSTR3B BILLMERGE MERGEBILL
 # The send buttons' pictures the message screen loads from the installation folder.
 for img in textmessageimage whatsappimage; do
