@@ -89,9 +89,15 @@ class WhatsAppWeb(BaseHTTPRequestHandler):
         pass
 
 
-server = ThreadingHTTPServer(("127.0.0.1", port), WhatsAppWeb)
+class Server(ThreadingHTTPServer):
+    def finish_request(self, request, client_address):
+        # The TLS handshake happens in the connection's own thread, so a browser's idle
+        # preconnection does not hold up the others.
+        super().finish_request(tls.wrap_socket(request, server_side=True), client_address)
+
+
 tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
 tls.load_cert_chain(cert, key)
-server.socket = tls.wrap_socket(server.socket, server_side=True)
+server = Server(("127.0.0.1", port), WhatsAppWeb)
 print("listening", flush=True)
 server.serve_forever()

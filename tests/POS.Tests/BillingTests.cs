@@ -86,10 +86,13 @@ namespace POS.Tests
             }
         }
 
+        static Login main;
+
         static Login Main()
         {
-            Login main = Ui.Run(() => Application.OpenForms.OfType<Login>().FirstOrDefault());
-            if (main != null && main.MainMenuStrip.Enabled)
+            // This class's own main window: one left open by another class is signed in to that
+            // class's database.
+            if (main != null && Ui.Run(() => !main.IsDisposed && main.MainMenuStrip.Enabled))
                 return main;
             main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
             Ui.Pump();
@@ -336,6 +339,45 @@ namespace POS.Tests
                     Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
                     System.IO.File.WriteAllText(ini, settings);
                     Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_SMSAPI");
+                }
+        }
+
+        /// <summary>
+        /// With the bill-amount SMS on (SETTING.ini SMSAMT=Y), a bill for a customer who takes SMS
+        /// texts the mobile number keyed in the "SMS Bill Amount" template filled with the
+        /// customer, bill number and amount, through the SMS gateway.
+        /// </summary>
+        [Fact]
+        public void SavedBillTextsItsAmountToTheCustomer()
+        {
+            Ui.TakeMessages();
+            string card = "SM" + DateTime.Now.Ticks.ToString().Substring(9), ini = @"C:\ZENTETRA\SETTING.ini", settings = System.IO.File.ReadAllText(ini);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "SMS BUYER", "@Cust_Identifier", card, "@Cust_MobileNo", "9800000005",
+                "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
+                "@DueDays", 0, "@Cust_SMS", 1, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            System.IO.File.AppendAllText(ini, Environment.NewLine + "SMSAMT=Y" + Environment.NewLine);
+            Scalar("insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Text',1)");
+            Scalar("insert into AUTO_ConfigureSmsText(SMSText,SMSStatus,MessageType,SMSType,SMSFirm) values('Dear {CustomerName}, bill {BillNo} of Rs.{BillAmount}','Active','Text','SMS Bill Amount','MY COMPANY')");
+            Scalar("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Text','SMS Bill Amount','http://127.0.0.1:14517/amount?to=@MobileNo&text=@Message','1')");
+            using (var gateway = StandIn.SmsGateway())
+                try
+                {
+                    string a, b;
+                    var pos = BillOfTwoItems(out a, out b);
+                    string billNo = Ui.Run(() =>
+                    {
+                        Ui.Find<TextBox>(pos, "txtContactNo").Text = "9800000005";
+                        Ui.Find<TextBox>(pos, "txtCustomer").Text = card;
+                        return Ui.Find<TextBox>(pos, "txtBillNo").Text;
+                    });
+                    SaveBill(pos);
+                    Assert.Equal(card, Scalar("select Cust_Code from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
+                    Assert.Contains("/amount?to=9800000005&text=Dear SMS BUYER, bill " + billNo + " of Rs.154.00", gateway.Requests);
+                }
+                finally
+                {
+                    System.IO.File.WriteAllText(ini, settings);
+                    Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_ConfigureSmsText; delete from AUTO_SMSAPI");
                 }
         }
 

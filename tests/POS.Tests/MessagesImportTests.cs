@@ -92,38 +92,19 @@ namespace POS.Tests
         }
 
 
-        static string Root()
-        {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "stubs")))
-                d = d.Parent;
-            return d.FullName;
-        }
-
         /// <summary>
-        /// Starts the SMS/WhatsApp gateway stand-in on 127.0.0.1:14517 and points the program's
-        /// gateway rows (AUTO_SMSAPI, default message type "Text") at it. With no internet here it
-        /// is also the HTTP proxy that answers the program's reachability check.
+        /// Starts the SMS/WhatsApp gateway stand-in (Ui.StandIn) and points the program's gateway
+        /// rows (AUTO_SMSAPI, default message type "Text") at it.
         /// </summary>
-        static System.Diagnostics.Process Gateway(string log)
+        static StandIn Gateway()
         {
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
-                "\"" + Path.Combine(Root(), "stubs", "SmsGateway", "sms_gateway.py") + "\" 14517 \"" + log + "\"") { UseShellExecute = false });
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:14517", true);
+            var gateway = StandIn.SmsGateway();
             Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Text',1)");
             Exec("delete from AUTO_SMSAPI where MessageType='Text'");
             foreach (var api in new[] { "SMS Default", "SMS Bulk", "SMS WhatsApp" })
                 Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Text',@p0,@p1,'1')", api,
                     "http://127.0.0.1:14517/" + api.Replace(" ", "") + "?to=@MobileNo&text=@Message&type=@filetype");
-            for (int i = 0; i < 50 && !Reachable(); i++)
-                System.Threading.Thread.Sleep(100);
-            return p;
-        }
-
-        static bool Reachable()
-        {
-            try { using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", 14517)) return true; }
-            catch { return false; }
+            return gateway;
         }
 
         static void Exec(string sql, params object[] args)
@@ -164,7 +145,6 @@ namespace POS.Tests
         [Fact]
         public void SmsTemplateIsSavedAndFilledIntoTheDefaultSms()
         {
-            string log = Path.Combine(Dir, "tmpl.log");
             var f = Open<ConfigureSmsText>("Configure SMS Text");
             Click(f, "btnSAVE");
             Assert.Contains("Please Choose valid Message Type", Ui.TakeMessages());
@@ -181,22 +161,21 @@ namespace POS.Tests
             Assert.Matches("Record (Saved|Updated) Successfully", Ui.TakeMessages().Single());
             Assert.Equal("Welcome {CustomerName}{Firm}", Scalar("select SMSText from AUTO_ConfigureSmsText where MessageType='Text' and SMSType='SMS Default' and SMSFirm='MY COMPANY'"));
             // Billing sends the default SMS through SENDSMS with this template.
-            var gw = Gateway(log);
+            var gw = Gateway();
             try
             {
                 Assert.Equal("SMS SEND", POS.CLASS.SENDSMS.SendSms("Ravi", "8000000001", "Text", "MY COMPANY", "x"));
-                Assert.Contains("/SMSDefault?to=8000000001&text=Welcome RaviMY COMPANY&type=msg", File.ReadAllLines(log));
+                Assert.Contains("/SMSDefault?to=8000000001&text=Welcome RaviMY COMPANY&type=msg", gw.Requests);
             }
-            finally { gw.Kill(); }
+            finally { gw.Dispose(); }
             Ui.Run(() => f.Dispose());
         }
 
         [Fact]
         public void SmsGoesToTickedCustomersAndWhatsAppShowsStatusPerRow()
         {
-            string log = Path.Combine(Dir, "send.log");
             string name = Unique("Zed "), mobile = NewCustomer(name);
-            var gw = Gateway(log);
+            var gw = Gateway();
             try
             {
                 var f = Open<SENDCUSTOMERMESSAGE>("Send Customer Message");
@@ -210,7 +189,7 @@ namespace POS.Tests
                 });
                 Click(f, "btnSEND");
                 Assert.Contains("SMS SEND SUCCESSFULLY", Ui.TakeMessages());
-                Assert.Contains("/SMSBulk?to=" + mobile + ",&text=Sale today&type=msg", File.ReadAllLines(log));
+                Assert.Contains("/SMSBulk?to=" + mobile + ",&text=Sale today&type=msg", gw.Requests);
                 // Tab 1: WhatsApp; an empty text is refused, then the ticked row gets its status.
                 Ui.Run(() => Ui.Find<TabControl>(f, "tabSMS").SelectedIndex = 1);
                 Ui.Run(() => Ui.Find<ComboBox>(f, "cmbFileType").Text = "Text");
@@ -227,10 +206,10 @@ namespace POS.Tests
                 Click(f, "btnSEND");
                 Assert.Contains("WHATSAPP SMS SEND SUCCESSFULLY", Ui.TakeMessages());
                 Assert.Equal("SMS SEND", Ui.Run(() => row.Cells[3].Value));
-                Assert.Contains("/SMSWhatsApp?to=" + mobile + "&text=Hi " + name + "&type=msg", File.ReadAllLines(log));
+                Assert.Contains("/SMSWhatsApp?to=" + mobile + "&text=Hi " + name + "&type=msg", gw.Requests);
                 Ui.Run(() => f.Dispose());
             }
-            finally { gw.Kill(); }
+            finally { gw.Dispose(); }
         }
 
         [Fact]
@@ -238,7 +217,7 @@ namespace POS.Tests
         {
             string bad = Unique("Wrong ");
             Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_MobileNo) values(@p0,@p1,'12345')", Unique("MW"), bad);
-            var gw = Gateway(Path.Combine(Dir, "wa.log"));
+            var gw = Gateway();
             var web = StandIn.WhatsAppWeb();
             Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values(@p0,1)", "Whats App Automation");
             Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values(@p0,'SMS WhatsApp',@p1,'1')", "Whats App Automation", "https://web.whatsapp.com/send?phone=");
@@ -277,7 +256,7 @@ namespace POS.Tests
             {
                 Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
                 web.Dispose();
-                gw.Kill();
+                gw.Dispose();
                 Exec("delete from AUTO_DefaultMsgType where MessageType=@p0; delete from AUTO_SMSAPI where MessageType=@p0", "Whats App Automation");
             }
         }

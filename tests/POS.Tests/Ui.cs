@@ -201,40 +201,55 @@ namespace POS.Tests
     }
 
     /// <summary>
-    /// A stand-in from stubs/ where the code's outside host resolves after stubs/LocalTls/setup.sh
-    /// (run by .ci/run): the mail server (smtp.gmail.com:587) or WhatsApp Web (web.whatsapp.com:443).
+    /// A stand-in from stubs/, started for a test and stopped after it: the mail server
+    /// (smtp.gmail.com:587) or WhatsApp Web (web.whatsapp.com:443), which answer where the code's
+    /// host names resolve after stubs/LocalTls/setup.sh (run by .ci/run), or the SMS gateway on
+    /// 127.0.0.1:14517, which is also the HTTP proxy that answers the program's reachability check.
     /// What it receives lands in Dir: Mails gives the mails' texts in order, Messages the WhatsApp
-    /// messages log.
+    /// messages, Requests the gateway's requests.
     /// </summary>
     public sealed class StandIn : IDisposable
     {
-        public static StandIn Mail() { return new StandIn(Path.Combine("MailServer", "smtp_server.py"), 587); }
-        public static StandIn WhatsAppWeb() { return new StandIn(Path.Combine("WhatsAppWeb", "whatsapp_web.py"), 443); }
+        public static StandIn Mail() { return new StandIn(Path.Combine("MailServer", "smtp_server.py"), 587, null); }
+        public static StandIn WhatsAppWeb() { return new StandIn(Path.Combine("WhatsAppWeb", "whatsapp_web.py"), 443, null); }
+        public static StandIn SmsGateway()
+        {
+            var gateway = new StandIn(Path.Combine("SmsGateway", "sms_gateway.py"), 14517, "gateway.log");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:14517", true);
+            return gateway;
+        }
 
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
         readonly System.Diagnostics.Process server;
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
-        StandIn(string script, int port)
+        StandIn(string script, int port, string log)
         {
             var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
                 root = root.Parent;
             string tls = Path.Combine(root.FullName, "out", "tls");
-            server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", string.Join(" ", new[] {
-                Path.Combine(root.FullName, "stubs", script), port.ToString(), Dir,
-                Path.Combine(tls, "server.crt"), Path.Combine(tls, "server.key") }.Select(a => "\"" + a + "\"")))
+            Directory.CreateDirectory(Dir);
+            var args = log == null ? new[] { Dir, Path.Combine(tls, "server.crt"), Path.Combine(tls, "server.key") } : new[] { Path.Combine(Dir, log) };
+            server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", string.Join(" ",
+                new[] { Path.Combine(root.FullName, "stubs", script), port.ToString() }.Concat(args).Select(a => "\"" + a + "\"")))
             { UseShellExecute = false, RedirectStandardOutput = true });
-            server.StandardOutput.ReadLine();
+            for (int i = 0; i < 100; i++)
+                try { using (new TcpClient("127.0.0.1", port)) break; }
+                catch (SocketException) { Thread.Sleep(100); }
         }
 
-        public string[] Mails => Directory.Exists(Dir) ? Directory.GetFiles(Dir, "*.eml").OrderBy(f => f).Select(File.ReadAllText).ToArray() : new string[0];
+        public string[] Mails => Directory.GetFiles(Dir, "*.eml").OrderBy(f => f).Select(File.ReadAllText).ToArray();
+        public string[] Messages => Lines("messages.log");
+        public string[] Requests => Lines("gateway.log");
 
-        public string[] Messages => File.Exists(Path.Combine(Dir, "messages.log")) ? File.ReadAllLines(Path.Combine(Dir, "messages.log")) : new string[0];
+        string[] Lines(string log) { return File.Exists(Path.Combine(Dir, log)) ? File.ReadAllLines(Path.Combine(Dir, log)) : new string[0]; }
 
         public void Dispose()
         {
             server.Kill();
             server.WaitForExit();
+            WebRequest.DefaultWebProxy = proxy;
         }
     }
 }

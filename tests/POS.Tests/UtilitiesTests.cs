@@ -112,28 +112,6 @@ namespace POS.Tests
                 "@Sett_Type", "Bill", "@Billing_Time", "10:00", "@Cust_Code", "", "@ConsCustCode", "", "@Location", "MAIN", "@Session", Session(), "@Firm", "MY COMPANY");
         }
 
-        static string Root()
-        {
-            var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(d.FullName, "stubs")))
-                d = d.Parent;
-            return d.FullName;
-        }
-
-        /// <summary>
-        /// With no internet here, the gateway stand-in (stubs/SmsGateway) is the HTTP proxy that
-        /// answers the program's reachability check (a GET of http://www.google.com).
-        /// </summary>
-        static System.Diagnostics.Process Internet()
-        {
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
-                "\"" + Path.Combine(Root(), "stubs", "SmsGateway", "sms_gateway.py") + "\" 14518 \"" + Path.Combine(Dir, "web.log") + "\"") { UseShellExecute = false });
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:14518", true);
-            for (int i = 0; i < 50 && !GoogleDriveFile.CheckInternetConnection(); i++)
-                System.Threading.Thread.Sleep(100);
-            return p;
-        }
-
         /// <summary>
         /// The token the Google sign-in stores after a user's first consent (FileDataStore
         /// "PTRBSToken", key = the Windows user), still valid for years, so the real broker uses it
@@ -164,8 +142,7 @@ namespace POS.Tests
             Exec("insert into AUTO_FTPINFO(ServerName,GDriveFolderId,OAuthClientId,OAuthClientSecret,BackupPath,Active,Session,Firm) values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,'MY COMPANY')",
                 Environment.MachineName, POS.CLASS.EDLicense.Encrypt("folder1"), POS.CLASS.EDLicense.Encrypt("client1.apps"), POS.CLASS.EDLicense.Encrypt("secret1"), local, POS.CLASS.EDLicense.Encrypt("True"), Session());
             var token = SignedIn();
-            var proxy = System.Net.WebRequest.DefaultWebProxy;
-            var web = Internet();
+            var web = StandIn.SmsGateway();
             try
             {
                 var f = Open<GoogleDriveFile>("Google Drive Backup");
@@ -189,8 +166,7 @@ namespace POS.Tests
             }
             finally
             {
-                web.Kill();
-                System.Net.WebRequest.DefaultWebProxy = proxy;
+                web.Dispose();
                 token.DeleteAsync<Google.Apis.Auth.OAuth2.Responses.TokenResponse>(Environment.UserName).Wait();
                 Exec("delete from APOS_Attributes where Attributes='Backup to Google Drive'; delete from AUTO_FTPINFO");
             }
