@@ -382,6 +382,58 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// Bill Reprint (behind the supervisor gate) hands the POS's bill of the day to the reprint
+        /// viewer; its e-mail button mails the bill as a PDF from the mail setup's sender to the
+        /// address typed, and an empty address gets the viewer's tip instead of a mail.
+        /// </summary>
+        [Fact]
+        public void BillReprintMailsTheBillToTheAddressTyped()
+        {
+            string billNo = SavedCounterBill();
+            Login main = Main();
+            Ui.Run(() => Ui.Field<ToolStripMenuItem>(main, "reprintBillToolStripMenuItem").PerformClick());
+            Ui.Run(() =>
+            {
+                var gate = Ui.OpenForm<ADMINSUPERLOGIN>();
+                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                Ui.Find<Button>(gate, "btnLogin").PerformClick();
+            });
+            Ui.Pump();
+            var f = Ui.Run(() => Ui.OpenForm<RePrintBill>());
+            Ui.Run(() =>
+            {
+                var bills = f.Controls.OfType<ComboBox>().Last();
+                bills.SelectedIndex = bills.Items.Cast<DataRowView>().ToList().FindIndex(r => r["Bill_No"].ToString() == billNo);
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Ui.Pump();
+            var viewer = Ui.Run(() => Ui.OpenForm<Report.ReprintBillReport>());
+            Assert.Equal(billNo, ReportData(viewer).Rows[0]["Bill_No"]);
+            Scalar("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD,RMailId) values('MY COMPANY','bills@shop.example',@p,'owner@shop.example')",
+                "@p", typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" }));
+            try
+            {
+                using (new Internet())
+                using (var mail = StandIn.Mail())
+                {
+                    Ui.Run(() => Ui.Call(viewer, "pbSendEmail_Click", null, EventArgs.Empty));
+                    Ui.Run(() => { Ui.Find<TextBox>(viewer, "txtEmailId").Text = "buyer@shop.example"; Ui.Call(viewer, "pbSendEmail_Click", null, EventArgs.Empty); });
+                    Assert.Equal(new[] { "Mail Sent Successfully" }, Ui.TakeMessages());
+                    string m = Assert.Single(mail.Mails);
+                    Assert.Contains("X-Envelope-To: buyer@shop.example", m);
+                    Assert.Contains("Subject: PRODUCT BILL - " + billNo, m);
+                    Assert.Contains(billNo + "-Bill-" + DateTime.Now.ToString("dd-MMMM-yyyy") + ".pdf", m);
+                }
+            }
+            finally
+            {
+                Scalar("delete from AUTO_MailSetup");
+                Ui.Run(() => { viewer.Close(); f.Close(); });
+            }
+        }
+
+        /// <summary>
         /// The payment stage after F9 as the cashier keys it: the settlement mode typed into its box
         /// (a key there enables Save Bill) and the amount tendered.
         /// </summary>
