@@ -362,8 +362,8 @@ namespace POS
                         {
                             // The validity dates and flags are the same on every group row of a
                             // customer, so the first row of the distinct set is taken.
-                            dateTimePicker6.Text = ds.Tables[0].Rows[0]["Discount_Valid"].ToString();
-                            dateTimePicker7.Text = ds.Tables[0].Rows[0]["Valid_To"].ToString();
+                            dateTimePicker6.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["Discount_Valid"]);
+                            dateTimePicker7.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["Valid_To"]);
                             // Only the exact value "Y" counts as active. Anything else, including
                             // NULL, which ToString gives as "", leaves the box unchecked.
                             if (ds.Tables[0].Rows[0]["Active"].ToString().Equals("Y"))

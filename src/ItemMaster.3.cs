@@ -187,8 +187,8 @@ namespace POS
                             txtRLevel.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["ReOrder_Level"].ToString();
                             txtMinLevel.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Minimum_Level"].ToString();
                             txtMaxLevel.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Maximum_Level"].ToString();
-                            dateMFG.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["MFG_Date"].ToString();
-                            dateExpiry.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Expiry_Date"].ToString();
+                            dateMFG.Value = Convert.ToDateTime(dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["MFG_Date"]);
+                            dateExpiry.Value = Convert.ToDateTime(dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Expiry_Date"]);
                             txtSCode.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Short_Code"].ToString();
                             txtRate.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Rate"].ToString();
                             cmbSTCODE.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Tax"].ToString();

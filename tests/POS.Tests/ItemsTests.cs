@@ -191,6 +191,10 @@ namespace POS.Tests
                 // the form is cleared for the next item, with the next code of the series
                 Assert.Equal((int.Parse(code) + 1).ToString(), Text(im, "txtICode"));
                 Assert.Equal("", Text(im, "txtDescription"));
+                // the saved item's code brings it back when the code box is left
+                Ui.Run(() => { Ui.Find<TextBox>(im, "txtICode").Text = code; Ui.Call(im, "txtICode_Leave", im, EventArgs.Empty); });
+                Assert.Empty(Ui.TakeMessages());
+                Assert.Equal("SOAP " + u, Text(im, "txtDescription"));
                 CloseAll();
             }
         }
@@ -212,7 +216,10 @@ namespace POS.Tests
                 Type(im, "txtICode", (int.Parse(code) + 5).ToString());
                 Click(im, "btnSave");
                 Assert.Equal("Wrong Input: You can't enter Item Code bigger than Current Code", Tip(im));
+                // leaving the code box loads the item of that code, here none: the form is cleared
                 Type(im, "txtICode", code);
+                Ui.Run(() => Ui.Find<Control>(im, "txtDescription").Focus());
+                FillItem(im, "OIL " + u, "GRP" + u, "CAT" + u);
                 Click(im, "btnSave");
                 Assert.Contains("You can't create more than " + count + " Item", Ui.TakeMessages().Single());
                 Assert.Equal(0, Query("select 1 from APOS_Item_Master where Description=@p0", "OIL " + u).Rows.Count);
