@@ -69,7 +69,7 @@ namespace POS
                         // per-channel boxes keep whatever they held before.
                         cmbSSMode.Text = dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Settlement_Mode"].ToString();
                     }
-                    datePayment.Text= dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Received_Date"].ToString();
+                    datePayment.Value = Convert.ToDateTime(dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Received_Date"]);
                     txtSNarration.Text = dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Narration"].ToString();
                     txtCCCheque.Text = dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Cheque_No"].ToString();
                     cmbSPBANK.Text = dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["CSABANK"].ToString();

@@ -602,6 +602,10 @@ namespace POS.Tests
                 Assert.Contains("RECORD SAVED SUCCESSFULLY", Ui.TakeMessages());
                 DataRow r = Query("select Cust_Name,Type,Cash_Amt,DR,Status from APOS_AR_CustSettlement where AR_ReceiptNo=@p0", payment).Rows[0];
                 Assert.Equal(new object[] { "CREDITOR " + u, "AS", 400m, 400.0, "Paid" }, r.ItemArray);
+                // picking the payment's number brings it back, its date included
+                Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSRECEIPT").Text = payment);
+                Assert.Empty(Ui.TakeMessages());
+                Assert.Equal(DateTime.Today, Ui.Run(() => Ui.Find<DateTimePicker>(f, "datePayment").Value.Date));
                 CloseAll();
             }
         }
