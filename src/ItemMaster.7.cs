@@ -469,7 +469,7 @@ namespace POS
                 // This runs only when searchcustid is exactly "True". Expiry is set to two months
                 // after the manufacture date. AddMonths clamps to the month end, so 31 Dec becomes
                 // 28 or 29 Feb.
-                dateExpiry.Text = DateTime.Parse(dateMFG.Value.ToString()).AddMonths(2).ToString();
+                dateExpiry.Value = DateTime.Parse(dateMFG.Value.ToString()).AddMonths(2);
             }
         }
 
