@@ -205,6 +205,22 @@ namespace POS.Tests
             return DateTime.Today.Year + "-" + (DateTime.Today.Year + 1);
         }
 
+        /// <summary>A customer as the customer profile saves it (CUSTOMERRECORD 'CUSTINSERT'); returns the new code.</summary>
+        static string NewCustomer(string prefix, string name, string mobile, string point = "0", int sms = 0)
+        {
+            string code = prefix + DateTime.Now.Ticks.ToString().Substring(9);
+            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", code, "@Cust_Name", name, "@Cust_Identifier", code, "@Cust_MobileNo", mobile,
+                "@Point", point, "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
+                "@DueDays", 0, "@Cust_SMS", sms, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            return code;
+        }
+
+        /// <summary>The mail setup's password as Default Settings stores it (EDMPassword).</summary>
+        static object MailPassword()
+        {
+            return typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" });
+        }
+
         /// <summary>
         /// Two items, the second with a 10% line discount, F9 for the payment stage, cash tendered.
         /// Bill amount: 2 x 50 + 3 x 20 less 10% = 154.00.
@@ -267,17 +283,15 @@ namespace POS.Tests
         [Fact]
         public void SavedBillIsMailedToTheBillsEmailId()
         {
-            string settings = System.IO.File.ReadAllText(@"C:\ZENTETRA\SETTING.ini");
-            System.IO.File.AppendAllText(@"C:\ZENTETRA\SETTING.ini", Environment.NewLine + "SIM=Y" + Environment.NewLine);
-            Scalar("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD) values('MY COMPANY','bills@shop.example',@p)",
-                "@p", typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" }));
+            Scalar("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD) values('MY COMPANY','bills@shop.example',@p)", "@p", MailPassword());
+            using (Ui.Setting("SIM=Y"))
             try
             {
                 string a, b;
                 var pos = BillOfTwoItems(out a, out b);
                 string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
                 Ui.Run(() => Ui.Find<TextBox>(pos, "txtEMAILID").Text = "buyer@shop.example");
-                using (new Internet())
+                using (StandIn.SmsGateway())
                 using (var mail = StandIn.Mail())
                 {
                     SaveBill(pos);
@@ -289,7 +303,6 @@ namespace POS.Tests
             }
             finally
             {
-                System.IO.File.WriteAllText(@"C:\ZENTETRA\SETTING.ini", settings);
                 Scalar("delete from AUTO_MailSetup");
             }
         }
@@ -303,15 +316,12 @@ namespace POS.Tests
         public void BillHistorySendsTheBillPdfToTheCustomersWhatsApp()
         {
             Ui.TakeMessages();
-            string card = "WA" + DateTime.Now.Ticks.ToString().Substring(9), ini = @"C:\ZENTETRA\SETTING.ini", settings = System.IO.File.ReadAllText(ini);
-            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "WA BUYER", "@Cust_Identifier", card, "@Cust_MobileNo", "919800000002",
-                "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
-                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            string card = NewCustomer("WA", "WA BUYER", "919800000002");
             // The browser uploads a file by its full path, so the export folder is one.
             System.IO.Directory.CreateDirectory("PDF");
-            System.IO.File.AppendAllText(ini, Environment.NewLine + "PATH=" + System.IO.Path.GetFullPath("PDF") + "/" + Environment.NewLine);
             Scalar("insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Whats App Automation',1)");
             Scalar("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Whats App Automation','SMS WhatsApp','https://web.whatsapp.com/send?phone=','1')");
+            using (Ui.Setting("PATH=" + System.IO.Path.GetFullPath("PDF") + "/"))
             using (var web = StandIn.WhatsAppWeb())
                 try
                 {
@@ -336,8 +346,7 @@ namespace POS.Tests
                 }
                 finally
                 {
-                    Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
-                    System.IO.File.WriteAllText(ini, settings);
+                    Ui.EndWhatsApp();
                     Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_SMSAPI");
                 }
         }
@@ -351,14 +360,11 @@ namespace POS.Tests
         public void SavedBillTextsItsAmountToTheCustomer()
         {
             Ui.TakeMessages();
-            string card = "SM" + DateTime.Now.Ticks.ToString().Substring(9), ini = @"C:\ZENTETRA\SETTING.ini", settings = System.IO.File.ReadAllText(ini);
-            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "SMS BUYER", "@Cust_Identifier", card, "@Cust_MobileNo", "9800000005",
-                "@Point", "0", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
-                "@DueDays", 0, "@Cust_SMS", 1, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
-            System.IO.File.AppendAllText(ini, Environment.NewLine + "SMSAMT=Y" + Environment.NewLine);
+            string card = NewCustomer("SM", "SMS BUYER", "9800000005", sms: 1);
             Scalar("insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Text',1)");
             Scalar("insert into AUTO_ConfigureSmsText(SMSText,SMSStatus,MessageType,SMSType,SMSFirm) values('Dear {CustomerName}, bill {BillNo} of Rs.{BillAmount}','Active','Text','SMS Bill Amount','MY COMPANY')");
             Scalar("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Text','SMS Bill Amount','http://127.0.0.1:14517/amount?to=@MobileNo&text=@Message','1')");
+            using (Ui.Setting("SMSAMT=Y"))
             using (var gateway = StandIn.SmsGateway())
                 try
                 {
@@ -376,7 +382,6 @@ namespace POS.Tests
                 }
                 finally
                 {
-                    System.IO.File.WriteAllText(ini, settings);
                     Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_ConfigureSmsText; delete from AUTO_SMSAPI");
                 }
         }
@@ -410,11 +415,10 @@ namespace POS.Tests
             Ui.Pump();
             var viewer = Ui.Run(() => Ui.OpenForm<Report.ReprintBillReport>());
             Assert.Equal(billNo, ReportData(viewer).Rows[0]["Bill_No"]);
-            Scalar("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD,RMailId) values('MY COMPANY','bills@shop.example',@p,'owner@shop.example')",
-                "@p", typeof(Login).Assembly.GetType("POS.CLASS.EDMPassword").GetMethod("Encrypt").Invoke(null, new object[] { "secret" }));
+            Scalar("insert into AUTO_MailSetup(Firm,SMailId,SMailPWD,RMailId) values('MY COMPANY','bills@shop.example',@p,'owner@shop.example')", "@p", MailPassword());
             try
             {
-                using (new Internet())
+                using (StandIn.SmsGateway())
                 using (var mail = StandIn.Mail())
                 {
                     Ui.Run(() => Ui.Call(viewer, "pbSendEmail_Click", null, EventArgs.Empty));
@@ -858,10 +862,7 @@ namespace POS.Tests
         public void ReferringMemberGetsTheBillsPoints()
         {
             Ui.TakeMessages();
-            string card = "RC" + DateTime.Now.Ticks.ToString().Substring(9);
-            Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", card, "@Cust_Name", "REFERRER", "@Cust_Identifier", card, "@Cust_MobileNo", "9000000002",
-                "@Point", "10", "@PreviousPoint", 0.0, "@Value", "0", "@Cust_Credit", "0", "@Cust_Status", "Active", "@Member_Type", "SILVER", "@DefCust", "N",
-                "@DueDays", 0, "@Cust_SMS", 0, "@Cust_PMBNo", 0, "@AD", "1", "@POS_Code", "POS1", "@DPOS", "POS1", "@Location", "MAIN", "@Session", Session());
+            string card = NewCustomer("RC", "REFERRER", "9000000002", point: "10");
             string a, b;
             var pos = BillOfTwoItems(out a, out b);
             Ui.Run(() =>
@@ -1002,15 +1003,13 @@ namespace POS.Tests
         public void MrpListPicksOneOfTheItemsMrps()
         {
             Ui.TakeMessages();
-            string ini = @"C:\ZENTETRA\SETTING.ini", kept = System.IO.File.ReadAllText(ini);
             string a = NewItem("50", "10");
             Proc("TEMPITEMRECORD", "@Action", "TIMINSERT", "@Item_Code", a, "@Item_Description", "ITEM " + a, "@MRP", "55", "@Rate_F", "55", "@Rate_S", "0", "@Rate_T", "0",
                 "@Sale_Tax", "", "@Pur_Cost", "1", "@ModifyDate", DateTime.Today, "@POS_Code", "POS1", "@Location", "MAIN", "@Firm", "MY COMPANY", "@Opn_Bal", "5", "@QOH", "5",
                 "@Free_Qty", "0", "@CreateDate", DateTime.Today, "@MFG_Date", DateTime.Today, "@Expiry_Date", DateTime.Today.AddYears(2));
             POSBilling pos;
-            System.IO.File.AppendAllText(ini, "MTMRP=Y\n");
-            try { pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem"); }
-            finally { System.IO.File.WriteAllText(ini, kept); }
+            using (Ui.Setting("MTMRP=Y"))
+                pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
             Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = a; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
             Ui.Pump();
             Ui.Run(() =>

@@ -254,7 +254,7 @@ namespace POS.Tests
             }
             finally
             {
-                Ui.Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
+                Ui.EndWhatsApp();
                 web.Dispose();
                 gw.Dispose();
                 Exec("delete from AUTO_DefaultMsgType where MessageType=@p0; delete from AUTO_SMSAPI where MessageType=@p0", "Whats App Automation");

@@ -130,7 +130,7 @@ namespace POS.Tests
             Ui.Run(() => Ui.Find<Button>(reg, "btnOK").PerformClick());
             Ui.Pump();
             Assert.Equal(new[] { "Net Connection not Available" }, Ui.TakeMessages());
-            using (new Internet())
+            using (StandIn.SmsGateway())
             {
                 Ui.Run(() => Ui.Find<Button>(reg, "btnOK").PerformClick());
                 Ui.Pump();
@@ -151,7 +151,7 @@ namespace POS.Tests
             Registration reg = Ui.Run(() => Ui.OpenForm<Registration>());
             Ui.TakeMessages();
             Ui.Run(() => Ui.Find<TextBox>(reg, "txtReg").Text = "LIC-0002");
-            using (new Internet())
+            using (StandIn.SmsGateway())
             {
                 // Nothing answers on the mail port: the code's own advice.
                 Ui.Run(() => Ui.Call(reg, "pbSENDMAIL_Click", null, EventArgs.Empty));
@@ -187,7 +187,7 @@ namespace POS.Tests
                 // An empty field is refused before anything is written.
                 Ui.Run(() => Ui.Find<Button>(cs, "btnCreate").PerformClick());
                 Assert.Equal(terminal, File.ReadAllText(@"C:\ZENTETRA\TerminalInfo.txt"));
-                using (new Internet())
+                using (StandIn.SmsGateway())
                     Ui.Run(() =>
                     {
                         var drive = Ui.Find<ComboBox>(cs, "cmbDrive");
@@ -406,7 +406,7 @@ namespace POS.Tests
             Ui.TakeMessages();
             Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run.AddDays(-1); Ui.Find<Button>(f, "btnOK").PerformClick(); });
             Assert.Equal(new[] { "Are you sure want to Day End", "YOU CAN'T DAY END OF FIN YEAR...BECAUSE RUNNING DATE DOESN'T MATCH" }, Ui.TakeMessages());
-            using (new Internet())
+            using (StandIn.SmsGateway())
             using (var mail = StandIn.Mail())
             {
                 Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });

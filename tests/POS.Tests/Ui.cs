@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -169,37 +168,27 @@ namespace POS.Tests
         {
             return Application.OpenForms.OfType<T>().LastOrDefault();
         }
-    }
-    /// <summary>Answers every HTTP request on this machine with 200, as the internet would answer
-    /// the program's connectivity check; the maker's servers stay unreachable.</summary>
-    public sealed class Internet : IDisposable
-    {
-        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        readonly IWebProxy saved = WebRequest.DefaultWebProxy;
-        public Internet()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                        using (var c = listener.AcceptTcpClient())
-                        {
-                            var s = c.GetStream();
-                            var buf = new byte[4096];
-                            s.Read(buf, 0, buf.Length);
-                            var r = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
-                            s.Write(r, 0, r.Length);
-                        }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
-            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-        }
-        public void Dispose() { WebRequest.DefaultWebProxy = saved; listener.Stop(); }
-    }
 
+        /// <summary>Closes the WhatsApp automation's browser, as closing the main window does.</summary>
+        public static void EndWhatsApp()
+        {
+            Run(() => typeof(Login).Assembly.GetType("POS.CLASS.WHATSAPPAUTOMATION").GetMethod("disposewhatsapp").Invoke(null, null));
+        }
+
+        /// <summary>Adds a line (KEY=VALUE) to the [SP] section of the settings file; disposing puts the file back.</summary>
+        public static IDisposable Setting(string line)
+        {
+            return new SettingLine(line);
+        }
+
+        sealed class SettingLine : IDisposable
+        {
+            const string Ini = @"C:\ZENTETRA\SETTING.ini";
+            readonly string kept = File.ReadAllText(Ini);
+            public SettingLine(string line) { File.AppendAllText(Ini, Environment.NewLine + line + Environment.NewLine); }
+            public void Dispose() { File.WriteAllText(Ini, kept); }
+        }
+    }
     /// <summary>
     /// A stand-in from stubs/, started for a test and stopped after it: the mail server
     /// (smtp.gmail.com:587) or WhatsApp Web (web.whatsapp.com:443), which answer where the code's
