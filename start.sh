@@ -13,6 +13,8 @@ dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user 
   --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >run/sqlserver.log 2>&1 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
+# The installation's rows for this machine (LOCAL_DB), as db/Installation.cs writes them.
+csharp -r:System.Data.dll db/Installation.cs <(echo "Installation.Write(\"127.0.0.1,$port\", \"POSDB\", \"sa\", \"$password\", \"QUERYSERVER\");")
 # The program mails through smtp.gmail.com and automates web.whatsapp.com; once
 # stubs/LocalTls/setup.sh (as root) has mapped them to this machine, the stand-ins answer there
 # and keep what they get in run/mail and run/whatsapp.
