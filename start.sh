@@ -10,7 +10,8 @@ dotnet build POS.csproj -c Release -o out/pos -v q -nologo
 dotnet build stubs/SqlServer -c Release -o out/sqlserver -v q -nologo
 mkdir -p run
 dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user sa --password "$password" \
-  --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >run/sqlserver.log 2>&1 &
+  --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql \
+  --init QUERYSERVER=stubs/QueryServer/queries.sql >run/sqlserver.log 2>&1 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
 # The installation's rows for this machine (LOCAL_DB), as db/Installation.cs writes them.

@@ -57,3 +57,22 @@ INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColu
 INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('I Item Code','APOS_Item_Master','Item_Code','POS_Code','Location','N','N','N','N','All','N');
 INSERT INTO APOS_PreTransactionType(PreTransaction_Type,CheckTableType,CheckColumnType,CheckColumnPos,CheckColumnLoc,CheckPos,CheckLocation,CheckSsn,CheckFirm,TrnType,PrefixType) VALUES('E PmtComm','AUTO_EMPPMTCOMM','PmtCommNo','','','N','N','Y','Y','Ssn','N');
 GO
+-- GST tax structures (APOS_Tax_Structure), listed by the item master (Status 'A-Active'), taken out of the
+-- price by billing (STax 'Inclusive', on the value after discounts) and told apart by the GST screens by
+-- their codes: NT (0 %, non-taxable), GST5/12/18/28 within the state, IGST5/12/18/28 between states.
+-- A GST structure is 'On Tax': its own Factor is the CGST half (ST), the row its Tax_Serial_No names
+-- (S_No) gives the SGST half (VT); those halves are not offered to items.
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('NT','A-Active','NT','N-NonTaxable','0','On Discounted Value','Inclusive','Percentage',NULL,'1');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('SGST5','I-InActive','SGST5','T-Taxable','2.5','On Discounted Value','Inclusive','Percentage',NULL,'2');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('GST5','A-Active','GST5','T-Taxable','2.5','On Tax','Inclusive','Percentage','2','3');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('SGST12','I-InActive','SGST12','T-Taxable','6','On Discounted Value','Inclusive','Percentage',NULL,'4');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('GST12','A-Active','GST12','T-Taxable','6','On Tax','Inclusive','Percentage','4','5');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('SGST18','I-InActive','SGST18','T-Taxable','9','On Discounted Value','Inclusive','Percentage',NULL,'6');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('GST18','A-Active','GST18','T-Taxable','9','On Tax','Inclusive','Percentage','6','7');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('SGST28','I-InActive','SGST28','T-Taxable','14','On Discounted Value','Inclusive','Percentage',NULL,'8');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('GST28','A-Active','GST28','T-Taxable','14','On Tax','Inclusive','Percentage','8','9');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('IGST5','A-Active','IGST5','T-Taxable','5','On Discounted Value','Inclusive','Percentage',NULL,'10');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('IGST12','A-Active','IGST12','T-Taxable','12','On Discounted Value','Inclusive','Percentage',NULL,'11');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('IGST18','A-Active','IGST18','T-Taxable','18','On Discounted Value','Inclusive','Percentage',NULL,'12');
+INSERT INTO APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,TaxOn,STax,Cummulative_Type,Tax_Serial_No,S_No) VALUES('IGST28','A-Active','IGST28','T-Taxable','28','On Discounted Value','Inclusive','Percentage',NULL,'13');
+GO

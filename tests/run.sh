@@ -8,7 +8,8 @@ port=${SQL_PORT:-14333}
 data=$(mktemp -d)
 dotnet build stubs/SqlServer -c Release -o "$data/srv" -v q -nologo >"$data/srv.log" 2>&1 || { cat "$data/srv.log"; echo "0 passed, 1 failed"; exit 1; }
 dotnet "$data/srv/SqlServerStandIn.dll" --port "$port" --data "$data/db" --user sa --password 'Pos#Stand1n' \
-  --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >"$data/sql.log" 2>&1 &
+  --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql \
+  --init QUERYSERVER=stubs/QueryServer/queries.sql >"$data/sql.log" 2>&1 &
 srv=$!
 trap 'kill $srv 2>/dev/null' EXIT
 for i in $(seq 1 60); do grep -q listening "$data/sql.log" && break; sleep 1; done
