@@ -31,9 +31,10 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// What an installed counter has before billing: this machine's LOCAL_DB row (item lookups go through it, password stored as EDLConn reads
-        /// it), the counter POS1 (APOS_SaleInfo, as PointofSaleInformation saves it) with its bill
-        /// series, reference numbers and hold series, a default bank, a default customer, and the
+        /// What an installed counter has before billing (this machine's LOCAL_DB rows are the
+        /// installation's, written by Ui as start.sh does): the counter POS1 (APOS_SaleInfo, as
+        /// PointofSaleInformation saves it) with its series, reference numbers and hold numbers given
+        /// by Create / Alter Query's buttons, a default bank, a default customer, and the
         /// machine's "Less Stock at Bill Time" switch. Each test begins behind the licence: the plan
         /// data an activation writes (AUTO_DBConfig, encrypted as Registration stores it) allows 1000 bills;
         /// and this machine bills at POS1 (the "SD POS" switch and its AUTO_CDPOS row), whatever other
@@ -46,16 +47,8 @@ namespace POS.Tests
             Scalar("insert into AUTO_CDPOS(POSNAME,MACHINENAME,Firm,PDEFAULT) values('POS1',@m,'MY COMPANY','N')", "@m", Environment.MachineName);
             if (counterReady) return;
             counterReady = true;
-            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
-            Scalar("insert into LOCAL_DB(ServerNameldb,dbnameldb,uidldb,pwdldb,PORT,CODEPAGE,mnameldb,ServerId) values(@s,@d,@u,@p,'','',@m,1)",
-                "@s", "127.0.0.1," + port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
             Scalar("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Default_SettlementMode,Bill_Printing,Bill_Type,Copies,Coupon_Type,Coupon_Copies,Coupon_Print,SBS,ED,Company_Name,Company_Code,Firm) values('POS1','COUNTER 1','SALE','C - CASH PAYMENT','Y','THERMAL3',1,'THERMAL3',1,0,'N',0,'MY COMPANY','001','MY COMPANY')");
-            Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','CB','CB1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
-                "@ssn", Session());
-            // the counter's reference numbers, as PointofSaleInformation adds them, and the hold series
-            foreach (var t in new[] { "P,Payment", "R,Receipt", "V,Voucher", "M,Membership", "L,Loyality", "AR,AR Receipt", "AS,AS Receipt", "BM,Bill Modify", "H,HOLD" })
-                Scalar("insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values(@t,@d,'Ssn','000001','POS1',@t,'1',@ssn,'MY COMPANY')",
-                    "@t", t.Split(',')[0], "@d", t.Split(',')[1], "@ssn", Session());
+            CounterNumbers();
             Scalar("insert into AUTO_Bank(Bank_Name,AccountName,AccountNo,IFSCCode,UPI,UPIENCODEDSIGN,UPIORGID,DefQR,DefBank) values('MY BANK','MY COMPANY','1234567890','BANK0000001','shop@upi','','','UPI QR',1)");
             Scalar("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Less Stock at Bill Time',@m,'MY COMPANY')", "@m", Environment.MachineName);
             Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "WALKIN", "@Cust_Name", "WALK IN", "@Cust_Identifier", "WALKIN", "@Cust_MobileNo", "9000000001",
@@ -73,17 +66,26 @@ namespace POS.Tests
                 "@e", e, "@t", POS.CLASS.EDLicense.Encrypt("TEST"), "@s", Session());
         }
 
-        /// <summary>The LOCAL_DB password as EDLConn.Decrypt reads it back.</summary>
-        static string LocalDbPassword(string clear)
+        /// <summary>
+        /// Utilities > Create / Alter Query for POS1: Series, then Reference No for the POS, run the
+        /// query server's queries on this database.
+        /// </summary>
+        static void CounterNumbers()
         {
-            using (var aes = System.Security.Cryptography.Aes.Create())
+            Login main = Main();
+            Ui.TakeMessages();
+            Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "Create / Alter Query").PerformClick());
+            Ui.Pump();
+            Ui.Run(() =>
             {
-                var pdb = new System.Security.Cryptography.Rfc2898DeriveBytes("DB_PASSWORD_KEY_PLACEHOLDER", new byte[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
-                aes.Key = pdb.GetBytes(32);
-                aes.IV = pdb.GetBytes(16);
-                byte[] b = System.Text.Encoding.Unicode.GetBytes(clear);
-                return Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(b, 0, b.Length));
-            }
+                var q = Ui.OpenForm<CREATEALTERQUERY>();
+                Assert.Equal("POS1", Ui.Find<ComboBox>(q, "cmbPOS").Text);
+                Ui.Find<Button>(q, "btnSERIES").PerformClick();
+                Ui.Find<RadioButton>(q, "rbtnPOS").Checked = true;
+                Ui.Find<Button>(q, "btnREFERENCENO").PerformClick();
+                q.Close();
+            });
+            Assert.Equal(new[] { "CA QUERY FINISHED SUCCESSFULLY", "CA QUERY FINISHED SUCCESSFULLY" }, Ui.TakeMessages());
         }
 
         static Login main;
