@@ -13,8 +13,13 @@ dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user 
   --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >run/sqlserver.log 2>&1 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
-# The installation's rows for this machine (LOCAL_DB), as db/Installation.cs writes them.
-csharp -r:System.Data.dll db/Installation.cs <(echo "Installation.Write(\"127.0.0.1,$port\", \"POSDB\", \"sa\", \"$password\", \"QUERYSERVER\");")
+# The SMS and WhatsApp gateways' stand-in keeps the requests it gets in run/gateway.log. It is also
+# the program's HTTP proxy (below), which answers its reachability check of http://www.google.com.
+gateway=http://127.0.0.1:14517
+python3 stubs/SmsGateway/sms_gateway.py 14517 run/gateway.log &
+# The installation's rows for this machine (LOCAL_DB) and the gateway addresses (AUTO_SMSAPI), as
+# db/Installation.cs writes them.
+csharp -r:System.Data.dll db/Installation.cs <(echo "Installation.Write(\"127.0.0.1,$port\", \"POSDB\", \"sa\", \"$password\", \"QUERYSERVER\", \"$gateway\");")
 # The program mails through smtp.gmail.com and automates web.whatsapp.com; once
 # stubs/LocalTls/setup.sh (as root) has mapped them to this machine, the stand-ins answer there
 # and keep what they get in run/mail and run/whatsapp.
@@ -36,4 +41,6 @@ mkdir -p GSTR1 GSTR2 GSTR3B BILLMERGE MERGEBILL
 for img in textmessageimage whatsappimage; do
   [ -f "C:\\ZENTETRA\\$img.jpg" ] || cp ../src/Resources/blank.png "C:\\ZENTETRA\\$img.jpg"
 done
+# The program's HTTP goes through the gateway stand-in; the browser driver's own traffic stays local.
+export http_proxy=$gateway no_proxy=127.0.0.1,localhost
 if [ -n "${DISPLAY:-}" ]; then mono ../out/pos/POS.exe; else xvfb-run -a mono ../out/pos/POS.exe; fi

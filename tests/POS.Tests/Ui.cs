@@ -67,7 +67,7 @@ namespace POS.Tests
         static void PointTerminalAt(string db)
         {
             File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(db + ",127.0.0.1," + User + "," + Password + "," + Port + ",1,1,1,1,1") + Environment.NewLine);
-            Installation.Write("127.0.0.1," + Port, db, User, Password, "QUERYSERVER");
+            Installation.Write("127.0.0.1," + Port, db, User, Password, "QUERYSERVER", "http://127.0.0.1:14517");
             Db = db;
         }
 
