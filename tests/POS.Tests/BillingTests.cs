@@ -320,7 +320,6 @@ namespace POS.Tests
             // The browser uploads a file by its full path, so the export folder is one.
             System.IO.Directory.CreateDirectory("PDF");
             Scalar("insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Whats App Automation',1)");
-            Scalar("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Whats App Automation','SMS WhatsApp','https://web.whatsapp.com/send?phone=','1')");
             using (Ui.Setting("PATH=" + System.IO.Path.GetFullPath("PDF") + "/"))
             using (var web = StandIn.WhatsAppWeb())
                 try
@@ -347,7 +346,7 @@ namespace POS.Tests
                 finally
                 {
                     Ui.EndWhatsApp();
-                    Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_SMSAPI");
+                    Scalar("delete from AUTO_DefaultMsgType");
                 }
         }
 
@@ -363,7 +362,6 @@ namespace POS.Tests
             string card = NewCustomer("SM", "SMS BUYER", "9800000005", sms: 1);
             Scalar("insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Text',1)");
             Scalar("insert into AUTO_ConfigureSmsText(SMSText,SMSStatus,MessageType,SMSType,SMSFirm) values('Dear {CustomerName}, bill {BillNo} of Rs.{BillAmount}','Active','Text','SMS Bill Amount','MY COMPANY')");
-            Scalar("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Text','SMS Bill Amount','http://127.0.0.1:14517/amount?to=@MobileNo&text=@Message','1')");
             using (Ui.Setting("SMSAMT=Y"))
             using (var gateway = StandIn.SmsGateway())
                 try
@@ -378,11 +376,11 @@ namespace POS.Tests
                     });
                     SaveBill(pos);
                     Assert.Equal(card, Scalar("select Cust_Code from APOS_BillPrint where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
-                    Assert.Contains("/amount?to=9800000005&text=Dear SMS BUYER, bill " + billNo + " of Rs.154.00", gateway.Requests);
+                    Assert.Contains("/sms?kind=SMS Bill Amount&to=9800000005&text=Dear SMS BUYER, bill " + billNo + " of Rs.154.00", gateway.Requests);
                 }
                 finally
                 {
-                    Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_ConfigureSmsText; delete from AUTO_SMSAPI");
+                    Scalar("delete from AUTO_DefaultMsgType; delete from AUTO_ConfigureSmsText");
                 }
         }
 

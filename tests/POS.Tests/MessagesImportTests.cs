@@ -45,7 +45,6 @@ namespace POS.Tests
             });
             Ui.Pump();
             Ui.TakeMessages();
-            Setting("SMSPWD", "gateway");
             foreach (var img in new[] { "textmessageimage.jpg", "whatsappimage.jpg" })
                 using (var b = new System.Drawing.Bitmap(8, 8))
                     b.Save(@"C:\ZENTETRA\" + img, System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -92,19 +91,18 @@ namespace POS.Tests
         }
 
 
-        /// <summary>
-        /// Starts the SMS/WhatsApp gateway stand-in (Ui.StandIn) and points the program's gateway
-        /// rows (AUTO_SMSAPI, default message type "Text") at it.
-        /// </summary>
-        static StandIn Gateway()
+        /// <summary>Makes a message type the default through Default Settings' Message Setup tab.</summary>
+        static void DefaultMessageType(string type)
         {
-            var gateway = StandIn.SmsGateway();
-            Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values('Text',1)");
-            Exec("delete from AUTO_SMSAPI where MessageType='Text'");
-            foreach (var api in new[] { "SMS Default", "SMS Bulk", "SMS WhatsApp" })
-                Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values('Text',@p0,@p1,'1')", api,
-                    "http://127.0.0.1:14517/" + api.Replace(" ", "") + "?to=@MobileNo&text=@Message&type=@filetype");
-            return gateway;
+            var d = Open<Default>("Default Settings");
+            Ui.Run(() =>
+            {
+                Ui.Find<TabControl>(d, "tabControl1").SelectedTab = Ui.Field<TabPage>(d, "tbMessageSetup");
+                Ui.Find<ComboBox>(d, "cmbMessagType").Text = type;
+                Ui.Find<CheckBox>(d, "chkDefMsg").Checked = true;
+                Ui.Find<Button>(d, "btnSave").PerformClick();
+                d.Close();
+            });
         }
 
         static void Exec(string sql, params object[] args)
@@ -119,14 +117,6 @@ namespace POS.Tests
                 con.Open();
                 cmd.ExecuteNonQuery();
             }
-        }
-
-        /// <summary>Adds a key to the [SP] section of SETTING.ini, as a user's settings file holds it.</summary>
-        static void Setting(string key, string value)
-        {
-            string ini = @"C:\ZENTETRA\SETTING.ini";
-            if (!File.ReadAllText(ini).Contains("\n" + key + "="))
-                File.AppendAllText(ini, key + "=" + value + "\n");
         }
 
         static string NewCustomer(string name)
@@ -161,23 +151,26 @@ namespace POS.Tests
             Assert.Matches("Record (Saved|Updated) Successfully", Ui.TakeMessages().Single());
             Assert.Equal("Welcome {CustomerName}{Firm}", Scalar("select SMSText from AUTO_ConfigureSmsText where MessageType='Text' and SMSType='SMS Default' and SMSFirm='MY COMPANY'"));
             // Billing sends the default SMS through SENDSMS with this template.
-            var gw = Gateway();
-            try
+            using (var gw = StandIn.SmsGateway())
             {
                 Assert.Equal("SMS SEND", POS.CLASS.SENDSMS.SendSms("Ravi", "8000000001", "Text", "MY COMPANY", "x"));
-                Assert.Contains("/SMSDefault?to=8000000001&text=Welcome RaviMY COMPANY&type=msg", gw.Requests);
+                Assert.Contains("/sms?kind=SMS Default&to=8000000001&text=Welcome RaviMY COMPANY", gw.Requests);
             }
-            finally { gw.Dispose(); }
             Ui.Run(() => f.Dispose());
         }
 
+        /// <summary>
+        /// With Text the default message type, the SMS tab texts the ticked customer through the
+        /// SMS gateway; with Whats App, the WhatsApp tab sends to the ticked row through the
+        /// WhatsApp gateway: both at the addresses the installation wrote.
+        /// </summary>
         [Fact]
         public void SmsGoesToTickedCustomersAndWhatsAppShowsStatusPerRow()
         {
             string name = Unique("Zed "), mobile = NewCustomer(name);
-            var gw = Gateway();
-            try
+            using (var gw = StandIn.SmsGateway())
             {
+                DefaultMessageType("Text");
                 var f = Open<SENDCUSTOMERMESSAGE>("Send Customer Message");
                 Ui.TakeMessages();
                 // Tab 0: SMS to the ticked customer.
@@ -189,7 +182,11 @@ namespace POS.Tests
                 });
                 Click(f, "btnSEND");
                 Assert.Contains("SMS SEND SUCCESSFULLY", Ui.TakeMessages());
-                Assert.Contains("/SMSBulk?to=" + mobile + ",&text=Sale today&type=msg", gw.Requests);
+                Assert.Contains("/sms?kind=SMS Bulk&to=" + mobile + ",&text=Sale today", gw.Requests);
+                Ui.Run(() => f.Dispose());
+                // The screen reads the default type as it opens.
+                DefaultMessageType("Whats App");
+                f = Open<SENDCUSTOMERMESSAGE>("Send Customer Message");
                 // Tab 1: WhatsApp; an empty text is refused, then the ticked row gets its status.
                 Ui.Run(() => Ui.Find<TabControl>(f, "tabSMS").SelectedIndex = 1);
                 Ui.Run(() => Ui.Find<ComboBox>(f, "cmbFileType").Text = "Text");
@@ -206,10 +203,9 @@ namespace POS.Tests
                 Click(f, "btnSEND");
                 Assert.Contains("WHATSAPP SMS SEND SUCCESSFULLY", Ui.TakeMessages());
                 Assert.Equal("SMS SEND", Ui.Run(() => row.Cells[3].Value));
-                Assert.Contains("/SMSWhatsApp?to=" + mobile + "&text=Hi " + name + "&type=msg", gw.Requests);
+                Assert.Contains("/whatsapp?kind=SMS WhatsApp&to=" + mobile + "&text=Hi " + name + "&type=msg&image=&pdf=", gw.Requests);
                 Ui.Run(() => f.Dispose());
             }
-            finally { gw.Dispose(); }
         }
 
         [Fact]
@@ -217,12 +213,11 @@ namespace POS.Tests
         {
             string bad = Unique("Wrong ");
             Exec("insert into APOS_Customer(Cust_Code,Cust_Name,Cust_MobileNo) values(@p0,@p1,'12345')", Unique("MW"), bad);
-            var gw = Gateway();
+            var gw = StandIn.SmsGateway();
             var web = StandIn.WhatsAppWeb();
-            Exec("delete from AUTO_DefaultMsgType; insert into AUTO_DefaultMsgType(MessageType,DefMsg) values(@p0,1)", "Whats App Automation");
-            Exec("insert into AUTO_SMSAPI(MessageType,APIType,SMSAPI,IsEnabled) values(@p0,'SMS WhatsApp',@p1,'1')", "Whats App Automation", "https://web.whatsapp.com/send?phone=");
             try
             {
+                DefaultMessageType("Whats App Automation");
                 // As after sign-in: the default message type starts the browser.
                 Login m = Main();
                 Ui.Run(() => Ui.Call(m, "StartWhatsApp"));
@@ -257,7 +252,7 @@ namespace POS.Tests
                 Ui.EndWhatsApp();
                 web.Dispose();
                 gw.Dispose();
-                Exec("delete from AUTO_DefaultMsgType where MessageType=@p0; delete from AUTO_SMSAPI where MessageType=@p0", "Whats App Automation");
+                Exec("delete from AUTO_DefaultMsgType where MessageType=@p0", "Whats App Automation");
             }
         }
 
