@@ -2,8 +2,9 @@
 // this machine's LOCAL_DB rows (ServerId 1: the shop's database, which billing looks items up
 // through; ServerId 2: the query server that Create / Alter Query reads AUTO_CAQuery from), with
 // the password stored as EDLConn.Decrypt reads it; and the gateway addresses (AUTO_SMSAPI) that
-// CALLSMSAPI gives the message senders, for each message type and kind of message. start.sh runs it through mono's csharp at every
-// start; the tests run the same file for each database they point the terminal file at.
+// CALLSMSAPI gives the message senders, for each message type and kind of message. start.sh runs
+// it through mono's csharp at every start; the tests run the same file for each database they
+// point the terminal file at.
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Text;
