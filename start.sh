@@ -1,20 +1,24 @@
 #!/usr/bin/env bash
-# Starts the program here: builds it, starts the SQL Server stand-in on 127.0.0.1 with the
-# database from db/ (first run only), prepares the settings files in run/ and runs the main
-# window with mono (under xvfb-run when there is no display).
+# Starts the program here: builds it, starts the SQL Server stand-in where this machine's name and
+# SQL Server's default port reach it, with the database from db/ (first run only), prepares the
+# settings files in run/ and runs the main window with mono (under xvfb-run when there is no
+# display).
 set -euo pipefail
 cd "$(dirname "$0")"
-port=${SQL_PORT:-14333}
+host=$(hostname)
+port=${SQL_PORT:-1433}
 password='Pos#Stand1n'
 dotnet build POS.csproj -c Release -o out/pos -v q -nologo
 dotnet build stubs/SqlServer -c Release -o out/sqlserver -v q -nologo
 mkdir -p run
-dotnet out/sqlserver/SqlServerStandIn.dll --port "$port" --data run/data --user sa --password "$password" \
-  --init POSDB=db/schema.sql --init POSDB=db/procedures.sql --init POSDB=db/seed.sql >run/sqlserver.log 2>&1 &
+# In the program's working folder, as an installed SQL Server shares the program's disk: a backup
+# path the program names (D:\POSDB....bak, a plain file name under mono) is the same file for both.
+(cd run && exec dotnet ../out/sqlserver/SqlServerStandIn.dll --all-addresses --port "$port" --data data --user sa --password "$password" \
+  --init POSDB=../db/schema.sql --init POSDB=../db/procedures.sql --init POSDB=../db/seed.sql) >run/sqlserver.log 2>&1 &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 until grep -q listening run/sqlserver.log; do sleep 1; done
 # The installation's rows for this machine (LOCAL_DB), as db/Installation.cs writes them.
-csharp -r:System.Data.dll db/Installation.cs <(echo "Installation.Write(\"127.0.0.1,$port\", \"POSDB\", \"sa\", \"$password\", \"QUERYSERVER\");")
+csharp -r:System.Data.dll db/Installation.cs <(echo "Installation.Write(\"$host,$port\", \"POSDB\", \"sa\", \"$password\", \"QUERYSERVER\");")
 # The program mails through smtp.gmail.com and automates web.whatsapp.com; once
 # stubs/LocalTls/setup.sh (as root) has mapped them to this machine, the stand-ins answer there
 # and keep what they get in run/mail and run/whatsapp.
@@ -25,7 +29,7 @@ fi
 cd run
 # Under mono the program's C:\ZENTETRA\... paths are plain file names in this folder.
 terminal='C:\ZENTETRA\TerminalInfo.txt'
-[ -f "$terminal" ] || csharp -r:../out/pos/POS.exe -e "print(POS.DataLAccess.Encrypt(\"POSDB,127.0.0.1,sa,$password,$port,1,1,1,1,1\"));" >"$terminal"
+[ -f "$terminal" ] || csharp -r:../out/pos/POS.exe -e "print(POS.DataLAccess.Encrypt(\"POSDB,$host,sa,$password,$port,1,1,1,1,1\"));" >"$terminal"
 # The settings file; its licence and update servers (GCONN, MYSCONN) point at a port on this
 # machine where nothing answers.
 # PATH, the folder exports go to, is this one by its full path: the WhatsApp automation's browser

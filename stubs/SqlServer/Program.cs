@@ -16,11 +16,14 @@ public sealed class Server
 
     public static int Main(string[] args)
     {
-        var s = new Server(); int port = 1433; var inits = new List<(string db, string file)>();
+        var s = new Server(); int port = 1433; bool all = false; var inits = new List<(string db, string file)>();
         for (int i = 0; i < args.Length; i++)
             switch (args[i])
             {
                 case "--port": port = int.Parse(args[++i]); break;
+                // Every address of this machine, as an installed SQL Server listens: its name reaches it
+                // whatever the name resolves to (Mono resolves this machine's own name to its interfaces' addresses).
+                case "--all-addresses": all = true; break;
                 case "--data": s.DataDir = args[++i]; break;
                 case "--user": s.User = args[++i]; break;
                 case "--password": s.Password = args[++i]; break;
@@ -38,9 +41,9 @@ public sealed class Server
             foreach (var (_, file) in inits.Where(i => i.db.Equals(db, StringComparison.OrdinalIgnoreCase))) failures += s.RunFile(db, file);
         }
         if (failures > 0) Console.Error.WriteLine($"init: {failures} batch(es) failed");
-        var l = new TcpListener(IPAddress.Loopback, port);
+        var l = all ? TcpListener.Create(port) : new TcpListener(IPAddress.Loopback, port);
         l.Start();
-        Console.WriteLine($"listening on 127.0.0.1:{port}");
+        Console.WriteLine($"listening on {l.LocalEndpoint}");
         while (true)
         {
             var c = l.AcceptTcpClient();

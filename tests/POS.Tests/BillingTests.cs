@@ -46,9 +46,8 @@ namespace POS.Tests
             Scalar("insert into AUTO_CDPOS(POSNAME,MACHINENAME,Firm,PDEFAULT) values('POS1',@m,'MY COMPANY','N')", "@m", Environment.MachineName);
             if (counterReady) return;
             counterReady = true;
-            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
             Scalar("insert into LOCAL_DB(ServerNameldb,dbnameldb,uidldb,pwdldb,PORT,CODEPAGE,mnameldb,ServerId) values(@s,@d,@u,@p,'','',@m,1)",
-                "@s", "127.0.0.1," + port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
+                "@s", Ui.Host + "," + Ui.Port, "@d", Ui.Db, "@u", Ui.User, "@p", LocalDbPassword(Ui.Password), "@m", Environment.MachineName);
             Scalar("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Default_SettlementMode,Bill_Printing,Bill_Type,Copies,Coupon_Type,Coupon_Copies,Coupon_Print,SBS,ED,Company_Name,Company_Code,Firm) values('POS1','COUNTER 1','SALE','C - CASH PAYMENT','Y','THERMAL3',1,'THERMAL3',1,0,'N',0,'MY COMPANY','001','MY COMPANY')");
             Scalar("insert into APOS_Series_Master(OrderBill,Series_No,Current_No,Skip_Digit,POS_Code,Manual,SBS,Type,Create_Date,Firm,Session) values('B-Bill','CB','CB1','1','POS1','N','N','0',GETDATE(),'MY COMPANY',@ssn)",
                 "@ssn", Session());

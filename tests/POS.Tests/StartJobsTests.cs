@@ -173,7 +173,6 @@ namespace POS.Tests
         {
             string terminal = File.ReadAllText(@"C:\ZENTETRA\TerminalInfo.txt");
             string settings = File.ReadAllText(@"C:\ZENTETRA\SETTING.ini");
-            string port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
             string db = "CO" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
             string firm = NewFirm(DateTime.Today, false);
             Login main = SignIn(firm);
@@ -192,15 +191,15 @@ namespace POS.Tests
                     {
                         var drive = Ui.Find<ComboBox>(cs, "cmbDrive");
                         drive.SelectedIndex = drive.Items.IndexOf("/");
-                        Ui.Find<TextBox>(cs, "txtServernm").Text = "127.0.0.1";
-                        Ui.Find<TextBox>(cs, "txtServerPort").Text = port;
+                        Ui.Find<TextBox>(cs, "txtServernm").Text = Ui.Host;
+                        Ui.Find<TextBox>(cs, "txtServerPort").Text = Ui.Port;
                         Ui.Find<TextBox>(cs, "txtDBName").Text = db;
                         Ui.Find<TextBox>(cs, "txtUserId").Text = Ui.User;
                         Ui.Find<TextBox>(cs, "txtPwd").Text = Ui.Password;
                         Ui.Find<Button>(cs, "btnCreate").PerformClick();
                     });
                 Ui.Pump();
-                Assert.Equal(db + ",127.0.0.1," + Ui.User + "," + Ui.Password + "," + port + ",1,1,1,1,1",
+                Assert.Equal(db + "," + Ui.Host + "," + Ui.User + "," + Ui.Password + "," + Ui.Port + ",1,1,1,1,1",
                     DataLAccess.Decrypt(File.ReadAllLines(@"C:\ZENTETRA\TerminalInfo.txt")[0]));
                 Assert.Equal(new[] { "DataBase is Created Successfully" }, Ui.TakeMessages());
                 CreateCompany cc = Ui.Run(() => Ui.OpenForm<CreateCompany>());

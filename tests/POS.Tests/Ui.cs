@@ -14,7 +14,8 @@ namespace POS.Tests
 {
     /// <summary>
     /// Runs the program's forms on one UI thread, as the program does, against the SQL Server
-    /// stand-in that tests/run.sh starts (port in SQL_PORT). Message boxes are answered with their
+    /// stand-in that tests/run.sh starts where this machine's name reaches it (port in SQL_PORT,
+    /// SQL Server's default 1433 unless set). Message boxes are answered with their
     /// default button and their texts kept in Messages, so no test hangs on one.
     /// </summary>
     public static class Ui
@@ -22,8 +23,9 @@ namespace POS.Tests
         public const string User = "sa", Password = "Pos#Stand1n";
         /// <summary>The database the terminal file points at: POSDB, or the test class's own.</summary>
         public static string Db { get; private set; } = "POSDB";
-        static readonly string Port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "14333";
-        static readonly string Server = "Data Source=127.0.0.1," + Port + ";User ID=" + User + ";Password=" + Password + ";Initial Catalog=";
+        /// <summary>The SQL Server the installation names: this machine's name and the port.</summary>
+        public static readonly string Host = Environment.MachineName, Port = Environment.GetEnvironmentVariable("SQL_PORT") ?? "1433";
+        static readonly string Server = "Data Source=" + Host + "," + Port + ";User ID=" + User + ";Password=" + Password + ";Initial Catalog=";
         /// <summary>The connection string of that database, for the tests' own checks.</summary>
         public static string ConnectionString { get { return Server + Db; } }
         public static readonly List<string> Messages = new List<string>();
@@ -66,8 +68,8 @@ namespace POS.Tests
 
         static void PointTerminalAt(string db)
         {
-            File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(db + ",127.0.0.1," + User + "," + Password + "," + Port + ",1,1,1,1,1") + Environment.NewLine);
-            Installation.Write("127.0.0.1," + Port, db, User, Password, "QUERYSERVER");
+            File.WriteAllText(@"C:\ZENTETRA\TerminalInfo.txt", DataLAccess.Encrypt(db + "," + Host + "," + User + "," + Password + "," + Port + ",1,1,1,1,1") + Environment.NewLine);
+            Installation.Write(Host + "," + Port, db, User, Password, "QUERYSERVER");
             Db = db;
         }
 
