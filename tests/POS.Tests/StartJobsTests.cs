@@ -108,12 +108,33 @@ namespace POS.Tests
 
         static string RunningDate(string firm) => (string)Scalar("select Running_Date from AUTO_Session where Firm=@f", "@f", firm);
 
-        /// <summary>The backup drive the code falls back to (D:\, a plain folder name under Mono),
-        /// removed afterwards: a folder named so breaks the build's file globbing.</summary>
+        /// <summary>The backup drive the code falls back to (D:\, a plain folder name under Mono, as
+        /// are the backups named after it), removed afterwards with the backups: a folder named so
+        /// breaks the build's file globbing.</summary>
         sealed class BackupDrive : IDisposable
         {
             public BackupDrive() { Directory.CreateDirectory(@"D:\"); }
-            public void Dispose() { Directory.Delete(@"D:\", true); }
+            /// <summary>The backup files SQL Server wrote there (the stand-in runs in this folder).</summary>
+            public string[] Backups => Directory.GetFiles(".").Select(Path.GetFileName).Where(f => f.StartsWith(@"D:\")).ToArray();
+            public void Dispose() { Directory.Delete(@"D:\", true); foreach (var f in Backups) File.Delete(f); }
+        }
+
+        /// <summary>Restores a backup file as a database of its own and answers a query there (the
+        /// firm as @f).</summary>
+        static object FromBackup(string file, string sql, string firm)
+        {
+            Exec("RESTORE DATABASE BACKUPCHECK FROM DISK = @p", "@p", file);
+            try
+            {
+                using (var c = new SqlConnection(new SqlConnectionStringBuilder(Ui.ConnectionString) { InitialCatalog = "BACKUPCHECK", Pooling = false }.ConnectionString))
+                {
+                    var cmd = new SqlCommand(sql, c);
+                    cmd.Parameters.AddWithValue("@f", firm);
+                    c.Open();
+                    return cmd.ExecuteScalar();
+                }
+            }
+            finally { Exec("DROP DATABASE BACKUPCHECK"); }
         }
 
         // ---------- licence and connection ----------
@@ -357,12 +378,12 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void DateChangeNextDayEndsAndTheBackupReportsThatSmoCannotRun()
+        public void DateChangeNextDayEndsAndBacksUpTheDatabase()
         {
             DateTime old = DateTime.Today.AddDays(-2);
             string firm = NewFirm(old, true);
             Exec("insert into APOS_Attributes(Active,Attributes,Machine_Name,Firm) values('True','Auto Backup',@m,@f)", "@m", Mname, "@f", firm);
-            using (new BackupDrive())
+            using (var drive = new BackupDrive())
             {
             Login main = SignIn(firm);
             Menu(main, "Date Change");
@@ -371,9 +392,11 @@ namespace POS.Tests
             Ui.TakeMessages();
             Ui.Run(() => { Ui.Find<Button>(dc, "btnNext").PerformClick(); Ui.Find<Button>(dc, "btnSave").PerformClick(); });
             Ui.Pump();
-            Assert.Equal(new[] { "Are you sure want to Day End", "Date Change Successfully", "DAY END SUCCSSFULLY",
-                "You can't create backup because you are client Machine" }, Ui.TakeMessages());
+            Assert.Equal(new[] { "Are you sure want to Day End", "Date Change Successfully", "DAY END SUCCSSFULLY" }, Ui.TakeMessages());
             Assert.Equal(old.AddDays(1).ToString("dd/MM/yyyy"), RunningDate(firm));
+            // The backup, named after the drive and the database, holds the firm as the save left it.
+            Assert.StartsWith(@"D:\STARTJOBS", drive.Backups.Single());
+            Assert.Equal(old.AddDays(1).ToString("dd/MM/yyyy"), FromBackup(drive.Backups.Single(), "select Running_Date from AUTO_Session where Firm=@f", firm));
             Assert.Contains("Running Date ->" + old.AddDays(1).ToString("dd/MM/yyyy"), Ui.Run(() => main.Text));
             Assert.Equal("8", (string)Scalar("select ClsQOHBal from AUTO_STOCK where Firm=@f and StockDate=@d", "@f", firm, "@d", old));
             CloseAll(main);
@@ -527,21 +550,24 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void DeleteSessionStopsAtTheSmoBackup()
+        public void DeleteSessionBacksUpTheDatabaseDeletesTheSessionAndExits()
         {
             string firm = NewFirm(DateTime.Today, false);
-            using (new BackupDrive())
+            using (var drive = new BackupDrive())
             {
             Login main = SignIn(firm);
             Menu(main, "Create / Delete Session");
             CreateDeleteSession f = Ui.Run(() => Ui.OpenForm<CreateDeleteSession>());
             Ui.TakeMessages();
+            Form keep = Ui.Run(() => KeepLoop());
             Ui.Run(() => { Ui.Find<ComboBox>(f, "cmbSession").Text = Session; Ui.Find<Button>(f, "btnDelete").PerformClick(); });
-            var msgs = Ui.TakeMessages();
-            Assert.Equal("Are you really sure about to delete session...all session data will be lost", msgs[0]);
-            Assert.DoesNotContain("Session Deleted Successfully", msgs);
-            Assert.Equal(1, (int)Scalar("select count(*) from AUTO_Session where Firm=@f", "@f", firm));
-            Assert.False(Ui.Run(() => main.IsDisposed));
+            Ui.Pump();
+            Assert.Equal(new[] { "Are you really sure about to delete session...all session data will be lost", "Session Deleted Successfully" }, Ui.TakeMessages());
+            Assert.Equal(0, (int)Scalar("select count(*) from AUTO_Session where Firm=@f", "@f", firm));
+            // The backup was taken before the delete, so it still holds the session.
+            Assert.Equal(1, (int)FromBackup(drive.Backups.Single(), "select count(*) from AUTO_Session where Firm=@f", firm));
+            Assert.True(Ui.Run(() => main.IsDisposed));
+            Ui.Run(() => keep.Dispose());
             CloseAll(main);
             }
         }
