@@ -593,7 +593,8 @@ namespace POS
             // cmbITYPE
             // 
             this.cmbITYPE.Items.AddRange(new object[] {
-                "I"});
+                "I",
+                "N"});
             this.cmbITYPE.Location = new System.Drawing.Point(706, 62);
             this.cmbITYPE.Name = "cmbITYPE";
             this.cmbITYPE.Size = new System.Drawing.Size(190, 21);

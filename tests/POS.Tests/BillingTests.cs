@@ -785,6 +785,42 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// An item saved in the item master as type N and billed at the counter is listed by
+        /// Reports > E-Daily Sale Report, which reads only the type-N lines of the day's bills.
+        /// </summary>
+        [Fact]
+        public void ItemOfTypeNIsListedByTheEDailySaleReport()
+        {
+            Ui.TakeMessages();
+            string u = DateTime.Now.Ticks.ToString().Substring(9);
+            ItemEntry.Masters("MY COMPANY", Session(), "GRP" + u, "CAT" + u);
+            var im = Gate<ItemMaster>("createItemToolStripMenuItem");
+            string code = Ui.Run(() => Ui.Find<TextBox>(im, "txtICode").Text);
+            ItemEntry.Fill(im, "SOAP " + u, "GRP" + u, "CAT" + u);
+            Ui.Run(() =>
+            {
+                var type = Ui.Find<ComboBox>(im, "cmbITYPE");
+                type.SelectedIndex = type.FindStringExact("N");
+                Ui.Find<Button>(im, "btnSave").PerformClick();
+                im.Close();
+            });
+            Assert.Equal(new[] { "ITEM SAVED SUCCESSFULLY. DO YOU WANT TO SAVE FOR ANOTHER POS ...PRESS CANCEL" }, Ui.TakeMessages());
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, code, 2, "0");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            Pay(pos, "50");
+            string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+            SaveBill(pos);
+            Login main = Main();
+            Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "E-Daily Sale Report").PerformClick());
+            Ui.Pump();
+            Ui.Run(() => Ui.Find<Button>(Ui.OpenForm<EDailySaleReport>(), "btnOK").PerformClick());
+            DataTable rows = ReportData(Ui.Run(() => Ui.OpenForm<POS.Report.ESaleReportForm>()));
+            Assert.Equal(new[] { billNo + " " + code + " 50" }, rows.Rows.Cast<DataRow>().Select(r => r["Bill_No"] + " " + r["Item_Code"] + " " + r["NetAmount"]));
+            Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
         /// Enter on the MRP of an item with second and third rates opens RATELIST; the second rate
         /// picked there prices the line: 2 x 45 = 90.00.
         /// </summary>

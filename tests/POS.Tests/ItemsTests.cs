@@ -9,6 +9,54 @@ using Xunit.Abstractions;
 namespace POS.Tests
 {
     /// <summary>
+    /// A new item as a user keys it into the item master, for the item tests and those of the
+    /// screens that take such an item (billing, barcode labels).
+    /// </summary>
+    static class ItemEntry
+    {
+        public static void Exec(string sql, params object[] args)
+        {
+            using (var con = new SqlConnection(Ui.ConnectionString))
+            {
+                var cmd = new SqlCommand(sql, con);
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>What a new item needs: the item code series, a tax structure, a group and a category.</summary>
+        public static void Masters(string firm, string session, string group, string category)
+        {
+            Exec("if not exists(select 1 from APOS_Transaction_Type where Transaction_Description='Item Code' and Firm=@p1)"
+                + " insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values('I','Item Code','All','1','','',1,@p0,@p1)",
+                session, firm);
+            Exec("if not exists(select 1 from APOS_Tax_Structure where Tax_Structure_Code='GST5')"
+                + " insert into APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,S_No) values('GST5','A-Active','GST','T-Taxable','5','1')");
+            Exec("insert into APOS_Group_Master(GroupCode,Firm) values(@p0,@p1)", group, firm);
+            Exec("insert into APOS_Item_Category_Master(Item_Code,Item_Description,Firm) values(@p0,@p0,@p1)", category, firm);
+        }
+
+        public static void Fill(ItemMaster im, string description, string group, string category)
+        {
+            Ui.Run(() =>
+            {
+                Ui.Find<Control>(im, "txtDescription").Text = description;
+                Ui.Find<Control>(im, "cmbIGroup").Text = group;
+                Ui.Find<Control>(im, "cmbICategory").Text = category;
+                Ui.Find<Control>(im, "cmbUOM").Text = "PCS";
+                Ui.Find<Control>(im, "cmbSTCODE").Text = "GST5";
+                Ui.Find<Control>(im, "cmbPurcTax").Text = "GST5";
+                // the MRP first: it brings back the costs and rates saved for that MRP, or clears them
+                Ui.Find<Control>(im, "txtMRP").Text = "30";
+                Ui.Find<Control>(im, "txtPCost").Text = "20";
+                Ui.Find<Control>(im, "txtRate").Text = "25";
+            });
+        }
+    }
+
+    /// <summary>
     /// The item master (through the AdminLogin gate) and the dialogs it opens, the POS information
     /// screen and the series, default and report setting screens.
     /// </summary>
@@ -79,17 +127,7 @@ namespace POS.Tests
             return dt;
         }
 
-        static void Exec(string sql, params object[] args)
-        {
-            using (var con = new SqlConnection(Cs))
-            {
-                var cmd = new SqlCommand(sql, con);
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql, params object[] args) { ItemEntry.Exec(sql, args); }
 
         static string Title() { Login m = Main(); return Ui.Run(() => m.Text); }
         static string Firm() { return System.Text.RegularExpressions.Regex.Match(Title(), "->(.*?)-@-").Groups[1].Value.Trim(); }
@@ -123,39 +161,7 @@ namespace POS.Tests
         static void Click(Control f, string button) { Ui.Run(() => Ui.Find<Button>(f, button).PerformClick()); }
         static string Text(Control f, string box) { return Ui.Run(() => Ui.Find<Control>(f, box).Text); }
 
-        static void ItemSeries()
-        {
-            Exec("if not exists(select 1 from APOS_Transaction_Type where Transaction_Description='Item Code' and Firm=@p1)"
-                + " insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values('I','Item Code','All','1','','',1,@p0,@p1)",
-                Session(), Firm());
-        }
-
-        /// <summary>What a new item needs: the item code series, a tax structure, a group and a category.</summary>
-        static void ItemMasters(string group, string category)
-        {
-            ItemSeries();
-            Exec("if not exists(select 1 from APOS_Tax_Structure where Tax_Structure_Code='GST5')"
-                + " insert into APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,S_No) values('GST5','A-Active','GST','T-Taxable','5','1')");
-            Exec("insert into APOS_Group_Master(GroupCode,Firm) values(@p0,@p1)", group, Firm());
-            Exec("insert into APOS_Item_Category_Master(Item_Code,Item_Description,Firm) values(@p0,@p0,@p1)", category, Firm());
-        }
-
-        static void FillItem(ItemMaster im, string description, string group, string category)
-        {
-            Ui.Run(() =>
-            {
-                Ui.Find<Control>(im, "txtDescription").Text = description;
-                Ui.Find<Control>(im, "cmbIGroup").Text = group;
-                Ui.Find<Control>(im, "cmbICategory").Text = category;
-                Ui.Find<Control>(im, "cmbUOM").Text = "PCS";
-                Ui.Find<Control>(im, "cmbSTCODE").Text = "GST5";
-                Ui.Find<Control>(im, "cmbPurcTax").Text = "GST5";
-                // the MRP first: it brings back the costs and rates saved for that MRP, or clears them
-                Ui.Find<Control>(im, "txtMRP").Text = "30";
-                Ui.Find<Control>(im, "txtPCost").Text = "20";
-                Ui.Find<Control>(im, "txtRate").Text = "25";
-            });
-        }
+        static void ItemMasters(string group, string category) { ItemEntry.Masters(Firm(), Session(), group, category); }
 
         static string Tip(ItemMaster im)
         {
@@ -173,7 +179,7 @@ namespace POS.Tests
                 ItemMaster im = OpenItemMaster();
                 Assert.Empty(Ui.TakeMessages());
                 string code = Text(im, "txtICode");
-                FillItem(im, "SOAP " + u, "GRP" + u, "CAT" + u);
+                ItemEntry.Fill(im, "SOAP " + u, "GRP" + u, "CAT" + u);
                 // the landed purchase cost: cost plus the 5% of the purchase tax
                 Assert.Equal("21.00", Text(im, "txtLPCost"));
                 Click(im, "btnSave");
@@ -209,7 +215,7 @@ namespace POS.Tests
             {
                 ItemMaster im = OpenItemMaster();
                 string code = Text(im, "txtICode");
-                FillItem(im, "", "GRP" + u, "CAT" + u);
+                ItemEntry.Fill(im, "", "GRP" + u, "CAT" + u);
                 Click(im, "btnSave");
                 Assert.Equal("Empty: Please Enter Description", Tip(im));
                 Type(im, "txtDescription", "OIL " + u);
@@ -219,7 +225,7 @@ namespace POS.Tests
                 // leaving the code box loads the item of that code, here none: the form is cleared
                 Type(im, "txtICode", code);
                 Ui.Run(() => Ui.Find<Control>(im, "txtDescription").Focus());
-                FillItem(im, "OIL " + u, "GRP" + u, "CAT" + u);
+                ItemEntry.Fill(im, "OIL " + u, "GRP" + u, "CAT" + u);
                 Click(im, "btnSave");
                 Assert.Contains("You can't create more than " + count + " Item", Ui.TakeMessages().Single());
                 Assert.Equal(0, Query("select 1 from APOS_Item_Master where Description=@p0", "OIL " + u).Rows.Count);
