@@ -254,7 +254,8 @@ CREATE TABLE APOS_OrderBooking (
   Taxable_Amt float, NonTax_Amt float, NetAmount float, Type varchar(250), FreeWith varchar(250), Tax_Code varchar(250), VT varchar(250), VT_Value
   float, ST varchar(250), ST_Value float, MRP varchar(250), ITYPE varchar(250), CessPer varchar(250), CessAmt float, SalePerson varchar(250), SPCommPer
   varchar(250), SPCommAmt varchar(250), Pur_Cost varchar(250), APur_Cost varchar(250), IBSuppCode varchar(250), Pur_GST varchar(250), SUOM varchar(250),
-  MUOM varchar(250), UC varchar(250), UnitType varchar(250), Date datetime, Cust_Code varchar(250), BQTY varchar(250)
+  MUOM varchar(250), UC varchar(250), UnitType varchar(250), Date datetime, Cust_Code varchar(250), BQTY varchar(250), Order_Type
+  varchar(250)
 );
 GO
 CREATE TABLE APOS_OrderPrint (

@@ -146,6 +146,30 @@ namespace POS.Tests
             CloseAll(main);
         }
 
+        /// <summary>
+        /// More Reports > Pending Order Report lists the day's pending order lines (O-Order) with
+        /// the customer order's delivery date, not a closed one; the rows are written as order
+        /// booking writes them (its entry screen is not in the program).
+        /// </summary>
+        [Fact]
+        public void PendingOrderReportListsThePendingOrders()
+        {
+            Login main = Main();
+            string n = Uid(), ssn = Session(main);
+            DateTime day = Day(main);
+            foreach (string status in new[] { "P", "C" })
+            {
+                Exec("INSERT INTO APOS_OrderBooking(Session,Firm,Order_Status,Order_No,POS_Code,Location,S_No,Item_Code,Item_Description,Quantity,Date,Cust_Code,Order_Type) VALUES(@s,@f,@st,@o,'POS1','MAIN','1',@o,@o,'2',@d,'WALKIN','O-Order')",
+                    CommandType.Text, "@s", ssn, "@f", Firm, "@st", status, "@o", status + n, "@d", day);
+                Exec("INSERT INTO APOS_CustOrder(Session,Firm,OB_Date,OB_Time,OD_Date,OD_Time,Order_No,Cust_Name,Mobile_No,Address,POS_Code) VALUES(@s,@f,@d,'10:00 AM',@dd,'05:00 PM',@o,'BUYER','9000000001','','POS1')",
+                    CommandType.Text, "@s", ssn, "@f", Firm, "@d", day.ToString("dd/MM/yyyy"), "@dd", day.AddDays(2).ToString("dd/MM/yyyy"), "@o", status + n);
+            }
+            var rows = Show<Report.PENDIGORDERFORM>(Open<PENDIGORDER>(main, "Pending Order Report"));
+            Assert.Equal(new[] { "P" + n + " " + day.AddDays(2).ToString("dd/MM/yyyy") }, rows.Rows.Cast<DataRow>().Select(r => r["Order_No"] + " " + r["OD_Date"]));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
         [Fact]
         public void TransferRegisterListsTheLocationsIssuesAndReceipts()
         {
