@@ -233,6 +233,45 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>
+        /// Stock > Print Bar Code hands an item saved in the item master, the counter, the number
+        /// of labels and the sheet type to the label viewer: one row of the item per label, with
+        /// its MRP and rate as the sheet's prices.
+        /// </summary>
+        [Fact]
+        public void PrintBarCodeGivesTheViewerOneRowPerLabel()
+        {
+            string u = DateTime.Now.Ticks.ToString().Substring(9), code;
+            ItemMasters("GRP" + u, "CAT" + u);
+            using (Activated(1000))
+            {
+                ItemMaster im = OpenItemMaster();
+                code = Text(im, "txtICode");
+                ItemEntry.Fill(im, "SOAP " + u, "GRP" + u, "CAT" + u);
+                Click(im, "btnSave");
+                CloseAll();
+            }
+            Menu("Print Bar Code");
+            BarCodePrinting f = Ui.Run(() => Ui.OpenForm<BarCodePrinting>());
+            var report = Ui.Run(() =>
+            {
+                Ui.Field<ComboBox>(f, "cmbPOS").Text = "POS1";
+                f.textBox1.Text = code;
+                Ui.Field<NumericUpDown>(f, "nudQty").Value = 3;
+                Ui.Field<ComboBox>(f, "cmbType").SelectedItem = "L";
+                Ui.Field<Button>(f, "btnOk").PerformClick();
+                var viewer = Ui.OpenForm<POS.Report.Print_Barcodes>().Controls.Find("crystalReportViewer1", true).First();
+                return viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
+            });
+            Func<string, object> get = p => report.GetType().GetProperty(p, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(report);
+            var rows = ((System.Collections.Generic.List<DataTable>)get("Tables"))[0].Rows.Cast<DataRow>();
+            Assert.Equal(new[] { code, code, code }, rows.Select(r => r["Item_Code"].ToString()));
+            var prices = ((System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>>)get("Parameters")).ToDictionary(p => p.Key, p => p.Value);
+            Assert.Equal(new object[] { "MY COMPANY", "25", "30" }, new[] { "CMPNAME", "TPPRICE", "MRP" }.Select(k => prices[k]));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll();
+        }
+
         [Fact]
         public void GroupAndCategoryMadeFromTheItemMasterLandInIt()
         {
