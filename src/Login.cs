@@ -268,7 +268,6 @@ namespace POS
             Add(m, "Physical Stock Report", () => SuperGate("PSR-Physical Stock Report"));
             Add(m, "Item Utilization Report", () => SuperGate("IUR-Item Utilization Report"));
             Add(m, qOHWithDifferentPurhcaseCostReportToolStripMenuItem, () => SuperGate("QOHR-Quantity On Hand Report"));
-            Add(m, "IUR-Item Utilization Report", () => SuperGate("IUR-Item Utilization Report"));
             Add(m, "CGCR-Customer GC Report", () => SuperGate("CGCR-Customer GC Report"));
             Add(m, "IQR-Item Quantity Report", () => SuperGate("IQR-Item Quantity Report"));
             Add(m, "VST-Vat Sat Tax", () => SuperGate("VST-Vat Sat Tax"));
