@@ -26,19 +26,17 @@ namespace POS.Tests
             }
         }
 
-        /// <summary>What a new item needs: the item code series, a tax structure, a group and a category.</summary>
+        /// <summary>What a new item needs beside the seeded tax structures: the item code series, a group and a category.</summary>
         public static void Masters(string firm, string session, string group, string category)
         {
             Exec("if not exists(select 1 from APOS_Transaction_Type where Transaction_Description='Item Code' and Firm=@p1)"
                 + " insert into APOS_Transaction_Type(Transaction_Type,Transaction_Description,LTrnType,Reference_No,Transaction_Location,Prefix,Ref_Auto,Session,Firm) values('I','Item Code','All','1','','',1,@p0,@p1)",
                 session, firm);
-            Exec("if not exists(select 1 from APOS_Tax_Structure where Tax_Structure_Code='GST5')"
-                + " insert into APOS_Tax_Structure(Tax_Structure_Code,Status,Tax_Code,Tax_Type,Factor,S_No) values('GST5','A-Active','GST','T-Taxable','5','1')");
             Exec("insert into APOS_Group_Master(GroupCode,Firm) values(@p0,@p1)", group, firm);
             Exec("insert into APOS_Item_Category_Master(Item_Code,Item_Description,Firm) values(@p0,@p0,@p1)", category, firm);
         }
 
-        public static void Fill(ItemMaster im, string description, string group, string category)
+        public static void Fill(ItemMaster im, string description, string group, string category, string mrp = "30", string cost = "20", string rate = "25")
         {
             Ui.Run(() =>
             {
@@ -49,9 +47,9 @@ namespace POS.Tests
                 Ui.Find<Control>(im, "cmbSTCODE").Text = "GST5";
                 Ui.Find<Control>(im, "cmbPurcTax").Text = "GST5";
                 // the MRP first: it brings back the costs and rates saved for that MRP, or clears them
-                Ui.Find<Control>(im, "txtMRP").Text = "30";
-                Ui.Find<Control>(im, "txtPCost").Text = "20";
-                Ui.Find<Control>(im, "txtRate").Text = "25";
+                Ui.Find<Control>(im, "txtMRP").Text = mrp;
+                Ui.Find<Control>(im, "txtPCost").Text = cost;
+                Ui.Find<Control>(im, "txtRate").Text = rate;
             });
         }
     }
@@ -71,24 +69,7 @@ namespace POS.Tests
         {
             if (main != null && Ui.Run(() => !main.IsDisposed))
                 return main;
-            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
-                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
-                Ui.Find<Button>(main, "btnSignIn").PerformClick();
-            });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                CHOOSEFIRM choose = Ui.OpenForm<CHOOSEFIRM>();
-                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
-                grid.Rows[0].Cells[0].Selected = true;
-                grid.Rows[0].Cells[1].Selected = true;
-                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
-            });
-            Ui.Pump();
+            main = Ui.SignIn();
             Ui.Run(() => { foreach (var c in main.MdiChildren) c.Close(); });
             Ui.TakeMessages();
             return main;

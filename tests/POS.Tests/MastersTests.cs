@@ -17,24 +17,7 @@ namespace POS.Tests
 
         static Login SignIn()
         {
-            Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
-                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
-                Ui.Find<Button>(main, "btnSignIn").PerformClick();
-            });
-            Ui.Pump();
-            CHOOSEFIRM choose = Ui.Run(() => Ui.OpenForm<CHOOSEFIRM>());
-            Ui.Run(() =>
-            {
-                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
-                grid.Rows[0].Cells[0].Selected = true;
-                grid.Rows[0].Cells[1].Selected = true;
-                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
-            });
-            Ui.Pump();
+            Login main = Ui.SignIn();
             Ui.Run(() => { foreach (var c in main.MdiChildren.OfType<CurrentDate>().ToList()) c.Close(); });
             Ui.TakeMessages();
             return main;

@@ -26,24 +26,7 @@ namespace POS.Tests
             if (main != null)
                 return main;
             Directory.CreateDirectory(Dir);
-            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
-                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
-                Ui.Find<Button>(main, "btnSignIn").PerformClick();
-            });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                var choose = Ui.OpenForm<CHOOSEFIRM>();
-                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
-                grid.Rows[0].Cells[0].Selected = true;
-                grid.Rows[0].Cells[1].Selected = true;
-                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
-            });
-            Ui.Pump();
+            main = Ui.SignIn();
             Ui.TakeMessages();
             foreach (var img in new[] { "textmessageimage.jpg", "whatsappimage.jpg" })
                 using (var b = new System.Drawing.Bitmap(8, 8))

@@ -66,24 +66,7 @@ namespace POS.Tests
         [Fact]
         public void NewCounterBillsAnItemWithItsGst()
         {
-            main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
-                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
-                Ui.Find<Button>(main, "btnSignIn").PerformClick();
-            });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                var choose = Ui.OpenForm<CHOOSEFIRM>();
-                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
-                grid.Rows[0].Cells[0].Selected = true;
-                grid.Rows[0].Cells[1].Selected = true;
-                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
-            });
-            Ui.Pump();
+            main = Ui.SignIn();
             Ui.Run(() => { foreach (var c in main.MdiChildren) c.Close(); });
             string session = System.Text.RegularExpressions.Regex.Match(Ui.Run(() => main.Text.Substring(main.Text.IndexOf("--") + 1)), @"(\d+)[-](\d+)").Value;
             // the plan limits an activation writes (AUTO_DBConfig, encrypted as Registration stores them)
@@ -131,18 +114,8 @@ namespace POS.Tests
             string code = Ui.Run(() => Ui.Find<Control>(im, "txtICode").Text);
             Assert.Equal(new[] { "GST12", "GST18", "GST28", "GST5", "IGST12", "IGST18", "IGST28", "IGST5", "NT" },
                 Ui.Run(() => Ui.Find<ComboBox>(im, "cmbSTCODE").Items.Cast<System.Data.DataRowView>().Select(r => r[0].ToString()).ToArray()));
-            Ui.Run(() =>
-            {
-                Ui.Find<Control>(im, "txtDescription").Text = "SOAP";
-                Ui.Find<Control>(im, "cmbIGroup").Text = "GENERAL";
-                Ui.Find<Control>(im, "cmbUOM").Text = "PCS";
-                Ui.Find<Control>(im, "cmbSTCODE").Text = "GST5";
-                Ui.Find<Control>(im, "cmbPurcTax").Text = "GST5";
-                Ui.Find<Control>(im, "txtMRP").Text = "105";
-                Ui.Find<Control>(im, "txtPCost").Text = "80";
-                Ui.Find<Control>(im, "txtRate").Text = "105";
-                Ui.Find<Button>(im, "btnSave").PerformClick();
-            });
+            ItemEntry.Fill(im, "SOAP", "GENERAL", "SOAPS", "105", "80", "105");
+            Click(im, "btnSave");
             Assert.Equal(new[] { "ITEM SAVED SUCCESSFULLY. DO YOU WANT TO SAVE FOR ANOTHER POS ...PRESS CANCEL" }, Ui.TakeMessages());
             Ui.Run(() => im.Close());
 

@@ -65,27 +65,7 @@ namespace POS.Tests
         // ---------- main window ----------
         static Login SignIn(string firm)
         {
-            Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
-                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
-                Ui.Find<Button>(main, "btnSignIn").PerformClick();
-            });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                CHOOSEFIRM choose = Ui.OpenForm<CHOOSEFIRM>();
-                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == firm);
-                grid.ClearSelection();
-                row.Cells[0].Selected = true;
-                row.Cells[1].Selected = true;
-                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
-            });
-            Ui.Pump();
-            return main;
+            return Ui.SignIn(firm);
         }
 
         static void Menu(Login main, string text)

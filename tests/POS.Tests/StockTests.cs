@@ -51,24 +51,7 @@ namespace POS.Tests
         static Login Begin()
         {
             Ui.TakeMessages();
-            Login main = Ui.Run(() => { var f = new Login(); f.Show(); return f; });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                Ui.Find<TextBox>(main, "txtUserId").Text = "admin";
-                Ui.Find<TextBox>(main, "txtPassword").Text = "admin";
-                Ui.Find<Button>(main, "btnSignIn").PerformClick();
-            });
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                CHOOSEFIRM choose = Ui.OpenForm<CHOOSEFIRM>();
-                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
-                grid.Rows[0].Cells[0].Selected = true;
-                grid.Rows[0].Cells[1].Selected = true;
-                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
-            });
-            Ui.Pump();
+            Login main = Ui.SignIn();
             Ssn = Regex.Match(Ui.Run(() => main.Text), @"--(\d+-\d+)$").Groups[1].Value;
             return main;
         }

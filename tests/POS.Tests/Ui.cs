@@ -172,6 +172,32 @@ namespace POS.Tests
             return Application.OpenForms.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>Signs in as admin and picks the firm (the first when none is named) with its session, as a user does.</summary>
+        public static Login SignIn(string firm = null)
+        {
+            Login main = Run(() => { var f = new Login(); f.Show(); return f; });
+            Pump();
+            Run(() =>
+            {
+                Find<TextBox>(main, "txtUserId").Text = "admin";
+                Find<TextBox>(main, "txtPassword").Text = "admin";
+                Find<Button>(main, "btnSignIn").PerformClick();
+            });
+            Pump();
+            Run(() =>
+            {
+                CHOOSEFIRM choose = OpenForm<CHOOSEFIRM>();
+                var grid = Find<DataGridView>(choose, "dgvFirm");
+                var row = grid.Rows.Cast<DataGridViewRow>().First(r => firm == null || Convert.ToString(r.Cells[0].Value) == firm);
+                grid.ClearSelection();
+                row.Cells[0].Selected = true;
+                row.Cells[1].Selected = true;
+                Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Pump();
+            return main;
+        }
+
         /// <summary>Closes the WhatsApp automation's browser, as closing the main window does.</summary>
         public static void EndWhatsApp()
         {
