@@ -705,7 +705,7 @@ CREATE TABLE AUTO_STOCK (
   StockDate datetime, MRP varchar(250), Issued varchar(250), SaleValue varchar(250), PurchaseIn varchar(250), PurchaseValue varchar(250), WOut
   varchar(250), WValue varchar(250), ROut varchar(250), RValue varchar(250), Firm varchar(250), Location varchar(250), ActAltUOM bit, AlterUOM
   varchar(250), UnitConversion decimal(18,4), StockRate varchar(250), StockTax varchar(250), StockPCost varchar(250), StockPTax varchar(250), Type
-  varchar(20), Session varchar(250)
+  varchar(20), Session varchar(250), POS_Code varchar(250)
 );
 GO
 CREATE TABLE AUTO_Tax (

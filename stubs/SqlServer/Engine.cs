@@ -161,7 +161,7 @@ public sealed partial class Session
             var msg = m.StartsWith("SQLite Error") && i > 0 ? m[(i + 1)..].TrimEnd('.').TrimEnd('\'') : m;
             if (sq.InnerException is SqlError inner) return inner;
             if (msg.StartsWith("no such table: ")) return new SqlError(208, $"Invalid object name '{msg[15..]}'.");
-            if (msg.StartsWith("no such column: ")) return new SqlError(207, $"Invalid column name '{msg[16..].Split('.').Last()}'.");
+            if (msg.StartsWith("no such column: ")) return new SqlError(207, $"Invalid column name '{msg[16..].Split(" - should")[0].Split('.').Last().Trim('"')}'.");
             if (msg.StartsWith("ambiguous column name: ")) return new SqlError(209, $"Ambiguous column name '{msg[23..]}'.");
             if (msg.StartsWith("UNIQUE constraint failed") || msg.Contains("PRIMARY KEY")) return new SqlError(2627, $"Violation of PRIMARY KEY constraint. Cannot insert duplicate key. ({msg})", 14);
             if (msg.StartsWith("NOT NULL constraint failed: ")) { var p = msg[28..].Split('.'); return new SqlError(515, $"Cannot insert the value NULL into column '{p.Last()}', table '{p[0]}'; column does not allow nulls. INSERT fails."); }

@@ -102,6 +102,8 @@ public sealed class Server
     {
         var c = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = path, Pooling = false, DefaultTimeout = 30 }.ToString());
         c.Open();
+        // SQL Server answers a name that is no column with "Invalid column name"; SQLite would read it as text.
+        SQLitePCL.raw.sqlite3_db_config(c.Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DML, 0, out int _);
         c.CreateCollation("CI", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
         Funcs.Register(c, s ?? new Session(null, null, 0));
         using var cmd = c.CreateCommand();

@@ -495,11 +495,11 @@ public sealed class Tr
                 }
             case SchemaObjectFunctionTableReference f when f.SchemaObject.BaseIdentifier.Value.Equals("split", StringComparison.OrdinalIgnoreCase):
                 {
+                    // dbo.Split(text, separator), a function of the shop's database: one row per part in DATA, its
+                    // arguments read per row of the outer query (json_each takes outer columns).
                     var alias = f.Alias?.Value ?? "Split";
-                    var str = Conv.ToStr(S.EvalScalar(X, f.Parameters[0])); var sep = Conv.ToStr(S.EvalScalar(X, f.Parameters[1])) ?? ",";
-                    var parts = (str ?? "").Split(sep);
-                    var sql = parts.Length == 0 ? "SELECT NULL AS Items WHERE 0" : string.Join(" UNION ALL ", parts.Select((p, i) => $"SELECT {Lit(p)} AS Items, {i + 1} AS Id"));
-                    PushTable(alias, alias, new() { new("Items", Str()), new("Id", SqlT.Int) });
+                    var sql = $"SELECT value COLLATE CI AS DATA FROM json_each(ts_split({E(f.Parameters[0])}, {E(f.Parameters[1])}))";
+                    PushTable(alias, alias, new() { new("DATA", Str()) });
                     return "(" + sql + ") AS " + Q(alias);
                 }
         }
