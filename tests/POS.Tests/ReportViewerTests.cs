@@ -170,6 +170,29 @@ namespace POS.Tests
             CloseAll(main);
         }
 
+        /// <summary>
+        /// Reports > RISR-Receipt Issue Summary Report lists the day's stock rows (AUTO_STOCK, as
+        /// the day end writes them through IAUTOSTOCK), and an item range keeps only its items.
+        /// </summary>
+        [Fact]
+        public void ReceiptIssueSummaryReportListsTheDaysStockOfTheItemRange()
+        {
+            Login main = Main();
+            string n = Uid(), ssn = Session(main);
+            DateTime day = Day(main);
+            foreach (string item in new[] { "A" + n, "B" + n })
+            {
+                Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,UOM,QOH,Active) VALUES(@i,@i,'MAIN',@f,'PCS',4,'True')", CommandType.Text, "@i", item, "@f", Firm);
+                Exec("IAUTOSTOCK", CommandType.StoredProcedure, "@Item_Code", item, "@Item_Description", item, "@UOM", "PCS", "@OpnBal", "5", "@ClsQOHBal", "4", "@MRP", "10",
+                    "@StockDate", day, "@Type", "OpnStock", "@Location", "MAIN", "@Session", ssn, "@Firm", Firm);
+            }
+            var f = Open<ReceiptIssueSummary>(main, "RISR-Receipt Issue Summary Report");
+            Assert.Equal(new[] { "A" + n, "B" + n }, Col(Show<Report.ReceiptIssueSummaryForm>(f), "Item_Code").OrderBy(c => c));
+            Assert.Equal(new[] { "A" + n }, Col(Show<Report.ReceiptIssueSummaryForm>(f, "A" + n, "A" + n), "Item_Code"));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
         [Fact]
         public void TransferRegisterListsTheLocationsIssuesAndReceipts()
         {
