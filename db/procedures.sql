@@ -1078,3 +1078,20 @@ BEGIN
     DELETE FROM APOS_TempRate WHERE Item_Code=@Item_Code AND MRP=@MRP AND Firm=@Firm;
 END
 GO
+-- dbo.Split(text, separator): one row per part of the text, in DATA. Sale of Goods matches today's weekday against a
+-- discount scheme's DiscDay list (POSBilling.DISCCHECK).
+CREATE FUNCTION dbo.Split(@Text varchar(max), @Separator varchar(10))
+RETURNS @Parts TABLE (DATA varchar(max))
+AS
+BEGIN
+  DECLARE @At int = CHARINDEX(@Separator, @Text);
+  WHILE @At > 0
+  BEGIN
+    INSERT INTO @Parts(DATA) VALUES(LEFT(@Text, @At - 1));
+    SET @Text = SUBSTRING(@Text, @At + LEN(@Separator), LEN(@Text));
+    SET @At = CHARINDEX(@Separator, @Text);
+  END
+  INSERT INTO @Parts(DATA) VALUES(@Text);
+  RETURN;
+END
+GO

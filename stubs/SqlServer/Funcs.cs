@@ -188,7 +188,7 @@ public static class Funcs
         c.CreateFunction("like", (string p, string v) => p == null || v == null ? (object)null : Conv.Like(v, p) ? 1L : 0L, true);
         c.CreateFunction("like", (string p, string v, string e) => p == null || v == null ? (object)null : Conv.Like(v, p, e) ? 1L : 0L, true);
         // ts_split(text, separator): the parts as a JSON array, for dbo.Split
-        F2("ts_split", (v, sep) => v == null ? "[]" : System.Text.Json.JsonSerializer.Serialize(Conv.ToStr(v).Split(Conv.ToStr(sep) ?? ",")));
+        F2("ts_split", (v, sep) => v == null ? "[null]" : System.Text.Json.JsonSerializer.Serialize(Conv.ToStr(v).Split(Conv.ToStr(sep) ?? ",")));
         // conversions: ts_dt(value, style) -> ISO text; ts_str(value, srctype, style); ts_int; ts_dec(value, scale); ts_bit
         F2("ts_dt", (v, st) => v == null ? null : v is string str && str.Trim() == "" ? Conv.DateStr(new DateTime(1900, 1, 1))
             : Conv.DateStr(Conv.ToDate(v, st is long l ? l switch { 103 or 3 or 104 or 4 or 105 or 5 => "dmy", 101 or 1 or 110 or 10 => "mdy", _ => s.DateFormat } : s.DateFormat)));

@@ -175,6 +175,8 @@ public sealed partial class Session
                     c.Parameters.AddWithValue("@n", n); c.Parameters.AddWithValue("@b", text.Substring(pb.StartOffset, pb.FragmentLength)); c.ExecuteNonQuery();
                     return Flow.Next;
                 }
+            case CreateFunctionStatement cf when cf.Name.BaseIdentifier.Value.Equals("split", StringComparison.OrdinalIgnoreCase):
+                return Flow.Next;   // dbo.Split is answered built in (Tr.TableRef)
             case DropProcedureStatement dp:
                 foreach (var o in dp.Objects)
                 {

@@ -495,8 +495,8 @@ public sealed class Tr
                 }
             case SchemaObjectFunctionTableReference f when f.SchemaObject.BaseIdentifier.Value.Equals("split", StringComparison.OrdinalIgnoreCase):
                 {
-                    // dbo.Split(text, separator), a function of the shop's database: one row per part in DATA, its
-                    // arguments read per row of the outer query (json_each takes outer columns).
+                    // dbo.Split(text, separator), the shop database's function (db/procedures.sql): one row per part
+                    // in DATA, its arguments read per row of the outer query (json_each takes outer columns).
                     var alias = f.Alias?.Value ?? "Split";
                     var sql = $"SELECT value COLLATE CI AS DATA FROM json_each(ts_split({E(f.Parameters[0])}, {E(f.Parameters[1])}))";
                     PushTable(alias, alias, new() { new("DATA", Str()) });
