@@ -71,8 +71,8 @@ namespace POS
                         }
                         dateTimePicker8.Text = ds.Tables[0].Rows[0]["From_Date"].ToString();
                         dateTimePicker7.Text = ds.Tables[0].Rows[0]["To_Date"].ToString();
-                        dateTimePicker6.Text = ds.Tables[0].Rows[0]["From_Time"].ToString();
-                        dateTimePicker5.Text = ds.Tables[0].Rows[0]["To_Time"].ToString();
+                        dateTimePicker6.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["From_Time"]);
+                        dateTimePicker5.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["To_Time"]);
                         txtFrom.Text = ds.Tables[0].Rows[0]["DiscRange_From"].ToString();
                         txtTo.Text = ds.Tables[0].Rows[0]["DiscRange_To"].ToString();
                         if (ds.Tables[0].Rows[0]["Discount_Status"].ToString().Equals("Active"))
