@@ -180,7 +180,7 @@ namespace POS.Tests
             Ui.Run(() =>
             {
                 Ui.Find<NumericUpDown>(pos, "numericUpDown1").Value = qty;
-                Ui.Find<TextBox>(pos, "txtDisc").Text = disc;
+                if (disc != null) Ui.Find<TextBox>(pos, "txtDisc").Text = disc;
                 Ui.Find<Button>(pos, "btnADDITEM").PerformClick();
             });
         }
@@ -1042,6 +1042,59 @@ namespace POS.Tests
             Assert.Equal("55", Ui.Run(() => Ui.Find<TextBox>(pos, "txtMRP").Text));
             Assert.True(Ui.Run(() => pos.Enabled));
             Assert.Empty(Ui.TakeMessages());
+        }
+
+        /// <summary>
+        /// A scheme of Discount Master (behind the supervisor gate) for POS1, today to tomorrow all
+        /// day, 10% on one item: with today's weekday ticked the item's line at the counter takes the
+        /// 10% and the saved bill line keeps it; saved again with today unticked, the line gets none.
+        /// </summary>
+        [Fact]
+        public void TodaysDiscountSchemeDiscountsTheItemsLine()
+        {
+            Ui.TakeMessages();
+            string a = NewItem("50", "10"), code = "D" + DateTime.Now.Ticks.ToString().Substring(10);
+            foreach (bool today in new[] { true, false })
+            {
+                Login main = Main();
+                Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "Discount Master").PerformClick());
+                Ui.Run(() =>
+                {
+                    var gate = Ui.OpenForm<ADMINSUPERLOGIN>();
+                    Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                    Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                    Ui.Find<Button>(gate, "btnLogin").PerformClick();
+                });
+                Ui.Pump();
+                Ui.Run(() =>
+                {
+                    var dm = Ui.OpenForm<DiscountMaster>();
+                    Ui.Find<ComboBox>(dm, "cmbPCode").Text = "POS1";
+                    Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+                    Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
+                    Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
+                    Ui.Find<RadioButton>(dm, "rbtnFixed").Checked = true;
+                    Ui.Find<DateTimePicker>(dm, "dateTimePicker7").Value = DateTime.Today.AddDays(1);
+                    Ui.Find<DateTimePicker>(dm, "dateTimePicker6").Value = DateTime.Today;
+                    Ui.Find<DateTimePicker>(dm, "dateTimePicker5").Value = DateTime.Today.AddMinutes(1439);
+                    var days = Ui.Find<CheckedListBox>(dm, "checkedListBox2");
+                    days.SetItemChecked(days.Items.IndexOf(DateTime.Today.DayOfWeek.ToString()), today);
+                    Ui.Find<TextBox>(dm, "txtGRIDSEARCH").Text = a;
+                    Ui.Find<DataGridView>(dm, "dgvDISCOUNT").CurrentRow.Cells[3].Value = "10";
+                    Ui.Find<Button>(dm, "btnSave").PerformClick();
+                    dm.Close();
+                });
+                Assert.Equal(new[] { "Discount Code Created Successfully" }, Ui.TakeMessages());
+                var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+                AddItem(pos, a, 2, null);
+                Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+                Pay(pos, "100");
+                string billNo = Ui.Run(() => Ui.Find<TextBox>(pos, "txtBillNo").Text);
+                SaveBill(pos);
+                Assert.Equal(today ? "10" : "0", Scalar("select Discount_Percentage from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session()));
+                Assert.Equal(today ? 10.0 : 0.0, Convert.ToDouble(Scalar("select Discount from APOS_Billing where Bill_No=@b and Session=@s", "@b", billNo, "@s", Session())));
+                Assert.Empty(Ui.TakeMessages());
+            }
         }
     }
 }

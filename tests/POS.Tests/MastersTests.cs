@@ -106,7 +106,7 @@ namespace POS.Tests
             Assert.Equal(new[] { "PLEASE CHOOSE/ENTER DISCOUNT CODE", "Discount Code Created Successfully" }, Ui.TakeMessages());
             DataTable t = Query("select * from AUTO_CHECKDISC where DiscCode=@p0 and POS_Code=@p1", code, pos);
             Assert.Equal("Active", t.Rows[0]["Active"]);
-            Ui.Run(() => main.Close());
+            Ui.Run(() => { dm.Close(); main.Close(); });
         }
 
         [Fact]
