@@ -21,6 +21,9 @@ CREATE PROCEDURE ASBILL
   @Location varchar(500) = NULL, @Session varchar(500) = NULL, @Firm varchar(500) = NULL, @Date datetime = NULL, @result int = NULL OUTPUT
 AS
 BEGIN
+  -- The day end runs this before IAUTOSTOCK writes the date's rows: an item that moved gets its row here.
+  INSERT INTO AUTO_STOCK(Item_Code,StockDate,Location,Firm,Session) SELECT DISTINCT s.Item_Code,@Date,@Location,@Firm,@Session FROM APOS_Billing s
+    WHERE s.Location=@Location AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date AND NOT EXISTS (SELECT 1 FROM AUTO_STOCK a WHERE a.Item_Code=s.Item_Code AND a.StockDate=@Date AND a.Location=@Location AND a.Firm=@Firm);
   UPDATE AUTO_STOCK SET Issued=(SELECT ISNULL(SUM(CAST(s.Quantity AS float)),0) FROM APOS_Billing s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.Location=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date),
     SaleValue=(SELECT ISNULL(SUM(CAST(s.NetAmount AS float)),0) FROM APOS_Billing s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.Location=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date)
   WHERE StockDate=@Date AND Location=@Location AND Firm=@Firm;
@@ -47,6 +50,8 @@ CREATE PROCEDURE ASPURCHASE
   @Location varchar(500) = NULL, @Session varchar(500) = NULL, @Firm varchar(500) = NULL, @PEDATE datetime = NULL, @result int = NULL OUTPUT
 AS
 BEGIN
+  INSERT INTO AUTO_STOCK(Item_Code,StockDate,Location,Firm,Session) SELECT DISTINCT s.Item_Code,@PEDATE,@Location,@Firm,@Session FROM APOS_PurchaseEntry s
+    WHERE s.Location=@Location AND s.Session=@Session AND s.Firm=@Firm AND s.PEDATE=@PEDATE AND NOT EXISTS (SELECT 1 FROM AUTO_STOCK a WHERE a.Item_Code=s.Item_Code AND a.StockDate=@PEDATE AND a.Location=@Location AND a.Firm=@Firm);
   UPDATE AUTO_STOCK SET PurchaseIn=(SELECT ISNULL(SUM(CAST(s.Quantity AS float)),0) FROM APOS_PurchaseEntry s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.Location=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.PEDATE=@PEDATE),
     PurchaseValue=(SELECT ISNULL(SUM(CAST(s.Amount AS float)),0) FROM APOS_PurchaseEntry s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.Location=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.PEDATE=@PEDATE)
   WHERE StockDate=@PEDATE AND Location=@Location AND Firm=@Firm;
@@ -57,6 +62,8 @@ CREATE PROCEDURE ASRETURN
   @POS_Code varchar(500) = NULL, @Session varchar(500) = NULL, @Firm varchar(500) = NULL, @Date datetime = NULL, @result int = NULL OUTPUT
 AS
 BEGIN
+  INSERT INTO AUTO_STOCK(Item_Code,StockDate,Location,Firm,Session) SELECT DISTINCT s.Item_Code,@Date,@POS_Code,@Firm,@Session FROM APOS_Return s
+    WHERE s.POS_Code=@POS_Code AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date AND NOT EXISTS (SELECT 1 FROM AUTO_STOCK a WHERE a.Item_Code=s.Item_Code AND a.StockDate=@Date AND a.Location=@POS_Code AND a.Firm=@Firm);
   UPDATE AUTO_STOCK SET ROut=(SELECT ISNULL(SUM(CAST(s.Quantity AS float)),0) FROM APOS_Return s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.POS_Code=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date),
     RValue=(SELECT ISNULL(SUM(CAST(s.Amount AS float)),0) FROM APOS_Return s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.POS_Code=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date)
   WHERE StockDate=@Date AND Location=@POS_Code AND Firm=@Firm;
@@ -99,6 +106,8 @@ CREATE PROCEDURE ASWASTAGE
   @POS_Code varchar(500) = NULL, @Session varchar(500) = NULL, @Firm varchar(500) = NULL, @Date datetime = NULL, @result int = NULL OUTPUT
 AS
 BEGIN
+  INSERT INTO AUTO_STOCK(Item_Code,StockDate,Location,Firm,Session) SELECT DISTINCT s.Item_Code,@Date,@POS_Code,@Firm,@Session FROM APOS_Wastage s
+    WHERE s.POS_Code=@POS_Code AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date AND NOT EXISTS (SELECT 1 FROM AUTO_STOCK a WHERE a.Item_Code=s.Item_Code AND a.StockDate=@Date AND a.Location=@POS_Code AND a.Firm=@Firm);
   UPDATE AUTO_STOCK SET WOut=(SELECT ISNULL(SUM(CAST(s.Quantity AS float)),0) FROM APOS_Wastage s WHERE s.Item_Code=AUTO_STOCK.Item_Code AND s.POS_Code=AUTO_STOCK.Location AND s.Session=@Session AND s.Firm=@Firm AND s.Date=@Date)
   WHERE StockDate=@Date AND Location=@POS_Code AND Firm=@Firm;
   SET @result = 1;
@@ -630,6 +639,12 @@ CREATE PROCEDURE IAUTOSTOCK
   datetime = NULL, @Type varchar(500) = NULL, @Location varchar(500) = NULL, @Session varchar(500) = NULL, @Firm varchar(500) = NULL
 AS
 BEGIN
+  -- A row the day end's AS* procedures started for the item and date (Type not yet set) is completed.
+  IF EXISTS (SELECT 1 FROM AUTO_STOCK WHERE Item_Code=@Item_Code AND StockDate=@StockDate AND Location=@Location AND Firm=@Firm AND Type IS NULL)
+    UPDATE AUTO_STOCK SET Item_Description=@Item_Description,UOM=@UOM,OpnBal=@OpnBal,ClsQOHBal=@ClsQOHBal,ClsFQOHBal=@ClsFQOHBal,MRP=@MRP,ActAltUOM=@ActAltUOM,AlterUOM=@AlterUOM,
+      UnitConversion=@UnitConversion,StockRate=@StockRate,StockTax=@StockTax,StockPCost=@StockPCost,StockPTax=@StockPTax,Type=@Type,Session=@Session
+    WHERE Item_Code=@Item_Code AND StockDate=@StockDate AND Location=@Location AND Firm=@Firm AND Type IS NULL;
+  ELSE
   INSERT INTO AUTO_STOCK(Item_Code,Item_Description,UOM,OpnBal,ClsQOHBal,ClsFQOHBal,StockDate,MRP,Firm,Location,ActAltUOM,AlterUOM,UnitConversion,StockRate,StockTax,StockPCost,StockPTax,Type,Session)
   VALUES(@Item_Code,@Item_Description,@UOM,@OpnBal,@ClsQOHBal,@ClsFQOHBal,@StockDate,@MRP,@Firm,@Location,@ActAltUOM,@AlterUOM,@UnitConversion,@StockRate,@StockTax,@StockPCost,@StockPTax,@Type,@Session);
 END

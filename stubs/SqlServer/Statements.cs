@@ -435,6 +435,7 @@ public sealed partial class Session
             var v = tr.E(e, out var tv);
             if (t.IsDate && (tv == null || !tv.IsDate) && v != "NULL") v = $"ts_dt({v}, NULL)";
             else if (t.Name == "bit" && (tv == null || tv.IsStr) && v != "NULL") v = $"ts_bit({v})";
+            else if (t.IsStr && tv != null && tv.IsNum && v != "NULL") v = Tr.AsStr(v, tv);
             list.Add((col, v));
         }
         return string.Join(", ", list.Select(p => Tr.Q(p.col) + " = " + p.val));

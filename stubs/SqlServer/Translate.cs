@@ -208,8 +208,7 @@ public sealed class Tr
         if (to.Name == "time") { t = Str(16); return $"ts_time(ts_dt({x}, NULL))"; }
         if (to.IsStr)
         {
-            string kind = from == null ? "NULL" : from.IsDate ? "'d'" : from.Name is "decimal" or "numeric" ? $"'n:{from.Scale}'" : from.Name is "money" or "smallmoney" ? "'m'" : from.Name is "float" or "real" ? "'f'" : "NULL";
-            var s = $"ts_str({x}, {kind}, {st})";
+            var s = $"ts_str({x}, {Kind(from)}, {st})";
             int len = to.Len == 1 && !(to.Name is "char" or "nchar") ? 30 : to.Len;
             if (to.Len > 0 && arg is not StringLiteral) { t = new(to.Name, len); s = $"substr({s}, 1, {len})"; }
             return s;
@@ -221,6 +220,10 @@ public sealed class Tr
         if (to.Name == "uniqueidentifier") return $"ts_guid({x})";
         return x;
     }
+
+    static string Kind(SqlT from) => from == null ? "NULL" : from.IsDate ? "'d'" : from.Name is "decimal" or "numeric" ? $"'n:{from.Scale}'" : from.Name is "money" or "smallmoney" ? "'m'" : from.Name is "float" or "real" ? "'f'" : "NULL";
+    /// <summary>A value of type from as SQL Server's implicit conversion to a string column gives it.</summary>
+    public static string AsStr(string x, SqlT from) => $"ts_str({x}, {Kind(from)}, NULL)";
 
     static string LitArg(ScalarExpression e) => e switch
     {

@@ -316,6 +316,7 @@ namespace POS.Tests
         {
             DateTime old = DateTime.Today.AddDays(-3), next = DateTime.Today.AddDays(-2);
             string firm = NewFirm(old, true);
+            Exec("insert into APOS_Billing(Bill_No,Item_Code,Quantity,NetAmount,Date,Location,Session,Firm) values('B1','IT1','3',27,@d,'MAIN',@s,@f)", "@d", old, "@s", Session, "@f", firm);
             Login main = SignIn(firm);
             CurrentDate cd = Ui.Run(() => main.MdiChildren.OfType<CurrentDate>().Single());
             Ui.TakeMessages();
@@ -329,7 +330,7 @@ namespace POS.Tests
             Assert.Equal(next.ToString("dd/MM/yyyy"), RunningDate(firm));
             Assert.Contains("-> " + firm + "-@-Running Date ->" + next.ToString("dd/MM/yyyy") + " ", Ui.Run(() => main.Text));
             Assert.Equal("Y", (string)Scalar("select DayEnd from AUTO_DAYENDINFO where Firm=@f and DayEndDate=@d and Date=@n", "@f", firm, "@d", old, "@n", next));
-            Assert.Equal("8", (string)Scalar("select ClsQOHBal from AUTO_STOCK where Firm=@f and Item_Code='IT1' and StockDate=@d and OpnBal='5'", "@f", firm, "@d", old));
+            Assert.Equal("8 3 27", (string)Scalar("select ClsQOHBal+' '+Issued+' '+SaleValue from AUTO_STOCK where Firm=@f and Item_Code='IT1' and StockDate=@d and OpnBal='5'", "@f", firm, "@d", old));
             Assert.Equal("8", (string)Scalar("select Opening_Balance from APOS_PurchaseMaster where Firm=@f", "@f", firm));
             Assert.True(Ui.Run(() => cd.IsDisposed));
             CloseAll(main);
