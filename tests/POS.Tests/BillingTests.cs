@@ -100,6 +100,19 @@ namespace POS.Tests
             return main;
         }
 
+        /// <summary>Passes the supervisor gate (ADMINSUPERLOGIN) that a menu entry opened.</summary>
+        static void SuperGate()
+        {
+            Ui.Run(() =>
+            {
+                var gate = Ui.OpenForm<ADMINSUPERLOGIN>();
+                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
+                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
+                Ui.Find<Button>(gate, "btnLogin").PerformClick();
+            });
+            Ui.Pump();
+        }
+
         static T Gate<T>(string menu) where T : Form
         {
             Login main = Main();
@@ -380,14 +393,7 @@ namespace POS.Tests
             string billNo = SavedCounterBill();
             Login main = Main();
             Ui.Run(() => Ui.Field<ToolStripMenuItem>(main, "reprintBillToolStripMenuItem").PerformClick());
-            Ui.Run(() =>
-            {
-                var gate = Ui.OpenForm<ADMINSUPERLOGIN>();
-                Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
-                Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
-                Ui.Find<Button>(gate, "btnLogin").PerformClick();
-            });
-            Ui.Pump();
+            SuperGate();
             var f = Ui.Run(() => Ui.OpenForm<RePrintBill>());
             Ui.Run(() =>
             {
@@ -1058,14 +1064,7 @@ namespace POS.Tests
             {
                 Login main = Main();
                 Ui.Run(() => MenuItem(main.MainMenuStrip.Items, "Discount Master").PerformClick());
-                Ui.Run(() =>
-                {
-                    var gate = Ui.OpenForm<ADMINSUPERLOGIN>();
-                    Ui.Find<TextBox>(gate, "txtUserID").Text = "admin";
-                    Ui.Find<TextBox>(gate, "txtPassword").Text = "admin";
-                    Ui.Find<Button>(gate, "btnLogin").PerformClick();
-                });
-                Ui.Pump();
+                SuperGate();
                 Ui.Run(() =>
                 {
                     var dm = Ui.OpenForm<DiscountMaster>();
