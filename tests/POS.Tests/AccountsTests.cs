@@ -59,17 +59,7 @@ namespace POS.Tests
         static string Firm() { return System.Text.RegularExpressions.Regex.Match(Title(), "->(.*?)-@-").Groups[1].Value.Trim(); }
         static string Session() { return System.Text.RegularExpressions.Regex.Match(Title().Substring(Title().IndexOf("--") + 1), @"(\d+)[-](\d+)").Value; }
 
-        static void Exec(string sql, params object[] args)
-        {
-            using (var con = new SqlConnection(Ui.ConnectionString))
-            {
-                var cmd = new SqlCommand(sql, con);
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql, params object[] args) { Ui.Exec(sql, args); }
 
         /// <summary>
         /// The tests begin behind the licence: the plan limits an activation writes (AUTO_DBConfig,

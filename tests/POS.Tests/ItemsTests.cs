@@ -14,17 +14,7 @@ namespace POS.Tests
     /// </summary>
     static class ItemEntry
     {
-        public static void Exec(string sql, params object[] args)
-        {
-            using (var con = new SqlConnection(Ui.ConnectionString))
-            {
-                var cmd = new SqlCommand(sql, con);
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql, params object[] args) { Ui.Exec(sql, args); }
 
         /// <summary>What a new item needs beside the seeded tax structures: the item code series, a group and a category.</summary>
         public static void Masters(string firm, string session, string group, string category)
@@ -108,7 +98,7 @@ namespace POS.Tests
             return dt;
         }
 
-        static void Exec(string sql, params object[] args) { ItemEntry.Exec(sql, args); }
+        static void Exec(string sql, params object[] args) { Ui.Exec(sql, args); }
 
         static string Title() { Login m = Main(); return Ui.Run(() => m.Text); }
         static string Firm() { return System.Text.RegularExpressions.Regex.Match(Title(), "->(.*?)-@-").Groups[1].Value.Trim(); }

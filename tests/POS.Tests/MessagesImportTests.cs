@@ -88,19 +88,7 @@ namespace POS.Tests
             });
         }
 
-        static void Exec(string sql, params object[] args)
-        {
-            var d = new DataLAccess();
-            d.CreateConnection();
-            using (var con = d.SqlCon)
-            using (var cmd = new SqlCommand(sql, con))
-            {
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql, params object[] args) { Ui.Exec(sql, args); }
 
         static string NewCustomer(string name)
         {

@@ -141,6 +141,19 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>Runs a statement on the terminal file's database, its values as @p0, @p1, ….</summary>
+        public static void Exec(string sql, params object[] args)
+        {
+            using (var con = new System.Data.SqlClient.SqlConnection(ConnectionString))
+            {
+                var cmd = new System.Data.SqlClient.SqlCommand(sql, con);
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         /// <summary>Takes the message box texts shown so far.</summary>
         public static List<string> TakeMessages()
         {

@@ -41,19 +41,7 @@ namespace POS.Tests
         static string Title() { Login m = Main(); return Ui.Run(() => m.Text); }
         static string Session() { return System.Text.RegularExpressions.Regex.Match(Title().Substring(Title().IndexOf("--") + 1), @"(\d+)[-](\d+)").Value; }
 
-        static void Exec(string sql, params object[] args)
-        {
-            var d = new DataLAccess();
-            d.CreateConnection();
-            using (var con = d.SqlCon)
-            using (var cmd = new SqlCommand(sql, con))
-            {
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
+        static void Exec(string sql, params object[] args) { Ui.Exec(sql, args); }
 
         static object Scalar(string sql, params object[] args)
         {
