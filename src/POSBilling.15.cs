@@ -337,7 +337,12 @@ namespace POS
                     // throws on an empty value, and NumericUpDown only accepts DecimalPlaces from
                     // 0 to 99.
                     numericUpDown1.Value = 1;
-                    numericUpDown1.DecimalPlaces = Convert.ToInt32(cmdITEMUOM.Parameters["@GETDECIMALPLACE"].Value.ToString());
+                    int places = Convert.ToInt32(cmdITEMUOM.Parameters["@GETDECIMALPLACE"].Value.ToString());
+                    // Mono's NumericUpDown clears its "text changed by code" mark only when the text
+                    // changes, and a stale mark swallows the cashier's first keystroke; passing through
+                    // other decimal places makes the last rewrite change the text.
+                    numericUpDown1.DecimalPlaces = places == 0 ? 1 : 0;
+                    numericUpDown1.DecimalPlaces = places;
                 }
                 else
                 {

@@ -275,6 +275,24 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// A quantity the cashier types over the offered 1, into the quantity box's own text box as a
+        /// key reaches it, is the quantity of the line ADD ITEM makes.
+        /// </summary>
+        [Fact]
+        public void QuantityTypedOverTheOfferedOneReachesTheLine()
+        {
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            string a = NewItem("105", "10");
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCode").Text = a; Ui.Call(pos, "txtCode_Leave", pos, EventArgs.Empty); });
+            Ui.Run(() =>
+            {
+                Ui.Find<NumericUpDown>(pos, "numericUpDown1").Controls.OfType<TextBox>().Single().Text = "3";
+                Ui.Find<Button>(pos, "btnADDITEM").PerformClick();
+            });
+            Assert.Equal(3m, Ui.Run(() => Convert.ToDecimal(Ui.Find<DataGridView>(pos, "dgvBILL").Rows[0].Cells[8].Value)));
+        }
+
+        /// <summary>
         /// With bill mail on (SETTING.ini SIM=Y) and an e-mail id on the bill, saving it mails the
         /// bill as a PDF from the mail setup's sender (SENDIM) to that id.
         /// </summary>
