@@ -8,7 +8,7 @@ namespace POS
 {
     public partial class ADCARD : Form
     {
-        SqlConnection con;
+        SqlConnection con = new SqlConnection();
         SqlDataAdapter da;
         SqlCommand cmd;
         DataSet ds;
@@ -17,6 +17,7 @@ namespace POS
         String session;
         DataLAccess dlac = new DataLAccess();
         private ToolTip tooltip = new ToolTip();
+        private bool clearing;
  
         public ADCARD()
         {
@@ -163,11 +164,11 @@ namespace POS
             }
             catch (SqlException ez)
             {
-                ez.ToString();
+                MessageBox.Show(ez.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -218,11 +219,11 @@ namespace POS
             }
             catch (SqlException ez)
             {
-                ez.ToString();
+                MessageBox.Show(ez.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -252,6 +253,7 @@ namespace POS
         /// </summary>
         private void txtCONTACT_TextChanged(object sender, EventArgs e)
         {
+            if (clearing) return;
             try
             {
                 String query = "select Cust_Name,Cust_Identifier from APOS_Customer where Cust_MobileNo=@Cust_MobileNo";
@@ -270,7 +272,9 @@ namespace POS
                 }
                 else
                 {
+                    clearing = true;
                     this.txtCARD.Text = "";
+                    clearing = false;
                     this.txtCUSTNAME.Text = "";
                 }
             }
@@ -332,6 +336,7 @@ namespace POS
         /// </summary>
         private void txtCARD_TextChanged(object sender, EventArgs e)
         {
+            if (clearing) return;
             try
             {
                 String query = "select Cust_Name,Cust_MobileNo from APOS_Customer where Cust_Identifier=@Cust_Identifier";
@@ -347,7 +352,9 @@ namespace POS
                 }
                 else
                 {
+                    clearing = true;
                     this.txtCONTACT.Text = "";
+                    clearing = false;
                     this.txtCUSTNAME.Text = "";
                 }
             }
