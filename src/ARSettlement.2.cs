@@ -776,7 +776,7 @@ namespace POS
 								// The bank Receipt leaves out the loyalty card and coupon amounts,
 								// so it can be lower than CR. For example, cash 200 + loyalty 100
 								// gives CR 300 but Receipt 200.
-								cmd.Parameters.AddWithValue("@Receipt", (Convert.ToDouble(cash) + Convert.ToDouble(creditcard) + Convert.ToDouble(cheque) + Convert.ToDouble(tamt) + Convert.ToDouble(gpay) + Convert.ToDouble(phonepe) + Convert.ToDouble(upi) + Convert.ToDouble(amazonpay) + Convert.ToDouble(bharatpe)).ToString());
+								cmd.Parameters.AddWithValue("@Receipt", (Convert.ToDouble(cash) + Convert.ToDouble(creditcard) + Convert.ToDouble(cheque) + Convert.ToDouble(tamt) + Convert.ToDouble(paytm) + Convert.ToDouble(gpay) + Convert.ToDouble(phonepe) + Convert.ToDouble(upi) + Convert.ToDouble(amazonpay) + Convert.ToDouble(bharatpe)).ToString());
 								cmd.Parameters.AddWithValue("@Payment", "0.00");
 								cmd.Parameters.AddWithValue("@ChequeNo", txtChequeNo.Text.Trim());
 								cmd.Parameters.AddWithValue("@ChequeBank",cmbBName.Text.Trim());
@@ -952,7 +952,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@PartyCode", txtCCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@PartyName", txtCName.Text.Trim());
                                 cmd.Parameters.AddWithValue("@SETTMODE", setsettmode);
-                                cmd.Parameters.AddWithValue("@Receipt", (Convert.ToDouble(cash) + Convert.ToDouble(creditcard) + Convert.ToDouble(cheque) + Convert.ToDouble(tamt) + Convert.ToDouble(gpay) + Convert.ToDouble(phonepe) + Convert.ToDouble(upi) + Convert.ToDouble(amazonpay) + Convert.ToDouble(bharatpe)).ToString());
+                                cmd.Parameters.AddWithValue("@Receipt", (Convert.ToDouble(cash) + Convert.ToDouble(creditcard) + Convert.ToDouble(cheque) + Convert.ToDouble(tamt) + Convert.ToDouble(paytm) + Convert.ToDouble(gpay) + Convert.ToDouble(phonepe) + Convert.ToDouble(upi) + Convert.ToDouble(amazonpay) + Convert.ToDouble(bharatpe)).ToString());
                                 cmd.Parameters.AddWithValue("@Payment", "0.00");
                                 cmd.Parameters.AddWithValue("@ChequeNo", txtChequeNo.Text.Trim());
                                 cmd.Parameters.AddWithValue("@ChequeBank", cmbBName.Text.Trim());
