@@ -469,7 +469,8 @@ namespace POS
                     else
                     {
                         // For a single-mode settlement the mode code goes into the combo as
-                        // stored. The split boxes keep whatever they held before.
+                        // stored. Unchecking the box disables and blanks the split boxes.
+                        chkMSMODE.Checked = false;
                         cmbSMode.Text = dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Settlement_Mode"].ToString();
                     }
                     dateReceived.Value = Convert.ToDateTime(dsRECEIPT.Tables["APOS_AR_CustSettlement"].Rows[0]["Received_Date"]);
