@@ -65,9 +65,10 @@ namespace POS
                     }
                     else
                     {
-                        // For a single-mode receipt only the mode text is restored. The
-                        // per-channel boxes keep whatever they held before.
+                        // For a single-mode receipt only the mode text is restored. Split mode is
+                        // turned off, which disables and blanks the per-channel boxes.
                         cmbSSMode.Text = dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Settlement_Mode"].ToString();
+                        chkSMSMODE.Checked = false;
                     }
                     datePayment.Value = Convert.ToDateTime(dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Received_Date"]);
                     txtSNarration.Text = dsPAYMENT.Tables["APOS_AR_CustSettlement"].Rows[0]["Narration"].ToString();
@@ -142,6 +143,7 @@ namespace POS
                 txtCash.Text = "";
                 txtCCard.Text = "";
                 txtCheque.Text = "";
+                chkMSMODE.Checked = false;
                 label23.Text = "0.00";
                 label24.Text = "0.00";
                 label25.Text = "0.00";
@@ -168,6 +170,12 @@ namespace POS
                 txtSBHARATPE.Text = "";
                 cmbSTBName.Text = "";
                 cmbSPBANK.Text = "NONE";
+                txtSCash.Text = "";
+                txtSCCard.Text = "";
+                txtSCheque.Text = "";
+                txtSLLCard.Text = "";
+                txtSMemCredit.Text = "";
+                chkSMSMODE.Checked = false;
                 label43.Text = "0.00";
                 label42.Text = "0.00";
                 label41.Text = "0.00";
