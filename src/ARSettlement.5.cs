@@ -27,54 +27,50 @@ namespace POS
                     cmd.Parameters.AddWithValue("@Session", session);
                     cmd.Parameters.AddWithValue("@Firm", firm);
                     SqlDataReader dr = cmd.ExecuteReader();
-                    // HasRows is captured before the connection closes. Every later command then
-                    // reopens con on its own.
+                    // HasRows is captured before the connection closes. The later commands then
+                    // reopen con once and share a single transaction.
                     bool rows = (dr != null && dr.HasRows);
                     con.Close();
 
                     if (rows == true)
                     {
-                        // The settlement, day-book and bank-balance updates are three separate
-                        // commands with no shared transaction. If one throws, the updates before
-                        // it keep their 'Cancelled' status. Rows are marked, never deleted.
+                        // The settlement, day-book, bank-balance and customer updates share one
+                        // transaction. If anything throws before the commit, closing con rolls
+                        // all of them back. Rows are marked, never deleted.
+                        con.Open();
+                        SqlTransaction tran = con.BeginTransaction();
                         string upinv = "update APOS_AR_CustSettlement set Status=@Status where AR_ReceiptNo=@AR_ReceiptNo and Type='AR' and POS_Code=@POS_Code and Session=@Session and Location=@Location and Firm=@Firm";
-                        cmd = new SqlCommand(upinv, con);
+                        cmd = new SqlCommand(upinv, con, tran);
                         cmd.Parameters.AddWithValue("@AR_ReceiptNo", cmbReceipt.Text.Trim());
                         cmd.Parameters.AddWithValue("@POS_Code", getposcode);
                         cmd.Parameters.AddWithValue("@Location", defloc);
                         cmd.Parameters.AddWithValue("@Session", session);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         cmd.Parameters.AddWithValue("@Status", "Cancelled");
-                        con.Open();
                         cmd.ExecuteNonQuery();
-                        con.Close();
 
                         // Day-book rows are matched on Narration holding the trimmed receipt
                         // number, with no Type filter. Only an exact match is cancelled.
                         string update = "update APOS_DayBook_Management set Status=@Status where Narration=@Narration and POS_Code=@POS_Code and Session=@Session and Location=@Location and Firm=@Firm";
-                        cmd = new SqlCommand(update, con);
+                        cmd = new SqlCommand(update, con, tran);
                         cmd.Parameters.AddWithValue("@Narration", cmbReceipt.Text.Trim());
                         cmd.Parameters.AddWithValue("@POS_Code", getposcode);
                         cmd.Parameters.AddWithValue("@Location", defloc);
                         cmd.Parameters.AddWithValue("@Session", session);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         cmd.Parameters.AddWithValue("@Status", "Cancelled");
-                        con.Open();
                         cmd.ExecuteNonQuery();
-                        con.Close();
 
                         // Bank-balance rows carry the same receipt number in RPNO.
                         string update1 = "update AUTO_BANKBALANCE set Status=@Status where RPNO=@RPNO and POS_Code=@POS_Code and Location=@Location and Firm=@Firm and Session=@Session";
-                        cmd = new SqlCommand(update1, con);
+                        cmd = new SqlCommand(update1, con, tran);
                         cmd.Parameters.AddWithValue("@RPNO", cmbReceipt.Text.Trim());
                         cmd.Parameters.AddWithValue("@Status", "Cancelled");
                         cmd.Parameters.AddWithValue("@POS_Code", getposcode);
                         cmd.Parameters.AddWithValue("@Location", defloc);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         cmd.Parameters.AddWithValue("@Session", session);
-                        con.Open();
                         cmd.ExecuteNonQuery();
-                        con.Close();
 
                         // If label60 is blank the stored value is label66 alone; otherwise it is
                         // label64 plus label66. For example, 120 and 30 give "150". The result is
@@ -89,19 +85,19 @@ namespace POS
                         }
                         // Points are label62 minus label70, formatted to two decimals. For
                         // example, 250 and 40.5 give "209.50". An empty or non-numeric label
-                        // throws here. By that point the three status updates above have already
-                        // run, and the general handler only shows the message.
+                        // throws here. The three status updates above are then uncommitted and
+                        // are rolled back when con closes; the general handler shows the message.
                         totalpoint = (Convert.ToDouble(label62.Text.Trim()) - Convert.ToDouble(label70.Text.Trim())).ToString("0.00");
 
                         // This update is keyed on Cust_Code only. It does not filter by POS code,
                         // location, session or firm.
                         string upspos = "update APOS_Customer set Value=@Value,Point=@Point where Cust_Code=@Cust_Code";
-                        cmd = new SqlCommand(upspos, con);
+                        cmd = new SqlCommand(upspos, con, tran);
                         cmd.Parameters.AddWithValue("@Value", loyalityvalue);
                         cmd.Parameters.AddWithValue("@Point", totalpoint);
                         cmd.Parameters.AddWithValue("@Cust_Code", txtCCode.Text.Trim());
-                        con.Open();
                         cmd.ExecuteNonQuery();
+                        tran.Commit();
                         con.Close();
                         MessageBox.Show("OPERATION PERFORM SUCCESSFULLY");
                         GETCRECEIPT();
