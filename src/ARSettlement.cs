@@ -681,11 +681,11 @@ namespace POS
                 // till.
                 GETARRECEIPTSERIES();
 
-                // Only the first ledger row of the session is examined. If its date is before the
+                // Only the latest ledger row of the session is examined. If its date is before the
                 // working date, a new row is added that carries its bill amount forward as both
-                // the balance and the total, with the receipt total set to zero. Row order is not
-                // fixed by the query, so which row counts as "first" is up to the server.
-                str = "select Date,Cust_Code,Total_bAmt from APOS_CustLedger where Session=@Session and Firm=@Firm";
+                // the balance and the total, with the receipt total set to zero. Once a row for
+                // the working date exists, later loads on that day add nothing.
+                str = "select Date,Cust_Code,Total_bAmt from APOS_CustLedger where Session=@Session and Firm=@Firm order by Date desc";
                 da = new SqlDataAdapter(str, con);
                 da.SelectCommand.Parameters.AddWithValue("@Session", session);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
@@ -757,7 +757,7 @@ namespace POS
                 cmd = new SqlCommand("GETARRECEIPTSERIES", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@Transaction_Description", "AR Receipt");
-                cmd.Parameters.AddWithValue("@Transaction_Location", getposcode);
+                cmd.Parameters.AddWithValue("@Transaction_Location", getposcode ?? "");
                 cmd.Parameters.AddWithValue("@Session", session);
                 cmd.Parameters.AddWithValue("@Firm", firm);
                 cmd.Parameters.Add("@CurrSeries", SqlDbType.VarChar, 30);
