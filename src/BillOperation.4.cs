@@ -143,20 +143,20 @@ namespace POS
                                         // This seeds trqoh with the stored QOH, so a row that is
                                         // not "Billed" writes QOH back unchanged and only Free_Qty
                                         // is lowered.
-                                        trqoh = Convert.ToDouble(iqoh); 
+                                        trqoh = string.IsNullOrEmpty(iqoh) ? 0 : Convert.ToDouble(iqoh); 
                                         if ((dataGridView4.Rows[i].Cells[0].Value.ToString()).Equals(ds.Tables["APOS_TempRate"].Rows[0]["Item_Code"].ToString(), StringComparison.InvariantCultureIgnoreCase) && dataGridView4.Rows[i].Cells[8].Value.ToString().Equals("Billed"))
                                         {
                                             if (string.IsNullOrEmpty(iqoh))
                                             {
                                                 iqoh2 = 0;
                                                 trqoh = iqoh2;
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = string.IsNullOrEmpty(ifqty) ? 0 : Convert.ToDouble(ifqty);
                                             }
                                             else
                                             {
                                                 iqoh2 = Convert.ToDouble(iqoh);
                                                 trqoh = (iqoh2 - Convert.ToDouble(dataGridView4.Rows[i].Cells[2].Value.ToString()));
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = string.IsNullOrEmpty(ifqty) ? 0 : Convert.ToDouble(ifqty);
                                             }
                                         }
                                         else
@@ -201,20 +201,20 @@ namespace POS
                                     {
                                         iqoh = ds.Tables["APOS_TempRate"].Rows[0]["QOH"].ToString();
                                         ifqty = ds.Tables["APOS_TempRate"].Rows[0]["Free_Qty"].ToString();
-                                        trqoh = Convert.ToDouble(iqoh); 
+                                        trqoh = string.IsNullOrEmpty(iqoh) ? 0 : Convert.ToDouble(iqoh); 
                                         if ((dataGridView4.Rows[i].Cells[0].Value.ToString()).Equals(ds.Tables["APOS_TempRate"].Rows[0]["Item_Code"].ToString(), StringComparison.InvariantCultureIgnoreCase) && dataGridView4.Rows[i].Cells[8].Value.ToString().Equals("Billed"))
                                         {
                                             if (string.IsNullOrEmpty(iqoh))
                                             {
                                                 iqoh2 = 0;
                                                 trqoh = iqoh2;
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = string.IsNullOrEmpty(ifqty) ? 0 : Convert.ToDouble(ifqty);
                                             }
                                             else
                                             {
                                                 iqoh2 = Convert.ToDouble(iqoh);
                                                 trqoh = (iqoh2 - Convert.ToDouble(dataGridView4.Rows[i].Cells[2].Value.ToString()));
-                                                trfqty = Convert.ToDouble(ifqty);
+                                                trfqty = string.IsNullOrEmpty(ifqty) ? 0 : Convert.ToDouble(ifqty);
                                             }
                                         }
                                         else
