@@ -71,7 +71,10 @@ namespace POS
             {
                 // Modes other than card leave the card balance unchanged, so setmemval keeps the
                 // full value from label43.
-                setmemval = Convert.ToDouble(label43.Text.Trim());
+                if (!String.IsNullOrEmpty(label43.Text.Trim()))
+                {
+                    setmemval = Convert.ToDouble(label43.Text.Trim());
+                }
                 dataGridView1.Rows.Add();
                 dataGridView1[0, 0].Value = "Bill";
                 dataGridView1[1, 0].Value = txtTSBAmt.Text.Trim();
