@@ -677,7 +677,7 @@ namespace POS
                     // printed.
                     string query11 = "select Bill_Type,Copies from APOS_SaleInfo where POS_Code=@POS_Code" + " and Firm=@Firm";
                     da = new SqlDataAdapter(query11, con);
-                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbUBPOS.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     ds = new DataSet();
                     da.Fill(ds, "APOS_SaleInfo");
