@@ -245,15 +245,16 @@ namespace POS
             {
                 if (e.KeyCode == Keys.Return)
                 {
-                    // This reads two selected cells, firm then session. With fewer than two, the
-                    // index throws, the catch swallows it, and the form stays open.
+                    // This reads the firm and session cells of the row that owns the first
+                    // selected cell.
                     if (dgvFirm.SelectedCells.Count > 0)
                     {
+                        DataGridViewRow selRow = dgvFirm.SelectedCells[0].OwningRow;
                         // This title format must stay in step with the parsing in the Load
                         // handler: firm between "->" and "-@-", session after "--". For example,
                         // "X -> ABC-@-Running Date ->D 10:15:00 AM--2023-2024" reads back as firm
                         // "ABC" and session "2023-2024".
-                        this.Owner.Text = alogintext + " -> " + dgvFirm.SelectedCells[0].Value.ToString() + "-@-Running Date ->" + date + " " + DateTime.Now.ToString("hh:mm:ss tt") + "--" + dgvFirm.SelectedCells[1].Value.ToString();
+                        this.Owner.Text = alogintext + " -> " + selRow.Cells[0].Value.ToString() + "-@-Running Date ->" + date + " " + DateTime.Now.ToString("hh:mm:ss tt") + "--" + selRow.Cells[1].Value.ToString();
 
                         frm.RELOGINCURRDATE();
 
