@@ -21,8 +21,8 @@ namespace POS.CLASS
 
         /// <summary>
         /// Builds one combined text message from the templates enabled by the "Y" flags, then sends
-        /// it through the configured HTTP gateway. It always returns "SMS SEND", even when a lookup
-        /// or the send fails, so the caller cannot tell whether a message went out.
+        /// it through the configured HTTP gateway. It returns "SMS SEND" on success and
+        /// "SMS NOT SEND" when a lookup or the send fails.
         /// </summary>
         public static string SendSms(string cnm,
                                      string mobno,
@@ -220,7 +220,7 @@ namespace POS.CLASS
                     HttpWebRequest resquestvab = (HttpWebRequest)WebRequest.Create(sendsms);
                     // The gateway's response body is read and then thrown away. Only an HTTP
                     // error, which raises a WebException, counts as a failure, and that failure is
-                    // still reported as "SMS SEND".
+                    // reported as "SMS NOT SEND".
                     HttpWebResponse respvab = (HttpWebResponse)resquestvab.GetResponse();
                     Stream smsvab = respvab.GetResponseStream();
                     StreamReader readersmsvab = new StreamReader(smsvab);
@@ -237,12 +237,12 @@ namespace POS.CLASS
             catch (SqlException ex)
             {
                 ex.ToString();
-                return "SMS SEND";
+                return "SMS NOT SEND";
             }
             catch (Exception ex)
             {
                 ex.ToString();
-                return "SMS SEND";
+                return "SMS NOT SEND";
             }
         }
 
