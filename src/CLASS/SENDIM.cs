@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Globalization;
 using System.Net;
 using System.Net.Mail;
 using System.Web.UI;
@@ -124,13 +125,13 @@ namespace POS.CLASS
                         // The file name replaces "/" in the bill number with a space, because "/"
                         // is not allowed in a Windows file name. Bill A/15 becomes "A 15-<dd>
                         // <month name> <yyyy>.xls" in the configured folder. Convert.ToDateTime
-                        // parses with the current culture, while the query uses day/month order,
-                        // so both readings have to agree for the name to match the bill.
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        // reads the date in day/month order, as the query does, so the name
+                        // matches the bill.
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     // Close and Dispose free the report engine's handle on the layout. An
                     // exception before this point skips them.
@@ -171,11 +172,11 @@ namespace POS.CLASS
                     rpt.SetParameterValue("BILLCOPY", "ORIGINAL");
                     if (rptfmt == "Excel")
                     {
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     rpt.Close();
                     rpt.Dispose();
@@ -217,11 +218,11 @@ namespace POS.CLASS
                     rpt.SetParameterValue("BILLCOPY", "ORIGINAL");
                     if (rptfmt == "Excel")
                     {
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     rpt.Close();
                     rpt.Dispose();
@@ -261,11 +262,11 @@ namespace POS.CLASS
                     rpt.SetParameterValue("BILLCOPY", "ORIGINAL");
                     if (rptfmt == "Excel")
                     {
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     rpt.Close();
                     rpt.Dispose();
@@ -337,11 +338,11 @@ namespace POS.CLASS
                     rpt.SetParameterValue("BILLCOPY", "ORIGINAL");
                     if (rptfmt == "Excel")
                     {
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     rpt.Close();
                     rpt.Dispose();
@@ -379,11 +380,11 @@ namespace POS.CLASS
                     rpt.SetParameterValue("BILLCOPY", "ORIGINAL");
                     if (rptfmt == "Excel")
                     {
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     rpt.Close();
                     rpt.Dispose();
@@ -420,11 +421,11 @@ namespace POS.CLASS
                     rpt.SetParameterValue("BILLCOPY", "ORIGINAL");
                     if (rptfmt == "Excel")
                     {
-                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls");
+                        rpt.ExportToDisk(ExportFormatType.Excel, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls");
                     }
                     else
                     {
-                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf");
+                        rpt.ExportToDisk(ExportFormatType.PortableDocFormat, path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf");
                     }
                     rpt.Close();
                     rpt.Dispose();
@@ -434,11 +435,11 @@ namespace POS.CLASS
                 // in ExportToDisk above. If it differs, the attachment will not find the file.
                 if (rptfmt == "Excel")
                 {
-                    filenames = path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".xls";
+                    filenames = path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".xls";
                 }
                 else
                 {
-                    filenames = path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy").ToString() + ".pdf";
+                    filenames = path + billno.Replace("/", " ") + "-" + Convert.ToDateTime(date, CultureInfo.GetCultureInfo("en-GB")).ToString("dd MMMM yyyy").ToString() + ".pdf";
                 }
                 // When offline, the file stays in the folder and no mail is attempted, yet the
                 // method still reports "MAIL SEND".
@@ -473,7 +474,15 @@ namespace POS.CLASS
                     smtpClient.EnableSsl = true;
                     // Sends synchronously and blocks the calling thread until the server answers
                     // or the send fails.
-                    smtpClient.Send(mailMessage);
+                    try
+                    {
+                        smtpClient.Send(mailMessage);
+                    }
+                    finally
+                    {
+                        mailMessage.Dispose();
+                        smtpClient.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
