@@ -281,7 +281,7 @@ namespace POS
                         string casavequery1 = "select * from AUTO_CAQUERY where CAQuery=@CAQuery and CAType=@CAType";
                         cmd = new SqlCommand(casavequery1, con);
                         cmd.Parameters.AddWithValue("@CAQuery", txtQuery.Text.Trim());
-                        cmd.Parameters.AddWithValue("@CAType", "C");
+                        cmd.Parameters.AddWithValue("@CAType", "A");
                         readCAQuery = cmd.ExecuteReader();
                         bool existenceqq = ((readCAQuery != null) && (readCAQuery.HasRows));
                         con.Close();
@@ -745,7 +745,7 @@ namespace POS
         {
             index = -1;
             index = this.dgvCAQUERY.CurrentCell.RowIndex;
-            txtQuery.Text = dgvCAQUERY[0, e.RowIndex].Value.ToString();
+            txtQuery.Text = Convert.ToString(dgvCAQUERY[0, e.RowIndex].Value);
             txtQuery.Focus();
         }
 
