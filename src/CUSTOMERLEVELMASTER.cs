@@ -163,8 +163,8 @@ namespace POS
                     damt = Convert.ToDouble(txtDISCOUNT.Text.Trim());
                 }
                 // The points and discount boxes are parsed before the name is checked. Text that
-                // won't convert throws a FormatException, which the catch below drops, so nothing
-                // is saved and no message shows.
+                // won't convert throws a FormatException, which the catch below reports, so nothing
+                // is saved.
                 if (string.IsNullOrEmpty(txtMemType.Text.Trim()) == true)
                 {
                     tooltip.ToolTipTitle = "EMPTY";
@@ -243,8 +243,9 @@ namespace POS
                 }
             }
 
-            catch (SqlException er) { er.ToString(); }
-            catch (Exception er) { er.ToString(); }
+            catch (SqlException er) { MessageBox.Show(er.Message); }
+            catch (Exception er) { MessageBox.Show(er.Message); }
+            finally { con.Close(); }
         }
         private void btnRESET_Click(object sender, EventArgs e)
         {
