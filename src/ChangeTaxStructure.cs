@@ -326,7 +326,7 @@ namespace POS
                                     // items carry S1 and S2 after the update, all those rows get
                                     // S2.
                                     taxstructemp1 += " SELECT Item_Group, MAX(Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Group";
                                     taxstructemp1 += " ) G ON B.Item_Group = G.Item_Group";
                                     taxstructemp1 += " WHERE G.Item_Group = @Item_Group";
@@ -367,7 +367,7 @@ namespace POS
                                     taxstructemp1 += " INNER JOIN APOS_Item_Master B ON A.Item_Code = B.Item_Code and A.POS_Code = B.POS_Code and A.Firm = B.Firm";
                                     taxstructemp1 += " INNER JOIN(";
                                     taxstructemp1 += " SELECT Item_Group, MAX(Purchase_Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Group";
                                     taxstructemp1 += " ) G ON B.Item_Group = G.Item_Group";
                                     taxstructemp1 += " WHERE G.Item_Group = @Item_Group";
@@ -424,7 +424,7 @@ namespace POS
                                     taxstructemp1 += " INNER JOIN APOS_Item_Master B ON A.Item_Code = B.Item_Code and A.POS_Code = B.POS_Code and A.Firm = B.Firm";
                                     taxstructemp1 += " INNER JOIN(";
                                     taxstructemp1 += " SELECT Item_Group, MAX(Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Group";
                                     taxstructemp1 += " ) G ON B.Item_Group = G.Item_Group";
                                     taxstructemp1 += " WHERE G.Item_Group = @Item_Group";
@@ -461,7 +461,7 @@ namespace POS
                                     taxstructemp1 += " INNER JOIN APOS_Item_Master B ON A.Item_Code = B.Item_Code and A.POS_Code = B.POS_Code and A.Firm = B.Firm";
                                     taxstructemp1 += " INNER JOIN(";
                                     taxstructemp1 += " SELECT Item_Group, MAX(Purchase_Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Group";
                                     taxstructemp1 += " ) G ON B.Item_Group = G.Item_Group";
                                     taxstructemp1 += " WHERE G.Item_Group = @Item_Group";
@@ -567,7 +567,7 @@ namespace POS
                                     // Grouped by category here, so every temp-rate row of an item
                                     // in the chosen category gets that category's MAX(Tax).
                                     taxstructemp1 += " SELECT Item_Category, MAX(Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Category";
                                     taxstructemp1 += " ) G ON B.Item_Category = G.Item_Category";
                                     taxstructemp1 += " WHERE G.Item_Category = @Item_Category";
@@ -606,7 +606,7 @@ namespace POS
                                     // Same as the sale step above, taking the category's
                                     // MAX(Purchase_Tax) into Pur_Tax.
                                     taxstructemp1 += " SELECT Item_Category, MAX(Purchase_Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Category";
                                     taxstructemp1 += " ) G ON B.Item_Category = G.Item_Category";
                                     taxstructemp1 += " WHERE G.Item_Category = @Item_Category";
@@ -661,7 +661,7 @@ namespace POS
                                     taxstructemp1 += " INNER JOIN APOS_Item_Master B ON A.Item_Code = B.Item_Code and A.POS_Code = B.POS_Code and A.Firm = B.Firm";
                                     taxstructemp1 += " INNER JOIN(";
                                     taxstructemp1 += " SELECT Item_Category, MAX(Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Category";
                                     taxstructemp1 += " ) G ON B.Item_Category = G.Item_Category";
                                     taxstructemp1 += " WHERE G.Item_Category = @Item_Category";
@@ -698,7 +698,7 @@ namespace POS
                                     taxstructemp1 += " INNER JOIN APOS_Item_Master B ON A.Item_Code = B.Item_Code and A.POS_Code = B.POS_Code and A.Firm = B.Firm";
                                     taxstructemp1 += " INNER JOIN(";
                                     taxstructemp1 += " SELECT Item_Category, MAX(Purchase_Tax) AS GroupTax";
-                                    taxstructemp1 += " FROM APOS_Item_Master";
+                                    taxstructemp1 += " FROM APOS_Item_Master WHERE POS_Code = @POS_Code AND Firm = @Firm";
                                     taxstructemp1 += " GROUP BY Item_Category";
                                     taxstructemp1 += " ) G ON B.Item_Category = G.Item_Category";
                                     taxstructemp1 += " WHERE G.Item_Category = @Item_Category";
