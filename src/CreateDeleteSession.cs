@@ -827,6 +827,7 @@ namespace POS
             catch (SqlException sqlex)
             {
                 MessageBox.Show(sqlex.Message);
+                throw;
             }
         }
 
@@ -837,7 +838,7 @@ namespace POS
         {
             // The deletes run one at a time on one connection with no transaction; if one fails,
             // the tables before it are already emptied for this session, the rest are skipped, the
-            // error is shown and the caller still logs, logs out and exits.
+            // error is shown and passed on to the caller.
             try
             {
                 string qrybill = @"delete from APOS_Billing where Session=@Session and Firm=@Firm";
@@ -939,10 +940,12 @@ namespace POS
             catch (SqlException ex)
             {
                 MessageBox.Show(ex.Message, "Error 870", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error 874", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
             finally
             {
@@ -984,8 +987,8 @@ namespace POS
 
         /// <summary>
         /// Runs on every text change, including each keystroke and each programmatic reset. A
-        /// matching firm session loads its dates and sets the default box only when Status is
-        /// "True", otherwise leaving the box unchanged. No match resets both pickers to now and
+        /// matching firm session loads its dates and checks the default box only when Status is
+        /// "True", otherwise unchecking it. No match resets both pickers to now and
         /// unchecks the box.
         /// </summary>
         private void cmbSession_TextChanged(object sender, EventArgs e)
@@ -1013,6 +1016,10 @@ namespace POS
                     if (dsSSN.Tables["AUTO_Session"].Rows[0]["Status"].ToString().Equals("True"))
                     {
                         chkSession.Checked = true;
+                    }
+                    else
+                    {
+                        chkSession.Checked = false;
                     }
                 }
                 else
