@@ -642,8 +642,15 @@ namespace POS
                                                 cmd.Parameters.AddWithValue("@Session", session);
                                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                                 con.Open();
-                                                cmd.ExecuteNonQuery();
+                                                int updated = cmd.ExecuteNonQuery();
                                                 con.Close();
+                                                if (updated == 0)
+                                                {
+                                                    MessageBox.Show("Running Date has already been changed on another machine");
+                                                    KEYADD();
+                                                    this.Close();
+                                                    return;
+                                                }
                                                 MessageBox.Show("Date Change Successfully");
                                                 MdiParent.Text = alogintext + " -> " + firm + "-@-Running Date ->" + changedate + " " + System.DateTime.Now.ToString("hh:mm:ss tt") + "--" + session;
                                                 if (de == "True")
@@ -728,8 +735,15 @@ namespace POS
                                             cmd.Parameters.AddWithValue("@Session", session);
                                             cmd.Parameters.AddWithValue("@Firm", firm);
                                             con.Open();
-                                            cmd.ExecuteNonQuery();
+                                            int updated = cmd.ExecuteNonQuery();
                                             con.Close();
+                                            if (updated == 0)
+                                            {
+                                                MessageBox.Show("Running Date has already been changed on another machine");
+                                                KEYADD();
+                                                this.Close();
+                                                return;
+                                            }
                                             MessageBox.Show("DATE CHANGE SUCCESSFULLY");
                                             MdiParent.Text = alogintext + " -> " + firm + "-@-Running Date ->" + changedate + " " + System.DateTime.Now.ToString("hh:mm:ss tt") + "--" + session;
                                             if (de == "True")
@@ -836,8 +850,15 @@ namespace POS
                                             cmd.Parameters.AddWithValue("@Session", session);
                                             cmd.Parameters.AddWithValue("@Firm", firm);
                                             con.Open();
-                                            cmd.ExecuteNonQuery();
+                                            int updated = cmd.ExecuteNonQuery();
                                             con.Close();
+                                            if (updated == 0)
+                                            {
+                                                MessageBox.Show("Running Date has already been changed on another machine");
+                                                KEYADD();
+                                                this.Close();
+                                                return;
+                                            }
                                             MessageBox.Show("Date Change Successfully");
                                             MdiParent.Text = alogintext + " -> " + firm + "-@-Running Date ->" + changedate + " " + System.DateTime.Now.ToString("hh:mm:ss tt") + "--" + session;
                                             if (de == "True")
@@ -934,8 +955,15 @@ namespace POS
                                         cmd.Parameters.AddWithValue("@Session", session);
                                         cmd.Parameters.AddWithValue("@Firm", firm);
                                         con.Open();
-                                        cmd.ExecuteNonQuery();
+                                        int updated = cmd.ExecuteNonQuery();
                                         con.Close();
+                                        if (updated == 0)
+                                        {
+                                            MessageBox.Show("Running Date has already been changed on another machine");
+                                            KEYADD();
+                                            this.Close();
+                                            return;
+                                        }
                                         MessageBox.Show("Date Change Successfully");
                                         MdiParent.Text = alogintext + " -> " + firm + "-@-Running Date ->" + changedate + " " + System.DateTime.Now.ToString("hh:mm:ss tt") + "--" + session;
                                         if (de == "True")
@@ -1299,6 +1327,12 @@ namespace POS
                                     sr = ds.Tables[0].Rows[0]["Rate"].ToString();
                                     ipurtax = ds.Tables[0].Rows[0]["Purchase_Tax"].ToString();
                                     tax = ds.Tables[0].Rows[0]["Tax"].ToString();
+                                }
+                                else
+                                {
+                                    sr = null;
+                                    ipurtax = null;
+                                    tax = null;
                                 }
 
                                 cmd = new SqlCommand("IAUTOSTOCK", con);
