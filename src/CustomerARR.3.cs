@@ -187,7 +187,7 @@ namespace POS
                             // "P1-B12-S1PQR.jpg" under that folder. The same name is built twice,
                             // once for the existence check and once as the value, so both parts
                             // must change together.
-                            rd.SetParameterValue("PQRPATH", (System.IO.File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg"));
+                            rd.SetParameterValue("PQRPATH", (System.IO.File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg"));
                             // firm is passed both as the header text and as the company name. Both
                             // parameters must exist in every layout, or SetParameterValue throws.
                             rd.SetParameterValue("Header", firm);
@@ -325,7 +325,7 @@ namespace POS
                             // the file exists and showdefqr is "N"; otherwise DEFBANKPQR.jpg from
                             // the report folder is used. Change the name parts here in step with
                             // the other branches.
-                            rd.SetParameterValue("PQRPATH", (System.IO.File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg"));
+                            rd.SetParameterValue("PQRPATH", (System.IO.File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg"));
                             rd.SetParameterValue("Header", firm);
                             rd.SetParameterValue("CMPNAME", firm);
                             rd.SetParameterValue("CSNAME", comsname);
@@ -444,7 +444,7 @@ namespace POS
                             rd.SetDataSource(dt);
                             // Same QR rule as the other branches. The file name pattern is
                             // pcode-value-sessionPQR.jpg, with DEFBANKPQR.jpg as the fallback.
-                            rd.SetParameterValue("PQRPATH", (System.IO.File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg"));
+                            rd.SetParameterValue("PQRPATH", (System.IO.File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg"));
                             rd.SetParameterValue("Header", firm);
                             rd.SetParameterValue("CMPNAME", firm);
                             rd.SetParameterValue("CSNAME", comsname);
