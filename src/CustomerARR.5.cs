@@ -152,7 +152,7 @@ namespace POS
                             // is "N". Otherwise DEFBANKPQR.jpg from the report folder is used.
                             // qronnetworkpath "N" selects the local path, and any other value
                             // selects networkpath.
-                            rd.SetParameterValue("PQRPATH", File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg");
+                            rd.SetParameterValue("PQRPATH", File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg");
                             // Header and CMPNAME both receive firm.
                             rd.SetParameterValue("Header", firm);
                             rd.SetParameterValue("CMPNAME", firm);
@@ -285,7 +285,7 @@ namespace POS
                             // This uses the same QR selection rule as the GA4 branch: the bill
                             // image only when it exists and showdefqr is "N", otherwise the
                             // default bank QR.
-                            rd.SetParameterValue("PQRPATH", File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg");
+                            rd.SetParameterValue("PQRPATH", File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg");
                             rd.SetParameterValue("Header", firm);
                             rd.SetParameterValue("CMPNAME", firm);
                             rd.SetParameterValue("CSNAME", comsname);
@@ -405,7 +405,7 @@ namespace POS
                             rd.Subreports[0].SetDataSource(dsHSNBILL.Tables[0]);
                             rd.SetDataSource(dt);
                             // This uses the same QR selection rule as the branches above.
-                            rd.SetParameterValue("PQRPATH", File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(currbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg");
+                            rd.SetParameterValue("PQRPATH", File.Exists((qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg") && showdefqr.Equals("N") ? (qronnetworkpath.Equals("N") ? path : networkpath) + pcode + "-" + POS.CLASS.REPLACEPATTERN.GetReplaceValue(rcurrbillno) + "-" + session + "PQR.jpg" : reportpath + "DEFBANKPQR.jpg");
                             rd.SetParameterValue("Header", firm);
                             rd.SetParameterValue("CMPNAME", firm);
                             rd.SetParameterValue("CSNAME", comsname);
