@@ -298,7 +298,7 @@ namespace POS
                 this.cmd.Parameters.AddWithValue("@OpnDebit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Dr") ? (object) (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : (object) Decimal.Zero);
                 this.cmd.Parameters.AddWithValue("@OpnCredit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Cr") ? (object) (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : (object) Decimal.Zero);
                 this.cmd.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-                this.cmd.Parameters.AddWithValue("@OpnMDate", (object) Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy")));
+                this.cmd.Parameters.AddWithValue("@OpnMDate", (object) DateTime.Now.Date);
                 this.cmd.Parameters.AddWithValue("@OpnSession", (object) this.session);
                 this.cmd.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
                 this.con.Open();
@@ -317,7 +317,7 @@ namespace POS
                 this.cmd.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
                 this.cmd.Parameters.AddWithValue("@OpnSession", (object) this.session);
                 this.cmd.Parameters.AddWithValue("@OpnActive", (object) "Active");
-                this.cmd.Parameters.AddWithValue("@OpnDate", (object) Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy")));
+                this.cmd.Parameters.AddWithValue("@OpnDate", (object) DateTime.Now.Date);
                 this.con.Open();
                 this.cmd.ExecuteNonQuery();
                 this.con.Close();
