@@ -365,9 +365,8 @@ namespace POS
                             con.Close();
                         }
                         // For each entry in checkedListBox1, every credit row in dataGridView5 is
-                        // written with that entry's checked state. Description, Type and Firm
-                        // don't depend on j, so later entries overwrite the Status written by
-                        // earlier ones, and the last entry's checked state is what remains.
+                        // written for that entry's POS code with the entry's checked state, so each
+                        // POS keeps its own row and status.
                         for (int j = 0; j < checkedListBox1.Items.Count; j++)
                         {
                             if (checkedListBox1.GetItemChecked(j))
@@ -393,15 +392,16 @@ namespace POS
                                 if (rbtnCat.Checked)
                                     type = "Category";
                                 // Credit rows are upserted: the select decides between UPDATE and
-                                // INSERT, matching on Customer_Code, Description, Type and Firm.
-                                // Unlike discounts, rows that no longer appear in the grid are
-                                // left in the table.
+                                // INSERT, matching on Customer_Code, Description, Type, POS_Code
+                                // and Firm. Unlike discounts, rows that no longer appear in the
+                                // grid are left in the table.
                                 con.Open();
-                                sqry = "select Customer_Code,Description,Type,POS_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm";
+                                sqry = "select Customer_Code,Description,Type,POS_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and POS_Code=@POS_Code and Firm=@Firm";
                                 cmd = new SqlCommand(sqry, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[h].Cells[0].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@Type", type);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 SqlDataReader readerc = cmd.ExecuteReader();
                                 bool existsc = (readerc != null && readerc.HasRows);
@@ -411,13 +411,14 @@ namespace POS
                                 con.Close();
                                 if (existsc)
                                 {
-                                    sqry = "update APOS_Customer_Credit set Credit_Limit=@Credit_Limit , Status=@Status where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm";
+                                    sqry = "update APOS_Customer_Credit set Credit_Limit=@Credit_Limit , Status=@Status where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and POS_Code=@POS_Code and Firm=@Firm";
                                     cmd = new SqlCommand(sqry, con);
                                     cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                     cmd.Parameters.AddWithValue("@Status", checkpos);
                                     cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                     cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[h].Cells[0].FormattedValue.ToString());
                                     cmd.Parameters.AddWithValue("@Type", type);
+                                    cmd.Parameters.AddWithValue("@POS_Code", str);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
 
                                     con.Open();
@@ -426,11 +427,12 @@ namespace POS
                                 }
                                 else
                                 {
-                                    sqry = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
+                                    sqry = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,POS_Code,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@POS_Code,@Credit_Limit,@Status,@Firm)";
                                     cmd = new SqlCommand(sqry, con);
                                     cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                     cmd.Parameters.AddWithValue("@Type", type);
                                     cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[h].Cells[0].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@POS_Code", str);
                                     cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                     cmd.Parameters.AddWithValue("@Status", checkpos);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
@@ -659,8 +661,8 @@ namespace POS
                                 con.Close();
                             }
                             // The same checked-entry × grid-row nesting as in the update path, but
-                            // every pass inserts. With n entries, each credit row is inserted n
-                            // times for the same key.
+                            // every pass inserts. Each credit row is inserted once per entry, under
+                            // that entry's POS code and with its checked state.
                             for (int i = 0; i < checkedListBox1.Items.Count; i++)
                             {
                                 if (checkedListBox1.GetItemChecked(i))
@@ -683,11 +685,12 @@ namespace POS
                                         type = "Group";
                                     if (rbtnCat.Checked)
                                         type = "Category";
-                                    sqry = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
+                                    sqry = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,POS_Code,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@POS_Code,@Credit_Limit,@Status,@Firm)";
                                     cmd = new SqlCommand(sqry, con);
                                     cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                     cmd.Parameters.AddWithValue("@Type", type);
                                     cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@POS_Code", str);
                                     cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                     cmd.Parameters.AddWithValue("@Status", checkpos);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
