@@ -445,7 +445,8 @@ namespace POS
                     {
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
-                            checkedListBox1.Items.Add(dt.Rows[i]["POS_Code"].ToString());
+                            if (!checkedListBox1.Items.Contains(dt.Rows[i]["POS_Code"].ToString()))
+                                checkedListBox1.Items.Add(dt.Rows[i]["POS_Code"].ToString());
                         }
                     }
                     // Fills the grid with group codes right away. The customer lookup below may
@@ -857,7 +858,8 @@ namespace POS
                                 con.Open();
                                 da.Fill(ds, "APOS_BillPrint");
                                 con.Close();
-                                sel5 = ds.Tables["APOS_BillPrint"].Rows[0]["Date"].ToString();
+                                if (ds.Tables["APOS_BillPrint"].Rows.Count > 0)
+                                    sel5 = ds.Tables["APOS_BillPrint"].Rows[0]["Date"].ToString();
 
                             }
                             // Both totals are shown with two decimals, for example 170 shows as
@@ -926,13 +928,13 @@ namespace POS
 
         /// <summary>
         /// The grid reuses one editing TextBox across cells. The handler is always removed first so
-        /// it is never attached more than once, and it is attached again only for column 1.
+        /// it is never attached more than once, and it is attached again only for column 0.
         /// </summary>
         private void dataGridView2_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
 
             e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
-            if (dataGridView2.CurrentCell.ColumnIndex == 1) //Desired Column
+            if (dataGridView2.CurrentCell.ColumnIndex == 0) //Desired Column
             {
 
                 // The editing control is kept in tb so Column1_KeyPress can read the text typed so
@@ -946,7 +948,7 @@ namespace POS
         }
 
         /// <summary>
-        /// Column 1 takes digits, '.', and at most one '+', for example "5+2". A second '+' is
+        /// Column 0 takes digits, '.', and at most one '+', for example "5+2". A second '+' is
         /// rejected by checking the text typed so far.
         /// </summary>
         private void Column1_KeyPress(object sender, KeyPressEventArgs e)
