@@ -120,10 +120,9 @@ namespace POS
                     cmbSalePerson.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_SalePerson"].ToString();
                     txtDueDays.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["DueDays"].ToString();
                     cmbDEFCUST.Text = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["DefCust"].ToString();
-                    // Convert.ToBoolean throws on DBNull, so a null Cust_SMS or Cust_PMBNo ends
-                    // the load at this line. The exception is caught and shown below.
-                    chkSMS.Checked = Convert.ToBoolean(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_SMS"]);
-                    chkPMNO.Checked = Convert.ToBoolean(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_PMBNo"]);
+                    // A null Cust_SMS or Cust_PMBNo leaves the matching box unchecked.
+                    chkSMS.Checked = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_SMS"] != DBNull.Value && Convert.ToBoolean(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_SMS"]);
+                    chkPMNO.Checked = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_PMBNo"] != DBNull.Value && Convert.ToBoolean(dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0]["Cust_PMBNo"]);
                     OPNBALBIND();
                     // This history is filtered by the selected POS code but not by session. The
                     // payment totals further down are filtered by session and not by POS code, so
@@ -416,8 +415,8 @@ namespace POS
                                             dataGridView5.Rows[i].Cells[1].Value = "";
                                         }
                                         // For each grid row, every checked-list item is looked up
-                                        // by POS code across all customers of the firm, not only
-                                        // this one. The first row's Status decides the tick, and
+                                        // by POS code for this customer within the firm. The
+                                        // first row's Status decides the tick, and
                                         // the match is against the exact text "True". An item with
                                         // no row keeps its previous state.
                                         for (int chkitems = 0; chkitems < checkedListBox1.Items.Count; chkitems++)
@@ -425,9 +424,10 @@ namespace POS
                                             // The cast assumes every item in the list is a string.
                                             str = (string)checkedListBox1.Items[chkitems];
                                             string sqlchk;
-                                            sqlchk = "select Status from APOS_Customer_Credit where POS_Code=@POS_Code and Type='Group' and Firm=@Firm";
+                                            sqlchk = "select Status from APOS_Customer_Credit where POS_Code=@POS_Code and Customer_Code=@Customer_Code and Type='Group' and Firm=@Firm";
                                             da = new SqlDataAdapter(sqlchk, con);
                                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", str);
+                                            da.SelectCommand.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                                             dsAPOS = new DataSet();
                                             da.Fill(dsAPOS, "APOS_Customer_Credit");
