@@ -704,7 +704,7 @@ namespace POS
                 return;
             }
             // Both financial-year bounds are inclusive.
-            if (datesenteredvar < System.DateTime.Parse(startdate) || datesenteredvar > System.DateTime.Parse(enddate))
+            if (string.IsNullOrEmpty(startdate) || string.IsNullOrEmpty(enddate) || datesenteredvar < System.DateTime.Parse(startdate) || datesenteredvar > System.DateTime.Parse(enddate))
             {
                 MessageBox.Show("Date is out of range from financial year");
                 return;
@@ -838,8 +838,13 @@ namespace POS
                                             cmd.Parameters.AddWithValue("@Session", session);
                                             cmd.Parameters.AddWithValue("@Firm", firm);
                                             con.Open();
-                                            cmd.ExecuteNonQuery();
+                                            int updated = cmd.ExecuteNonQuery();
                                             con.Close();
+                                            if (updated == 0)
+                                            {
+                                                MessageBox.Show("Running Date has already been changed on another machine");
+                                                return;
+                                            }
                                             MessageBox.Show("Date Change Successfully");
                                             Owner.Text = alogintext + " -> " + firm + "-@-Running Date ->" + this.changedate + " " + DateTime.Now.ToString("hh:mm:ss tt") + "--" + session;
                                         }
@@ -933,8 +938,13 @@ namespace POS
                                     cmd.Parameters.AddWithValue("@Session", session);
                                     cmd.Parameters.AddWithValue("@Firm", firm);
                                     con.Open();
-                                    cmd.ExecuteNonQuery();
+                                    int updated = cmd.ExecuteNonQuery();
                                     con.Close();
+                                    if (updated == 0)
+                                    {
+                                        MessageBox.Show("Running Date has already been changed on another machine");
+                                        return;
+                                    }
                                     MessageBox.Show("Date Change Successfully");
                                     Owner.Text = alogintext + " -> " + firm + "-@-Running Date ->" + this.changedate + " " + DateTime.Now.ToString("hh:mm:ss tt") + "--" + session;
                                 }
@@ -958,7 +968,8 @@ namespace POS
                 }
 
 
-                // Every path through the save except Cancel reaches this point. That includes the
+                // Every path through the save except Cancel and a date already moved on another
+                // machine reaches this point. That includes the
                 // refused earlier-date path and the "in process" path, so a checked Auto Backup
                 // runs after those too.
                 string stradrive = "select Drive from AUTO_Drive";
@@ -1390,6 +1401,12 @@ namespace POS
                                     sr = ds.Tables[0].Rows[0]["Rate"].ToString();
                                     ipurtax = ds.Tables[0].Rows[0]["Purchase_Tax"].ToString();
                                     tax = ds.Tables[0].Rows[0]["Tax"].ToString();
+                                }
+                                else
+                                {
+                                    sr = "";
+                                    ipurtax = "";
+                                    tax = "";
                                 }
 
                                 // Writes an "OpnStock" row dated yestdate. The row carries the
