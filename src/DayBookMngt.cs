@@ -882,7 +882,7 @@ namespace POS
                 con.Close();
                 if (found)
                 {
-                    string str = "update APOS_DayBook_Management set Date=Convert(DateTime,@RPDate,103),DayBook_Type=@DayBook_Type,Settlement_Mode=@Settlement_Mode,DayBook_Head=@DayBook_Head,Cash=@Cash,CBCard=@CBCard,Cheque=@Cheque,Transfer_Amt=@Transfer_Amt,Credit=@Credit,PAYTM=@PAYTM,GPAY=@GPAY,PHONEPE=@PHONEPE,UPI=@UPI,AmazonPay=@AmazonPay,BharatPe=@BharatPe,ChequeNo=@ChequeNo,ChequeBank=@ChequeBank,TransferBank=@TransferBank,CSBANK=@CSBANK,Amount=@Amount,Narration=@Narration,DPOS=@DPOS where POS_Code=@POS_Code and Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
+                    string str = "update APOS_DayBook_Management set Date=Convert(DateTime,@RPDate,103),DayBook_Type=@DayBook_Type,Settlement_Mode=@Settlement_Mode,DayBook_Head=@DayBook_Head,Cash=@Cash,CBCard=@CBCard,Cheque=@Cheque,Transfer_Amt=@Transfer_Amt,Credit=@Credit,PAYTM=@PAYTM,GPAY=@GPAY,PHONEPE=@PHONEPE,UPI=@UPI,AmazonPay=@AmazonPay,BharatPe=@BharatPe,ChequeNo=@ChequeNo,ChequeBank=@ChequeBank,TransferBank=@TransferBank,CSBANK=@CSBANK,Amount=@Amount,Pay_Amount=@Pay_Amount,Narration=@Narration,DPOS=@DPOS where POS_Code=@POS_Code and Reference_No=@Reference_No and Session=@Session and Firm=@Firm";
                     cmd = new SqlCommand(str,con);
                     cmd.Parameters.AddWithValue("@RPDate", dateRP.Text);
                     cmd.Parameters.AddWithValue("@DayBook_Type", cmbDBType.Text.Trim());
@@ -905,7 +905,8 @@ namespace POS
                     cmd.Parameters.AddWithValue("ChequeBank", cmbCBANKNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("TransferBank", cmbTBANKNAME.Text.Trim());
                     cmd.Parameters.AddWithValue("CSBANK", cmbBANKNAME.Text.Trim());
-                    cmd.Parameters.AddWithValue("@Amount", dataGridView1[2, 0].Value.ToString());
+                    cmd.Parameters.AddWithValue("@Amount", ramt.ToString("0.00"));
+                    cmd.Parameters.AddWithValue("@Pay_Amount", pamt.ToString("0.00"));
                     cmd.Parameters.AddWithValue("@Narration", dataGridView1[3, 0].Value.ToString());
                     cmd.Parameters.AddWithValue("POS_Code",getposcode);
                     // POS_Code stores getposcode, which can be the default POS. DPOS stores the
@@ -1434,7 +1435,7 @@ namespace POS
                     // to read the date text day-first. An aggregate without GROUP BY always
                     // returns one row, so "no entries" arrives as a NULL total and is treated as
                     // zero below.
-                    string Strsql1 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt'";
+                    string Strsql1 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt' and ISNULL(Status,'')<>'Cancelled'";
                     da = new SqlDataAdapter(Strsql1, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode);
                     da.SelectCommand.Parameters.AddWithValue("@RPDate", dateRP.Text);
@@ -1461,7 +1462,7 @@ namespace POS
 
                     // Payments dated strictly before the chosen date. clshandamt is reused here as
                     // a temporary payment total.
-                    string Strsql12 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment'";
+                    string Strsql12 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment' and ISNULL(Status,'')<>'Cancelled'";
                     da = new SqlDataAdapter(Strsql12, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode);
                     da.SelectCommand.Parameters.AddWithValue("@RPDate", dateRP.Text);
@@ -1490,7 +1491,7 @@ namespace POS
                     txtOpening.Text = (obal-clshandamt).ToString("0.00");
                     // Closing totals use "<=", so entries dated on the chosen day itself are
                     // included.
-                    string Strsql = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt'";
+                    string Strsql = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Receipt' and ISNULL(Status,'')<>'Cancelled'";
                     da = new SqlDataAdapter(Strsql, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode);
                     da.SelectCommand.Parameters.AddWithValue("@RPDate", dateRP.Text);
@@ -1516,7 +1517,7 @@ namespace POS
                     }
                     
 
-                    string Strsql2 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment'";
+                    string Strsql2 = "select SUM(CAST(Cash as FLOAT)) as TCASH from APOS_DayBook_Management where POS_Code=@POS_Code and Date<=Convert(DateTime,@RPDate,103) and Location=@Location and Session=@Session and Firm=@Firm and DayBook_Type='Payment' and ISNULL(Status,'')<>'Cancelled'";
                     da = new SqlDataAdapter(Strsql2, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode);
                     da.SelectCommand.Parameters.AddWithValue("@RPDate", dateRP.Text);
@@ -1681,17 +1682,19 @@ namespace POS
             {
                 if (spd == "True")
                 {
-                    string sqls1 = "select POSNAME from AUTO_CDPOS where MACHINENAME=@MACHINENAME";
+                    string sqls1 = "select POSNAME from AUTO_CDPOS where MACHINENAME=@MACHINENAME and Firm=@Firm";
                     da = new SqlDataAdapter(sqls1, con);
                     da.SelectCommand.Parameters.AddWithValue("@MACHINENAME", mname);
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     ds = new DataSet();
                     da.Fill(ds, "AUTO_CDPOS");
                     if (ds.Tables["AUTO_CDPOS"].Rows.Count > 0)
                     {
                         cmbPOS.Text = ds.Tables["AUTO_CDPOS"].Rows[0]["POSNAME"].ToString();
                     }
-                    string sqls5 = "select POSNAME from AUTO_CDPOS where PDEFAULT='Y'";
+                    string sqls5 = "select POSNAME from AUTO_CDPOS where PDEFAULT='Y' and Firm=@Firm";
                     da = new SqlDataAdapter(sqls5, con);
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     ds = new DataSet();
                     da.Fill(ds, "AUTO_CDPOS");
                     if (ds.Tables["AUTO_CDPOS"].Rows.Count > 0)
@@ -1710,17 +1713,19 @@ namespace POS
                     def = "Y";
                     getposcode = cmbPOS.Text.Trim();
                 }
-                string sqll = "select Location from APOS_DefaultLocation where Default_Set='True'";
+                string sqll = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
                 da = new SqlDataAdapter(sqll, con);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new DataSet();
                 da.Fill(ds, "APOS_DefaultLocation");
                 if (ds.Tables["APOS_DefaultLocation"].Rows.Count > 0)
                 {
                     assignloc = ds.Tables["APOS_DefaultLocation"].Rows[0]["Location"].ToString();
                 }
-                string sqlt = "select Location from APOS_LocationAssign where POS_Code=@POS_Code";
+                string sqlt = "select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm";
                 da = new SqlDataAdapter(sqlt, con);
                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new DataSet();
                 da.Fill(ds, "APOS_LocationAssign");
                 if (ds.Tables["APOS_LocationAssign"].Rows.Count > 0)
