@@ -1533,7 +1533,7 @@ namespace POS
 
         private void dgvDEFMESSAGE_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 // DefMsg is formatted as "True" or "False", which Convert.ToBoolean parses.
                 // Loading a row here lets Save update that row's default flag.
@@ -1647,7 +1647,7 @@ namespace POS
 
         private void dgvInvoiceType_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 cmbInvoiceType.Text = dgvInvoiceType.Rows[e.RowIndex].Cells[1].FormattedValue.ToString();
                 // Same pattern as the message grid: DefInvType is formatted as "True" or "False"
@@ -1699,7 +1699,7 @@ namespace POS
         {
             // Clicking either the type cell or the sequence cell loads both values, so Save then
             // updates that type's sequence.
-            if (e.ColumnIndex == 1 || e.ColumnIndex == 2)
+            if ((e.ColumnIndex == 1 || e.ColumnIndex == 2) && e.RowIndex >= 0)
             {
                 cmbCustomerType.Text = dgvCUSTOMERTYPE.Rows[e.RowIndex].Cells[1].FormattedValue.ToString();
                 txtTypeSequence.Text = dgvCUSTOMERTYPE.Rows[e.RowIndex].Cells[2].FormattedValue.ToString();
@@ -1728,7 +1728,7 @@ namespace POS
 
         private void dgvReportPath_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 txtReportPath.Text = dgvReportPath.Rows[e.RowIndex].Cells[0].FormattedValue.ToString();
             }
