@@ -169,6 +169,7 @@ namespace POS
                         this.dgvDISCOUNT.Columns[2].HeaderText = "Disc.(%)";
                         dgvDISCOUNT.Columns[2].Width = 70;
                         this.dgvDISCOUNT.Columns[2].ReadOnly = false;
+                        this.dgvDISCOUNT.Columns[3].Visible = true;
                         this.dgvDISCOUNT.Columns[3].HeaderText = "Disc.(Amt.)";
                         dgvDISCOUNT.Columns[3].Width = 80;
                         dgvDISCOUNT.Columns[3].ReadOnly = false;
