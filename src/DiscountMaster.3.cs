@@ -11,8 +11,8 @@ namespace POS
     {
         /// <summary>
         /// Runs on every change to the group text, so typing a code one character at a time issues
-        /// these queries once per keystroke. Each pass rebinds dgvDISCOUNT only when its final
-        /// query returns rows. When nothing matches, the grid keeps showing whatever it was last
+        /// these queries once per keystroke. Most passes rebind dgvDISCOUNT only when their final
+        /// query returns rows. When nothing matches there, the grid keeps showing whatever it was last
         /// bound to. The shared con, cmd, da and dt fields are replaced on each pass.
         /// </summary>
         private void cmbGrp_TextChanged(object sender, EventArgs e)
@@ -79,12 +79,11 @@ namespace POS
                             con.Close();
                             if (hasRows3)
                             {
-                                // Although this is a RIGHT JOIN, the WHERE clause tests columns
-                                // from APOS_Discount_Master. Items with no row under this discount
-                                // code, POS code and firm therefore get NULLs there and are
-                                // filtered out. Only items already saved under the code appear.
+                                // The discount code and firm conditions on APOS_Discount_Master
+                                // sit in the join, so items of the group with no row under this
+                                // code still appear, with NULL discount columns for entry.
                                 // Active is selected, but no grid column below binds to it.
-                                string q4 = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt,APOS_Discount_Master.Billed,APOS_Discount_Master.Free_Qty,APOS_Discount_Master.Free_Item,APOS_Discount_Master.Happy_Rate,APOS_Discount_Master.Off_Billed,APOS_Discount_Master.Off_Discount,APOS_Discount_Master.Off_DiscAmt,APOS_Discount_Master.Off_BilledS,APOS_Discount_Master.Off_DiscountS,APOS_Discount_Master.Off_DiscAmtS,APOS_Discount_Master.Active from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Discount_Master.Firm=@Firm order by APOS_Item_Master.Item_Code";
+                                string q4 = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt,APOS_Discount_Master.Billed,APOS_Discount_Master.Free_Qty,APOS_Discount_Master.Free_Item,APOS_Discount_Master.Happy_Rate,APOS_Discount_Master.Off_Billed,APOS_Discount_Master.Off_Discount,APOS_Discount_Master.Off_DiscAmt,APOS_Discount_Master.Off_BilledS,APOS_Discount_Master.Off_DiscountS,APOS_Discount_Master.Off_DiscAmtS,APOS_Discount_Master.Active from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm where APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Item_Master.Firm=@Firm order by APOS_Item_Master.Item_Code";
                                 da = new SqlDataAdapter(q4, con);
                                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                                 da.SelectCommand.Parameters.AddWithValue("@Discount_Code", cmbDisc.Text.Trim());
@@ -96,8 +95,8 @@ namespace POS
                                 // this point. That is why no Open precedes it.
                                 da.Fill(dt);
 
-                                // On an empty result the grid is left untouched, so rows from an
-                                // earlier group or code stay on screen.
+                                // On an empty result the grid is unbound, so rows from an
+                                // earlier group or code do not stay on screen.
                                 if (dt.Rows.Count > 0)
                                 {
                                     // Without this, binding dt would append one generated column
@@ -172,6 +171,10 @@ namespace POS
                                     // DataPropertyName settings above are in place when the rows
                                     // are laid out.
                                     dgvDISCOUNT.DataSource = dt;
+                                }
+                                else
+                                {
+                                    dgvDISCOUNT.DataSource = null;
                                 }
                             }
                             else
@@ -275,10 +278,11 @@ namespace POS
                             con.Close();
                             if (hasRows3)
                             {
-                                // Same RIGHT JOIN with WHERE filtering on the discount side as
-                                // above, so only items saved under the code show. This query has
-                                // no ORDER BY, so row order is whatever the server returns.
-                                string q4 = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Discount_Master.Firm=@Firm";
+                                // Same RIGHT JOIN with the discount conditions in the join as
+                                // above, so items of the group not saved under the code show too.
+                                // This query has no ORDER BY, so row order is whatever the server
+                                // returns.
+                                string q4 = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm where APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Item_Master.Firm=@Firm";
                                 da = new SqlDataAdapter(q4, con);
                                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                                 da.SelectCommand.Parameters.AddWithValue("@Discount_Code", cmbDisc.Text.Trim());
@@ -347,9 +351,9 @@ namespace POS
                         if (hasRows3)
                         {
                             // Same shape as the item-case query under the discount option. It
-                            // returns only items saved under the code, filtered by the chosen
-                            // group.
-                            string q4 = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Discount_Master.Firm=@Firm";
+                            // returns the chosen group's items, with the values saved under the
+                            // code where there are any.
+                            string q4 = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm where APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Item_Master.Firm=@Firm";
                             da = new SqlDataAdapter(q4, con);
                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                             da.SelectCommand.Parameters.AddWithValue("@Discount_Code", cmbDisc.Text.Trim());
