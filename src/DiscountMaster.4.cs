@@ -72,7 +72,7 @@ namespace POS
                             if (myFlag1)
                             {
                                 // Rules exist — load item detail + existing discount values
-                                string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt,APOS_Discount_Master.Billed,APOS_Discount_Master.Free_Qty,APOS_Discount_Master.Free_Item,APOS_Discount_Master.Happy_Rate,APOS_Discount_Master.Off_Billed,APOS_Discount_Master.Off_Discount,APOS_Discount_Master.Off_DiscAmt,APOS_Discount_Master.Off_BilledS,APOS_Discount_Master.Off_DiscountS,APOS_Discount_Master.Off_DiscAmtS,APOS_Discount_Master.Active from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Category=@Item_Category and APOS_Discount_Master.Firm=@Firm order by APOS_Item_Master.Item_Code";
+                                string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt,APOS_Discount_Master.Billed,APOS_Discount_Master.Free_Qty,APOS_Discount_Master.Free_Item,APOS_Discount_Master.Happy_Rate,APOS_Discount_Master.Off_Billed,APOS_Discount_Master.Off_Discount,APOS_Discount_Master.Off_DiscAmt,APOS_Discount_Master.Off_BilledS,APOS_Discount_Master.Off_DiscountS,APOS_Discount_Master.Off_DiscAmtS,APOS_Discount_Master.Active from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm where APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Item_Category=@Item_Category and APOS_Item_Master.Firm=@Firm order by APOS_Item_Master.Item_Code";
                                 // The adapter opens and closes the connection itself because the
                                 // connection is closed at this point. That is why there is no
                                 // con.Open before Fill.
@@ -295,12 +295,12 @@ namespace POS
                     // typed text is then what later reads of cmbCat.Text see.
                     cmbCat.DataSource = null;   // reset category dropdown
 
-                    // The branch structure here mirrors Case 1, but the queries filter by group or
-                    // by counter only instead of by category.
+                    // The branch structure here mirrors Case 1, but the queries filter by counter
+                    // only instead of by category.
                     if (radioButton14.Checked)
                     {
-                        // With radioButton12 unchecked, the full fifteen-column layout is used,
-                        // filtered by Item_Group.
+                        // With radioButton12 unchecked, the full fifteen-column layout is used for
+                        // the counter's whole range, as no group is entered.
                         if (!radioButton12.Checked)
                         {
                             // Check POS discount rules exist
@@ -318,16 +318,11 @@ namespace POS
 
                             if (myFlag4)
                             {
-                                // The filter is Item_Group taken from cmbGrp's trimmed text, which
-                                // this case is only entered with an empty value.
-                                string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt,APOS_Discount_Master.Billed,APOS_Discount_Master.Free_Qty,APOS_Discount_Master.Free_Item,APOS_Discount_Master.Happy_Rate,APOS_Discount_Master.Off_Billed,APOS_Discount_Master.Off_Discount,APOS_Discount_Master.Off_DiscAmt,APOS_Discount_Master.Off_BilledS,APOS_Discount_Master.Off_DiscountS,APOS_Discount_Master.Off_DiscAmtS,APOS_Discount_Master.Active from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Group=@Item_Group and APOS_Discount_Master.Firm=@Firm order by APOS_Item_Master.Item_Code";
+                                string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt,APOS_Discount_Master.Billed,APOS_Discount_Master.Free_Qty,APOS_Discount_Master.Free_Item,APOS_Discount_Master.Happy_Rate,APOS_Discount_Master.Off_Billed,APOS_Discount_Master.Off_Discount,APOS_Discount_Master.Off_DiscAmt,APOS_Discount_Master.Off_BilledS,APOS_Discount_Master.Off_DiscountS,APOS_Discount_Master.Off_DiscAmtS,APOS_Discount_Master.Active from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm order by APOS_Item_Master.Item_Code";
                                 da = new SqlDataAdapter(display, con);
                                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                                 da.SelectCommand.Parameters.AddWithValue("@Discount_Code", cmbDisc.Text.Trim());
                                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                                // The parameter value here is the trimmed group text checked as
-                                // empty in the condition that guards this case.
-                                da.SelectCommand.Parameters.AddWithValue("@Item_Group", cmbGrp.Text.Trim());
                                 dt = new DataTable();
                                 da.Fill(dt);
                                 // When no rows match, the grid keeps its previous contents.
@@ -356,13 +351,12 @@ namespace POS
                             }
                             else
                             {
-                                // This is the item-master-only fallback for the group filter,
-                                // ordered by item code.
-                                string display = "select Item_Code,Description,Rate from APOS_Item_Master where POS_Code=@POS_Code and Item_Group=@Item_Group and Firm=@Firm order by Item_Code";
+                                // This is the item-master-only fallback for the counter, ordered
+                                // by item code.
+                                string display = "select Item_Code,Description,Rate from APOS_Item_Master where POS_Code=@POS_Code and Firm=@Firm order by Item_Code";
                                 da = new SqlDataAdapter(display, con);
                                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                                da.SelectCommand.Parameters.AddWithValue("@Item_Group", cmbGrp.Text.Trim());
                                 dt = new DataTable();
                                 da.Fill(dt);
                                 if (dt.Rows.Count > 0)
