@@ -317,6 +317,10 @@ namespace POS
                         // so renaming that caption changes what is stored.
                         if (radioButton12.Checked)//ITEM
                         {
+                            if (rbtnOpen.Checked && RangeRejected(3))
+                            {
+                                return;
+                            }
                             query = "delete from APOS_Discount_Master where POS_Code=@POS_Code and Discount_Code=@Discount_Code and Firm=@Firm";
                             cmd = new SqlCommand(query, con);
                             cmd.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
@@ -403,7 +407,7 @@ namespace POS
                             }
                             // Open mode needs both range bounds. When one is missing, a tooltip is
                             // shown on the empty box and nothing is inserted for this scope. The
-                            // master delete above has already run by this point.
+                            // same checks run before the master delete above, which is then skipped.
                             if (rbtnOpen.Checked)
                             {
                                 if (string.IsNullOrEmpty(txtFrom.Text.Trim()))
@@ -537,6 +541,10 @@ namespace POS
                         // 3 is the amount.
                         if (radioButton11.Checked)
                         {
+                            if (rbtnOpen.Checked && RangeRejected(2))
+                            {
+                                return;
+                            }
                             query = "delete from APOS_Discount_Master  where POS_Code=@POS_Code and Discount_Code=@Discount_Code and Firm=@Firm";
                             cmd = new SqlCommand(query, con);
                             cmd.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
@@ -656,9 +664,9 @@ namespace POS
                                         {
                                             discamt = "0";
                                         }
-                                        // This is the same inclusive range rule as for items. The
-                                        // first out-of-range row ends the save and leaves the rows
-                                        // before it inserted.
+                                        // This is the same inclusive range rule as for items. It
+                                        // already ran before the master delete above, which is
+                                        // then skipped.
                                         if (Convert.ToDouble(disc) < Convert.ToDouble(txtFrom.Text.Trim()) || Convert.ToDouble(disc) > Convert.ToDouble(txtTo.Text.Trim()))
                                         {
                                             MessageBox.Show("Discount should be in range from '" + txtFrom.Text.Trim() + "' to '" + txtTo.Text.Trim() + "'");
@@ -756,6 +764,10 @@ namespace POS
                         // discount and column 2 is the amount.
                         if (radioButton10.Checked)
                         {
+                            if (rbtnOpen.Checked && radioButton13.Checked && RangeRejected(1))
+                            {
+                                return;
+                            }
                             query = "delete from APOS_Discount_Master where POS_Code=@POS_Code and Discount_Code=@Discount_Code and Firm=@Firm";
                             cmd = new SqlCommand(query, con);
                             cmd.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
@@ -874,8 +886,9 @@ namespace POS
                                         {
                                             discamt = "0";
                                         }
-                                        // This is the same inclusive From to To check. It returns
-                                        // on the first row that falls outside the range.
+                                        // This is the same inclusive From to To check. It already
+                                        // ran before the master delete above, which is then
+                                        // skipped.
                                         if (Convert.ToDouble(disc) < Convert.ToDouble(txtFrom.Text.Trim()) || Convert.ToDouble(disc) > Convert.ToDouble(txtTo.Text.Trim()))
                                         {
                                             MessageBox.Show("Discount should be in range from '" + txtFrom.Text.Trim() + "' to '" + txtTo.Text.Trim() + "'");
@@ -985,6 +998,38 @@ namespace POS
                     con.Close();
                 }
             }
+        }
+
+        /// <summary>
+        /// Open mode's checks, run before the master delete: both range bounds entered and the
+        /// discount in the given grid column of every row within them.
+        /// </summary>
+        private bool RangeRejected(int column)
+        {
+            if (string.IsNullOrEmpty(txtFrom.Text.Trim()))
+            {
+                tooltip.ToolTipTitle = "Empty";
+                tooltip.Show("Please Enter Range", txtFrom);
+                txtFrom.Focus();
+                return true;
+            }
+            if (string.IsNullOrEmpty(txtTo.Text.Trim()))
+            {
+                tooltip.ToolTipTitle = "Empty";
+                tooltip.Show("Please Enter Range", txtTo);
+                txtTo.Focus();
+                return true;
+            }
+            for (int b = 0; b < dgvDISCOUNT.Rows.Count; b++)
+            {
+                disc = dgvDISCOUNT[column, b].Value != null && dgvDISCOUNT[column, b].Value.ToString() != string.Empty ? dgvDISCOUNT[column, b].Value.ToString() : "0";
+                if (Convert.ToDouble(disc) < Convert.ToDouble(txtFrom.Text.Trim()) || Convert.ToDouble(disc) > Convert.ToDouble(txtTo.Text.Trim()))
+                {
+                    MessageBox.Show("Discount should be in range from '" + txtFrom.Text.Trim() + "' to '" + txtTo.Text.Trim() + "'");
+                    return true;
+                }
+            }
+            return false;
         }
     }
 }
