@@ -536,13 +536,13 @@ namespace POS
                             = "0";
                         }
                     }
-                    // In group mode the reset writes column 3, while the fill above writes column
-                    // 1.
+                    // In group mode the reset writes column 1, the same column the fill above
+                    // writes.
                     if (radioButton14.Checked && radioButton10.Checked == true)
                     {
                         for (int i = 0; i < dgvDISCOUNT.Rows.Count; i++)
                         {
-                            ((DataGridViewTextBoxCell)dgvDISCOUNT.Rows[i].Cells[3]).Value
+                            ((DataGridViewTextBoxCell)dgvDISCOUNT.Rows[i].Cells[1]).Value
                             = "0";
                         }
                     }
