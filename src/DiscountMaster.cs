@@ -167,23 +167,6 @@ namespace POS
                 grbRange.Visible = false;
                 cmbPCode.Focus();
 
-                string s = "select GroupCode from APOS_Group_Master where POS_Code=@POS_Code and Firm=@Firm";
-                da = new SqlDataAdapter(s, con);
-                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
-                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                ds = new DataSet();
-                da.Fill(ds, "APOS_Group_Master");
-                // The lookup is bound only when rows exist, so with no groups the combo box keeps
-                // whatever list it had before.
-                if (ds.Tables["APOS_Group_Master"].Rows.Count > 0)
-                {
-                    cmbGrp.DataSource = ds.Tables["APOS_Group_Master"];
-                    cmbGrp.DisplayMember = "GroupCode";
-                    // An index of -1 leaves the box empty after binding, so nothing is selected
-                    // until the user picks a value.
-                    cmbGrp.SelectedIndex = -1;
-                }
-
                 string q = "select Item_Description from APOS_Item_Category_Master where Firm=@Firm";
                 da = new SqlDataAdapter(q, con);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
@@ -192,7 +175,7 @@ namespace POS
                 if (ds.Tables["APOS_Item_Category_Master"].Rows.Count > 0)
                 {
                     cmbCat.DataSource = ds.Tables["APOS_Item_Category_Master"];
-                    cmbCat.DisplayMember = "Parent_Category";
+                    cmbCat.DisplayMember = "Item_Description";
                     cmbCat.SelectedIndex = -1;
                 }
 
@@ -227,6 +210,23 @@ namespace POS
                     cmbDisc.SelectedIndex = -1;
                 }
 
+                string s = "select GroupCode from APOS_Group_Master where POS_Code=@POS_Code and Firm=@Firm";
+                da = new SqlDataAdapter(s, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                da.Fill(ds, "APOS_Group_Master");
+                // The lookup is bound only when rows exist, so with no groups the combo box keeps
+                // whatever list it had before.
+                if (ds.Tables["APOS_Group_Master"].Rows.Count > 0)
+                {
+                    cmbGrp.DataSource = ds.Tables["APOS_Group_Master"];
+                    cmbGrp.DisplayMember = "GroupCode";
+                    // An index of -1 leaves the box empty after binding, so nothing is selected
+                    // until the user picks a value.
+                    cmbGrp.SelectedIndex = -1;
+                }
+
                 // Every entry in the day-of-week list starts checked, so by default a scheme
                 // applies on all days.
                 for (int a = 0; a < checkedListBox2.Items.Count; a++)
@@ -248,7 +248,8 @@ namespace POS
             {
                 // This runs even when the load fails partway through, so the shared connection is
                 // always left closed.
-                con.Close();
+                if (con != null)
+                    con.Close();
             }
         }
 
