@@ -117,8 +117,8 @@ namespace POS
                 string qryseries = "select SeriesChar,SeriesPrefix from APOS_Series_Master where OrderBill=@OrderBill and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
                 da = new SqlDataAdapter(qryseries, con);
                 da.SelectCommand.Parameters.AddWithValue("@OrderBill", "B-Bill");
-                // The series is read for whichever counter sits at index 0 when Load runs. This
-                // serieschar and seriesprefix are then used for every export from this form.
+                // The series is read for whichever counter sits at index 0 when Load runs. Each
+                // export reads serieschar and seriesprefix again for the counter selected then.
                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                 da.SelectCommand.Parameters.AddWithValue("@Session", session);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
@@ -197,6 +197,34 @@ namespace POS
                 ymm = (ym1.Equals(ym2)) ? ym1 : ym1 + "-" + ym2;
 
                 string UNITEDBILL = "";
+
+                // The series and report template are read for the counter selected now.
+                da = new SqlDataAdapter("select SeriesChar,SeriesPrefix from APOS_Series_Master where OrderBill=@OrderBill and POS_Code=@POS_Code and Session=@Session and Firm=@Firm", con);
+                da.SelectCommand.Parameters.AddWithValue("@OrderBill", "B-Bill");
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Session", session);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                da.Fill(ds, "APOS_Series_Master");
+                serieschar = "";
+                seriesprefix = "";
+                if (ds.Tables["APOS_Series_Master"].Rows.Count > 0)
+                {
+                    serieschar = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesChar"].ToString();
+                    seriesprefix = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesPrefix"].ToString();
+                }
+                if (sformat == "N")
+                {
+                    da = new SqlDataAdapter("select Bill_Type from APOS_SaleInfo where POS_Code=@POS_Code and Firm=@Firm", con);
+                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                    ds = new DataSet();
+                    da.Fill(ds, "APOS_SaleInfo");
+                    if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
+                    {
+                        btype = ds.Tables["APOS_SaleInfo"].Rows[0]["Bill_Type"].ToString();
+                    }
+                }
 
                 // Bills are matched on the numeric tail after the first serieschar, compared
                 // between the two chosen numbers, and on Bill_No LIKE seriesprefix as stored, so
