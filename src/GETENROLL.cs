@@ -52,11 +52,11 @@ namespace POS
             }
             catch (SqlException SQLexc)
             {
-                SQLexc.ToString();
+                MessageBox.Show(SQLexc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception exc)
             {
-                exc.ToString();
+                MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -116,10 +116,12 @@ namespace POS
             catch (SqlException SQLexc)
             {
                 SQLexc.ToString();
+                txtEnroll.Text = "";
             }
             catch (Exception exc)
             {
                 exc.ToString();
+                txtEnroll.Text = "";
             }
         }
 
