@@ -177,11 +177,11 @@ namespace POS
             }
             catch (SqlException se)
             {
-                string sg = se.ToString();
+                MessageBox.Show(se.Message.ToString());
             }
             catch (Exception a)
             {
-                string sg = a.ToString();
+                MessageBox.Show(a.Message.ToString());
             }
             finally
             {
@@ -337,7 +337,8 @@ namespace POS
                     // Codes are matched exactly and case-sensitively. For GST5/12/18/28, VT_Value
                     // counts as SGST and ST_Value as CGST. For IGST codes, VAT counts as IGST. For
                     // NT, NonTax_Amt is non-taxable. A row with any other code still counts in
-                    // btaxamt above but adds no tax here.
+                    // btaxamt above but adds no SGST, CGST or IGST here. Bill cess is added for
+                    // every row.
                     foreach (DataRow rs in dt.AsEnumerable())
                     {
                         if (rs["Tax_Code"].ToString().Equals("GST5") || rs["Tax_Code"].ToString().Equals("GST12") || rs["Tax_Code"].ToString().Equals("GST18") || rs["Tax_Code"].ToString().Equals("GST28"))
@@ -350,6 +351,8 @@ namespace POS
                         {
                             bigst += Convert.ToDouble(rs["VAT"].ToString());
                         }
+
+                        bcessamt += Convert.ToDouble(rs["CessAmt"].ToString());
 
                         if (rs["Tax_Code"].ToString().Equals("NT"))
                         {
@@ -448,6 +451,7 @@ namespace POS
                         psgst += Convert.ToDouble(rs["VT1"].ToString()) + Convert.ToDouble(rs["ST1"].ToString()) + Convert.ToDouble(rs["ST2"].ToString()) + Convert.ToDouble(rs["VT14"].ToString());
                         pcgst += Convert.ToDouble(rs["VT4"].ToString()) + Convert.ToDouble(rs["VT12"].ToString()) + Convert.ToDouble(rs["VT5"].ToString()) + Convert.ToDouble(rs["ST14"].ToString());
                         pigst += Convert.ToDouble(rs["IGST5"].ToString()) + Convert.ToDouble(rs["IGST12"].ToString()) + Convert.ToDouble(rs["IGST18"].ToString()) + Convert.ToDouble(rs["IGST28"].ToString());
+                        pcess += Convert.ToDouble(rs["CESS"].ToString());
                     }
 
                     // Net outward figures are bills minus credit notes. Example: bills with 10000
