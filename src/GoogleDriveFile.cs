@@ -260,6 +260,10 @@ namespace POS
                 if (e.ColumnIndex == 0)//Download
                 {
                     DriveService service = GetDriveService();
+                    if (service == null)
+                    {
+                        return;
+                    }
                     // Cell 4 holds the Drive file id, which is hidden from view but still
                     // readable.
                     var re = service.Files.Get(dgvGDRIVEFILE.Rows[e.RowIndex].Cells[4].FormattedValue.ToString());
@@ -292,7 +296,7 @@ namespace POS
                                      }
                              }
                          };
-                    re.Download(stream);
+                    if (re.Download(stream).Status == DownloadStatus.Completed)
                     // FileMode.Create replaces a local file with the same name.
                     using (FileStream file = new FileStream(backupdbloc + dgvGDRIVEFILE.Rows[e.RowIndex].Cells[2].FormattedValue.ToString(), FileMode.Create, FileAccess.Write))
                     {

@@ -85,18 +85,18 @@ namespace Google.Apis.Drive.v3
 
             public MediaDownloader MediaDownloader { get; } = new MediaDownloader();
 
-            /// <summary>Copies the file into the stream and reports Completed, or Failed with the error.</summary>
-            public void Download(Stream stream)
+            /// <summary>Copies the file into the stream and reports and returns Completed, or Failed with the error.</summary>
+            public IDownloadProgress Download(Stream stream)
             {
                 try
                 {
                     long n;
                     using (var f = System.IO.File.OpenRead(path)) { f.CopyTo(stream); n = f.Length; }
-                    MediaDownloader.Report(DownloadStatus.Completed, n, null);
+                    return MediaDownloader.Report(DownloadStatus.Completed, n, null);
                 }
                 catch (Exception ex)
                 {
-                    MediaDownloader.Report(DownloadStatus.Failed, 0, ex);
+                    return MediaDownloader.Report(DownloadStatus.Failed, 0, ex);
                 }
             }
         }
@@ -118,9 +118,11 @@ namespace Google.Apis.Drive.v3
     {
         public event Action<IDownloadProgress> ProgressChanged;
 
-        internal void Report(DownloadStatus status, long bytes, Exception ex)
+        internal IDownloadProgress Report(DownloadStatus status, long bytes, Exception ex)
         {
-            ProgressChanged?.Invoke(new Progress { Status = status, BytesDownloaded = bytes, Exception = ex });
+            var progress = new Progress { Status = status, BytesDownloaded = bytes, Exception = ex };
+            ProgressChanged?.Invoke(progress);
+            return progress;
         }
 
         private class Progress : IDownloadProgress
