@@ -127,7 +127,7 @@ namespace POS
                 cmbPOS.Focus();
             }
             catch (SqlException sq)
-            { sq.ToString(); }
+            { MessageBox.Show(sq.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
             catch (Exception ee)
             { ee.ToString(); }
             finally
