@@ -358,9 +358,9 @@ namespace POS
                             string Cust_StateType = row[38]?.ToString() == "0" ? "INTRA" : row[38]?.ToString();
                             string Cust_Def = row[39]?.ToString() == "0" ? "N" : row[39]?.ToString();
 
-                            string Cust_DueDays = row[40]?.ToString() == "0" ? "0" : row[40]?.ToString();
-                            string Cust_SMS = row[41]?.ToString() == "0" ? "True" : row[41]?.ToString();
-                            string Cust_PMBNo = row[42]?.ToString() == "0" ? "True" : row[42]?.ToString();
+                            string Cust_DueDays = string.IsNullOrEmpty(row[40]?.ToString()) || row[40]?.ToString() == "0" ? "0" : row[40]?.ToString();
+                            string Cust_SMS = string.IsNullOrEmpty(row[41]?.ToString()) || row[41]?.ToString() == "0" ? "True" : row[41]?.ToString();
+                            string Cust_PMBNo = string.IsNullOrEmpty(row[42]?.ToString()) || row[42]?.ToString() == "0" ? "True" : row[42]?.ToString();
                             string Cust_Status = row[43]?.ToString() == "0" ? "Active" : row[43]?.ToString();
 
                             insertdataintocustomer(Cust_Code, Cust_Source, Title, Cust_Name, Cust_Address, Cust_Locality, Cust_City, Cust_State, Cust_StateCode, Cust_Country, Cust_PinCode, Cust_PhoneNo , Cust_MobileNo , Cust_Route , Cust_EmailId , Cust_Identifier , Cust_GSTIN , Cust_AADHAR , Cust_PAN , Cust_DOBTYPE , Cust_DOB , Cust_Gender , Cust_MaritalStatus , Cust_SpouseName , Cust_SpouseDOB , Cust_MarriageDate , Cust_InfoDate , Cust_LoyaltyEffDate , Cust_Value , Cust_Point , Cust_PreviousValue , Cust_PreviousPoint , Cust_MemberType , Cust_OldCard , Cust_ADCard , Cust_Credit , Cust_GRT , Cust_CT , Cust_StateType , Cust_Def, Cust_DueDays , Cust_SMS , Cust_PMBNo , Cust_Status );
