@@ -527,8 +527,9 @@ namespace POS
             timer1.Stop();
             toolStrip1.Visible = false;
             timer2.Interval = 3000;
-            // Each tick adds the other timer's handler again without removing the old one, so
-            // handlers pile up with every cycle and one tick fires several handler runs.
+            // The other timer's handler is removed before it is added again, so only one handler
+            // stays attached and one tick fires one handler run.
+            timer2.Tick -= new EventHandler(timer2_Tick);
             timer2.Tick += new EventHandler(timer2_Tick);
             timer2.Start();
             Application.DoEvents();
@@ -543,6 +544,7 @@ namespace POS
             timer2.Stop();
             toolStrip1.Visible = true;
             timer1.Interval = 3000;
+            timer1.Tick -= new EventHandler(timer1_Tick);
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
             Application.DoEvents();
