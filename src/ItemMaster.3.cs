@@ -230,6 +230,39 @@ namespace POS
                                 }
                             }
                         }
+                        else
+                        {
+                            txtAName.Text = "";
+                            cmbUOM.Text = "";
+                            chkAltUnit.Checked = false;
+                            cmbAlterUOM.Text = "";
+                            txtConversion.Text = "";
+                            cmbBrand.Text = "";
+                            cmbIGroup.Text = "";
+                            cmbICategory.Text = "";
+                            txtMRP.Text = "";
+                            txtDescription.Text = "";
+                            txtEANCode.Text = "";
+                            txtBARCode.Text = "";
+                            txtOpnBal.Text = "";
+                            txtRQty.Text = "";
+                            txtRLevel.Text = "";
+                            txtMinLevel.Text = "";
+                            txtMaxLevel.Text = "";
+                            txtSCode.Text = "";
+                            txtRate.Text = "";
+                            cmbSTCODE.Text = "";
+                            orate = "";
+                            qsitem = "";
+                            cmbColor.Text = "";
+                            cmbSize.Text = "";
+                            txtHSN.Text = "";
+                            chkexp = "";
+                            chkORate.Checked = false;
+                            chkExpire.Checked = false;
+                            chkQSItem.Checked = false;
+                            chkActive.Checked = false;
+                        }
                         cmd = new SqlCommand("DISCOUNTRECORD", con);
                         cmd.CommandType = CommandType.StoredProcedure;
                         da = new SqlDataAdapter(cmd);
