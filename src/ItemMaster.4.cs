@@ -56,6 +56,7 @@ namespace POS
 
                 if (NewSubItem)
                 {
+                    bool variantColsReset = false;
                     for (int i = 0; i < dgvPOSACTIVE.Rows.Count; i++)
                     {
                         // The sub-item branch does not filter on Firm, but the single-rate branch
@@ -131,6 +132,8 @@ namespace POS
                             // The pass is repeated so that up to about seven passes' worth of old
                             // variant columns are cleared. Columns 0–3 (POS code, rate, tax,
                             // active) are always kept.
+                            if (!variantColsReset)
+                            {
                             for (int j = 4; j < dgvPOSACTIVE.Columns.Count; j++)
                             {
                                 string cr = dgvPOSACTIVE.Columns[j].HeaderText.ToString();
@@ -168,13 +171,15 @@ namespace POS
                                 string cr = dgvPOSACTIVE.Columns[j].HeaderText.ToString();
                                 dgvPOSACTIVE.Columns.Remove(cr);
                             }
+                            }
+                            variantColsReset = true;
                             // The single-rate column is hidden because each variant column carries
                             // its own rate.
                             dgvPOSACTIVE.Columns[1].Visible = false;
                             string cl = null;
                             // These variant columns come from the current counter's sub-items.
-                            // Columns are cleared and rebuilt for every counter that has a row, so
-                            // the last such counter decides the final column set.
+                            // Columns are cleared once, then each counter with a row adds the
+                            // colour/size pairs not yet shown, so the columns cover all counters.
                             string qrya = "Select Color,Size,POS_Code,Rate from APOS_SubItem where Item_Code=@Item_Code and POS_Code=@POS_Code";
                             da = new SqlDataAdapter(qrya, con);
                             da.SelectCommand.Parameters.AddWithValue("@Item_Code", txtICode.Text.Trim());
@@ -189,6 +194,7 @@ namespace POS
                                 // rate lookup below splits this text back into colour and size, so
                                 // both must keep this format.
                                 cl = row2["Color"].ToString() + "(" + row2["Size"].ToString() + ")";
+                                if (dgvPOSACTIVE.Columns.Contains(cl)) continue;
                                 DataGridViewColumn col2 = new DataGridViewColumn();
                                 DataGridViewTextBoxCell ct2 = new DataGridViewTextBoxCell();
                                 col2.CellTemplate = ct2;
@@ -244,10 +250,9 @@ namespace POS
                                     con.Open();
                                     da.Fill(ds, "APOS_SubItem");
                                     con.Close();
-                                    // Rows[0] throws if this counter has no sub-item for that
-                                    // colour/size. It can happen when another counter's variants
-                                    // built the columns, and the whole load then stops with the
-                                    // generic error.
+                                    // A counter with no sub-item for that colour/size leaves the
+                                    // cell blank.
+                                    if (ds.Tables["APOS_SubItem"].Rows.Count == 0) continue;
                                     dr1 = ds.Tables["APOS_SubItem"].Rows[0];
                                     rate = dr1["Rate"].ToString();
                                     dgvPOSACTIVE[j, rojg].Value = rate.ToString();
@@ -672,9 +677,9 @@ namespace POS
             try
             {
                 // Column 4 acts as the delete column for a counter. Once variant columns exist,
-                // column 4 is the first variant column, so a click on it also triggers this delete
-                // path.
-                if (e.ColumnIndex == 4)
+                // column 4 is the first variant column, whose "Color(Size)" header keeps it out
+                // of this delete path.
+                if (e.ColumnIndex == 4 && !dgvPOSACTIVE.Columns[4].HeaderText.Contains("("))
                 {
                     string query = "Select Count(*) from APOS_Item_Master where Item_Code=@Item_Code and Firm=@Firm";
                     cmd = new SqlCommand(query, con);
