@@ -996,12 +996,11 @@ namespace POS
                         con.Close();
                         txtNOR.Text = count.ToString();
 
-                        // Every Item_Code of the firm's active items must contain a digit, and all
-                        // characters after the first digit must be digits. With no digit, PATINDEX
-                        // returns 0 and LEFT gets length -1. With a code like "A1B", CONVERT(INT)
-                        // fails. Either way the query throws and the error box is shown with the
-                        // grid unbound. A digit run longer than INT allows also fails.
-                        string st1 = @"select Item_Code,Description from APOS_Item_Master where Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        // A code with no digit sorts by its whole text as the prefix. A code like
+                        // "A1B", whose tail after the first digit is not all digits, gets no number
+                        // and is ordered within its prefix by the full code. A digit run longer
+                        // than INT allows still fails.
+                        string st1 = @"select Item_Code,Description from APOS_Item_Master where Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CASE WHEN RTRIM(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,RTRIM(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)))) END, Item_Code";
                         cmd = new SqlCommand(st1, con);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         da = new SqlDataAdapter(cmd);
