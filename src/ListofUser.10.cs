@@ -392,6 +392,7 @@ namespace POS
                 if (this.Text == "Help for Wastage")
                 {
                     this.ownerForm18.PassValue(this.id, this.nm);
+                    this.Owner.Enabled = true;
                     this.ownerForm18.numericUpDown1.Focus();
                     this.Close();
                 }
@@ -778,7 +779,7 @@ namespace POS
                 }
                 if (this.Text == "To Code Help for Stock Status on Date")
                 {
-                    this.ownerForm37.PassValue1(this.id, this.nm);
+                    this.ownerForm37.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
                     this.ownerForm37.cmbtoCode.Focus();
                     this.Close();

@@ -28,8 +28,8 @@ namespace POS
             Finish("STOCK STATUS ON DATE REPORT");
         }
 
-        /// <summary>ListofUser calls this for both the From and the To lookup.</summary>
         public void PassValue1(string id, string nm) { cmbFrmCode.Text = id; }
+        public void PassValue2(string id, string nm) { cmbtoCode.Text = id; }
 
         protected override void ShowReport()
         {
