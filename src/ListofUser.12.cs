@@ -224,7 +224,7 @@ namespace POS
                             // Example: for "AB12", PATINDEX gives 3, LEFT(…,2) gives "AB", and
                             // CONVERT(INT,"12") gives 12. So "AB2" sorts before "AB10", where a
                             // plain text sort would put "AB10" first.
-                            string query = "select Item_Code,Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                            string query = "select Item_Code,Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))+'x')-1))";
                             cmd = new SqlCommand(query, con);
                             cmd.Parameters.AddWithValue("@Search", txtSearch.Text.Trim());
                             // firm is the current firm value held by the form. Items of other
@@ -256,7 +256,7 @@ namespace POS
                         else
                         {
                             // Same query and natural ordering as the code search above.
-                            string query = "select Item_Code, Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                            string query = "select Item_Code, Description from APOS_Item_Master where Item_Code like '%' + @Search + '%' and Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))+'x')-1))";
                             cmd = new SqlCommand(query, con);
                             cmd.Parameters.AddWithValue("@Search", txtSearch.Text.Trim());
                             cmd.Parameters.AddWithValue("@Firm", firm);
