@@ -58,10 +58,11 @@ namespace POS
                             dgvHELP.Columns[0].DataPropertyName = "Cust_Code";
                             dgvHELP.Columns[1].HeaderText = "Description";
                             dgvHELP.Columns[1].DataPropertyName = "Cust_Name";
-                            // This third column is looked up by name, so a grid column called
-                            // Cust_ID must exist. Only this branch binds it to Cust_Identifier.
-                            dgvHELP.Columns["Cust_ID"].HeaderText = "Cust. ID.";
-                            dgvHELP.Columns["Cust_ID"].DataPropertyName = "Cust_Identifier";
+                            // The identifier goes in column 2, the third grid column, so the
+                            // code in column 0 is kept even after the customer-ID handler has
+                            // renamed column 0 "Cust_ID".
+                            dgvHELP.Columns[2].HeaderText = "Cust. ID.";
+                            dgvHELP.Columns[2].DataPropertyName = "Cust_Identifier";
                             dgvHELP.DataSource = dt;
                             dgvHELP.ClearSelection();
                         }
@@ -116,9 +117,9 @@ namespace POS
                     {
                         // Item codes are sorted by their letter prefix and then by the number
                         // after it, so "BR2" comes before "BR10", which plain text order would
-                        // reverse. The sort expects each code to have a prefix followed by digits
-                        // only.
-                        string c = "select Item_Code,Description from APOS_Item_Master where Active='Y' and Firm=@Firm order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        // reverse. Codes that are not a prefix followed by digits only are still
+                        // listed, and sort by plain text within their prefix.
+                        string c = "select Item_Code,Description from APOS_Item_Master where Active='Y' and Firm=@Firm order by LEFT(Item_Code,CASE WHEN PATINDEX('%[0-9]%',Item_Code)>0 THEN PATINDEX('%[0-9]%',Item_Code)-1 ELSE LEN(Item_Code) END), CASE WHEN PATINDEX('%[0-9]%',Item_Code)>0 AND SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)) NOT LIKE '%[^0-9]%' THEN CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code))) END, Item_Code";
                         cmd = new SqlCommand(c, con);
                         cmd.Parameters.AddWithValue("@Firm", firm);
                         da = new SqlDataAdapter(cmd);
@@ -430,11 +431,11 @@ namespace POS
             }
             catch (SqlException sqlEx)
             {
-                sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
