@@ -66,11 +66,11 @@ namespace POS
                             dgvHELP.Columns[0].DataPropertyName = "Cust_Name";
                             dgvHELP.Columns[1].HeaderText = "Code";
                             dgvHELP.Columns[1].DataPropertyName = "Cust_Code";
-                            // Looks the column up by the name "Cust_ID", so a grid column with
-                            // that name must exist before this branch runs. The customer-ID
-                            // handler below gives column 0 that name.
-                            dgvHELP.Columns["Cust_ID"].HeaderText = "Cust. ID.";
-                            dgvHELP.Columns["Cust_ID"].DataPropertyName = "Cust_Identifier";
+                            // The identifier goes in column 2, the third grid column, so the
+                            // name in column 0 is kept even after the customer-ID handler below
+                            // has renamed column 0 "Cust_ID".
+                            dgvHELP.Columns[2].HeaderText = "Cust. ID.";
+                            dgvHELP.Columns[2].DataPropertyName = "Cust_Identifier";
                             dgvHELP.DataSource = dt;
                             dgvHELP.ClearSelection();
                         }
@@ -487,8 +487,7 @@ namespace POS
                         da.SelectCommand.Parameters.AddWithValue("@Cust_Status", "Active");
                         dt = new DataTable();
                         da.Fill(dt);
-                        // Column 0 is renamed "Cust_ID" so that later lookups by that name, as in
-                        // the Description handler, find the identifier column.
+                        // Column 0 is renamed "Cust_ID" to mark it as the identifier column.
                         dgvHELP.Columns[0].Name = "Cust_ID";
                         dgvHELP.Columns[0].HeaderText = "Cust. ID.";
                         dgvHELP.Columns[0].DataPropertyName = "Cust_Identifier";
@@ -497,7 +496,7 @@ namespace POS
                         dgvHELP.Columns[1].DataPropertyName = "Cust_Code";
                         dgvHELP.Columns[1].Name = "Description";
                         // Column 2 takes the customer name here. The name-ordered branch above
-                        // maps columns 0 and 1 only, so the column meanings differ between the two
+                        // puts the name in column 0, so the column meanings differ between the two
                         // options.
                         dgvHELP.Columns[2].HeaderText = "Description";
                         dgvHELP.Columns[2].DataPropertyName = "Cust_Name";
