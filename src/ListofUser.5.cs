@@ -682,8 +682,8 @@ namespace POS
                 }
                 if(this.Text=="Help on From Supplier Wise Code")
                 {
-                    // The From and To supplier-wise captions both call PassValue1 and focus
-                    // cmbFSupp on ownerForm42.
+                    // The From and To supplier-wise captions both focus cmbFSupp on ownerForm42.
+                    // From calls PassValue1 and To calls PassValue5.
                     ownerForm42.PassValue1(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
@@ -691,7 +691,7 @@ namespace POS
                 }
                 if (this.Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue1(id, nm);
+                    ownerForm42.PassValue5(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     this.Close();
@@ -719,8 +719,8 @@ namespace POS
                 }
                 if(this.Text=="From Code Help for Stock Status on Date")
                 {
-                    // The From and To captions for stock status on date both call PassValue1 on
-                    // ownerForm37. Only the focused field differs.
+                    // The From caption for stock status on date calls PassValue1 on ownerForm37
+                    // and the To caption calls PassValue2. Each focuses its own field.
                     ownerForm37.PassValue1(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm37.cmbFrmCode.Focus();
@@ -728,7 +728,7 @@ namespace POS
                 }
                 if(this.Text== "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+                    ownerForm37.PassValue2(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     this.Close();
