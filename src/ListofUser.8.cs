@@ -68,7 +68,8 @@ namespace POS
                         this.Text== "From Item Code Help For CheckList" ||   this.Text== "To Item Code Help For CheckList" || this.Text == "From Code Help for Item Wise Ledger" || this.Text == "To Code Help for Item Wise Ledger" ||
                         this.Text == "From Code Help for Stock Status on Date" || this.Text == "To Code Help for Stock Status on Date" || this.Text == "From Item Help for Item Quantity" || this.Text == "To Item Help for Item Quantity"||
                         this.Text == "Help on From Item Supplier Wise Code" || this.Text== "Help on To Item Supplier Wise Code" || this.Text == "Help BH From Item Code" || this.Text == "Help BH To Item Code" || this.Text == "Help IEH From Item Code" || this.Text == "Help IEH To Item Code" ||
-                        this.Text == "Help TH From Item Code" || this.Text == "Help TH To Item Code" || this.Text == "Help TR From Item Code" || this.Text == "Help TR To Item Code"|| this.Text == "Help II From Item Code" || this.Text == "Help II To Item Code" || this.Text == "Help IR From Item Code" || this.Text == "Help IR To Item Code"||this.Text== "SR Code")
+                        this.Text == "Help TH From Item Code" || this.Text == "Help TH To Item Code" || this.Text == "Help TR From Item Code" || this.Text == "Help TR To Item Code"|| this.Text == "Help II From Item Code" || this.Text == "Help II To Item Code" || this.Text == "Help IR From Item Code" || this.Text == "Help IR To Item Code"||this.Text== "SR Code" ||
+                        this.Text == "From Code Help for Stock Item" || this.Text == "To Code Help for Stock Item")
                     {
                         id = cell1;
                         nm = cell2;
@@ -790,8 +791,8 @@ namespace POS
                         ownerForm30.cmbtocode.Focus();
                         Close();
                     }
-                    // These Stock Item titles are not in any id/nm list above. id and nm therefore
-                    // carry whatever values they held before this keypress.
+                    // These Stock Item titles are in the item-code list above, so id and nm are
+                    // refreshed before these branches run.
                     if (this.Text == "From Code Help for Stock Item")
                     {
                         ownerForm31.PassValue(id, nm);
@@ -877,7 +878,7 @@ namespace POS
                         Close();
                     }
 
-                    // Both Supplier Wise Code titles call PassValue1 and focus cmbFSupp.
+                    // Both Supplier Wise Code titles focus cmbFSupp; To calls PassValue5.
                     if (this.Text == "Help on From Supplier Wise Code")
                     {
                         ownerForm42.PassValue1(id, nm);
@@ -887,7 +888,7 @@ namespace POS
                     }
                     if (this.Text == "Help on To Supplier Wise Code")
                     {
-                        ownerForm42.PassValue1(id, nm);
+                        ownerForm42.PassValue5(id, nm);
                         Owner.Enabled = true;
                         ownerForm42.cmbFSupp.Focus();
                         Close();
@@ -916,8 +917,8 @@ namespace POS
                         Close();
                     }
 
-                    // The From and To Stock Status on Date titles both call PassValue1 and differ
-                    // only in which combo gets focus.
+                    // The From and To Stock Status on Date titles call PassValue1 and PassValue2
+                    // and focus their own combo.
                     if(this.Text== "From Code Help for Stock Status on Date")
                     {
                         ownerForm37.PassValue1(id, nm);
@@ -928,7 +929,7 @@ namespace POS
 
                     if (this.Text == "To Code Help for Stock Status on Date")
                     {
-                        ownerForm37.PassValue1(id, nm);
+                        ownerForm37.PassValue2(id, nm);
                         Owner.Enabled = true;
                         ownerForm37.cmbtoCode.Focus();
                         Close();
