@@ -671,7 +671,7 @@ namespace POS
                     }
                     if (Text == "Help on To Supplier Wise Code")
                     {
-                        this.ownerForm42.PassValue1(id, nm);
+                        this.ownerForm42.PassValue5(id, nm);
                         this.Owner.Enabled = true;
                         this.ownerForm42.cmbFSupp.Focus();
                         this.Close();
@@ -706,7 +706,7 @@ namespace POS
                     }
                     if (Text == "To Code Help for Stock Status on Date")
                     {
-                        this.ownerForm37.PassValue1(id, nm);
+                        this.ownerForm37.PassValue2(id, nm);
                         this.Owner.Enabled = true;
                         this.ownerForm37.cmbtoCode.Focus();
                         this.Close();
