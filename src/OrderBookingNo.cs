@@ -121,11 +121,11 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "ORDER NO.", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "ORDER NO.", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
