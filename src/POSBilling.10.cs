@@ -209,13 +209,13 @@ namespace POS
             }
             catch (SqlException sqlEx)
             {
-                // Errors here are swallowed, so a failed lookup leaves the previous counter's
+                // Errors here are reported; a failed lookup may leave the previous counter's
                 // location and modes in place.
-                sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -361,10 +361,13 @@ namespace POS
                             if (billtype == "Free" && chkRowNo != -1)
                             {
                                 // The free row is removed before the billed row is read again
-                                // through index; the held-copy delete below still uses
-                                // dgvBILL.Rows[index], so a free row sitting above the billed row
-                                // would shift which row index points to.
+                                // through index; a free row sitting above the billed row shifts
+                                // the billed row down by one, so index is lowered to match.
                                 dgvBILL.Rows.RemoveAt(chkRowNo);
+                                if (chkRowNo < index)
+                                {
+                                    index--;
+                                }
                             }
                             //delete from save item                                           
                             if (sioa == "True")
