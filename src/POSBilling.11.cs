@@ -435,7 +435,10 @@ namespace POS
                                 {
                                     vat = 0;
                                     Structaxtype = "N-NonTaxable";
+                                    cumtype = "";
                                 }
+                                tax = qty - DISC;
+                                discamt = 0;
                                 if (cumtype == "Percentage")
                                 {
                                     if (taxon == "On Value")
@@ -496,9 +499,9 @@ namespace POS
                                         }
                                         if (E == "Inclusive")
                                         {
-                                            // This branch tests discount1, the value left by the
-                                            // last group-discount total, not gtax.
-                                            if (discount1 == 0)
+                                            // This branch tests gtax, this row's group
+                                            // percentage.
+                                            if (gtax == 0)
                                             {
                                                 total = Convert.ToDouble(rate * gross_amt);
                                                 tax = Convert.ToDouble(rate * gross_amt) - vat;
@@ -919,8 +922,10 @@ namespace POS
             {
 
                 DataGridViewRow row = this.dataGridView1.Rows[e.RowIndex];
-                double v1 = Convert.ToDouble(row.Cells[1].Value.ToString());
-                double v2 = Convert.ToDouble(row.Cells[3].Value.ToString());
+                string s1 = Convert.ToString(row.Cells[1].Value);
+                string s3 = Convert.ToString(row.Cells[3].Value);
+                double v1 = string.IsNullOrWhiteSpace(s1) ? 0 : Convert.ToDouble(s1);
+                double v2 = string.IsNullOrWhiteSpace(s3) ? 0 : Convert.ToDouble(s3);
                 row.Cells[4].Value = ((v1 * v2) / 100);
             }
         }
