@@ -624,8 +624,12 @@ namespace POS
                         {
                             // The free row is removed before `index` is used below. If the free
                             // row sat above the billed row, the billed row's index shifts down by
-                            // one before RemoveAt(index).
+                            // one, so index is lowered to match.
                             dgvBILL.Rows.RemoveAt(free);
+                            if (free < index)
+                            {
+                                index--;
+                            }
                         }
 
                         // When lines are auto-saved, the held copy in AUTO_SAVEITEM is deleted
