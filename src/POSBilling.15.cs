@@ -82,8 +82,8 @@ namespace POS
                     {
                         seconduom = cmdITEMDET.Parameters["@GETALTERUOM"].Value.ToString();
                         cmbUOM.Enabled = true;
-                        // Items are added without clearing cmbUOM first, so entering several items
-                        // in a row keeps adding unit names to the list.
+                        // cmbUOM is cleared first, so the list holds only this item's unit names.
+                        cmbUOM.Items.Clear();
                         cmbUOM.Items.Add(cmdITEMDET.Parameters["@GETUOM"].Value.ToString());
                         cmbUOM.Items.Add(cmdITEMDET.Parameters["@GETALTERUOM"].Value.ToString());
                         cmbUOM.Text = uom;
@@ -363,8 +363,9 @@ namespace POS
             }
             finally
             {
-                // Closes iconn if an exception left it open. con is not closed here.
+                // Closes iconn and con if an exception left them open.
                 iconn.Close();
+                con.Close();
             }
 
         }
