@@ -47,6 +47,10 @@ namespace POS
             {
                 MessageBox.Show(ex.Message, "ERROR 4756", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                con.Close();
+            }
         }
         private void GETCURRSERIES()
         {
