@@ -649,12 +649,12 @@ namespace POS
             catch (SqlException SE)
             {
                 SE.ToString();
-                return;
+                throw;
             }
             catch (Exception Ex)
             {
                 Ex.ToString();
-                return;
+                throw;
             }
             finally
             {
@@ -993,6 +993,10 @@ namespace POS
             if (stax == "Inclusive")
             {
                 value = calTaxAmt + calVAT + cessamt;
+                if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                {
+                    value = value - caldiscount;
+                }
             }
             else
             {
