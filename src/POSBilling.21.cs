@@ -237,14 +237,15 @@ namespace POS
 
         /// <summary>
         /// timer2 and timer3 take turns hiding and showing toolStripAlert every 3 seconds so the
-        /// alert blinks. Each tick adds its partner's handler again with +=, so handlers pile up
-        /// and both timers fire more often over time.
+        /// alert blinks. Each tick removes its partner's handler before adding it again with +=,
+        /// so only one handler stays attached to each timer.
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
             timer2.Stop();
             toolStripAlert.Visible = false;
             timer3.Interval = 3000;
+            timer3.Tick -= new EventHandler(timer3_Tick);
             timer3.Tick += new EventHandler(timer3_Tick);
             timer3.Start();
             Application.DoEvents();
@@ -255,6 +256,7 @@ namespace POS
             timer3.Stop();
             toolStripAlert.Visible = true;
             timer2.Interval = 3000;
+            timer2.Tick -= new EventHandler(timer2_Tick);
             timer2.Tick += new EventHandler(timer2_Tick);
             timer2.Start();
             Application.DoEvents();
