@@ -474,11 +474,10 @@ namespace POS
                         }
                         else
                         {
-                            // The point value here is upoint × points × damt with no division by
-                            // 100. txtDPoint_TextChanged divides the same product by 100. The
-                            // amount deducted on leaving the field can therefore differ from the
-                            // amount previewed while typing.
-                            this.calpointamt = Convert.ToDouble(this.upoint) * Convert.ToDouble(this.txtDPoint.Text.Trim()) * Convert.ToDouble(this.damt);
+                            // The point value here is upoint × points × damt / 100, the same
+                            // product txtDPoint_TextChanged uses. The amount deducted on leaving
+                            // the field therefore matches the amount previewed while typing.
+                            this.calpointamt = Convert.ToDouble(this.upoint) * Convert.ToDouble(this.txtDPoint.Text.Trim()) * Convert.ToDouble(this.damt) / 100;
                         }
                         double gtmrp = 0.00;
                         for (int i = 0; i < this.dgvBILL.Rows.Count; i++)
@@ -881,10 +880,10 @@ namespace POS
                         }
                         else
                         {
-                            // A discount larger than the bill is mirrored to a positive gap, so
-                            // the percent comes out above 100. The next check then clears the
+                            // A discount larger than the bill leaves a negative gap, so the
+                            // percent comes out above 100. The next check then clears the
                             // discount.
-                            this.amttotal = this.totamt - this.tbillamt;
+                            this.amttotal = this.tbillamt - this.totamt;
                         }
                         // A bill total of zero makes this division produce infinity or NaN rather
                         // than throw. The percent field then shows that value, or the check below
@@ -893,6 +892,7 @@ namespace POS
                         this.totdisc = 100 - this.amtdisc;
                         if (this.totdisc > 100)
                         {
+                            this.totamt = 0.00;
                             this.txtAmountDisc.Text = "0";
                             this.txtAllDiscount.Text = "0";
                         }
