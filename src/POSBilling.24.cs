@@ -15,13 +15,18 @@ namespace POS
         /// <summary>
         /// Rebuilds every bill total from the grid rows, then applies the configured rounding rule
         /// to the net amount. All totals are reset first, so the method can be called again after
-        /// any row edit without double counting. Any exception is swallowed, so a cell that fails
-        /// to convert leaves the totals and text boxes partly updated.
+        /// any row edit without double counting. Any exception is shown to the user. Every value is
+        /// read before any text box is written, so a value that fails to convert leaves the text
+        /// boxes as they were.
         /// </summary>
         private void RECALCULATE()
         {
             try
             {
+                // The credit note and advance amounts are read before any text box is written. A
+                // blank box (complimentary and customer bills clear the advance) counts as 0.
+                double cnamt = string.IsNullOrEmpty(txtCNAMT.Text.Trim()) ? 0 : Convert.ToDouble(txtCNAMT.Text.Trim());
+                double advamt = string.IsNullOrEmpty(txtAdvAmt.Text.Trim()) ? 0 : Convert.ToDouble(txtAdvAmt.Text.Trim());
                 subtotal = 0; totalNonTax = 0; totalTax = 0; calVAT = 0; caldiscount = 0;
                 totalquan = 0; subtotal1 = 0; subtotal2 = 0; totalCess = 0; cgst = 0; sgst = 0; igst = 0;
                 for (int i = 0; i < dgvBILL.Rows.Count; i++)
@@ -127,10 +132,10 @@ namespace POS
                 }
                 txtNAmount.Text = subtotal2.ToString("0.00");
                 // The grand amount is the rounded net less the credit note and advance amounts.
-                // Both text boxes must hold numbers, or the conversion throws and the catch below
-                // skips the rest of the totals.
+                // A box that holds neither a number nor blank makes the conversion at the start
+                // throw, and the catch below shows the error before any total is written.
                 txtGAMT.Text = (subtotal2
-                     - Convert.ToDouble(txtCNAMT.Text.Trim())-Convert.ToDouble(txtAdvAmt.Text.Trim())).ToString("0.00");
+                     - cnamt - advamt).ToString("0.00");
                 // This must run after txtGAMT is set, because CALBALAMOUNT copies that value for
                 // orders and estimates.
                 CALBALAMOUNT();
@@ -160,7 +165,7 @@ namespace POS
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
