@@ -35,7 +35,7 @@ namespace POS
                         this.cmdCBOTH.CommandType = CommandType.StoredProcedure;
 
                         this.cmdCBOTH.Parameters.AddWithValue("@Action", "CUSTMBCODE");
-                        this.cmdCBOTH.Parameters.AddWithValue("@Cust_Code", this.set);
+                        this.cmdCBOTH.Parameters.AddWithValue("@Cust_Code", this.consset);
                         this.cmdCBOTH.Parameters.AddWithValue("@Cust_CardMobileNo", this.txtConsMobNo.Text.Trim());
                         this.cmdCBOTH.Parameters.AddWithValue("@Cust_Status", "InActive");
                         // Size caps each returned text. An output longer than the declared size
