@@ -247,13 +247,13 @@ namespace POS
                                     if (!string.IsNullOrEmpty(txtBillNo.Text.Trim()))
                                     {
 
-                                        string strNumber = System.Text.RegularExpressions.Regex.Match(billno, @"\d+").Value;
+                                        string strNumber = System.Text.RegularExpressions.Regex.Match(txtBillNo.Text.Trim(), @"\d+").Value;
                                         string len = strNumber.Length.ToString();
                                         char sPad = '0';
                                         System.Text.StringBuilder COACode = new System.Text.StringBuilder();
                                         COACode.Append(sPad, Convert.ToInt32(len));
                                         string number = (Convert.ToInt32(strNumber) + 1).ToString(COACode.ToString());
-                                        string alph = new string(billno.Where(char.IsLetter).ToArray());
+                                        string alph = new string(txtBillNo.Text.Trim().Where(char.IsLetter).ToArray());
                                         string BillNo = alph + number.ToString();
                                         SqlCommand cmd1 = new SqlCommand("update APOS_Series_Master set Current_No=@Current_No where Series_No=@Series_No and SBS='Y' and OrderBill=@OrderBill and Session=@Session and Firm=@Firm and Type='1'", con);
                                         cmd1.Parameters.AddWithValue("@Current_No", BillNo);
@@ -340,6 +340,7 @@ namespace POS
                     {
                         autotime = 25;
                     }
+                    timer1.Tick -= new EventHandler(timer1_Tick);
                     timer1.Tick += new EventHandler(timer1_Tick);
                     timer1.Start();
                 }
