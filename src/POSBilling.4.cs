@@ -835,7 +835,7 @@ namespace POS
         #region Reason For Changes: Bill Sequence Settings 16-12-2025
         /// <summary>
         /// Returns true when the bill number already exists for this session and firm. Any error
-        /// also yields false, so a failed lookup looks the same as "not a duplicate".
+        /// also yields true, so a failed lookup is treated as a duplicate and the bill is not saved.
         /// </summary>
         public bool checkBill()
         {
@@ -899,7 +899,7 @@ namespace POS
             }
             catch
             {
-                return false;
+                return true;
             }
         }
         #endregion
