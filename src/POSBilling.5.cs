@@ -247,10 +247,9 @@ namespace POS
                 }
                 else if (getsettmode.Equals("L - LOYALITY CARD", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    // The card balance check leaves out freight and PF, but the amount charged to
-                    // the card below includes them. Example: net 500 against a card value of 500
-                    // passes, and llcard becomes 500 + freight + PF.
-                    if ((Convert.ToDouble(txtNAmount.Text.Trim()) - getcnamt - Convert.ToDouble(txtAdvAmt.Text.Trim())) > Convert.ToDouble(this.lblCardValue.Text.Trim()))
+                    // The card balance check uses the same amount charged to the card below:
+                    // net + freight + PF − credit note − advance.
+                    if ((Convert.ToDouble(txtNAmount.Text.Trim()) + sframt + schrgper - getcnamt - Convert.ToDouble(txtAdvAmt.Text.Trim())) > Convert.ToDouble(this.lblCardValue.Text.Trim()))
                     {
                         MessageBox.Show("You can't pay using Loyality Card, because haven't enough balance");
                         cmbSMode.Focus();
@@ -1382,11 +1381,11 @@ namespace POS
                                     cmd = new SqlCommand("CUSTOMERRECORD", con);
                                     cmd.CommandType = CommandType.StoredProcedure;
                                     cmd.Parameters.AddWithValue("@Action", "CONCUSTUPDATE");
-                                    cmd.Parameters.AddWithValue("@Cust_Code", this.txtCustomer.Text.Trim());
-                                    cmd.Parameters.AddWithValue("@Title", this.cmbTitle.Text.Trim());
-                                    cmd.Parameters.AddWithValue("@Cust_Name", this.txtCustName.Text.Trim());                                    
-                                    cmd.Parameters.AddWithValue("@Cust_EmailId", this.txtEMAILID.Text.Trim());
-                                    cmd.Parameters.AddWithValue("@Cust_TINNO", this.txtGSTINNO.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Cust_Code", this.txtConsCustCode.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Title", this.cmbConsTitle.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Cust_Name", this.txtConsCustName.Text.Trim());                                    
+                                    cmd.Parameters.AddWithValue("@Cust_EmailId", this.txtConsEmailId.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@Cust_TINNO", this.txtConsGstIn.Text.Trim());
                                     con.Open();
                                     cmd.ExecuteNonQuery();
                                     con.Close();
