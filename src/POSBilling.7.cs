@@ -96,7 +96,7 @@ namespace POS
                     txtRate.Select(0, txtRate.Text.Trim().Length);
                 }
 
-                else if (amrpprice == "True" && Convert.ToDouble(sellqoh) > Convert.ToDouble(txtMRP.Text.Trim()))
+                else if (amrpprice == "True" && Convert.ToDouble(txtRate.Text.Trim()) > Convert.ToDouble(txtMRP.Text.Trim()))
                 {
                     MessageBox.Show("Item Rate should not be above than MRP", "Rate Alert", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     txtRate.Focus();
@@ -541,7 +541,7 @@ namespace POS
         /// Loads the tax rates for taxcode into vat, vat1 and vat2. A null taxcode is sent as an
         /// empty string, so the lookup finds nothing and the item is treated as non-taxable. When
         /// taxenbl is "True", every rate stays 0 even if the structure has factors. Errors are
-        /// swallowed here, so any rates already in vat1 and vat2 can be left from an earlier item.
+        /// passed on to the caller, so no line is calculated with rates left from an earlier item.
         /// </summary>
         private void GetVAT()
         {
@@ -731,12 +731,12 @@ namespace POS
 
             catch (SqlException ex)
             {
-                ex.ToString();
+                throw;
             }
 
             catch (Exception ex)
             {
-                ex.ToString();
+                throw;
             }
 
             finally
@@ -868,7 +868,7 @@ namespace POS
                     if (dgvBILL.Rows.Count > 1)
                     {
                         // When the grid is not scrollable, this can throw. The catch below then
-                        // swallows the error, and the rest of the resets are skipped.
+                        // reports the error, and the rest of the resets are skipped.
                         dgvBILL.FirstDisplayedScrollingRowIndex = dgvBILL.FirstDisplayedScrollingRowIndex + 1;
                     }
                 }
@@ -894,12 +894,12 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             finally
