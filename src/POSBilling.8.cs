@@ -186,6 +186,7 @@ namespace POS
                     // line's tax.
                     fcaltaxamt = 0;
                     calTaxAmt = 0;
+                    cessamt = 0;
                     nontax = 0;
                     calVAT = 0;
                     calVAT1 = 0;
@@ -204,8 +205,7 @@ namespace POS
                                 calTaxAmt = Convert.ToDouble(total);
                                 calVAT = Convert.ToDouble(total * vat / 100);
 
-                                // cessamt is not reset above. If no tax branch matches, the
-                                // previous line's cess stays in place.
+                                // cessamt is reset above with the other tax fields.
                                 cessamt = total * cessper / 100;
                             }
                             if (stax == "Inclusive")
@@ -294,11 +294,16 @@ namespace POS
                         }
                     }
                     #endregion
-                    // For inclusive prices the net is rebuilt from its parts; for extra prices it
-                    // is the discounted total plus tax and cess.
+                    // For inclusive prices the net is rebuilt from its parts, less the discount when
+                    // the tax was worked on the undiscounted value; for extra prices it is the
+                    // discounted total plus tax and cess.
                     if (stax == "Inclusive")
                     {
                         value = calTaxAmt + calVAT + cessamt;
+                        if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                        {
+                            value = value - caldiscount;
+                        }
                         subvalue1 = value.ToString("0.00");
                     }
                     else
@@ -586,8 +591,10 @@ namespace POS
 
                     }
                     // Scans the grid for a "Free" row of the offer's free item. If several match,
-                    // the last one wins. rowIndex, code, quan and billtype are fields, so when
-                    // nothing matches they keep values from an earlier call.
+                    // the last one wins. code and billtype are cleared first so a miss does not
+                    // reuse an earlier call's values; rowIndex and quan keep theirs.
+                    code = "";
+                    billtype = "";
                     foreach (DataGridViewRow row in dgvBILL.Rows)
                     {
                         // Cells 1 and 25 must be non-null on every row, or ToString throws and the
@@ -1113,6 +1120,7 @@ namespace POS
 
                     calTaxAmt = 0;
                     fcaltaxamt = 0;
+                    cessamt = 0;
                     calVAT = 0;
                     calVAT1 = 0;
                     calVAT2 = 0;
@@ -1200,6 +1208,10 @@ namespace POS
                     if (stax == "Inclusive")
                     {
                         value = calTaxAmt + calVAT + cessamt;
+                        if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                        {
+                            value = value - caldiscount;
+                        }
                         subvalue1 = value.ToString("0.00");
                     }
                     else
@@ -1771,6 +1783,7 @@ namespace POS
                     gettt = 0;
                     calTaxAmt = 0;
                     fcaltaxamt = 0;
+                    cessamt = 0;
                     nontax = 0;
                     calVAT = 0;
                     calVAT1 = 0;
@@ -1857,6 +1870,10 @@ namespace POS
                     if (stax == "Inclusive")
                     {
                         value = calTaxAmt + calVAT + cessamt;
+                        if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                        {
+                            value = value - caldiscount;
+                        }
                         subvalue1 = value.ToString("0.00");
                     }
                     else
@@ -2120,6 +2137,8 @@ namespace POS
                         dgvBILL[51, rowIndex].Value = conversionunit;
                         dgvBILL[52, rowIndex].Value = lblUNITTYPE.Text;
                     }
+                    code = "";
+                    billtype = "";
                     foreach (DataGridViewRow row in dgvBILL.Rows)
                     {
                         if (row.Cells[1].Value.ToString().Equals(freeitem) && row.Cells[25].Value.ToString().Equals("Free"))
