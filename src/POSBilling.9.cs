@@ -394,8 +394,9 @@ namespace POS
         {
             tooltip.Hide(txtDescription);
             // Description can only be typed for item codes of 100 or less. A non-numeric or empty
-            // code makes Convert.ToInt32 throw from inside this key handler.
-            if (Convert.ToInt32(txtCode.Text.Trim()) <= 100) e.Handled = false;
+            // code blocks typing.
+            int codeValue;
+            if (int.TryParse(txtCode.Text.Trim(), out codeValue) && codeValue <= 100) e.Handled = false;
             else e.Handled = true;
         }
 
