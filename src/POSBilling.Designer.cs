@@ -60,7 +60,7 @@ namespace POS
                 dgvBILL.Columns[25].Name = "Type";
                 dgvBILL.Columns[25].DataPropertyName = "Type";
                 dgvBILL.Columns[26].Name = "FreeWith";
-                dgvBILL.Columns[26].DataPropertyName = "FreeWith";
+                dgvBILL.Columns[26].DataPropertyName = "Free_With";
                 dgvBILL.Columns[27].Name = "NonTax_Amt";
                 dgvBILL.Columns[27].DataPropertyName = "NonTax_Amt";
                 dgvBILL.Columns[28].Name = "Round_Value";
