@@ -183,7 +183,7 @@ namespace POS
                     }
                     else
                     {
-                        dDiff = inumm - tbillamt;
+                        dDiff = 0;
                     }
                     dResCOUAMT = (dDiff / tbillamt) * 100;
                     dResVar = 100 - dResCOUAMT;
@@ -193,7 +193,7 @@ namespace POS
                     {
                         getcoudisc = 0;
                     }
-                    else if (dDiff == 0 || dResVar == 0)
+                    else if (tbillamt == 0 || dResVar == 0)
                     {
                         getcoudisc = 0;
                     }
@@ -224,10 +224,11 @@ namespace POS
                 // Runs on every keystroke, so txtCOUAMT follows the typed code. A code that is
                 // partial or does not match shows 0.00. Expiry is not checked here; COUCODECAL
                 // checks it when the field is left.
-                string selectdb = @"select CouponAmt from AUTO_COUPON where Cust_Code=@Cust_Code and CouponNo=@CouponNo and POS_Code=@POS_Code and Firm=@Firm
+                string selectdb = @"select CouponAmt from AUTO_COUPON where (Cust_Code=@Cust_Code or @CheckCust=0) and CouponNo=@CouponNo and POS_Code=@POS_Code and Firm=@Firm
                                     and Session=@Session and GU<>'Y'";
                 da = new SqlDataAdapter(selectdb, con);
                 da.SelectCommand.Parameters.AddWithValue("@Cust_Code", txtCustomer.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@CheckCust", appcpncc == "Y" ? 1 : 0);
                 da.SelectCommand.Parameters.AddWithValue("@CouponNo", txtCOUCODE.Text.Trim());
                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
