@@ -15,7 +15,7 @@ namespace POS.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=db-server.example;Initial Catalog=retail90;User ID=sa;Password=DB_PASSWORD_PLACEHOLDER")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=db-server.example;Initial Catalog=retail90;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string RETAIL90 {
             get {
@@ -25,7 +25,7 @@ namespace POS.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=db-server.example;Initial Catalog=retail90;User ID=sa;Password=DB_PASSWORD_PLACEHOLDER")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=db-server.example;Initial Catalog=retail90;Integrated Security=True")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         public string POS {
             get {
