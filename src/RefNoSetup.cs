@@ -244,6 +244,7 @@ namespace POS
                 {
                     // In manual mode, prefix and code are blanked after the emptiness check above.
                     // The stored Reference_No and Prefix are therefore empty.
+                    ttype = seltttype.Substring(0, seltttype.IndexOf(" "));
                     txtCodePrefix.Text = "";
                     txtCode.Text = "";
                     no = 2;
