@@ -186,11 +186,11 @@ namespace POS.Report
             }
             catch (SqlException i)
             {
-                i.ToString();
+                MessageBox.Show(i.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
