@@ -229,7 +229,8 @@ namespace POS.Report
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                    con.Close();
             }
         }
 
