@@ -156,11 +156,11 @@ namespace POS.Report
 
             catch (SqlException sqe)
             {
-                sqe.ToString();
+                MessageBox.Show(sqe.Message);
             }
             catch (Exception exc)
             {
-                exc.ToString();
+                MessageBox.Show(exc.Message);
             }
         }
     }
