@@ -88,7 +88,7 @@ namespace POS.Report
                 // separately from the plain item list.
                 string Att = "select Active from APOS_ARAttributes where POS_Code=@POS_Code and Attributes='Category Image Item List' and Firm=@Firm";
                 da = new SqlDataAdapter(Att, con);
-                da.SelectCommand.Parameters.AddWithValue("@POS_Code", getpos);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)getpos ?? DBNull.Value);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new DataSet();
                 da.Fill(ds,"APOS_ARAttributes");
