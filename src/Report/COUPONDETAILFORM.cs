@@ -126,6 +126,7 @@ namespace POS.Report
                     dt = new DataTable();
                     da.Fill(dt);
                     ReportDocument cr = new ReportDocument();
+                    this.FormClosed += (s, a) => { cr.Close(); cr.Dispose(); };
                     // The report folder is fixed above, so COUPONREPORT.rpt must exist there on
                     // every machine that opens this screen.
                     cr.Load(reportpath + "COUPONREPORT.rpt");
@@ -148,6 +149,7 @@ namespace POS.Report
                     dt = new DataTable();
                     da.Fill(dt);
                     ReportDocument cr = new ReportDocument();
+                    this.FormClosed += (s, a) => { cr.Close(); cr.Dispose(); };
                     cr.Load(reportpath + "COUPONREPORT.rpt");
                     cr.SetDataSource(dt);
                     cr.SetParameterValue("FIRM", firm);
@@ -168,6 +170,7 @@ namespace POS.Report
                     dt = new DataTable();
                     da.Fill(dt);
                     ReportDocument cr = new ReportDocument();
+                    this.FormClosed += (s, a) => { cr.Close(); cr.Dispose(); };
                     cr.Load(reportpath + "COUPONREPORT.rpt");
                     cr.SetDataSource(dt);
                     cr.SetParameterValue("FIRM", firm);
