@@ -123,11 +123,11 @@ namespace POS.Report
             }
             catch (SqlException se)
             {
-                se.ToString();
+                MessageBox.Show(se.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
     }
