@@ -170,11 +170,11 @@ namespace POS.Report
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
         protected override void Dispose( bool disposing )
