@@ -33,6 +33,17 @@ namespace POS.Report
             // Closing it in Load has no effect on the connection held by dlac.
             this.con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            // The report shown in the viewer is closed and disposed when the form closes.
+            this.FormClosed += (s, ev) =>
+            {
+                ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument;
+                if (rd != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    rd.Close();
+                    rd.Dispose();
+                }
+            };
         }
 
         /// <summary>
