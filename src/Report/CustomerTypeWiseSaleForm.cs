@@ -106,6 +106,7 @@ namespace POS.Report
                     cr.SetParameterValue("RPHEAD", rphead);
                     cr.SetParameterValue("SNO", sno);
                     crystalReportViewer1.ReportSource = cr;
+                    this.FormClosed += (s, args) => { cr.Close(); cr.Dispose(); };
                 }
                 else
                 {
@@ -127,6 +128,7 @@ namespace POS.Report
                     cr.SetParameterValue("RPHEAD", rphead);
                     cr.SetParameterValue("SNO", sno);
                     crystalReportViewer1.ReportSource = cr;
+                    this.FormClosed += (s, args) => { cr.Close(); cr.Dispose(); };
                 }
             }
             catch (SqlException sqle)
