@@ -268,6 +268,16 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument report = crystalReportViewer1.ReportSource as ReportDocument;
+                if (report != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    report.Close();
+                    report.Dispose();
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
