@@ -122,11 +122,11 @@ namespace POS.Report
             }
             catch (System.Data.SqlClient.SqlException sqlex)
             {
-                sqlex.ToString();
+                MessageBox.Show(sqlex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
     }
