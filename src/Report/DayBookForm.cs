@@ -329,7 +329,10 @@ namespace POS.Report
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
         //----------formkeydown---
@@ -358,6 +361,16 @@ namespace POS.Report
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument shown = crystalReportViewer1.ReportSource as ReportDocument;
+                crystalReportViewer1.ReportSource = null;
+                if (shown != null)
+                {
+                    shown.Close();
+                    shown.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
