@@ -394,11 +394,12 @@ namespace POS
                     Owner.Enabled = true;
                     this.Close();    
                 }
-                // The wastage item route passes the values, focuses the numeric field and closes.
-                // Unlike most routes, it does not set Owner.Enabled.
+                // The wastage item route passes the values, enables the owner, focuses the
+                // numeric field and closes.
                 if (this.Text == "Help for Wastage")
                 {
                     ownerForm18.PassValue(id, nm);
+                    Owner.Enabled = true;
                     ownerForm18.numericUpDown1.Focus();
                     this.Close();
                 }
@@ -742,8 +743,8 @@ namespace POS
                     this.Close();
                 }
 
-                // The From and To supplier-wise code captions both call PassValue1 on ownerForm42
-                // and both focus cmbFSupp.
+                // The From and To supplier-wise code captions call PassValue1 and PassValue5 on
+                // ownerForm42 and both focus cmbFSupp.
                 if (this.Text == "Help on From Supplier Wise Code")
                 {
                     ownerForm42.PassValue1(id, nm);
@@ -753,7 +754,7 @@ namespace POS
                 }
                 if (this.Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue1(id, nm);
+                    ownerForm42.PassValue5(id, nm);
                     Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     this.Close();
@@ -779,8 +780,8 @@ namespace POS
                     ownerForm36.cmbtoCode.Focus();
                     this.Close();
                 }
-                // The From and To captions for stock status on date both call PassValue1 on
-                // ownerForm37. Only the focused combo differs.
+                // The From and To captions for stock status on date call PassValue1 and
+                // PassValue2 on ownerForm37 and focus their own combo.
                 if(this.Text== "From Code Help for Stock Status on Date")
                 {
                     ownerForm37.PassValue1(id, nm);
@@ -790,7 +791,7 @@ namespace POS
                 }
                 if (this.Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+                    ownerForm37.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     this.Close();
