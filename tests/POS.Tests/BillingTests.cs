@@ -293,6 +293,23 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// A complimentary bill, which clears and hides the advance box, totals its lines as any
+        /// bill does: 2 x 50 less 10% gives 90.00, quantity 2 and a discount of 10.00.
+        /// </summary>
+        [Fact]
+        public void ComplimentaryBillTotalsItsLines()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            Ui.Run(() => Ui.Find<ComboBox>(pos, "cmbOType").Text = "C-Complimentary");
+            AddItem(pos, NewItem("50", "10"), 2, "10");
+            Assert.Empty(Ui.TakeMessages());
+            Assert.Equal("90.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+            Assert.Equal("2", Ui.Run(() => Ui.Find<TextBox>(pos, "txtTQuantity").Text));
+            Assert.Equal("-10.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtDiscount").Text));
+        }
+
+        /// <summary>
         /// With bill mail on (SETTING.ini SIM=Y) and an e-mail id on the bill, saving it mails the
         /// bill as a PDF from the mail setup's sender (SENDIM) to that id.
         /// </summary>
