@@ -68,6 +68,7 @@ namespace POS
                         calVAT1 = 0;
                         calVAT2 = 0;
                         nontax = 0;
+                        cessamt = 0;
                         // Tax is computed only for percentage tax types. Any other cumtype leaves
                         // the tax amounts at zero.
                         if (cumtype == "Percentage")
@@ -168,11 +169,15 @@ namespace POS
                             }
                         }
                         // For inclusive prices the line value is rebuilt from its taxable, tax and
-                        // cess parts. For extra prices the tax and cess are added to the
-                        // discounted total.
+                        // cess parts, less the discounts when the tax was worked on the undiscounted
+                        // value. For extra prices the tax and cess are added to the discounted total.
                         if (stax == "Inclusive")
                         {
                             value = calTaxAmt + calVAT + cessamt;
+                            if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                            {
+                                value = value - disamt;
+                            }
                             subvalue1 = value.ToString("0.00");
                         }
                         else
@@ -342,6 +347,7 @@ namespace POS
                         calVAT1 = 0;
                         calVAT2 = 0;
                         nontax = 0;
+                        cessamt = 0;
                         if (cumtype == "Percentage")
                         {
                             if (taxon == "On Value")
@@ -426,6 +432,10 @@ namespace POS
                         if (stax == "Inclusive")
                         {
                             value = calTaxAmt + calVAT + cessamt;
+                            if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                            {
+                                value = value - disamt;
+                            }
                             subvalue1 = value.ToString("0.00");
                         }
                         else
@@ -574,6 +584,7 @@ namespace POS
                         nontax = 0;
                         calVAT1 = 0;
                         calVAT2 = 0;
+                        cessamt = 0;
                         if (cumtype == "Percentage")
                         {
                             if (taxon == "On Value")
@@ -657,6 +668,10 @@ namespace POS
                         if (stax == "Inclusive")
                         {
                             value = calTaxAmt + calVAT + cessamt;
+                            if (cumtype == "Percentage" && (taxon == "On Value" || (taxon == "On Tax" && taxon1 == "On Value")))
+                            {
+                                value = value - disamt;
+                            }
                             subvalue1 = value.ToString("0.00");
                         }
                         else
