@@ -310,6 +310,25 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// A coupon of the bill's customer worth 100.00 on a bill of 50.00 takes the whole bill.
+        /// </summary>
+        [Fact]
+        public void CouponWorthMoreThanTheBillTakesTheWholeBill()
+        {
+            Ui.TakeMessages();
+            var pos = Gate<POSBilling>("saleOfGoodsToolStripMenuItem");
+            AddItem(pos, NewItem("50", "10"), 1, "0");
+            Ui.Run(() => Ui.Call(pos, "POS_Billing_KeyDown", pos, new KeyEventArgs(Keys.F9)));
+            string coupon = "CPN" + DateTime.Now.Ticks.ToString().Substring(10);
+            Scalar("insert into AUTO_COUPON(Cust_Code,POS_Code,CouponNo,CouponAmt,ActFromDate,ActToDate,GU,Session,Firm) values(@c,'POS1',@n,'100.00',@f,@t,'N',@s,'MY COMPANY')",
+                "@c", Ui.Run(() => Ui.Find<TextBox>(pos, "txtCustomer").Text.Trim()), "@n", coupon, "@f", DateTime.Today.AddDays(-1), "@t", DateTime.Today.AddDays(1), "@s", Session());
+            Ui.Run(() => { Ui.Find<TextBox>(pos, "txtCOUCODE").Text = coupon; Ui.Call(pos, "txtCOUCODE_Leave", pos, EventArgs.Empty); });
+            Assert.Empty(Ui.TakeMessages());
+            Assert.Equal("100.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtCOUAMT").Text));
+            Assert.Equal("0.00", Ui.Run(() => Ui.Find<TextBox>(pos, "txtNAmount").Text));
+        }
+
+        /// <summary>
         /// With bill mail on (SETTING.ini SIM=Y) and an e-mail id on the bill, saving it mails the
         /// bill as a PDF from the mail setup's sender (SENDIM) to that id.
         /// </summary>
