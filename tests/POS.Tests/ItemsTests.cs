@@ -324,6 +324,27 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void ItemCodeHelpListsCodesWithoutANumberTail()
+        {
+            string u = new string(DateTime.Now.Ticks.ToString().Substring(9).Select(c => (char)('A' + c - '0')).ToArray());
+            string[] codes = { "SOAP" + u, "OIL" + u + "1L" };
+            foreach (string c in codes)
+                Exec("insert into APOS_Item_Master(Item_Code,Description,POS_Code,Firm,Active) values(@p0,@p0,'POS1',@p1,'Y')", c, Firm());
+            using (Activated(1000))
+            {
+                ItemMaster im = OpenItemMaster();
+                Ui.Run(() => Ui.Call(im, "pbItemHelp_Click", im, EventArgs.Empty));
+                Ui.Pump();
+                var listed = Ui.Run(() => Ui.Find<DataGridView>(Ui.OpenForm<ListofUser>(), "dgvHELP").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "").ToList());
+                Assert.Empty(Ui.TakeMessages());
+                Assert.Contains(codes[0], listed);
+                Assert.Contains(codes[1], listed);
+                CloseAll();
+            }
+            Exec("delete from APOS_Item_Master where Item_Code in (@p0,@p1)", codes[0], codes[1]);
+        }
+
+        [Fact]
         public void DefaultSettingsSavesATitleOnce()
         {
             string title = "T" + DateTime.Now.Ticks.ToString().Substring(11);

@@ -275,6 +275,30 @@ namespace POS.Tests
             End(main);
         }
 
+        [Fact]
+        public void StockStatusOnDateToLookupFillsTheToCode()
+        {
+            string t = Tag();
+            Item("A" + t, "POS1");
+            Login main = Begin();
+            var f = Menu<StockStatusOnDate>(main, "SSORD-Stock Status On Date Report", true);
+            Ui.Run(() => Ui.Call(f.cmbtoCode, "OnKeyDown", new KeyEventArgs(Keys.F1)));
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var list = Ui.OpenForm<ListofUser>();
+                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
+                int i = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == "A" + t).Index;
+                grid.CurrentCell = grid.Rows[i].Cells[0];
+                Ui.Call(list, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i));
+            });
+            Ui.Pump();
+            Assert.Equal("A" + t, Ui.Run(() => f.cmbtoCode.Text));
+            Assert.Equal("", Ui.Run(() => f.cmbFrmCode.Text));
+            Assert.Empty(Ui.TakeMessages());
+            End(main);
+        }
+
         static PhysicalStock OpenPhysicalStock(Login main)
         {
             return Menu<PhysicalStock>(main, "Goods Physical Stock", true);
