@@ -102,13 +102,12 @@ namespace POS.Report
                 if (string.IsNullOrEmpty(frmcode) || string.IsNullOrEmpty(tocode))
                 {
                     // The sort takes the letters before the first digit, then the rest as a
-                    // number, so "AB2" comes before "AB10". Each Item_Code therefore needs a
-                    // non-digit prefix followed only by digits, or the CONVERT fails and the load
-                    // ends in the error message.
+                    // number, so "AB2" comes before "AB10". A code with no digit, or with letters
+                    // after its digits, sorts by its prefix and the digits that follow it.
                     string str2 = "SELECT APOS_Transfer_Receipt.Location,APOS_Transfer_Receipt.Turn_UOM,APOS_Transfer_Receipt.Reference_No,APOS_Transfer_Receipt.Date,APOS_Transfer_Receipt.Remark,APOS_Transfer_Receipt.Item_Code,APOS_Transfer_Receipt.Item_Description,APOS_Transfer_Receipt.UOM,APOS_Transfer_Receipt.Rate,APOS_Transfer_Receipt.Quantity,APOS_Transfer_Receipt.Amount,APOS_Transfer_Receipt.Tax_Structure,APOS_Transfer_Receipt.Item_Remark,APOS_Transfer_Receipt.Cal_Vat,APOS_Transfer_Receipt.Cal_Amt,APOS_Transfer_Receipt.Pur_Cost,APOS_Transfer_Receipt.Tax_Amt,APOS_Transfer_Receipt.DiscPer,APOS_Transfer_Receipt.DiscAmt,APOS_Transfer_Receipt.NonTax_Amt,APOS_Transfer_Receipt.VT,APOS_Transfer_Receipt.VT_Value,APOS_Transfer_Receipt.ST,APOS_Transfer_Receipt.ST_Value,APOS_Transfer_Receipt.MRP,APOS_Transfer_Receipt.CessPer,APOS_Transfer_Receipt.CessAmt,APOS_Transfer_Receipt.RoundValue,APOS_Transfer_Receipt.TRPartNo FROM APOS_Transfer_Receipt where APOS_Transfer_Receipt.Location=@Location and APOS_Transfer_Receipt.Date between @FROMDATE and @TODATE " +
                                   "and APOS_Transfer_Receipt.TRSTATUS<>'Cancelled' and APOS_Transfer_Receipt.Session=@Session and " +
-                                  "APOS_Transfer_Receipt.Firm=@Firm order by LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code)-1), " +
-                                  "CONVERT(INT,SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code),LEN(APOS_Transfer_Receipt.Item_Code)))";
+                                  "APOS_Transfer_Receipt.Firm=@Firm order by LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1), " +
+                                  "CONVERT(INT,LEFT(SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code))+'x')-1))";
                     da = new SqlDataAdapter(str2, con);
                     da.SelectCommand.Parameters.AddWithValue("@Location", location);
                     // Convert.ToDateTime parses with the current culture. BETWEEN includes both
@@ -136,8 +135,8 @@ namespace POS.Report
                     // includes both ends.
                     string str2 = "SELECT APOS_Transfer_Receipt.Location,APOS_Transfer_Receipt.Turn_UOM,APOS_Transfer_Receipt.Reference_No,APOS_Transfer_Receipt.Date,APOS_Transfer_Receipt.Remark,APOS_Transfer_Receipt.Item_Code,APOS_Transfer_Receipt.Item_Description,APOS_Transfer_Receipt.UOM,APOS_Transfer_Receipt.Rate,APOS_Transfer_Receipt.Quantity,APOS_Transfer_Receipt.Amount,APOS_Transfer_Receipt.Tax_Structure,APOS_Transfer_Receipt.Item_Remark,APOS_Transfer_Receipt.Cal_Vat,APOS_Transfer_Receipt.Cal_Amt,APOS_Transfer_Receipt.Pur_Cost,APOS_Transfer_Receipt.Tax_Amt,APOS_Transfer_Receipt.DiscPer,APOS_Transfer_Receipt.DiscAmt,APOS_Transfer_Receipt.NonTax_Amt,APOS_Transfer_Receipt.VT,APOS_Transfer_Receipt.VT_Value,APOS_Transfer_Receipt.ST,APOS_Transfer_Receipt.ST_Value,APOS_Transfer_Receipt.MRP,APOS_Transfer_Receipt.CessPer,APOS_Transfer_Receipt.CessAmt,APOS_Transfer_Receipt.RoundValue,APOS_Transfer_Receipt.TRPartNo FROM APOS_Transfer_Receipt where APOS_Transfer_Receipt.Location=@Location and APOS_Transfer_Receipt.Date between @FROMDATE and @TODATE " +
                                   "and APOS_Transfer_Receipt.TRSTATUS<>'Cancelled' and APOS_Transfer_Receipt.Item_Code between Cast(@FROMCODE as Int) and Cast(@TOCODE as Int) and APOS_Transfer_Receipt.Session=@Session and " +
-                                  "APOS_Transfer_Receipt.Firm=@Firm order by LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code)-1), " +
-                                  "CONVERT(INT,SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code),LEN(APOS_Transfer_Receipt.Item_Code)))";
+                                  "APOS_Transfer_Receipt.Firm=@Firm order by LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1), " +
+                                  "CONVERT(INT,LEFT(SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code))+'x')-1))";
                     da = new SqlDataAdapter(str2, con);
                     da.SelectCommand.Parameters.AddWithValue("@Location", location);
                     da.SelectCommand.Parameters.AddWithValue("@FROMDATE", Convert.ToDateTime(frmdate));
