@@ -104,9 +104,9 @@ namespace POS.Report
                         // is never listed because that item has no level set. Any value that
                         // cannot convert fails the whole query. The sort splits each code at its
                         // first digit and orders by the prefix, then by the number, so "AB2" comes
-                        // before "AB10". Every returned code must contain a digit, with the rest
-                        // from that digit on convertible to INT, or the query fails.
-                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where  (Cast(QOH as Float))<=(Cast(Minimum_Level as Float)) and (Cast(Minimum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'"+ " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        // before "AB10". A code with no digit, or with letters after its digits,
+                        // sorts by its prefix and the digits that follow it.
+                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where  (Cast(QOH as Float))<=(Cast(Minimum_Level as Float)) and (Cast(Minimum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'"+ " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))+'x')-1))";
 
                         da = new SqlDataAdapter(s5, con);
                         // A null value in AddWithValue leaves the parameter unsupplied and the
@@ -128,7 +128,7 @@ namespace POS.Report
                     }
                     else
                     {
-                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where IsNumeric(Item_Code) between IsNumeric(@FromItem) and IsNumeric(@ToItem) and (Cast(QOH as Float))<=(Cast(Minimum_Level as Float)) and (Cast(Minimum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'" + " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where IsNumeric(Item_Code) between IsNumeric(@FromItem) and IsNumeric(@ToItem) and (Cast(QOH as Float))<=(Cast(Minimum_Level as Float)) and (Cast(Minimum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'" + " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))+'x')-1))";
                         da = new SqlDataAdapter(s5, con);
                         da.SelectCommand.Parameters.AddWithValue("@FromItem", fitem);
                         da.SelectCommand.Parameters.AddWithValue("@ToItem", titem);
@@ -154,7 +154,7 @@ namespace POS.Report
                         // This mirrors the minimum query. QOH 12 with a maximum of 10 is listed,
                         // and a maximum of 0 or less excludes the item. The same float-cast and
                         // sort rules apply.
-                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where  (Cast(QOH as Float))>=(Cast(Maximum_Level as Float)) and (Cast(Maximum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'"+ " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where  (Cast(QOH as Float))>=(Cast(Maximum_Level as Float)) and (Cast(Maximum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'"+ " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))+'x')-1))";
                         da = new SqlDataAdapter(s5, con);
                         da.SelectCommand.Parameters.AddWithValue("@Location", location ?? "");
                         dt = new DataTable();
@@ -170,7 +170,7 @@ namespace POS.Report
                     }
                     else
                     {
-                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where IsNumeric(Item_Code) between IsNumeric(@FromItem) and IsNumeric(@ToItem) and (Cast(QOH as Float))>=(Cast(Maximum_Level as Float)) and (Cast(Maximum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'" + " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code)-1), CONVERT(INT,SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code),LEN(Item_Code)))";
+                        string s5 = "select Item_Code,Item_Description,Short_Code,HSN,QOH,Minimum_Level,Maximum_Level,Location,Firm from APOS_PurchaseMaster where IsNumeric(Item_Code) between IsNumeric(@FromItem) and IsNumeric(@ToItem) and (Cast(QOH as Float))>=(Cast(Maximum_Level as Float)) and (Cast(Maximum_Level as Float))>0 and Location=@Location and Firm=" + "'" + firm.Replace("'", "''") + "'" + " order by LEFT(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0')-1), CONVERT(INT,LEFT(SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(Item_Code,PATINDEX('%[0-9]%',Item_Code+'0'),LEN(Item_Code))+'x')-1))";
                         da = new SqlDataAdapter(s5, con);
                         da.SelectCommand.Parameters.AddWithValue("@FromItem", fitem);
                         da.SelectCommand.Parameters.AddWithValue("@ToItem", titem);
