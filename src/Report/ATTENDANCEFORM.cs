@@ -167,12 +167,12 @@ namespace POS.Report
             }
             catch (SqlException SE)
             {
-                // A failure leaves the viewer without a report, and nothing is shown to the user.
-                SE.ToString();
+                // A failure leaves the viewer without a report, and its message is shown to the user.
+                MessageBox.Show(SE.Message);
             }
             catch (Exception EX)
             {
-                EX.ToString();
+                MessageBox.Show(EX.Message);
             }
             finally
             {
