@@ -118,11 +118,11 @@ namespace POS.Report
             }
             catch (SqlException mysqlex)
             {
-                mysqlex.ToString();
+                MessageBox.Show(mysqlex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
     }
