@@ -161,11 +161,11 @@ namespace POS.Report
             }
             catch (SqlException mysqlex)
             {
-                mysqlex.ToString();
+                MessageBox.Show(mysqlex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
     }
