@@ -62,11 +62,11 @@ namespace POS.Report
             }
             catch (SqlException es)
             {
-                es.ToString();
+                MessageBox.Show(es.Message);
             }
             catch (Exception es)
             {
-                es.ToString();
+                MessageBox.Show(es.Message);
             }
 
         }
