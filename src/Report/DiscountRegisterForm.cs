@@ -116,11 +116,11 @@ namespace POS.Report
             }
             catch (SqlException sqe)
             {
-                sqe.ToString();
+                MessageBox.Show(sqe.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
