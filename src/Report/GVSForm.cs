@@ -122,11 +122,11 @@ namespace POS.Report
             }
             catch (SqlException sx)
             {
-                sx.ToString();
+                MessageBox.Show(sx.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
