@@ -147,11 +147,11 @@ namespace POS.Report
             }
             catch (SqlException exception)
             {
-                exception.ToString();
+                MessageBox.Show(exception.Message);
             }
             catch (Exception exception2)
             {
-                exception2.ToString();
+                MessageBox.Show(exception2.Message);
             }
             finally
             {
