@@ -139,11 +139,11 @@ namespace POS.Report
             }
             catch (SqlException SQLexp)
             {
-                SQLexp.ToString();
+                MessageBox.Show(SQLexp.Message);
             }
             catch (Exception exp)
             {
-                exp.ToString();
+                MessageBox.Show(exp.Message);
             }
             finally
             {
