@@ -160,11 +160,11 @@ namespace POS.Report
             }
             catch (SqlException existEx)
             {
-                existEx.ToString();
+                MessageBox.Show(existEx.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
