@@ -120,11 +120,11 @@ namespace POS.Report
             }
             catch (SqlException SQLerr)
             {
-                SQLerr.ToString();
+                MessageBox.Show(SQLerr.Message);
             }
             catch (Exception err)
             {
-                err.ToString();
+                MessageBox.Show(err.Message);
             }
             finally
             {
