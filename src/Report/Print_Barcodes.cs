@@ -80,11 +80,11 @@ namespace POS.Report
             }
             catch (SqlException sqlex)
             {
-                sqlex.ToString();               
+                MessageBox.Show(sqlex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
                
             }
         }
@@ -190,11 +190,11 @@ namespace POS.Report
             }
             catch (SqlException sqlex)
             {
-                sqlex.ToString();
+                MessageBox.Show(sqlex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
 
             }
             finally
