@@ -117,12 +117,12 @@ namespace POS.Report
             }
             catch (SqlException ex)
             {
-                // Failures show no message, and the viewer is left with no report source.
-                ex.ToString();
+                // Failures show their message, and the viewer is left with no report source.
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex2)
             {
-                ex2.ToString();
+                MessageBox.Show(ex2.Message);
             }
             finally
             {
