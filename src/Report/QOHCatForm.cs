@@ -240,12 +240,12 @@ namespace POS.Report
 			
 			catch(SqlException sqe)
 			{
-				sqe.ToString();
+				MessageBox.Show(sqe.Message);
 			}
 			
 			catch(Exception ex)
 			{
-				ex.ToString();
+				MessageBox.Show(ex.Message);
 
 			}
 			finally
