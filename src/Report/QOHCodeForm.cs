@@ -311,11 +311,11 @@ namespace POS.Report
 			
 			catch(System.Data.SqlClient.SqlException mySqlException)
 			{
-				mySqlException.ToString();
+				MessageBox.Show(mySqlException.Message);
 			}
 			catch(Exception ex)
 			{
-				ex.ToString();
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
