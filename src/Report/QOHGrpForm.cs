@@ -239,12 +239,12 @@ namespace POS.Report
             catch (SqlException ex)
             {
                 // Any failure, including a missing report file, leaves the viewer without a
-                // report, and nothing is shown or rethrown.
-                ex.ToString();
+                // report, and its message is shown, not rethrown.
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
