@@ -470,13 +470,13 @@ namespace POS.Report
 			}
 			catch(SqlException ex)
 			{
-				// Both catches discard the exception. On any failure the viewer is left without a
-				// report and no message is shown.
-				ex.ToString();
+				// Both catches show the exception's message. On any failure the viewer is left
+				// without a report.
+				MessageBox.Show(ex.Message);
 			}
 			catch(Exception ex)
 			{
-				ex.ToString();
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
