@@ -130,12 +130,12 @@ namespace POS.Report
 
             catch (SqlException ex)
             {
-                // Any failure leaves the viewer without a report, and no message is shown.
-                ex.ToString();
+                // Any failure leaves the viewer without a report, and its message is shown.
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
