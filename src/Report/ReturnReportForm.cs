@@ -127,11 +127,11 @@ namespace POS.Report
             }
             catch (SqlException sqlex)
             {
-                sqlex.ToString();
+                MessageBox.Show(sqlex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
