@@ -102,12 +102,12 @@ namespace POS.Report
             }
             catch (SqlException ex)
             {
-                // Errors are dropped without a message. After a failure the viewer stays empty.
-                ex.ToString();
+                // Errors show their message. After a failure the viewer stays empty.
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
