@@ -161,13 +161,13 @@ namespace POS.Report
            
             catch (SqlException sqlex)
             {
-                sqlex.ToString();
+                MessageBox.Show(sqlex.Message);
             }
 
             catch (Exception ex)
             {
 
-                ex.ToString();
+                MessageBox.Show(ex.Message);
 
             }
             finally
