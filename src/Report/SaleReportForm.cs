@@ -311,11 +311,11 @@ namespace POS.Report
             }
             catch (SqlException ae)
             {
-                ae.ToString();
+                MessageBox.Show(ae.Message);
             }
             catch (Exception ae)
             {
-                ae.ToString();
+                MessageBox.Show(ae.Message);
             }
             finally
             {
