@@ -139,11 +139,11 @@ namespace POS.Report
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
