@@ -152,11 +152,11 @@ namespace POS.Report
             }
             catch (SqlException em)
             {
-                em.ToString();
+                MessageBox.Show(em.Message);
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message);
             }
             finally
             {
