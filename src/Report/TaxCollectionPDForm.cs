@@ -412,11 +412,11 @@ namespace POS.Report
             }
             catch (SqlException sq)
             {
-                sq.ToString();
+                MessageBox.Show(sq.Message);
             }
             catch (Exception er)
             {
-                er.ToString();
+                MessageBox.Show(er.Message);
             }
             finally
             {
