@@ -199,11 +199,11 @@ namespace POS.Report
             }
             catch (SqlException sqlEx)
             {
-                sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
