@@ -106,7 +106,8 @@ namespace POS.Report
                     foreach (DataRow row in dt.AsEnumerable())
                     {
                         // Only these four exact, case-sensitive codes count as split tax; VT_Value
-                        // goes to SGST and ST_Value to CGST, and any other code adds nothing here.
+                        // goes to SGST and ST_Value to CGST, and any other code adds no SGST, CGST
+                        // or IGST here. Cess is summed for every bill row.
                         if (row["Tax_Code"].ToString().Equals("GST5") || row["Tax_Code"].ToString().Equals("GST12") || row["Tax_Code"].ToString().Equals("GST18") || row["Tax_Code"].ToString().Equals("GST28"))
                         {
                             bsgst = bsgst + Convert.ToDouble(row["VT_Value"].ToString());
@@ -118,6 +119,7 @@ namespace POS.Report
                         {
                             bigst = bigst + Convert.ToDouble(row["VAT"].ToString());
                         }
+                        bcessamt = bcessamt + Convert.ToDouble(row["CessAmt"].ToString());
                         if (row["Tax_Code"].ToString().Equals("NT"))
                         {
                             bnontax = bnontax + Convert.ToDouble(row["NonTax_Amt"].ToString());
@@ -199,6 +201,7 @@ namespace POS.Report
                         psgst = psgst + Convert.ToDouble(row["VT1"].ToString()) + Convert.ToDouble(row["ST1"].ToString()) + Convert.ToDouble(row["ST2"].ToString()) + Convert.ToDouble(row["VT14"].ToString());
                         pcgst = pcgst + Convert.ToDouble(row["VT4"].ToString()) + Convert.ToDouble(row["VT12"].ToString()) + Convert.ToDouble(row["VT5"].ToString()) + Convert.ToDouble(row["ST14"].ToString());
                         pigst = pigst + Convert.ToDouble(row["IGST5"].ToString()) + Convert.ToDouble(row["IGST12"].ToString()) + Convert.ToDouble(row["IGST18"].ToString()) + Convert.ToDouble(row["IGST28"].ToString());
+                        pcess = pcess + Convert.ToDouble(row["CESS"].ToString());
                     }
                     // Net figures are sales minus credit notes; for example, 10000 billed taxable
                     // and 1500 credited gives 8500.
