@@ -186,11 +186,11 @@ namespace POS
       }
       catch (SqlException sqlerror)
       {
-        sqlerror.ToString();
+        MessageBox.Show(sqlerror.Message.ToString());
       }
       catch (Exception rr)
       {
-        rr.ToString();
+        MessageBox.Show(rr.Message.ToString());
       }
       finally
       {
