@@ -424,6 +424,7 @@ namespace POS.Tests
             string refno = Ui.Run(() => Ui.Find<TextBox>(f, "txtRefNo").Text);
             Assert.StartsWith("R", refno);
             Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSMode").Text = "CASH");
+            string cash = Ui.Run(() => { Ui.Call(f, "cmbSMode_TextChanged", f, EventArgs.Empty); return Ui.Find<TextBox>(f, "txtCashInHand").Text; });
             Ui.Run(() => Ui.Find<ComboBox>(f, "cmbDBHead").Text = "RENT " + u);
             Type(f, "txtAmount", "250"); Type(f, "txtNarration", "shop rent " + u);
             Click(f, "btnAdd");
@@ -447,6 +448,9 @@ namespace POS.Tests
             Click(f, "btnDelete");
             Assert.Contains("OPERATION PERFORM SUCCESSFULLY", Ui.TakeMessages());
             Assert.Equal("Cancelled", Query("select Status from APOS_DayBook_Management where Reference_No=@p0", refno).Rows[0][0]);
+            // the cancelled receipt no longer counts in the cash in hand
+            Ui.Run(() => { Ui.Find<ComboBox>(f, "cmbSMode").Text = "CASH"; Ui.Call(f, "cmbSMode_TextChanged", f, EventArgs.Empty); });
+            Assert.Equal(cash, Ui.Run(() => Ui.Find<TextBox>(f, "txtCashInHand").Text));
             CloseAll();
         }
 
