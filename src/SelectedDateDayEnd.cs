@@ -551,14 +551,20 @@ namespace POS
                             da.SelectCommand.Parameters.AddWithValue("@Firm", dr["Company_Name"].ToString());
                             ds = new DataSet();
                             da.Fill(ds);
-                            // With no master row, rate and taxes carry over from the previous
-                            // item. They start out null.
+                            // With no master row, rate and taxes are sent as null rather than
+                            // the previous item's values.
                             if (ds.Tables[0].Rows.Count > 0)
                             {
                                 sr = ds.Tables[0].Rows[0]["Rate"].ToString();
                                 ipurtax = ds.Tables[0].Rows[0]["Purchase_Tax"].ToString();
                                 tax = ds.Tables[0].Rows[0]["Tax"].ToString();
 
+                            }
+                            else
+                            {
+                                sr = null;
+                                ipurtax = null;
+                                tax = null;
                             }
                             // This snapshot must be written before Opening_Balance is overwritten
                             // below. It gets the old opening and the current QOH. With opening 10
