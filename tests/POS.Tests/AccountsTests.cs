@@ -501,6 +501,28 @@ namespace POS.Tests
             }
         }
 
+        [Fact]
+        public void ARSettlementBooksAPaytmReceiptInTheBankBalance()
+        {
+            string u = Unique();
+            Till();
+            Series("AR Receipt", "POS1", "AR");
+            Series("Receipt", "POS1", "R");
+            Customer("PT" + u, "PAYTM DEBTOR " + u, "95" + u, "");
+            using (Activated())
+            {
+                ARSettlement f = Menu<ARSettlement>("AR Settlement");
+                string receipt = Ui.Run(() => Ui.Find<ComboBox>(f, "cmbReceipt").Text);
+                Type(f, "txtCCode", "PT" + u);
+                Type(f, "txtCRAmt", "250");
+                Ui.Run(() => Ui.Find<ComboBox>(f, "cmbSMode").Text = "PAYTM");
+                Click(f, "btnSave");
+                Assert.Contains("RECORD SAVED SUCCESSFULLY", Ui.TakeMessages());
+                Assert.Equal(250m, Query("select Receipt from AUTO_BANKBALANCE where RPNO=@p0", receipt).Rows[0][0]);
+                CloseAll();
+            }
+        }
+
         static T Dialog<T>(Form owner, string opener, object args = null) where T : Form
         {
             Ui.Run(() => Ui.Call(owner, opener, owner, args ?? EventArgs.Empty));

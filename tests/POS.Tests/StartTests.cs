@@ -57,5 +57,25 @@ namespace POS.Tests
             Assert.Empty(Ui.TakeMessages());
             Ui.Run(() => main.Close());
         }
+
+        [Fact]
+        public void FirmIsChosenFromTheOneCellClicked()
+        {
+            Ui.TakeMessages();
+            Login main = SignIn("admin", "admin");
+            CHOOSEFIRM choose = Ui.Run(() => Ui.OpenForm<CHOOSEFIRM>());
+            Ui.Run(() =>
+            {
+                var grid = Ui.Find<DataGridView>(choose, "dgvFirm");
+                grid.ClearSelection();
+                grid.Rows[0].Cells[0].Selected = true;
+                Ui.Call(choose, "dgvFirm_KeyDown", grid, new KeyEventArgs(Keys.Return));
+            });
+            Ui.Pump();
+            Assert.Matches(@"-> MY COMPANY-@-Running Date ->.*--\d{4}-\d{4}$", Ui.Run(() => main.Text));
+            Assert.NotNull(Ui.Run(() => main.MdiChildren.OfType<CurrentDate>().FirstOrDefault()));
+            Ui.TakeMessages();
+            Ui.Run(() => main.Close());
+        }
     }
 }
