@@ -109,6 +109,39 @@ namespace POS.Tests
             Ui.Run(() => { dm.Close(); main.Close(); });
         }
 
+        /// <summary>
+        /// An item scheme saved Fixed, then saved again in Open mode with the range left empty:
+        /// only the range hint shows and the saved scheme stays as it was.
+        /// </summary>
+        [Fact]
+        public void DiscountMasterKeepsSchemeWhenOpenRangeIsEmpty()
+        {
+            string pos = Unique("P"), item = Unique("I"), code = Unique("D");
+            Query("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Firm) values(@p0,@p0,'T - Self Service','MY COMPANY')", pos);
+            Query("insert into APOS_Item_Master(Item_Code,POS_Code,Firm,Description,Rate) values(@p0,@p1,'MY COMPANY','ITEM',50)", item, pos);
+            Login main = SignIn();
+            Gate(main, "Discount Master", "ADMINSUPERLOGIN");
+            DiscountMaster dm = Ui.Run(() => Ui.OpenForm<DiscountMaster>());
+            foreach (bool open in new[] { false, true })
+            {
+                Ui.Run(() =>
+                {
+                    Ui.Find<ComboBox>(dm, "cmbPCode").Text = pos;
+                    Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+                    Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
+                    Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
+                    Ui.Find<RadioButton>(dm, "radioButton12").Checked = true;
+                    Ui.Find<RadioButton>(dm, open ? "rbtnOpen" : "rbtnFixed").Checked = true;
+                    Ui.Find<DataGridView>(dm, "dgvDISCOUNT").Rows[0].Cells[3].Value = "10";
+                    Ui.Find<Button>(dm, "btnSave").PerformClick();
+                });
+                Ui.Pump();
+                Assert.Equal(open ? new string[0] : new[] { "Discount Code Created Successfully" }, Ui.TakeMessages());
+                Assert.Equal("10", Query("select Discount from APOS_Discount_Master where Discount_Code=@p0 and POS_Code=@p1 and Code=@p2", code, pos, item).Rows[0][0].ToString());
+            }
+            Ui.Run(() => { dm.Close(); main.Close(); });
+        }
+
         [Fact]
         public void AttributesSwitchesAreSavedForThisMachine()
         {
