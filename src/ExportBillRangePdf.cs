@@ -114,42 +114,7 @@ namespace POS
                     cmbPOS.SelectedIndex = 0;
                 }
 
-                string qryseries = "select SeriesChar,SeriesPrefix from APOS_Series_Master where OrderBill=@OrderBill and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
-                da = new SqlDataAdapter(qryseries, con);
-                da.SelectCommand.Parameters.AddWithValue("@OrderBill", "B-Bill");
-                // The series is read for whichever counter sits at index 0 when Load runs. Each
-                // export reads serieschar and seriesprefix again for the counter selected then.
-                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                da.SelectCommand.Parameters.AddWithValue("@Session", session);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                ds = new DataSet();
-                da.Fill(ds, "APOS_Series_Master");
-                if (ds.Tables["APOS_Series_Master"].Rows.Count > 0)
-                {
-                    serieschar = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesChar"].ToString();
-                    seriesprefix = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesPrefix"].ToString();
-                }
-
-                // With SFORMAT "N" the report template name comes from the counter's Bill_Type;
-                // otherwise BILLFORMAT from the INI names it. btype becomes the .rpt file name
-                // under reportpath.
-                if (sformat == "N")
-                {
-                    string qrytype = "select Bill_Type from APOS_SaleInfo where POS_Code=@POS_Code and Firm=@Firm";
-                    da = new SqlDataAdapter(qrytype, con);
-                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                    ds = new DataSet();
-                    da.Fill(ds, "APOS_SaleInfo");
-                    if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
-                    {
-                        btype = ds.Tables["APOS_SaleInfo"].Rows[0]["Bill_Type"].ToString();
-                    }
-                }
-                else
-                {
-                    btype = billformat;
-                }
+                READSERIES();
                 string qrysign = "select Office_PhoneNo,CPrintText from PCS_INFO where User_Level='Admin'";
                 da = new SqlDataAdapter(qrysign, con);
                 ds = new DataSet();
@@ -199,32 +164,7 @@ namespace POS
                 string UNITEDBILL = "";
 
                 // The series and report template are read for the counter selected now.
-                da = new SqlDataAdapter("select SeriesChar,SeriesPrefix from APOS_Series_Master where OrderBill=@OrderBill and POS_Code=@POS_Code and Session=@Session and Firm=@Firm", con);
-                da.SelectCommand.Parameters.AddWithValue("@OrderBill", "B-Bill");
-                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                da.SelectCommand.Parameters.AddWithValue("@Session", session);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                ds = new DataSet();
-                da.Fill(ds, "APOS_Series_Master");
-                serieschar = "";
-                seriesprefix = "";
-                if (ds.Tables["APOS_Series_Master"].Rows.Count > 0)
-                {
-                    serieschar = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesChar"].ToString();
-                    seriesprefix = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesPrefix"].ToString();
-                }
-                if (sformat == "N")
-                {
-                    da = new SqlDataAdapter("select Bill_Type from APOS_SaleInfo where POS_Code=@POS_Code and Firm=@Firm", con);
-                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                    ds = new DataSet();
-                    da.Fill(ds, "APOS_SaleInfo");
-                    if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
-                    {
-                        btype = ds.Tables["APOS_SaleInfo"].Rows[0]["Bill_Type"].ToString();
-                    }
-                }
+                READSERIES();
 
                 // Bills are matched on the numeric tail after the first serieschar, compared
                 // between the two chosen numbers, and on Bill_No LIKE seriesprefix as stored, so
@@ -481,6 +421,50 @@ namespace POS
         private void dateFromBill_ValueChanged(object sender, System.EventArgs e)
         {
             BINDBILL();
+        }
+
+        /// <summary>
+        /// The bill series of the counter selected now (Load: the one at index 0; each export
+        /// reads it again) and the report template its bills print with.
+        /// </summary>
+        private void READSERIES()
+        {
+            string qryseries = "select SeriesChar,SeriesPrefix from APOS_Series_Master where OrderBill=@OrderBill and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
+            da = new SqlDataAdapter(qryseries, con);
+            da.SelectCommand.Parameters.AddWithValue("@OrderBill", "B-Bill");
+            da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+            da.SelectCommand.Parameters.AddWithValue("@Session", session);
+            da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+            ds = new DataSet();
+            da.Fill(ds, "APOS_Series_Master");
+            serieschar = "";
+            seriesprefix = "";
+            if (ds.Tables["APOS_Series_Master"].Rows.Count > 0)
+            {
+                serieschar = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesChar"].ToString();
+                seriesprefix = ds.Tables["APOS_Series_Master"].Rows[0]["SeriesPrefix"].ToString();
+            }
+
+            // With SFORMAT "N" the report template name comes from the counter's Bill_Type;
+            // otherwise BILLFORMAT from the INI names it. btype becomes the .rpt file name
+            // under reportpath.
+            if (sformat == "N")
+            {
+                string qrytype = "select Bill_Type from APOS_SaleInfo where POS_Code=@POS_Code and Firm=@Firm";
+                da = new SqlDataAdapter(qrytype, con);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                da.Fill(ds, "APOS_SaleInfo");
+                if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
+                {
+                    btype = ds.Tables["APOS_SaleInfo"].Rows[0]["Bill_Type"].ToString();
+                }
+            }
+            else
+            {
+                btype = billformat;
+            }
         }
 
         // Purpose: To bind Combo Date To cmbFBill and cmbTBill 
