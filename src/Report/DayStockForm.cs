@@ -45,10 +45,10 @@ namespace POS.Report
         {
             try
             {
-                // Inner joins keep only items with at least one row in each of the three tables,
-                // and matching rows multiply. For example, 2 issues, 3 receipts and 1 wastage give
-                // 6 rows for that item. Expr1 and Expr2 keep the three Quantity columns distinct.
-                string s1 = " SELECT APOS_Item_Master.Item_Code, APOS_Item_Master.Description, APOS_Item_Master.UOM, APOS_Item_Master.Item_Category,APOS_Item_Master.Opening_Balance, APOS_Transfer_Issue.Quantity, APOS_Transfer_Receipt.Quantity AS Expr1, APOS_Wastage.Quantity AS Expr2 FROM APOS_Item_Master INNER JOIN APOS_Transfer_Issue ON APOS_Item_Master.Item_Code = APOS_Transfer_Issue.Item_Code INNER JOIN APOS_Transfer_Receipt ON APOS_Item_Master.Item_Code = APOS_Transfer_Receipt.Item_Code INNER JOIN APOS_Wastage ON APOS_Item_Master.Item_Code = APOS_Wastage.Item_Code";
+                // Each of the three tables is summed per item and left joined, so every item
+                // appears once, with zero where it has no rows in a table.
+                // Expr1 and Expr2 keep the three Quantity columns distinct.
+                string s1 = " SELECT APOS_Item_Master.Item_Code, APOS_Item_Master.Description, APOS_Item_Master.UOM, APOS_Item_Master.Item_Category,APOS_Item_Master.Opening_Balance, ISNULL(APOS_Transfer_Issue.Quantity, 0) AS Quantity, ISNULL(APOS_Transfer_Receipt.Quantity, 0) AS Expr1, ISNULL(APOS_Wastage.Quantity, 0) AS Expr2 FROM APOS_Item_Master LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Transfer_Issue GROUP BY Item_Code) AS APOS_Transfer_Issue ON APOS_Item_Master.Item_Code = APOS_Transfer_Issue.Item_Code LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Transfer_Receipt GROUP BY Item_Code) AS APOS_Transfer_Receipt ON APOS_Item_Master.Item_Code = APOS_Transfer_Receipt.Item_Code LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Wastage GROUP BY Item_Code) AS APOS_Wastage ON APOS_Item_Master.Item_Code = APOS_Wastage.Item_Code";
 
                 da = new SqlDataAdapter(s1, con);
                 dt = new DataTable();
