@@ -164,11 +164,11 @@ namespace POS.Report
             }
             catch(SqlException q1)
             {
-                q1.ToString();
+                MessageBox.Show(q1.Message);
             }
             catch(Exception q2)
             {
-                q2.ToString();
+                MessageBox.Show(q2.Message);
             }
             finally
             {
