@@ -253,6 +253,16 @@ namespace POS.Report
             {
                 this.components.Dispose();
             }
+            if (disposing && this.crystalReportViewer1 != null)
+            {
+                ReportDocument report = this.crystalReportViewer1.ReportSource as ReportDocument;
+                if (report != null)
+                {
+                    this.crystalReportViewer1.ReportSource = null;
+                    report.Close();
+                    report.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 
