@@ -157,11 +157,11 @@ namespace POS.Report
             }
             catch (SqlException sqlex)
             {
-                string str = sqlex.ToString();
+                MessageBox.Show(sqlex.Message);
             }
             catch (System.Exception ex)
             {
-                string str = ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -176,6 +176,12 @@ namespace POS.Report
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            ReportDocument rpt = disposing && crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
+            if (rpt != null)
+            {
+                rpt.Close();
+                rpt.Dispose();
             }
             base.Dispose(disposing);
         }
