@@ -134,15 +134,22 @@ namespace POS.Report
                     // This is the same query as the unfiltered one, plus an Item_Code range that
                     // includes both ends.
                     string str2 = "SELECT APOS_Transfer_Receipt.Location,APOS_Transfer_Receipt.Turn_UOM,APOS_Transfer_Receipt.Reference_No,APOS_Transfer_Receipt.Date,APOS_Transfer_Receipt.Remark,APOS_Transfer_Receipt.Item_Code,APOS_Transfer_Receipt.Item_Description,APOS_Transfer_Receipt.UOM,APOS_Transfer_Receipt.Rate,APOS_Transfer_Receipt.Quantity,APOS_Transfer_Receipt.Amount,APOS_Transfer_Receipt.Tax_Structure,APOS_Transfer_Receipt.Item_Remark,APOS_Transfer_Receipt.Cal_Vat,APOS_Transfer_Receipt.Cal_Amt,APOS_Transfer_Receipt.Pur_Cost,APOS_Transfer_Receipt.Tax_Amt,APOS_Transfer_Receipt.DiscPer,APOS_Transfer_Receipt.DiscAmt,APOS_Transfer_Receipt.NonTax_Amt,APOS_Transfer_Receipt.VT,APOS_Transfer_Receipt.VT_Value,APOS_Transfer_Receipt.ST,APOS_Transfer_Receipt.ST_Value,APOS_Transfer_Receipt.MRP,APOS_Transfer_Receipt.CessPer,APOS_Transfer_Receipt.CessAmt,APOS_Transfer_Receipt.RoundValue,APOS_Transfer_Receipt.TRPartNo FROM APOS_Transfer_Receipt where APOS_Transfer_Receipt.Location=@Location and APOS_Transfer_Receipt.Date between @FROMDATE and @TODATE " +
-                                  "and APOS_Transfer_Receipt.TRSTATUS<>'Cancelled' and APOS_Transfer_Receipt.Item_Code between Cast(@FROMCODE as Int) and Cast(@TOCODE as Int) and APOS_Transfer_Receipt.Session=@Session and " +
+                                  "and APOS_Transfer_Receipt.TRSTATUS<>'Cancelled' " +
+                                  "and (LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1) > LEFT(@FROMCODE,PATINDEX('%[0-9]%',@FROMCODE+'0')-1) " +
+                                  "or (LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1) = LEFT(@FROMCODE,PATINDEX('%[0-9]%',@FROMCODE+'0')-1) " +
+                                  "and CONVERT(INT,LEFT(SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code))+'x')-1)) >= CONVERT(INT,LEFT(SUBSTRING(@FROMCODE,PATINDEX('%[0-9]%',@FROMCODE+'0'),LEN(@FROMCODE)),PATINDEX('%[^0-9]%',SUBSTRING(@FROMCODE,PATINDEX('%[0-9]%',@FROMCODE+'0'),LEN(@FROMCODE))+'x')-1)))) " +
+                                  "and (LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1) < LEFT(@TOCODE,PATINDEX('%[0-9]%',@TOCODE+'0')-1) " +
+                                  "or (LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1) = LEFT(@TOCODE,PATINDEX('%[0-9]%',@TOCODE+'0')-1) " +
+                                  "and CONVERT(INT,LEFT(SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code))+'x')-1)) <= CONVERT(INT,LEFT(SUBSTRING(@TOCODE,PATINDEX('%[0-9]%',@TOCODE+'0'),LEN(@TOCODE)),PATINDEX('%[^0-9]%',SUBSTRING(@TOCODE,PATINDEX('%[0-9]%',@TOCODE+'0'),LEN(@TOCODE))+'x')-1)))) " +
+                                  "and APOS_Transfer_Receipt.Session=@Session and " +
                                   "APOS_Transfer_Receipt.Firm=@Firm order by LEFT(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0')-1), " +
                                   "CONVERT(INT,LEFT(SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code)),PATINDEX('%[^0-9]%',SUBSTRING(APOS_Transfer_Receipt.Item_Code,PATINDEX('%[0-9]%',APOS_Transfer_Receipt.Item_Code+'0'),LEN(APOS_Transfer_Receipt.Item_Code))+'x')-1))";
                     da = new SqlDataAdapter(str2, con);
                     da.SelectCommand.Parameters.AddWithValue("@Location", location);
                     da.SelectCommand.Parameters.AddWithValue("@FROMDATE", Convert.ToDateTime(frmdate));
                     da.SelectCommand.Parameters.AddWithValue("@TODATE", Convert.ToDateTime(todate));
-                    // The codes are sent as text and cast to int on the server, so a code that is
-                    // not numeric makes the query fail.
+                    // The codes are sent as text and split into prefix and number on the server the
+                    // same way as the sort.
                     da.SelectCommand.Parameters.AddWithValue("@FROMCODE", frmcode);
                     da.SelectCommand.Parameters.AddWithValue("@TOCODE", tocode);
                     da.SelectCommand.Parameters.AddWithValue("@Session", session);
