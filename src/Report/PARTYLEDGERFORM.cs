@@ -566,6 +566,13 @@ namespace POS.Report
         {
             if( disposing )
             {
+                ReportDocument shownDoc = crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
+                if (shownDoc != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    shownDoc.Close();
+                    shownDoc.Dispose();
+                }
                 if (components != null) 
                 {
                     components.Dispose();
