@@ -46,6 +46,12 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (this.crystalReportViewer1 != null) && (this.crystalReportViewer1.ReportSource is ReportDocument))
+            {
+                ReportDocument report = (ReportDocument)this.crystalReportViewer1.ReportSource;
+                report.Close();
+                report.Dispose();
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
