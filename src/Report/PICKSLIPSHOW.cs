@@ -30,6 +30,7 @@ namespace POS.Report
         private string poscode;
         private IContainer components;
         private CrystalReportViewer crystalReportViewer1;
+        private ReportDocument cr;
 
         public PICKSLIPSHOW()
         {
@@ -66,7 +67,7 @@ namespace POS.Report
                                               +" FROM APOS_OrderBooking INNER JOIN APOS_PurchaseMaster ON APOS_OrderBooking.Item_Code = APOS_PurchaseMaster.Item_Code and APOS_OrderBooking.Location=APOS_PurchaseMaster.Location and APOS_OrderBooking.Firm=APOS_PurchaseMaster.Firm"
                                               +" INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code and APOS_OrderBooking.Firm=APOS_SaleInfo.Firm"
                                               +" INNER JOIN APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No and APOS_OrderBooking.POS_Code=APOS_OrderPrint.POS_Code and APOS_OrderBooking.Firm=APOS_OrderPrint.Firm and APOS_OrderBooking.Session=APOS_OrderPrint.Session"
-                                              +" INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No = APOS_CustOrder.Order_No and APOS_OrderBooking.Session=APOS_CustOrder.Session where APOS_OrderBooking.POS_Code=@poscode and APOS_OrderBooking.Order_No=@orderno and APOS_OrderBooking.Firm=@firm and APOS_OrderBooking.Session=@session";
+                                              +" INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No = APOS_CustOrder.Order_No and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where APOS_OrderBooking.POS_Code=@poscode and APOS_OrderBooking.Order_No=@orderno and APOS_OrderBooking.Firm=@firm and APOS_OrderBooking.Session=@session";
                 da = new SqlDataAdapter(Search, con);
                 // A missing value is sent as DBNull, which matches no row under "=", so the slip
                 // comes out empty.
@@ -76,7 +77,7 @@ namespace POS.Report
                 da.SelectCommand.Parameters.AddWithValue("@session", (object)session ?? DBNull.Value);
                 dt = new DataTable();
                 da.Fill(dt);
-                ReportDocument cr = new ReportDocument();
+                cr = new ReportDocument();
                 cr.Load("C:\\ZENTETRA\\ReprintPickReport.rpt");
                 cr.SetDataSource(dt);
                 // These names must match parameters defined in the .rpt file, or SetParameterValue
@@ -105,6 +106,12 @@ namespace POS.Report
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && cr != null)
+            {
+                cr.Close();
+                cr.Dispose();
+                cr = null;
             }
             base.Dispose(disposing);
         }
