@@ -109,6 +109,7 @@ namespace POS.Report
                 dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument cryRpt = new ReportDocument();
+                this.FormClosed += (s, a) => { cryRpt.Close(); cryRpt.Dispose(); };
                 cryRpt.Load(@"C:\ZENTETRA\PEReport.rpt");
                 cryRpt.SetDataSource(dt);
                 // Parameter names must match those defined in the .rpt file.
