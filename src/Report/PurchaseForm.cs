@@ -150,6 +150,16 @@ namespace POS.Report
             {
                 components.Dispose();
             }
+            if (disposing && this.crystalReportViewer1 != null)
+            {
+                ReportDocument shownDoc = this.crystalReportViewer1.ReportSource as ReportDocument;
+                if (shownDoc != null)
+                {
+                    this.crystalReportViewer1.ReportSource = null;
+                    shownDoc.Close();
+                    shownDoc.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 
