@@ -106,6 +106,7 @@ namespace POS.Report
                     this.dt = new DataTable();
                     this.da.Fill(this.dt);
                     ReportDocument repdoc = new ReportDocument();
+                    this.reportDoc = repdoc;
                     repdoc.Load("C:\\ZENTETRA\\PENonReport.rpt");
                     repdoc.SetDataSource(this.dt);
                     repdoc.SetParameterValue("FIRM", this.firm);
@@ -138,6 +139,12 @@ namespace POS.Report
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && this.reportDoc != null)
+            {
+                this.reportDoc.Close();
+                this.reportDoc.Dispose();
+                this.reportDoc = null;
             }
             base.Dispose(disposing);
         }
@@ -207,6 +214,8 @@ namespace POS.Report
         public string sno;
 
         private IContainer components;
+
+        private ReportDocument reportDoc;
 
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
     }
