@@ -257,6 +257,15 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument report = crystalReportViewer1.ReportSource as ReportDocument;
+                if (report != null)
+                {
+                    report.Close();
+                    report.Dispose();
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
