@@ -341,9 +341,9 @@ namespace POS.Report
 						ReportDocument rptdoc=new ReportDocument();
 						rptdoc.Load("C:\\ZENTETRA\\OrderA5.rpt");
 						rptdoc.SetDataSource(dt);
-						// Passes Header, which is a separate field from header. Field names are
+						// Passes header, not Header, which is a separate field. Field names are
 						// case-sensitive and nothing in this form assigns Header.
-						rptdoc.SetParameterValue("Header",Header);
+						rptdoc.SetParameterValue("Header",header);
 						rptdoc.SetParameterValue("Address",add+", "+add1);
 						// Example: city "C" and state "S" give "C, S". The country is left to the
 						// Country parameter.
