@@ -202,6 +202,12 @@ namespace POS.Report
 		{
 			if( disposing )
 			{
+				ReportDocument rd = crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
+				if (rd != null)
+				{
+					rd.Close();
+					rd.Dispose();
+				}
 				if (components != null) 
 				{
 					components.Dispose();
