@@ -144,6 +144,7 @@ namespace POS.Report
                 }
 
                 ReportDocument doc = new ReportDocument();
+                this.FormClosed += (fs, fe) => { doc.Close(); doc.Dispose(); };
                 doc.Load(@"C:\ZENTETRA\TransferIssueReport.rpt");
                 // The layout must contain at least one subreport, or this index throws.
                 doc.Subreports[0].SetDataSource(dss.Tables[0]);
