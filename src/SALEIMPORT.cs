@@ -226,11 +226,11 @@ namespace POS
             }
             catch (SqlException se)
             {
-                se.ToString();
+                MessageBox.Show(se.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
