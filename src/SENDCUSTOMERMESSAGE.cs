@@ -522,7 +522,7 @@ namespace POS
                             {
                                 for (Int32 i = fromrange; i <= torange; i++)
                                 {
-                                    String result = WHATSAPPAUTOMATION.SendBulkSms(dgvWCust.Rows[i].Cells[1].FormattedValue.ToString(), dgvWCust.Rows[i].Cells[2].FormattedValue.ToString(), txtWMessage, txtImagePath, txtPath, filetype, defmsgtype, firm, session);
+                                    String result = SMSWHATSAPP.SendSms(dgvWCust.Rows[i].Cells[1].FormattedValue.ToString(), dgvWCust.Rows[i].Cells[2].FormattedValue.ToString(), txtWMessage.Text.Trim().ToString(), txtImagePath.Text.Trim().ToString(), txtPath.Text.Trim().ToString(), filetype, defmsgtype, firm, session);
                                     dgvWCust.Rows[i].Cells[3].Value = result;
                                 }
                                 cmbFileType.Text = "Text";
@@ -583,7 +583,7 @@ namespace POS
             }
             catch (Exception ae)
             {
-                ae.ToString();
+                MessageBox.Show(ae.Message);
             }
         }
         /// <summary>
@@ -958,9 +958,9 @@ namespace POS
         {
             if (e.ColumnIndex == 1 || e.ColumnIndex == 2)
             {
-                // Appends the clicked cell's text and a comma, building the list used by the
+                // Appends the clicked row's mobile number and a comma, building the list used by the
                 // typed-numbers path.
-                txtMobile.Text = txtMobile.Text + dgvCust.CurrentCell.Value.ToString() + ",";
+                txtMobile.Text = txtMobile.Text + dgvCust.CurrentRow.Cells[1].Value.ToString() + ",";
             }
         }
 
@@ -969,11 +969,12 @@ namespace POS
             try
             {
                 // Ticking builds the whole list into tosms now, and the send uses it as it stands.
-                // The list is cleared only on untick or a type change, so each tick adds exactly
-                // one copy.
+                // The list is cleared on each tick, on untick and on a type change, so each tick
+                // holds exactly one copy.
                 if (chkAllCust.Checked)
                 {
                     chkINRANGE.Checked = false;
+                    tosms = "";
                     // Follows the text-tab type box and uses the same filters as the WhatsApp grid
                     // queries.
                     if (cmbType.Text.Trim().Equals("Birthday"))
