@@ -36,6 +36,7 @@ namespace POS
         public string xread, decd, reportpath = "";
         public string ssr;
         int decopies = 1;
+        DateTime dedate;
         int count, c2;
         public SelectedDateDayEnd()
         {
@@ -206,6 +207,11 @@ namespace POS
             {
                 // Both parses run before the confirmation, outside any try, and use the current
                 // culture. currdate stays null when no session row was found.
+                if (string.IsNullOrEmpty(currdate))
+                {
+                    MessageBox.Show("RUNNING DATE NOT FOUND");
+                    return;
+                }
                 DateTime dtcur = DateTime.Parse(currdate);
                 DateTime dtdayend = DateTime.Parse(dateDayEnd.Text);
                 if (MessageBox.Show("Are you sure want to Day End", "Change Date", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
@@ -303,7 +309,8 @@ namespace POS
                 cmd.Parameters.AddWithValue("@DayEndDate", Convert.ToDateTime(dateDayEnd.Text));
                 // Formatting to "dd MMMM yyyy" and converting back drops the time of day, giving
                 // midnight today. Both steps use the current culture.
-                cmd.Parameters.AddWithValue("@Date", Convert.ToDateTime(System.DateTime.Now.ToString("dd MMMM yyyy")));
+                dedate = Convert.ToDateTime(System.DateTime.Now.ToString("dd MMMM yyyy"));
+                cmd.Parameters.AddWithValue("@Date", dedate);
                 cmd.Parameters.AddWithValue("@StartTime", System.DateTime.Now.ToString("hh:mm:ss tt"));
                 cmd.Parameters.AddWithValue("@DayStart", "Y");
                 cmd.Parameters.AddWithValue("@Session", session);
@@ -330,14 +337,14 @@ namespace POS
         {
             try
             {
-                // The update matches only the row this machine inserted on the same calendar day.
-                // If midnight passes between start and end, @Date differs and no row changes.
+                // The update matches only the row this machine inserted, using the calendar day
+                // recorded at start, so passing midnight between start and end still matches.
                 string qend = "update AUTO_DAYENDINFO set EndTime=@EndTime,DayEnd=@DayEnd where MName=@MName and DayEndDate=@DayEndDate and " +
                               "Date=@Date and Session=@Session and Firm=@Firm";
                 cmd = new SqlCommand(qend, con);
                 cmd.Parameters.AddWithValue("@MName", System.Environment.MachineName);
                 cmd.Parameters.AddWithValue("@DayEndDate", Convert.ToDateTime(dateDayEnd.Text));
-                cmd.Parameters.AddWithValue("@Date", Convert.ToDateTime(System.DateTime.Now.ToString("dd MMMM yyyy")));
+                cmd.Parameters.AddWithValue("@Date", dedate);
                 cmd.Parameters.AddWithValue("@EndTime", System.DateTime.Now.ToString("hh:mm:ss tt"));
                 cmd.Parameters.AddWithValue("@DayEnd", "Y");
                 cmd.Parameters.AddWithValue("@Session", session);
