@@ -97,7 +97,10 @@ namespace POS
             finally
             {
                 // Fill opens and closes con by itself, so con is normally already closed here.
-                this.con.Close();
+                if (this.con != null)
+                {
+                    this.con.Close();
+                }
             }
         }
 
