@@ -96,7 +96,7 @@ namespace POS
             finally
             {
                 // Fill has already closed con after each query.
-                con.Close();
+                if (con != null) con.Close();
             }
         }
 
