@@ -127,10 +127,12 @@ namespace POS
             catch (SqlException sqlEx)
             {
                 string strErrMsg = sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
                 string strErrMsg = ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void cmbPOS_KeyDown(object sender, KeyEventArgs e)
@@ -210,10 +212,12 @@ namespace POS
             catch (SqlException sqlEx)
             {
                 string strErrMsg = sqlEx.ToString();
+                MessageBox.Show(sqlEx.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
                 string strErrMsg = ex.ToString();
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void btnClose_Click(object sender, EventArgs e)
