@@ -145,11 +145,11 @@ namespace POS
 			}
 			catch (SqlException ex)
 			{
-				ex.ToString();
+				MessageBox.Show(ex.Message);
 			}
 			catch (Exception ex2)
 			{
-				ex2.ToString();
+				MessageBox.Show(ex2.Message);
 			}
 			finally
 			{
