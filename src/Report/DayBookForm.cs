@@ -372,6 +372,16 @@ namespace POS.Report
                     shown.Dispose();
                 }
             }
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
+                if (rpt != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    rpt.Close();
+                    rpt.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 

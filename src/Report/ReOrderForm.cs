@@ -501,6 +501,16 @@ namespace POS.Report
 					components.Dispose();
 				}
 			}
+			if(disposing && crystalReportViewer1 != null)
+			{
+				ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
+				if(rpt != null)
+				{
+					crystalReportViewer1.ReportSource = null;
+					rpt.Close();
+					rpt.Dispose();
+				}
+			}
 			base.Dispose( disposing );
 		}
 		private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
