@@ -102,8 +102,9 @@ namespace POS.Tests
                 var viewer = report.Controls.Find("crystalReportViewer1", true).First();
                 object doc = viewer.GetType().GetProperty("ReportSource").GetValue(viewer);
                 var tables = (IList)doc.GetType().GetProperty("Tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc);
+                DataTable shown = (DataTable)tables[0];
                 report.Close();
-                return (DataTable)tables[0];
+                return shown;
             });
         }
 
