@@ -100,15 +100,17 @@ namespace POS.Tests
                 f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
             Ui.Pump();
-            return Ui.Run(() =>
-            {
-                T v = Ui.OpenForm<T>();
-                var doc = (ReportDocument)((CrystalDecisions.Windows.Forms.CrystalReportViewer)v.Controls.Find("crystalReportViewer1", true).First()).ReportSource;
-                Assert.NotNull(doc);
-                var tables = (List<DataTable>)typeof(ReportDocument).GetProperty("Tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc);
-                return tables[0];
-            });
+            return Ui.Run(() => Rows(Doc(Ui.OpenForm<T>())));
         }
+        /// <summary>The report the viewer v shows.</summary>
+        static ReportDocument Doc(Form v)
+        {
+            var doc = (ReportDocument)((CrystalDecisions.Windows.Forms.CrystalReportViewer)v.Controls.Find("crystalReportViewer1", true).First()).ReportSource;
+            Assert.NotNull(doc);
+            return doc;
+        }
+        static DataTable Rows(ReportDocument doc) { return ((List<DataTable>)typeof(ReportDocument).GetProperty("Tables", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc))[0]; }
+        static object Param(ReportDocument doc, string name) { return ((List<KeyValuePair<string, object>>)typeof(ReportDocument).GetProperty("Parameters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(doc)).Single(p => p.Key == name).Value; }
         static List<string> Col(DataTable t, string c) { return t.Rows.Cast<DataRow>().Select(r => r[c].ToString()).Distinct().ToList(); }
         static void CloseAll(Login main)
         {
@@ -166,6 +168,94 @@ namespace POS.Tests
             }
             var rows = Show<Report.PENDIGORDERFORM>(Open<PENDIGORDER>(main, "Pending Order Report"));
             Assert.Equal(new[] { "P" + n + " " + day.AddDays(2).ToString("dd/MM/yyyy") }, rows.Rows.Cast<DataRow>().Select(r => r["Order_No"] + " " + r["OD_Date"]));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
+        /// <summary>
+        /// The pick slip reprint (PICKSLIPSHOW, which no screen of the program opens, so it is
+        /// given its order as a caller's PSDATA does) lists an order's line once with its own
+        /// customer when another till and another firm each have a customer order of the same
+        /// number in the session.
+        /// </summary>
+        [Fact]
+        public void PickSlipListsTheOrderOnceWithItsOwnCustomer()
+        {
+            Login main = Main();
+            string n = Uid(), pos = "T" + n, no = "O" + n, item = "I" + n, ssn = Session(main);
+            DateTime day = Day(main).AddDays(-1);
+            Exec("INSERT INTO APOS_SaleInfo(POS_Code,Firm,Company_Name,Company_Code) VALUES(@p,@f,@f,'001')", CommandType.Text, "@p", pos, "@f", Firm);
+            Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,UOM,QOH,Active) VALUES(@i,@i,'MAIN',@f,'PCS',4,'True')", CommandType.Text, "@i", item, "@f", Firm);
+            Exec("INSERT INTO APOS_OrderBooking(Session,Firm,Order_Status,Order_No,POS_Code,Location,S_No,Item_Code,Item_Description,Quantity,Date,Cust_Code,Order_Type) VALUES(@s,@f,'P',@o,@p,'MAIN','1',@i,@i,'2',@d,'WALKIN','O-Order')",
+                CommandType.Text, "@s", ssn, "@f", Firm, "@o", no, "@p", pos, "@i", item, "@d", day);
+            Exec("INSERT INTO APOS_OrderPrint(Session,Firm,Order_No,POS_Code,Order_Status,Location,Pick_Person) VALUES(@s,@f,@o,@p,'P','MAIN','PICKER')", CommandType.Text, "@s", ssn, "@f", Firm, "@o", no, "@p", pos);
+            foreach (string[] c in new[] { new[] { pos, Firm, "OWN BUYER" }, new[] { "X" + n, Firm, "OTHER TILL" }, new[] { pos, "OTHER FIRM", "OTHER FIRM" } })
+                Exec("INSERT INTO APOS_CustOrder(Session,Firm,OB_Date,OB_Time,OD_Date,OD_Time,Order_No,Cust_Name,Mobile_No,Address,POS_Code) VALUES(@s,@f,@d,'10:00 AM',@d,'05:00 PM',@o,@c,'9000000001','',@p)",
+                    CommandType.Text, "@s", ssn, "@f", c[1], "@d", day.ToString("dd/MM/yyyy"), "@o", no, "@c", c[2], "@p", c[0]);
+            var rows = Ui.Run(() =>
+            {
+                var f = new Report.PICKSLIPSHOW();
+                f.PSDATA(new ComboBox { Text = pos }, new TextBox { Text = no }, "PICK SLIP", "1", ssn, Firm);
+                f.Show();
+                return Rows(Doc(f));
+            });
+            Assert.Equal(new[] { item + " OWN BUYER" }, rows.Rows.Cast<DataRow>().Select(r => r["Item_Code"] + " " + r["Cust_Name"]));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
+        /// <summary>
+        /// Reprinting an A5 order (ReOrderForm, which no screen of the program opens, so it is
+        /// given its order as a caller's ORDERNO does) hands the report the order's lines and the
+        /// header it was asked for.
+        /// </summary>
+        [Fact]
+        public void ReprintOfAnA5OrderGetsItsHeader()
+        {
+            Login main = Main();
+            string n = Uid(), pos = "T" + n, no = "O" + n, item = "I" + n, ssn = Session(main);
+            DateTime day = Day(main).AddDays(-1);
+            Exec("INSERT INTO APOS_SaleInfo(POS_Code,Firm,Company_Name,Company_Code) VALUES(@p,@f,@f,'001')", CommandType.Text, "@p", pos, "@f", Firm);
+            Exec("INSERT INTO APOS_Item_Master(Item_Code,Description,POS_Code,Firm,UOM,Location) VALUES(@i,@i,@p,@f,'PCS','MAIN')", CommandType.Text, "@i", item, "@p", pos, "@f", Firm);
+            Exec("INSERT INTO APOS_OrderBooking(Session,Firm,Order_Status,Order_No,POS_Code,Location,S_No,Item_Code,Item_Description,Quantity,Rate,NetAmount,Date,Cust_Code,Order_Type) VALUES(@s,@f,'P',@o,@p,'MAIN','1',@i,@i,'2',50,100,@d,'WALKIN','O-Order')",
+                CommandType.Text, "@s", ssn, "@f", Firm, "@o", no, "@p", pos, "@i", item, "@d", day);
+            Exec("INSERT INTO APOS_OrderPrint(Session,Firm,Order_No,POS_Code,Order_Status,Location,Amount) VALUES(@s,@f,@o,@p,'P','MAIN',100)", CommandType.Text, "@s", ssn, "@f", Firm, "@o", no, "@p", pos);
+            Exec("INSERT INTO APOS_CustOrder(Session,Firm,OB_Date,OB_Time,OD_Date,OD_Time,Order_No,Cust_Name,Mobile_No,Address,POS_Code) VALUES(@s,@f,@d,'10:00 AM',@d,'05:00 PM',@o,'BUYER','9000000001','',@p)",
+                CommandType.Text, "@s", ssn, "@f", Firm, "@d", day.ToString("dd/MM/yyyy"), "@o", no, "@p", pos);
+            var doc = Ui.Run(() =>
+            {
+                var f = new Report.ReOrderForm();
+                f.ORDERNO(new ComboBox { Text = no }, day.ToString("dd/MM/yyyy"), new ComboBox { Text = pos }, "A5", Firm, ssn, "ORDER");
+                f.Show();
+                return Doc(f);
+            });
+            Assert.Equal(new[] { no }, Col(Ui.Run(() => Rows(doc)), "Order_No"));
+            Assert.Equal("ORDER", Ui.Run(() => Param(doc, "Header")));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
+        /// <summary>
+        /// Reports > DSR-Day Stock Report lists each item once with its issues, receipts and
+        /// wastage summed: an item with two issues, three receipts and no wastage is there.
+        /// </summary>
+        [Fact]
+        public void DayStockReportSumsTheIssuesAndReceiptsOfAnItemWithoutWastage()
+        {
+            Login main = Main();
+            string n = Uid(), item = "D" + n, ssn = Session(main);
+            DateTime day = Day(main);
+            Exec("INSERT INTO APOS_Item_Master(Item_Code,Description,POS_Code,Firm,UOM,Item_Category,Opening_Balance,Location) VALUES(@i,@i,'POS1',@f,'PCS','CAT','10','MAIN')", CommandType.Text, "@i", item, "@f", Firm);
+            foreach (string q in new[] { "2", "3" })
+                Exec("INSERT INTO APOS_Transfer_Issue(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TISTATUS) VALUES(@s,@f,'MAIN',@d,@r,@q,@i,@i,'PCS',10,10,'Issued')",
+                    CommandType.Text, "@s", ssn, "@f", Firm, "@d", day, "@r", "TI" + q + n, "@q", q, "@i", item);
+            foreach (string q in new[] { "1", "2", "4" })
+                Exec("INSERT INTO APOS_Transfer_Receipt(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TRSTATUS) VALUES(@s,@f,'MAIN',@d,@r,@q,@i,@i,'PCS',10,10,'Received')",
+                    CommandType.Text, "@s", ssn, "@f", Firm, "@d", day, "@r", "TR" + q + n, "@q", q, "@i", item);
+            var rows = Show<Report.DayStockForm>(Open<DaysStock>(main, "DSR-Day Stock Report"));
+            var row = rows.Rows.Cast<DataRow>().Where(r => r["Item_Code"].ToString() == item).ToList();
+            Assert.Single(row);
+            Assert.Equal(new[] { 5d, 7d, 0d }, new[] { "Quantity", "Expr1", "Expr2" }.Select(c => Convert.ToDouble(row[0][c])));
             Assert.Empty(Ui.TakeMessages());
             CloseAll(main);
         }
