@@ -130,7 +130,7 @@ namespace POS.Report
 							" APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code"+
 							" INNER JOIN APOS_OrderPrint ON APOS_OrderBooking.Order_No = APOS_OrderPrint.Order_No and"+
 							" APOS_OrderBooking.Session = APOS_OrderPrint.Session "+
-							" INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No and APOS_OrderBooking.Session=APOS_CustOrder.Session where APOS_OrderBooking.Order_No=@OrderNo and"+
+							" INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where APOS_OrderBooking.Order_No=@OrderNo and"+
 							" APOS_OrderBooking.Date=Convert(DateTime,@OrderDate,103) and"+
 							" APOS_OrderBooking.Firm='"+firm.Replace("'","''")+"' and APOS_OrderBooking.Session=@Session";
 						da = new System.Data.SqlClient.SqlDataAdapter(Select2,con);
@@ -193,7 +193,7 @@ namespace POS.Report
 							" APOS_OrderBooking.POS_Code=APOS_OrderPrint.POS_Code and"+
 							" APOS_OrderBooking.Session = APOS_OrderPrint.Session"+
 							" INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No"+
-							" and APOS_OrderBooking.Session=APOS_CustOrder.Session where APOS_OrderBooking.Order_No=@OrderNo and"+
+							" and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where APOS_OrderBooking.Order_No=@OrderNo and"+
 							" APOS_OrderBooking.Date=Convert(DateTime,@OrderDate,103) and APOS_OrderBooking.POS_Code=@POSCode and"+
 							" APOS_OrderBooking.Firm='"+firm.Replace("'","''")+"' and APOS_OrderBooking.Session=@Session";
 						da = new System.Data.SqlClient.SqlDataAdapter(Select3,con);
@@ -258,7 +258,7 @@ namespace POS.Report
 							"APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No and "+
 							"APOS_OrderBooking.Session = APOS_OrderPrint.Session INNER JOIN "+
 							"APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No"+
-							" and APOS_OrderBooking.Session=APOS_CustOrder.Session where"+
+							" and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where"+
 							"  APOS_OrderBooking.POS_Code=@POSCode and"+
 							" APOS_OrderBooking.Order_No=@OrderNo and APOS_OrderBooking.Date=Convert(DateTime,@OrderDate,103)"+ 
 							" and APOS_OrderBooking.Firm='"+firm.Replace("'","''")+"'";
@@ -326,7 +326,7 @@ namespace POS.Report
 							"APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No and "+
 							"APOS_OrderBooking.Session = APOS_OrderPrint.Session INNER JOIN "+
 							"APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No"+
-							" and APOS_OrderBooking.Session=APOS_CustOrder.Session where"+
+							" and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where"+
 							"  APOS_OrderBooking.POS_Code=@POSCode and"+
 							" APOS_OrderBooking.Order_No=@OrderNo and APOS_OrderBooking.Date=Convert(DateTime,@OrderDate,103)"+ 
 							" and APOS_OrderBooking.Firm='"+firm.Replace("'","''")+"'";
@@ -397,7 +397,7 @@ namespace POS.Report
 						"APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No and "+
 						"APOS_OrderBooking.Session = APOS_OrderPrint.Session INNER JOIN "+
 						"APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No"+
-						" and APOS_OrderBooking.Session=APOS_CustOrder.Session where"+
+						" and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where"+
 						"  APOS_OrderBooking.POS_Code=@POSCode and"+
 						" APOS_OrderBooking.Order_No=@OrderNo and APOS_OrderBooking.Date=Convert(DateTime,@OrderDate,103)"+ 
 						" and APOS_OrderBooking.Firm='"+firm.Replace("'","''")+"' and APOS_OrderBooking.Session=@Session";
@@ -419,8 +419,8 @@ namespace POS.Report
 				else
 				{
 					string Select7;
-					// Fallback layout for any otype other than A4, A5 or T1. It additionally joins
-					// CustOrder on POS_Code and has no session filter in the WHERE clause.
+					// Fallback layout for any otype other than A4, A5 or T1. It has no session filter
+					// in the WHERE clause.
 					Select7="SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code,"+
 						" APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity,"+
 						"APOS_OrderBooking.SubTotal,"+
@@ -450,7 +450,7 @@ namespace POS.Report
 						" APOS_OrderBooking.POS_Code=APOS_OrderPrint.POS_Code and"+
 						" APOS_OrderBooking.Session = APOS_OrderPrint.Session"+
 						" INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No"+
-						" and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code where APOS_OrderBooking.Order_No=@OrderNo and"+
+						" and APOS_OrderBooking.Session=APOS_CustOrder.Session and APOS_OrderBooking.POS_Code=APOS_CustOrder.POS_Code and APOS_OrderBooking.Firm=APOS_CustOrder.Firm where APOS_OrderBooking.Order_No=@OrderNo and"+
 						" APOS_OrderBooking.Date=Convert(DateTime,@OrderDate,103) and APOS_OrderBooking.POS_Code=@POSCode and"+
 						" APOS_OrderBooking.Firm='"+firm.Replace("'","''")+"'";
 					da = new System.Data.SqlClient.SqlDataAdapter(Select7,con);
