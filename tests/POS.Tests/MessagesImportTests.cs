@@ -154,6 +154,25 @@ namespace POS.Tests
                 Click(f, "btnSEND");
                 Assert.Contains("SMS SEND SUCCESSFULLY", Ui.TakeMessages());
                 Assert.Contains("/sms?kind=SMS Bulk&to=" + mobile + ",&text=Sale today", gw.Requests);
+                // A click on the customer's name cell lists the customer's mobile for the typed send.
+                Ui.Run(() =>
+                {
+                    var grid = Ui.Find<DataGridView>(f, "dgvCust");
+                    var r = grid.Rows.Cast<DataGridViewRow>().First(x => x.Cells[1].FormattedValue.ToString() == mobile);
+                    grid.CurrentCell = r.Cells[2];
+                    Ui.Call(f, "dgvCust_CellClick", grid, new DataGridViewCellEventArgs(2, r.Index));
+                });
+                Click(f, "btnSEND");
+                Assert.Contains("SMS SEND SUCCESSFULLY", Ui.TakeMessages());
+                Assert.Equal(2, gw.Requests.Count(r => r == "/sms?kind=SMS Bulk&to=" + mobile + ",&text=Sale today"));
+                // ALL CUSTOMER ticked after those sends texts each customer once.
+                Ui.Run(() => Ui.Find<CheckBox>(f, "chkAllCust").Checked = true);
+                Click(f, "btnSEND");
+                Assert.Contains("SMS SEND SUCCESSFULLY", Ui.TakeMessages());
+                string all = gw.Requests.Last(r => r.StartsWith("/sms?kind=SMS Bulk&to="));
+                string[] to = all.Substring(all.IndexOf("&to=") + 4, all.IndexOf("&text=") - all.IndexOf("&to=") - 4).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(Convert.ToInt32(Scalar("select count(distinct Cust_MobileNo) from APOS_Customer where Cust_MobileNo<>''")), to.Length);
+                Assert.Single(to, mobile);
                 Ui.Run(() => f.Dispose());
                 // The screen reads the default type as it opens.
                 DefaultMessageType("Whats App");
@@ -175,6 +194,24 @@ namespace POS.Tests
                 Assert.Contains("WHATSAPP SMS SEND SUCCESSFULLY", Ui.TakeMessages());
                 Assert.Equal("SMS SEND", Ui.Run(() => row.Cells[3].Value));
                 Assert.Contains("/whatsapp?kind=SMS WhatsApp&to=" + mobile + "&text=Hi " + name + "&type=msg&image=&pdf=", gw.Requests);
+                // IN RANGE: a number too large is reported; the row's own range goes through the gateway too.
+                Ui.Run(() =>
+                {
+                    row.Cells[3].Value = null;
+                    Ui.Find<CheckBox>(f, "chkRANGE").Checked = true;
+                    Ui.Find<TextBox>(f, "txtWMessage").Text = "Hi {CustomerName}";
+                    Ui.Find<TextBox>(f, "txtWATo").Text = "9999999999";
+                });
+                Click(f, "btnSEND");
+                Assert.Single(Ui.TakeMessages());
+                Ui.Run(() =>
+                {
+                    Ui.Find<TextBox>(f, "txtWAFrom").Text = row.Index.ToString();
+                    Ui.Find<TextBox>(f, "txtWATo").Text = row.Index.ToString();
+                });
+                Click(f, "btnSEND");
+                Assert.Equal("SMS SEND", Ui.Run(() => row.Cells[3].Value));
+                Assert.Equal(2, gw.Requests.Count(r => r == "/whatsapp?kind=SMS WhatsApp&to=" + mobile + "&text=Hi " + name + "&type=msg&image=&pdf="));
                 Ui.Run(() => f.Dispose());
             }
         }
