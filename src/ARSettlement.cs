@@ -730,7 +730,10 @@ namespace POS
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
