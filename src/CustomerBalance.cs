@@ -127,7 +127,10 @@ namespace POS
       }
       finally
       {
-        this.con.Close();
+        if( this.con != null )
+        {
+          this.con.Close();
+        }
       }
     }
 
