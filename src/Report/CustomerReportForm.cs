@@ -648,7 +648,10 @@ namespace POS.Report
             {
                 // Closing a SqlConnection that is already closed does nothing, so this is harmless
                 // after Fill has closed it.
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
