@@ -541,7 +541,10 @@ namespace POS.Report
             {
                 // SqlDataAdapter.Fill opens and closes the connection itself when it starts
                 // closed. This Close only matters if the connection was left open.
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
