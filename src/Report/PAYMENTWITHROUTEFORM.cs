@@ -178,7 +178,10 @@ namespace POS.Report
             {
                 // This runs even after an error, and closing an already closed connection is
                 // allowed.
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
