@@ -504,7 +504,10 @@ namespace POS.Report
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
