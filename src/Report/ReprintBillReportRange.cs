@@ -95,7 +95,10 @@ namespace POS.Report
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
