@@ -501,7 +501,10 @@ namespace POS.Report
             {
                 // Fill has already closed the connection it opened, so this Close leaves the
                 // connection closed on every path through the handler.
-                this.con.Close();
+                if (this.con != null)
+                {
+                    this.con.Close();
+                }
             }
         }
         /// <summary>
