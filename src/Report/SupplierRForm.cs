@@ -93,7 +93,10 @@ namespace POS.Report
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
         //------------- END --------------//
