@@ -144,7 +144,10 @@ namespace POS.Report
             }
             finally
             {
-                con.Close();
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
         }
 
