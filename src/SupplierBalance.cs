@@ -125,7 +125,7 @@ namespace POS
             catch (Exception ex)
             { MessageBox.Show(ex.Message, "Error - 95", MessageBoxButtons.OK, MessageBoxIcon.Hand); }
             finally
-            { con.Close(); }
+            { if (con != null) con.Close(); }
         }
 
         /// <summary>
