@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -384,6 +385,22 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>The clock passing midnight during a day end: this process's time zone is set
+        /// twelve hours behind UTC, then fourteen ahead when the program next asks its proxy the way
+        /// out (the day end's reachability check, after the start mark), so the local date moves on.
+        /// Disposing puts the proxy and the time zone back.</summary>
+        sealed class Midnight : IDisposable, IWebProxy
+        {
+            readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+            readonly string tz = Environment.GetEnvironmentVariable("TZ");
+            public Midnight() { Zone("Etc/GMT+12"); WebRequest.DefaultWebProxy = this; }
+            static void Zone(string name) { Environment.SetEnvironmentVariable("TZ", name); TimeZoneInfo.ClearCachedData(); }
+            public Uri GetProxy(Uri uri) { Zone("Etc/GMT-14"); return proxy.GetProxy(uri); }
+            public bool IsBypassed(Uri uri) { return proxy.IsBypassed(uri); }
+            public ICredentials Credentials { get { return proxy.Credentials; } set { proxy.Credentials = value; } }
+            public void Dispose() { WebRequest.DefaultWebProxy = proxy; Zone(tz); }
+        }
+
         [Fact]
         public void SelectedDateDayEndClosesTheRunningDateOnceAndMailsTheReport()
         {
@@ -412,7 +429,9 @@ namespace POS.Tests
             using (StandIn.SmsGateway())
             using (var mail = StandIn.Mail())
             {
-                Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });
+                // The day end starts before midnight and ends after it; it still marks its own start row ended.
+                using (new Midnight())
+                    Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });
                 Ui.Pump();
                 Assert.Equal(new[] { "Are you sure want to Day End", "DAYEND DONE SUCCESSFULLY!!" }, Ui.TakeMessages());
                 string m = Assert.Single(mail.Mails);
