@@ -424,6 +424,13 @@ namespace POS.Tests
             Assert.Contains("IR" + n, Col(rows, "Item_Code"));
             Assert.DoesNotContain("IS" + n, Col(rows, "Item_Code"));
             Assert.DoesNotContain("IT" + n, Col(rows, "Item_Code"));
+            // Both code boxes filled: the prefixed codes from IR<n> to IR<n+1> are listed.
+            foreach (int k in new[] { 1, 2 })
+                Sql("INSERT INTO APOS_Transfer_Receipt(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TRSTATUS) VALUES(@p0,'MY COMPANY','MAIN',@p1,@p2,'4',@p3,@p3,'PCS',10,40,'Received')",
+                    Ssn, day, "TR" + n, "IR" + (int.Parse(n) + k));
+            Ui.Run(() => { f.cmbFICode.Text = "IR" + n; f.cmbTICode.Text = "IR" + (int.Parse(n) + 1); });
+            rows = Report<POS.Report.ItemReceiptForm>(f, "btnOK");
+            Assert.Equal(new[] { "IR" + n, "IR" + (int.Parse(n) + 1) }, Col(rows, "Item_Code"));
             Assert.Empty(Ui.TakeMessages());
             End(main);
         }
