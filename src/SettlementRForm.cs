@@ -110,15 +110,9 @@ namespace POS
             {
                 this.components.Dispose();
             }
-            if (disposing && crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
-                if (rpt != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    rpt.Close();
-                    rpt.Dispose();
-                }
+                Report.ShownReport.Release(crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

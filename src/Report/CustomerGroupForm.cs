@@ -34,16 +34,7 @@ namespace POS.Report
             this.con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
             // The report shown in the viewer is closed and disposed when the form closes.
-            this.FormClosed += (s, ev) =>
-            {
-                ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument;
-                if (rd != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    rd.Close();
-                    rd.Dispose();
-                }
-            };
+            this.FormClosed += (s, ev) => ShownReport.Release(crystalReportViewer1);
         }
 
         /// <summary>

@@ -268,15 +268,9 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument report = crystalReportViewer1.ReportSource as ReportDocument;
-                if (report != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    report.Close();
-                    report.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
             }
             if (disposing && (components != null))
             {

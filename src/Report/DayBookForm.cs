@@ -362,25 +362,9 @@ namespace POS.Report
             {
                 components.Dispose();
             }
-            if (disposing && crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument shown = crystalReportViewer1.ReportSource as ReportDocument;
-                crystalReportViewer1.ReportSource = null;
-                if (shown != null)
-                {
-                    shown.Close();
-                    shown.Dispose();
-                }
-            }
-            if (disposing && crystalReportViewer1 != null)
-            {
-                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
-                if (rpt != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    rpt.Close();
-                    rpt.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

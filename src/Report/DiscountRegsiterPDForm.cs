@@ -169,15 +169,9 @@ namespace POS.Report
                     components.Dispose();
                 }
             }
-            if (disposing && crystalReportViewer1 != null)
+            if (disposing)
             {
-                CrystalDecisions.CrystalReports.Engine.ReportDocument rpt = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument;
-                if (rpt != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    rpt.Close();
-                    rpt.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

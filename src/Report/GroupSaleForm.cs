@@ -253,15 +253,9 @@ namespace POS.Report
             {
                 this.components.Dispose();
             }
-            if (disposing && this.crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument report = this.crystalReportViewer1.ReportSource as ReportDocument;
-                if (report != null)
-                {
-                    this.crystalReportViewer1.ReportSource = null;
-                    report.Close();
-                    report.Dispose();
-                }
+                ShownReport.Release(this.crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

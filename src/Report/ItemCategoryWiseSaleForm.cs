@@ -177,11 +177,9 @@ namespace POS.Report
             {
                 components.Dispose();
             }
-            ReportDocument rpt = disposing && crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
-            if (rpt != null)
+            if (disposing)
             {
-                rpt.Close();
-                rpt.Dispose();
+                ShownReport.Release(crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

@@ -23,16 +23,7 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
-            FormClosed += (s, e) =>
-            {
-                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
-                crystalReportViewer1.ReportSource = null;
-                if (rpt != null)
-                {
-                    rpt.Close();
-                    rpt.Dispose();
-                }
-            };
+            FormClosed += (s, e) => ShownReport.Release(crystalReportViewer1);
         }
         /// <summary>
         /// Must run before the form is shown, because Load reads these fields. tp must be "Daily"

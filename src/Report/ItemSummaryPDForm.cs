@@ -185,16 +185,7 @@ namespace POS.Report
                 {
                     components.Dispose();
                 }
-                if (crystalReportViewer1 != null)
-                {
-                    ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
-                    if (rpt != null)
-                    {
-                        crystalReportViewer1.ReportSource = null;
-                        rpt.Close();
-                        rpt.Dispose();
-                    }
-                }
+                ShownReport.Release(crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

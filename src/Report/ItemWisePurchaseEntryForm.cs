@@ -31,7 +31,7 @@ namespace POS.Report
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
 
             InitializeComponent();
-            this.FormClosed += (s, e) => { ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument; if (rpt != null) { crystalReportViewer1.ReportSource = null; rpt.Close(); rpt.Dispose(); } };
+            this.FormClosed += (s, e) => ShownReport.Release(crystalReportViewer1);
         }
 
 

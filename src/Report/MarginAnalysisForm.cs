@@ -178,15 +178,9 @@ namespace POS.Report
             {
                 components.Dispose();
             }
-            if (disposing && crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
-                if (rpt != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    rpt.Close();
-                    rpt.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

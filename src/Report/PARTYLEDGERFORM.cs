@@ -569,13 +569,7 @@ namespace POS.Report
         {
             if( disposing )
             {
-                ReportDocument shownDoc = crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
-                if (shownDoc != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    shownDoc.Close();
-                    shownDoc.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
                 if (components != null) 
                 {
                     components.Dispose();

@@ -46,11 +46,9 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.crystalReportViewer1 != null) && (this.crystalReportViewer1.ReportSource is ReportDocument))
+            if (disposing)
             {
-                ReportDocument report = (ReportDocument)this.crystalReportViewer1.ReportSource;
-                report.Close();
-                report.Dispose();
+                ShownReport.Release(this.crystalReportViewer1);
             }
             if (disposing && (this.components != null))
             {

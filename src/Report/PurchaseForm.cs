@@ -150,15 +150,9 @@ namespace POS.Report
             {
                 components.Dispose();
             }
-            if (disposing && this.crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument shownDoc = this.crystalReportViewer1.ReportSource as ReportDocument;
-                if (shownDoc != null)
-                {
-                    this.crystalReportViewer1.ReportSource = null;
-                    shownDoc.Close();
-                    shownDoc.Dispose();
-                }
+                ShownReport.Release(this.crystalReportViewer1);
             }
             base.Dispose(disposing);
         }

@@ -332,16 +332,7 @@ namespace POS.Report
 		{
 			if( disposing )
 			{
-				if (crystalReportViewer1 != null)
-				{
-					ReportDocument rpt=crystalReportViewer1.ReportSource as ReportDocument;
-					if (rpt != null)
-					{
-						crystalReportViewer1.ReportSource=null;
-						rpt.Close();
-						rpt.Dispose();
-					}
-				}
+				ShownReport.Release(crystalReportViewer1);
 				if (components != null) 
 				{
 					components.Dispose();

@@ -257,14 +257,9 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && crystalReportViewer1 != null)
+            if (disposing)
             {
-                ReportDocument report = crystalReportViewer1.ReportSource as ReportDocument;
-                if (report != null)
-                {
-                    report.Close();
-                    report.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
             }
             if (disposing && (components != null))
             {

@@ -331,13 +331,7 @@ namespace POS.Report
         {
             if (disposing)
             {
-                CrystalDecisions.CrystalReports.Engine.ReportDocument shownDoc = crystalReportViewer1 == null ? null : crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument;
-                if (shownDoc != null)
-                {
-                    crystalReportViewer1.ReportSource = null;
-                    shownDoc.Close();
-                    shownDoc.Dispose();
-                }
+                ShownReport.Release(crystalReportViewer1);
                 if (components != null)
                 {
                     components.Dispose();

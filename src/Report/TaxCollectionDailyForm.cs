@@ -202,12 +202,7 @@ namespace POS.Report
 		{
 			if( disposing )
 			{
-				ReportDocument rd = crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
-				if (rd != null)
-				{
-					rd.Close();
-					rd.Dispose();
-				}
+				ShownReport.Release(crystalReportViewer1);
 				if (components != null) 
 				{
 					components.Dispose();
