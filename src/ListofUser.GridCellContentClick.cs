@@ -9,7 +9,7 @@ namespace POS
         /// Runs when a cell's content is clicked. It routes the selected code and name to the
         /// screen that opened this dialog, chosen by exact match on the dialog's title (Text). The
         /// opening screen must set Text to one of the strings below, and must set the matching
-        /// ownerFormN field. A title that matches nothing leaves the dialog open and the owner
+        /// owner field. A title that matches nothing leaves the dialog open and the owner
         /// unchanged.
         /// </summary>
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -111,423 +111,423 @@ namespace POS
                     // comes last so the dialog is still alive while the owner is updated.
                     if (Text == "Customer Profile")
                     {
-                        // ownerForm must have been set by the opening screen. If it is null, the
+                        // customerProfileOwner must have been set by the opening screen. If it is null, the
                         // NullReferenceException is swallowed by the catch below and the dialog
                         // stays open.
-                        this.ownerForm.PassValue(id);
+                        this.customerProfileOwner.PassValue(id);
                         this.Owner.Enabled = true;
-                        this.ownerForm.cmbCustCode.Focus();
+                        this.customerProfileOwner.cmbCustCode.Focus();
                         this.Close();
                     }
                     // For POS Billing, only the code is passed and no field is focused. Focus
                     // stays wherever the owner puts it once re-enabled.
                     if (Text == "POS Billing")
                     {
-                        this.ownerForm1.PassValue(id);
+                        this.posBillingOwner.PassValue(id);
                         this.Owner.Enabled = true;
                         this.Close();
                     }
                     if (Text == "PARTY LEDGER HELP")
                     {
                         // The PARTY LEDGER HELP owner takes both code and name in one call.
-                        this.ownerForm50.PassValue(id, nm);
+                        this.partyLedgerOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm50.txtPARTY.Focus();
+                        partyLedgerOwner.txtPARTY.Focus();
                         this.Close();
                     }
                     if (Text == "Order Booking")
                     {
-                        this.ownerForm2.PassValue(id);
+                        this.orderBookingOwner.PassValue(id);
                         this.Owner.Enabled = true;
-                        this.ownerForm2.txtCode.Focus();
+                        this.orderBookingOwner.txtCode.Focus();
                         this.Close();
                     }
-                    // "Code" and "Item Code" go to different owners: billing (ownerForm1) and
-                    // order booking (ownerForm2). Each lands focus on that screen's quantity
+                    // "Code" and "Item Code" go to different owners: billing (posBillingOwner) and
+                    // order booking (orderBookingOwner). Each lands focus on that screen's quantity
                     // spinner, so the user can type a quantity right after picking.
                     if (Text == "Code")
                     {
-                        this.ownerForm1.PassValue1(id, nm);
+                        this.posBillingOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm1.numericUpDown1.Focus();
+                        this.posBillingOwner.numericUpDown1.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Change Item Code")
                     {
-                        this.ownerForm12.PassValue(id, nm);
+                        this.changeItemCodeOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm12.cmbICode.Focus();
+                        this.changeItemCodeOwner.cmbICode.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code")
                     {
-                        this.ownerForm2.PassValue1(id, nm);
+                        this.orderBookingOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm2.numericUpDown3.Focus();
+                        this.orderBookingOwner.numericUpDown3.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code for Bill Modify")
                     {
-                        this.ownerForm9.PassValue1(id, nm);
+                        this.billModifyOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm9.numericUpDown3.Focus();
+                        this.billModifyOwner.numericUpDown3.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code Help")
                     {
-                        this.ownerForm3.PassValue2(id, nm);
+                        this.itemMasterOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm3.txtICode.Focus();
+                        this.itemMasterOwner.txtICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help on From Item Supplier Wise Code")
                     {
-                        this.ownerForm42.PassValue2(id, nm);
+                        this.supplierWiseItemsOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm42.txtFItem.Focus();
+                        supplierWiseItemsOwner.txtFItem.Focus();
                         this.Close();
                     }
                     if (Text == "Help on To Item Supplier Wise Code")
                     {
-                        this.ownerForm42.PassValue4(id, nm);
+                        this.supplierWiseItemsOwner.PassValue4(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm42.txtFItem.Focus();
+                        supplierWiseItemsOwner.txtFItem.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code Help Combo")
                     {
-                        this.ownerForm4.PassValue(id, nm);
+                        this.comboItemOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm4.cmbCCode.Focus();
+                        this.comboItemOwner.cmbCCode.Focus();
                         this.Close();
                     }
                     if (Text == "Category")
                     {
-                        this.ownerForm3.PassValue1(id, nm);
+                        this.itemMasterOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm3.cmbICategory.Focus();
+                        this.itemMasterOwner.cmbICategory.Focus();
                         this.Close();
                     }
                     if (Text == "Supplier Code on Item Master")
                     {
-                        this.ownerForm3.PassValue3(id, nm);
+                        this.itemMasterOwner.PassValue3(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm3.txtSUPPCODE.Focus();
+                        this.itemMasterOwner.txtSUPPCODE.Focus();
                         this.Close();
                     }
                     if (Text == "Help on Settlement Mode")
                     {
-                        this.ownerForm5.PassValue(id, nm);
+                        this.settlementCodeMasterOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm5.txtSCode.Focus();
+                        this.settlementCodeMasterOwner.txtSCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help on Category Code")
                     {
-                        this.ownerForm6.PassValue(id, nm);
+                        this.itemCategoryMasterOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm6.txtCode.Focus();
+                        this.itemCategoryMasterOwner.txtCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help on UOM Code")
                     {
-                        this.ownerForm7.PassValue(id, nm);
+                        this.unitofMeasurementOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm7.cmbUOMCode.Focus();
+                        this.unitofMeasurementOwner.cmbUOMCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Category Code")
                     {
-                        this.ownerForm8.PassValue(id, nm);
+                        this.supplierMasterOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm8.txtItemCategory.Focus();
+                        this.supplierMasterOwner.txtItemCategory.Focus();
                         this.Close();
                     }
                     if (Text == "Help on Supplier Code")
                     {
-                        this.ownerForm8.PassValue1(id, nm);
+                        this.supplierMasterOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm8.cmbSCode.Focus();
+                        this.supplierMasterOwner.cmbSCode.Focus();
                         this.Close();
                     }
                     if (Text == "Customer Code for Bill Operation")
                     {
-                        this.ownerForm10.PassValue(id, nm);
+                        this.billOperationOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm10.cmbCCode.Focus();
+                        this.billOperationOwner.cmbCCode.Focus();
                         this.Close();
                     }
                     if (Text == "Customer Code for Bill Cancellation")
                     {
-                        this.ownerForm10.PassValue1(id, nm);
+                        this.billOperationOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm10.txtBCId.Focus();
+                        this.billOperationOwner.txtBCId.Focus();
                         this.Close();
                     }
                     // Undo Bill passes through a separate method on the same owner as Bill
                     // Operation and Bill Cancellation. No focus is set here.
                     if (Text == "Customer Code help for Undo Bill")
                     {
-                        this.ownerForm10.PassCustCode(id, nm);
+                        this.billOperationOwner.PassCustCode(id, nm);
                         this.Owner.Enabled = true;
                         this.Close();
                     }
                     if (Text == "Item Code for Bill Refund")
                     {
-                        this.ownerForm11.PassValue(id, nm);
+                        this.billRefundOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm11.txtCode.Focus();
+                        this.billRefundOwner.txtCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Reference No")
                     {
-                        this.ownerForm13.PassValue(id, nm);
+                        this.dayBookMngtOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm13.txtRefNo.Focus();
+                        this.dayBookMngtOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Supplier Code Help for AR Settlement")
                     {
-                        this.ownerForm14.PassValue(id, nm);
+                        this.arSettlementOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm14.txtSCode.Focus();
+                        this.arSettlementOwner.txtSCode.Focus();
                         this.Close();
                     }
                     if (Text == "Customer Code Help for AR Settlement")
                     {
-                        this.ownerForm14.PassValue1(id, nm);
+                        this.arSettlementOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm14.txtCCode.Focus();
+                        this.arSettlementOwner.txtCCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for From Item Code")
                     {
-                        this.ownerForm20.PassValue(id, nm);
+                        this.itemSaleOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm20.cmbFICode.Focus();
+                        this.itemSaleOwner.cmbFICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for To Item Code")
                     {
-                        this.ownerForm20.PassValue1(id, nm);
+                        this.itemSaleOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm20.cmbTICode.Focus();
+                        this.itemSaleOwner.cmbTICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Physical Stock")
                     {
-                        this.ownerForm15.PassValue(id, nm);
+                        this.physicalStockOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm15.txtCode.Focus();
+                        this.physicalStockOwner.txtCode.Focus();
                         this.Close();
                     }
                     // MRN and Gate Entry hand off without moving focus.
                     if (Text == "Help for MRN")
                     {
-                        this.ownerForm16.PassValue(id, nm);
+                        this.mrnOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
                         this.Close();
                     }
                     if (Text == "Help for Gate Entry")
                     {
-                        this.ownerForm17.PassValue(id, nm);
+                        this.gateEntryOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
                         this.Close();
                     }
                     if (Text == "Help for Wastage")
                     {
-                        this.ownerForm18.PassValue(id, nm);
+                        this.wastageOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm18.numericUpDown1.Focus();
+                        this.wastageOwner.numericUpDown1.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Wastage")
                     {
-                        this.ownerForm18.PassValue2(id, nm);
+                        this.wastageOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm18.txtRefNo.Focus();
+                        this.wastageOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Return")
                     {
-                        this.ownerForm19.PassValue(id, nm);
+                        this.returnFormOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm19.txtCode.Focus();
+                        this.returnFormOwner.txtCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Employee")
                     {
-                        this.ownerForm18.PassValue1(id, nm);
+                        this.wastageOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm18.cmbECode.Focus();
+                        this.wastageOwner.cmbECode.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Supplier")
                     {
-                        this.ownerForm19.PassValue1(id, nm);
+                        this.returnFormOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm19.cmbSCode.Focus();
+                        this.returnFormOwner.cmbSCode.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Return")
                     {
-                        this.ownerForm19.PassValue2(id, nm);
+                        this.returnFormOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm19.txtRefNo.Focus();
+                        this.returnFormOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Bar Printing")
                     {
-                        this.ownerForm21.PassValue(id, nm);
+                        this.barCodePrintingOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm21.textBox1.Focus();
+                        this.barCodePrintingOwner.textBox1.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Transfer Internal")
                     {
-                        this.ownerForm22.PassValue(id, nm);
+                        this.transferInternalOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm22.txtICode.Focus();
+                        this.transferInternalOwner.txtICode.Focus();
                         this.Close();
                     }
                     if (Text == "Received Help for Transfer Internal")
                     {
-                        this.ownerForm22.PassValue1(id, nm);
+                        this.transferInternalOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm22.txtReceived.Focus();
+                        this.transferInternalOwner.txtReceived.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Transfer Internal")
                     {
-                        this.ownerForm22.PassValue2(id, nm);
+                        this.transferInternalOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm22.txtRefNo.Focus();
+                        this.transferInternalOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Transfer Receipt")
                     {
-                        this.ownerForm23.PassValue(id, nm);
+                        this.transferReceiptOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm23.txtICode.Focus();
+                        this.transferReceiptOwner.txtICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help Ref No for Transfer Receipt")
                     {
-                        this.ownerForm23.PassValue1(id, nm);
+                        this.transferReceiptOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm23.txtRefNo.Focus();
+                        this.transferReceiptOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Help for Transfer Issue")
                     {
-                        this.ownerForm24.PassValue(id, nm);
+                        this.transferIssueOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm24.numericUpDown1.Focus();
+                        this.transferIssueOwner.numericUpDown1.Focus();
                         this.Close();
                     }
                     if (Text == "Help Ref No for Transfer Issue")
                     {
-                        this.ownerForm24.PassValue1(id, nm);
+                        this.transferIssueOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm24.txtRefNo.Focus();
+                        this.transferIssueOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "From Customer Help")
                     {
-                        this.ownerForm25.PassValue(id, nm);
+                        this.customerWiseSaleOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm25.txtFCust.Focus();
+                        this.customerWiseSaleOwner.txtFCust.Focus();
                         this.Close();
                     }
                     if (Text == "To Customer Help")
                     {
-                        this.ownerForm25.PassValue1(id, nm);
+                        this.customerWiseSaleOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm25.txtTCust.Focus();
+                        this.customerWiseSaleOwner.txtTCust.Focus();
                         this.Close();
                     }
                     if (Text == "Customer Ledger Help")
                     {
-                        this.ownerForm26.PassValue(id, nm);
+                        this.customerLedgerOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm26.txtCustCode.Focus();
+                        this.customerLedgerOwner.txtCustCode.Focus();
                         this.Close();
                     }
                     if (Text == "Supplier Help for Purchase Order")
                     {
-                        this.ownerForm27.PassValue(id, nm);
+                        this.purchaseOrderOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm27.txtSupplier.Focus();
+                        this.purchaseOrderOwner.txtSupplier.Focus();
                         this.Close();
                     }
                     if (Text == "Employee Help for Purchase Order")
                     {
-                        this.ownerForm27.PassValue1(id, nm);
+                        this.purchaseOrderOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm27.txtEmpCode.Focus();
+                        this.purchaseOrderOwner.txtEmpCode.Focus();
                         this.Close();
                     }
                     if (Text == "Item Help for Purchase Order")
                     {
-                        this.ownerForm27.PassValue2(id, nm);
+                        this.purchaseOrderOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm27.txtRate.Focus();
+                        this.purchaseOrderOwner.txtRate.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Order")
                     {
-                        this.ownerForm27.PassValue3(id, nm);
+                        this.purchaseOrderOwner.PassValue3(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm27.txtRefNo.Focus();
+                        this.purchaseOrderOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Order in Purchase Entry")
                     {
-                        this.ownerForm28.PassValue4(id, nm);
+                        this.purchaseEntryOwner.PassValue4(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm28.txtPONO.Focus();
+                        this.purchaseEntryOwner.txtPONO.Focus();
                         this.Close();
                     }
                     if (Text == "Supplier Help for Purchase Entry")
                     {
-                        this.ownerForm28.PassValue(id, nm);
+                        this.purchaseEntryOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm28.txtSupCode.Focus();
+                        this.purchaseEntryOwner.txtSupCode.Focus();
                         this.Close();
                     }
                     if (Text == "Item Help for Purchase Entry")
                     {
-                        this.ownerForm28.PassValue2(id, nm);
+                        this.purchaseEntryOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm28.txtRate.Focus();
+                        this.purchaseEntryOwner.txtRate.Focus();
                         this.Close();
                     }
                     if (Text == "Item Help for Purchase Non Entry")
                     {
-                        this.ownerForm44.PassValue2(id, nm);
+                        this.purchaseNonEntryOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm44.txtRate.Focus();
+                        this.purchaseNonEntryOwner.txtRate.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Entry")
                     {
-                        this.ownerForm28.PassValue3(id, nm);
+                        this.purchaseEntryOwner.PassValue3(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm28.txtRefNo.Focus();
+                        this.purchaseEntryOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Entry Report")
                     {
-                        this.ownerForm46.PassValue3(id, nm);
+                        this.purchaseEntryReportOwner.PassValue3(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm46.cmbRefNo.Focus();
+                        this.purchaseEntryReportOwner.cmbRefNo.Focus();
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Non Entry")
                     {
-                        this.ownerForm44.PassValue3(id, nm);
+                        this.purchaseNonEntryOwner.PassValue3(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm44.txtRefNo.Focus();
+                        this.purchaseNonEntryOwner.txtRefNo.Focus();
                         this.Close();
                     }
                     // This title is shared by two report screens. The pos field tells them apart;
@@ -537,16 +537,16 @@ namespace POS
                     {
                         if (pos == "Stock Status")
                         {
-                            this.ownerForm29.PassValue1(id, nm);
+                            this.stockStatusOwner.PassValue1(id, nm);
                             this.Owner.Enabled = true;
-                            this.ownerForm29.cmbFrmCode.Focus();
+                            this.stockStatusOwner.cmbFrmCode.Focus();
                             this.Close();
                         }
                         if (pos == "Stock Status On Sale Rate")
                         {
-                            this.ownerForm43.PassValue1(id, nm);
+                            this.stockStatusSaleRateOwner.PassValue1(id, nm);
                             this.Owner.Enabled = true;
-                            this.ownerForm43.cmbFrmCode.Focus();
+                            this.stockStatusSaleRateOwner.cmbFrmCode.Focus();
                             this.Close();
                         }
                     }
@@ -555,59 +555,59 @@ namespace POS
                     {
                         if (pos == "Stock Status")
                         {
-                            this.ownerForm29.PassValue2(id, nm);
+                            this.stockStatusOwner.PassValue2(id, nm);
                             this.Owner.Enabled = true;
-                            this.ownerForm29.cmbtoCode.Focus();
+                            this.stockStatusOwner.cmbtoCode.Focus();
                             this.Close();
                         }
                         if (pos == "Stock Status On Sale Rate")
                         {
-                            this.ownerForm43.PassValue2(id, nm);
+                            this.stockStatusSaleRateOwner.PassValue2(id, nm);
                             this.Owner.Enabled = true;
-                            this.ownerForm43.cmbtoCode.Focus();
+                            this.stockStatusSaleRateOwner.cmbtoCode.Focus();
                             this.Close();
                         }
                     }
                     if (Text == "From Code Help for Quantity on Hand")
                     {
-                        this.ownerForm30.PassValue(id, nm);
+                        this.quantityonHandOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm30.cmbfrmcode.Focus();
+                        this.quantityonHandOwner.cmbfrmcode.Focus();
                         this.Close();
                     }
                     if (Text == "To Code Help for Quantity on Hand")
                     {
-                        this.ownerForm30.PassValue1(id, nm);
+                        this.quantityonHandOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm30.cmbtocode.Focus();
+                        this.quantityonHandOwner.cmbtocode.Focus();
                         this.Close();
                     }
                     if (Text == "From Code Help for Stock Item")
                     {
-                        this.ownerForm31.PassValue(id, nm);
+                        this.stockItemCheckListOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm31.cmbfrmCode.Focus();
+                        this.stockItemCheckListOwner.cmbfrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "To Code Help for Stock Item")
                     {
-                        this.ownerForm31.PassValue1(id, nm);
+                        this.stockItemCheckListOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm31.cmbtoCode.Focus();
+                        this.stockItemCheckListOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     if (Text == "From Code Help for Stock Register")
                     {
-                        this.ownerForm32.PassValue(id, nm);
+                        this.stockRegisterOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm32.cmbfrmCode.Focus();
+                        this.stockRegisterOwner.cmbfrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "To Code Help for Stock Register")
                     {
-                        this.ownerForm32.PassValue1(id, nm);
+                        this.stockRegisterOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm32.cmbtoCode.Focus();
+                        this.stockRegisterOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     // This title and the following titles down to the Stock Status on Date pair do
@@ -615,293 +615,293 @@ namespace POS
                     // they held before this click.
                     if (Text == "From Item Code Help For Sale/Purchase")
                     {
-                        this.ownerForm33.PassValue(id, nm);
+                        this.salePurchaseConsolidateOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm33.cmbfrmitem.Focus();
+                        this.salePurchaseConsolidateOwner.cmbfrmitem.Focus();
                         this.Close();
                     }
                     if (Text == "To Item Code Help For Sale/Purchase")
                     {
-                        this.ownerForm33.PassValue1(id, nm);
+                        this.salePurchaseConsolidateOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm33.cmbtoitem.Focus();
+                        this.salePurchaseConsolidateOwner.cmbtoitem.Focus();
                         this.Close();
                     }
                     if (Text == "From Supplier Code Help For CheckList")
                     {
-                        this.ownerForm34.PassValue(id, nm);
+                        this.transactionChecklistOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm34.txtfrmsupplier.Focus();
+                        this.transactionChecklistOwner.txtfrmsupplier.Focus();
                         this.Close();
                     }
                     if (Text == "To Supplier Code Help For CheckList")
                     {
-                        this.ownerForm34.PassValue1(id, nm);
+                        this.transactionChecklistOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm34.txttoSupplier.Focus();
+                        this.transactionChecklistOwner.txttoSupplier.Focus();
                         this.Close();
                     }
                     if (Text == "From Item Code Help For CheckList")
                     {
-                        this.ownerForm34.PassValue2(id, nm);
+                        this.transactionChecklistOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm34.txtfrmItem.Focus();
+                        this.transactionChecklistOwner.txtfrmItem.Focus();
                         this.Close();
                     }
                     if (Text == "To Item Code Help For CheckList")
                     {
-                        this.ownerForm34.PassValue3(id, nm);
+                        this.transactionChecklistOwner.PassValue3(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm34.txttoItem.Focus();
+                        this.transactionChecklistOwner.txttoItem.Focus();
                         this.Close();
                     }
                     if (Text == "Help on From Supplier Code")
                     {
-                        this.ownerForm35.PassValue1(id, nm);
+                        this.purchaseSupplierOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm35.txtFSCode.Focus();
+                        this.purchaseSupplierOwner.txtFSCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help on From Supplier Wise Code")
                     {
-                        this.ownerForm42.PassValue1(id, nm);
+                        this.supplierWiseItemsOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm42.cmbFSupp.Focus();
+                        this.supplierWiseItemsOwner.cmbFSupp.Focus();
                         this.Close();
                     }
                     if (Text == "Help on To Supplier Wise Code")
                     {
-                        this.ownerForm42.PassValue5(id, nm);
+                        this.supplierWiseItemsOwner.PassValue5(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm42.cmbFSupp.Focus();
+                        this.supplierWiseItemsOwner.cmbFSupp.Focus();
                         this.Close();
                     }
                     if (Text == "Help on To Supplier Code")
                     {
-                        this.ownerForm35.PassValue2(id, nm);
+                        this.purchaseSupplierOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm35.txtTSCode.Focus();
+                        this.purchaseSupplierOwner.txtTSCode.Focus();
                         this.Close();
                     }
                     if (Text == "From Code Help for Item Wise Ledger")
                     {
-                        this.ownerForm36.PassValue(id, nm);
+                        this.itemWiseLedgerOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm36.cmbFrmCode.Focus();
+                        this.itemWiseLedgerOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "To Code Help for Item Wise Ledger")
                     {
-                        this.ownerForm36.PassValue1(id, nm);
+                        this.itemWiseLedgerOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm36.cmbtoCode.Focus();
+                        this.itemWiseLedgerOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     if (Text == "From Code Help for Stock Status on Date")
                     {
-                        this.ownerForm37.PassValue1(id, nm);
+                        this.stockStatusOnDateOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm37.cmbFrmCode.Focus();
+                        this.stockStatusOnDateOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "To Code Help for Stock Status on Date")
                     {
-                        this.ownerForm37.PassValue2(id, nm);
+                        this.stockStatusOnDateOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm37.cmbtoCode.Focus();
+                        this.stockStatusOnDateOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     if (Text == "Cust Code Help For GC")
                     {
-                        this.ownerForm38.PassValue(id, nm);
+                        this.customerGCOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm38.cmbCustomer.Focus();
+                        this.customerGCOwner.cmbCustomer.Focus();
                         this.Close();
                     }
                     if (Text == "Cust Code Help For ToGC")
                     {
-                        this.ownerForm38.PassValue1(id, nm);
+                        this.customerGCOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm38.cmbToCust.Focus();
+                        this.customerGCOwner.cmbToCust.Focus();
                         this.Close();
                     }
                     if (Text == "From Item Help for Item Quantity")
                     {
-                        this.ownerForm39.PassValue(id, nm);
+                        this.itemQuantityOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm39.cmbToItem.Focus();
+                        this.itemQuantityOwner.cmbToItem.Focus();
                         this.Close();
                     }
                     if (Text == "To Item Help for Item Quantity")
                     {
-                        this.ownerForm39.PassValue1(id, nm);
+                        this.itemQuantityOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm39.cmbToItem.Focus();
+                        this.itemQuantityOwner.cmbToItem.Focus();
                         this.Close();
                     }
                     if (Text == "Cust Code Help For FCUSTAMT")
                     {
-                        this.ownerForm40.PassValue(id, nm);
+                        this.customerAmountOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm40.cmbFrmCust.Focus();
+                        this.customerAmountOwner.cmbFrmCust.Focus();
                         this.Close();
                     }
                     if (Text == "Cust Code Help For TCUSTAMT")
                     {
-                        this.ownerForm40.PassValue1(id, nm);
+                        this.customerAmountOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm40.cmbToCust.Focus();
+                        this.customerAmountOwner.cmbToCust.Focus();
                         this.Close();
                     }
 
                     if (Text == "Help Purchase From Item Code")
                     {
-                        this.ownerForm47.PassValue(id, nm);
+                        this.itemPurchaseOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm47.cmbFICode.Focus();
+                        this.itemPurchaseOwner.cmbFICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help Purchase To Item Code")
                     {
-                        this.ownerForm47.PassValue1(id, nm);
+                        this.itemPurchaseOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm47.cmbTICode.Focus();
+                        this.itemPurchaseOwner.cmbTICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help RI From Item Code")
                     {
-                        this.ownerForm48.PassValue(id, nm);
+                        this.receiptIssueSummaryOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm48.cmbfrmItem.Focus();
+                        this.receiptIssueSummaryOwner.cmbfrmItem.Focus();
                         this.Close();
                     }
                     if (Text == "Help RI To Item Code")
                     {
-                        this.ownerForm48.PassValue1(id, nm);
+                        this.receiptIssueSummaryOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm48.cmbtoItem.Focus();
+                        this.receiptIssueSummaryOwner.cmbtoItem.Focus();
                         this.Close();
                     }
                     if (Text == "SR CUST")
                     {
-                        this.ownerForm49.PassValue(id, nm);
+                        this.saleReturnOwner.PassValue(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm49.txtCustomer.Focus();
+                        this.saleReturnOwner.txtCustomer.Focus();
                         this.Close();
                     }
                     if (Text == "SR Code")
                     {
-                        this.ownerForm49.PassValue1(id, nm);
+                        this.saleReturnOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm49.txtCode.Focus();
+                        this.saleReturnOwner.txtCode.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code From MM Stock")
                     {
-                        this.ownerForm51.PassValue1(id, nm);
+                        this.minMaxStockOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm51.cmbFrmItem.Focus();
+                        this.minMaxStockOwner.cmbFrmItem.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code To MM Stock")
                     {
-                        this.ownerForm51.PassValue2(id, nm);
+                        this.minMaxStockOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm51.cmbToItem.Focus();
+                        this.minMaxStockOwner.cmbToItem.Focus();
                         this.Close();
                     }
                     if (Text == "Employee Id help for EmpAtt")
                     {
-                        this.ownerForm52.PassEmpId(id, nm);
+                        this.employeePaymentCommissionOwner.PassEmpId(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm52.txtEMPID.Focus();
+                        this.employeePaymentCommissionOwner.txtEMPID.Focus();
                         this.Close();
                     }
                     if (Text == "Help BH From Item Code")
                     {
-                        this.ownerForm53.PassFCode(id, nm);
+                        this.itemBillHistoryOwner.PassFCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm53.cmbFrmCode.Focus();
+                        this.itemBillHistoryOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help BH To Item Code")
                     {
-                        this.ownerForm53.PassTCode(id, nm);
+                        this.itemBillHistoryOwner.PassTCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm53.cmbToCode.Focus();
+                        this.itemBillHistoryOwner.cmbToCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help TH From Item Code")
                     {
-                        this.ownerForm54.PassFCode(id, nm);
+                        this.transferIssueHistoryOwner.PassFCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm54.cmbFrmCode.Focus();
+                        this.transferIssueHistoryOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help TH To Item Code")
                     {
-                        this.ownerForm54.PassTCode(id, nm);
+                        this.transferIssueHistoryOwner.PassTCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm54.cmbToCode.Focus();
+                        this.transferIssueHistoryOwner.cmbToCode.Focus();
                         this.Close();
                     }
 
                     if (Text == "Help TR From Item Code")
                     {
-                        this.ownerForm55.PassFCode(id, nm);
+                        this.transferReceiptHistoryOwner.PassFCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm55.cmbFrmCode.Focus();
+                        this.transferReceiptHistoryOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help TR To Item Code")
                     {
-                        this.ownerForm55.PassTCode(id, nm);
+                        this.transferReceiptHistoryOwner.PassTCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm55.cmbToCode.Focus();
+                        this.transferReceiptHistoryOwner.cmbToCode.Focus();
                         this.Close();
                     }
 
                     if (Text == "Help II From Item Code")
                     {
-                        this.ownerForm56.PassFCode(id, nm);
+                        this.itemIssueOwner.PassFCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm56.cmbFICode.Focus();
+                        this.itemIssueOwner.cmbFICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help II To Item Code")
                     {
-                        this.ownerForm56.PassTCode(id, nm);
+                        this.itemIssueOwner.PassTCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm56.cmbTICode.Focus();
+                        this.itemIssueOwner.cmbTICode.Focus();
                         this.Close();
                     }
 
                     if (Text == "Help IR From Item Code")
                     {
-                        this.ownerForm57.PassFCode(id, nm);
+                        this.itemReceiptOwner.PassFCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm57.cmbFICode.Focus();
+                        this.itemReceiptOwner.cmbFICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help IR To Item Code")
                     {
-                        this.ownerForm57.PassTCode(id, nm);
+                        this.itemReceiptOwner.PassTCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm57.cmbTICode.Focus();
+                        this.itemReceiptOwner.cmbTICode.Focus();
                         this.Close();
                     }
                     if (Text == "Help IEH From Item Code")
                     {
-                        this.ownerForm58.PassFCode(id, nm);
+                        this.itemEstimateHistoryOwner.PassFCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm58.cmbFrmCode.Focus();
+                        this.itemEstimateHistoryOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (Text == "Help IEH To Item Code")
                     {
-                        this.ownerForm58.PassTCode(id, nm);
+                        this.itemEstimateHistoryOwner.PassTCode(id, nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm58.cmbToCode.Focus();
+                        this.itemEstimateHistoryOwner.cmbToCode.Focus();
                         this.Close();
                     }
                     // This block has no Owner.Enabled step. It goes straight to focus on

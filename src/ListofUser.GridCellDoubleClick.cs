@@ -134,13 +134,13 @@ namespace POS
                     // Focus is called, because Windows Forms will not move focus into a control on
                     // a disabled form. Closing last makes sure the focus change happens while this
                     // dialog can still hand activation back to the owner.
-                    this.ownerForm.PassValue(this.id);
+                    this.customerProfileOwner.PassValue(this.id);
                     // The owner was disabled while this dialog was open. Re-enabling it here is
                     // what returns control of that screen to the user.
                     this.Owner.Enabled = true;
                     // Focus is placed on the field the lookup filled, so the user can carry on
                     // from that value.
-                    this.ownerForm.cmbCustCode.Focus();
+                    this.customerProfileOwner.cmbCustCode.Focus();
                     // Close is called while the handler is still running. The later if blocks are
                     // still evaluated afterwards, but each title appears in only one dispatch
                     // branch, so nothing further runs.
@@ -153,7 +153,7 @@ namespace POS
                     // POS Billing receives only the code, through the one-argument PassValue. No
                     // focus is set here, so the billing screen decides for itself where the cursor
                     // goes.
-                    this.ownerForm1.PassValue(this.id);
+                    this.posBillingOwner.PassValue(this.id);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
@@ -161,9 +161,9 @@ namespace POS
                 {
                     // This owner receives both code and name. The matching copy group above must
                     // stay in step with this branch for nm to be filled.
-                    this.ownerForm50.PassValue(this.id,this.nm);
+                    this.partyLedgerOwner.PassValue(this.id,this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm50.txtPARTY.Focus();
+                    this.partyLedgerOwner.txtPARTY.Focus();
                     this.Close();
                 }
                 
@@ -171,9 +171,9 @@ namespace POS
                 {
                     // Order Booking receives only the code. The item lookup for the same screen,
                     // under the title "Item Code", goes through PassValue1 with both values.
-                    this.ownerForm2.PassValue(this.id);
+                    this.orderBookingOwner.PassValue(this.id);
                     this.Owner.Enabled = true;
-                    this.ownerForm2.txtCode.Focus();
+                    this.orderBookingOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Code")
@@ -181,33 +181,33 @@ namespace POS
                     // The "Code" title reaches the same owner field as POS Billing but calls
                     // PassValue1 instead of PassValue. One owner screen therefore tells a customer
                     // pick from an item pick only by which method receives the values.
-                    this.ownerForm1.PassValue1(this.id, this.nm);
+                    this.posBillingOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
                     // Focus moves to the quantity control, so the next thing the user types after
                     // choosing an item is the quantity.
-                    this.ownerForm1.numericUpDown1.Focus();
+                    this.posBillingOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Change Item Code")
                 {
-                    this.ownerForm12.PassValue(this.id, this.nm);
+                    this.changeItemCodeOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm12.cmbICode.Focus();
+                    this.changeItemCodeOwner.cmbICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code")
                 {
-                    this.ownerForm2.PassValue1(this.id, this.nm);
+                    this.orderBookingOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
                     // The item pick for Order Booking also moves straight on to a quantity entry.
-                    this.ownerForm2.numericUpDown3.Focus();
+                    this.orderBookingOwner.numericUpDown3.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code for Bill Modify")
                 {
-                    this.ownerForm9.PassValue1(this.id, this.nm);
+                    this.billModifyOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm9.numericUpDown3.Focus();
+                    this.billModifyOwner.numericUpDown3.Focus();
                     this.Close();
                 }
                 //Item
@@ -217,9 +217,9 @@ namespace POS
                     // They differ only by title and by which PassValue overload is called. Adding
                     // another lookup to this screen needs both a new title and a new method on the
                     // owner.
-                    this.ownerForm3.PassValue2(this.id, this.nm);
+                    this.itemMasterOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm3.txtICode.Focus();
+                    this.itemMasterOwner.txtICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on From Item Supplier Wise Code")
@@ -227,77 +227,77 @@ namespace POS
                     // The From and To item lookups for this screen use different Pass methods.
                     // Swapping them would write the From value into the To field, or the other way
                     // round.
-                    this.ownerForm42.PassValue2(this.id, this.nm);
+                    this.supplierWiseItemsOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm42.txtFItem.Focus();
+                    this.supplierWiseItemsOwner.txtFItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on To Item Supplier Wise Code")
                 {
-                    this.ownerForm42.PassValue4(this.id, this.nm);
+                    this.supplierWiseItemsOwner.PassValue4(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm42.txtFItem.Focus();
+                    this.supplierWiseItemsOwner.txtFItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code Help Combo")
                 {
-                    this.ownerForm4.PassValue(this.id, this.nm);
+                    this.comboItemOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm4.cmbCCode.Focus();
+                    this.comboItemOwner.cmbCCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Category")
                 {
-                    // The category lookup reuses the ownerForm3 field used by the item lookup.
+                    // The category lookup reuses the itemMasterOwner field used by the item lookup.
                     // Only PassValue1 sends the values to the category control.
-                    this.ownerForm3.PassValue1(this.id, this.nm);
+                    this.itemMasterOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm3.cmbICategory.Focus();
+                    this.itemMasterOwner.cmbICategory.Focus();
                     this.Close();
                 }
                 if (this.Text == "Supplier Code on Item Master")
                 {
-                    this.ownerForm3.PassValue3(this.id, this.nm);
+                    this.itemMasterOwner.PassValue3(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm3.txtSUPPCODE.Focus();
+                    this.itemMasterOwner.txtSUPPCODE.Focus();
                     this.Close();
                 }
 
                 //Settlement
                 if (this.Text == "Help on Settlement Mode")
                 {
-                    this.ownerForm5.PassValue(this.id, this.nm);
+                    this.settlementCodeMasterOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm5.txtSCode.Focus();
+                    this.settlementCodeMasterOwner.txtSCode.Focus();
                     this.Close();
                 }
                 //Master
                 if (this.Text == "Help on Category Code")
                 {
-                    this.ownerForm6.PassValue(this.id, this.nm);
+                    this.itemCategoryMasterOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm6.txtCode.Focus();
+                    this.itemCategoryMasterOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on UOM Code")
                 {
-                    this.ownerForm7.PassValue(this.id, this.nm);
+                    this.unitofMeasurementOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm7.cmbUOMCode.Focus();
+                    this.unitofMeasurementOwner.cmbUOMCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Category Code")
                 {
-                    this.ownerForm8.PassValue(this.id, this.nm);
+                    this.supplierMasterOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm8.txtItemCategory.Focus();
+                    this.supplierMasterOwner.txtItemCategory.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on Supplier Code")
                 {
-                    this.ownerForm8.PassValue1(this.id, this.nm);
+                    this.supplierMasterOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm8.cmbSCode.Focus();
+                    this.supplierMasterOwner.cmbSCode.Focus();
                     this.Close();
                 }
                 //Bill Operation
@@ -306,94 +306,94 @@ namespace POS
                     // Bill Operation receives values from three titles, through PassValue,
                     // PassValue1 and PassCustCode. Each one fills a different field on the same
                     // screen.
-                    this.ownerForm10.PassValue(this.id, this.nm);
+                    this.billOperationOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm10.cmbCCode.Focus();
+                    this.billOperationOwner.cmbCCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code for Bill Cancellation")
                 {
-                    this.ownerForm10.PassValue1(this.id, this.nm);
+                    this.billOperationOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm10.txtBCId.Focus();
+                    this.billOperationOwner.txtBCId.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code help for Undo Bill")
                 {
                     // This path hands over the customer code and re-enables the owner but sets no
                     // focus. The owner screen keeps whatever focus it already had.
-                    this.ownerForm10.PassCustCode(this.id, this.nm);
+                    this.billOperationOwner.PassCustCode(this.id, this.nm);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if (this.Text == "Item Code for Bill Refund")
                 {
-                    this.ownerForm11.PassValue(this.id, this.nm);
+                    this.billRefundOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm11.txtCode.Focus();
+                    this.billRefundOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Reference No")
                 {
-                    this.ownerForm13.PassValue(this.id, this.nm);
+                    this.dayBookMngtOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm13.txtRefNo.Focus();
+                    this.dayBookMngtOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Supplier Code Help for AR Settlement")
                 {
-                    this.ownerForm14.PassValue(this.id, this.nm);
+                    this.arSettlementOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm14.txtSCode.Focus();
+                    this.arSettlementOwner.txtSCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code Help for AR Settlement")
                 {
-                    this.ownerForm14.PassValue1(this.id, this.nm);
+                    this.arSettlementOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm14.txtCCode.Focus();
+                    this.arSettlementOwner.txtCCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for From Item Code")
                 {
-                    this.ownerForm20.PassValue(this.id, this.nm);
+                    this.itemSaleOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm20.cmbFICode.Focus();
+                    this.itemSaleOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for To Item Code")
                 {
-                    this.ownerForm20.PassValue1(this.id, this.nm);
+                    this.itemSaleOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm20.cmbTICode.Focus();
+                    this.itemSaleOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Physical Stock")
                 {
-                    this.ownerForm15.PassValue(this.id, this.nm);
+                    this.physicalStockOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm15.txtCode.Focus();
+                    this.physicalStockOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for MRN")
                 {
                     // For MRN and Gate Entry, only the values are passed and the owner is
                     // re-enabled. No focus target is set.
-                    this.ownerForm16.PassValue(this.id, this.nm);
+                    this.mrnOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if (this.Text == "Help for Gate Entry")
                 {
-                    this.ownerForm17.PassValue(this.id, this.nm);
+                    this.gateEntryOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if (this.Text == "Help for Wastage")
                 {
-                    this.ownerForm18.PassValue(this.id, this.nm);
+                    this.wastageOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm18.numericUpDown1.Focus();
+                    this.wastageOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Wastage")
@@ -401,200 +401,200 @@ namespace POS
                     // The wastage screen receives item, employee and reference-number picks
                     // through PassValue, PassValue1 and PassValue2. Its three titles must stay
                     // distinct for the right field to be filled.
-                    this.ownerForm18.PassValue2(this.id, this.nm);
+                    this.wastageOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm18.txtRefNo.Focus();
+                    this.wastageOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Return")
                 {
-                    this.ownerForm19.PassValue(this.id, this.nm);
+                    this.returnFormOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm19.numericUpDown1.Focus();
+                    this.returnFormOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Employee")
                 {
-                    this.ownerForm18.PassValue1(this.id, this.nm);
+                    this.wastageOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm18.cmbECode.Focus();
+                    this.wastageOwner.cmbECode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Supplier")
                 {
-                    this.ownerForm19.PassValue1(this.id, this.nm);
+                    this.returnFormOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm19.cmbSCode.Focus();
+                    this.returnFormOwner.cmbSCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Return")
                 {
-                    this.ownerForm19.PassValue2(this.id, this.nm);
+                    this.returnFormOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm19.txtRefNo.Focus();
+                    this.returnFormOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Bar Printing")
                 {
-                    this.ownerForm21.PassValue(this.id, this.nm);
+                    this.barCodePrintingOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm21.textBox1.Focus();
+                    this.barCodePrintingOwner.textBox1.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Transfer Internal")
                 {
-                    this.ownerForm22.PassValue(this.id, this.nm);
+                    this.transferInternalOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm22.txtICode.Focus();
+                    this.transferInternalOwner.txtICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Received Help for Transfer Internal")
                 {
-                    this.ownerForm22.PassValue1(this.id, this.nm);
+                    this.transferInternalOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm22.txtReceived.Focus();
+                    this.transferInternalOwner.txtReceived.Focus();
                     this.Close();
                 }
                 if(this.Text== "Reference No Help for Transfer Internal")
                 {
                     // Transfer Internal takes an item through PassValue, a receiver through
                     // PassValue1 and a reference number through PassValue2.
-                    this.ownerForm22.PassValue2(this.id, this.nm);
+                    this.transferInternalOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm22.txtRefNo.Focus();
+                    this.transferInternalOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Transfer Receipt")
                 {
-                    this.ownerForm23.PassValue(this.id, this.nm);
+                    this.transferReceiptOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm23.txtICode.Focus();
+                    this.transferReceiptOwner.txtICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help Ref No for Transfer Receipt")
                 {
-                    this.ownerForm23.PassValue1(this.id, this.nm);
+                    this.transferReceiptOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm23.txtRefNo.Focus();
+                    this.transferReceiptOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Transfer Issue")
                 {
-                    this.ownerForm24.PassValue(this.id, this.nm);
+                    this.transferIssueOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm24.numericUpDown1.Focus();
+                    this.transferIssueOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help Ref No for Transfer Issue")
                 {
-                    this.ownerForm24.PassValue1(this.id, this.nm);
+                    this.transferIssueOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm24.txtRefNo.Focus();
+                    this.transferIssueOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Customer Help")
                 {
-                    this.ownerForm25.PassValue(this.id, this.nm);
+                    this.customerWiseSaleOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm25.txtFCust.Focus();
+                    this.customerWiseSaleOwner.txtFCust.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Customer Help")
                 {
-                    this.ownerForm25.PassValue1(this.id, this.nm);
+                    this.customerWiseSaleOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm25.txtTCust.Focus();
+                    this.customerWiseSaleOwner.txtTCust.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Ledger Help")
                 {
-                    this.ownerForm26.PassValue(this.id, this.nm);
+                    this.customerLedgerOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm26.txtCustCode.Focus();
+                    this.customerLedgerOwner.txtCustCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Supplier Help for Purchase Order")
                 {
-                    this.ownerForm27.PassValue(this.id, this.nm);
+                    this.purchaseOrderOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm27.txtSupplier.Focus();
+                    this.purchaseOrderOwner.txtSupplier.Focus();
                     this.Close();
                 }
                 if (this.Text == "Employee Help for Purchase Order")
                 {
-                    this.ownerForm27.PassValue1(this.id, this.nm);
+                    this.purchaseOrderOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm27.txtEmpCode.Focus();
+                    this.purchaseOrderOwner.txtEmpCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Help for Purchase Order")
                 {
-                    this.ownerForm27.PassValue2(this.id, this.nm);
+                    this.purchaseOrderOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
                     // After an item is picked for a purchase order, focus skips straight to the
                     // rate field.
-                    this.ownerForm27.txtRate.Focus();
+                    this.purchaseOrderOwner.txtRate.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Order")
                 {
-                    this.ownerForm27.PassValue3(this.id, this.nm);
+                    this.purchaseOrderOwner.PassValue3(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm27.txtRefNo.Focus();
+                    this.purchaseOrderOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Order in Purchase Entry")
                 {
-                    // This title fills the PO number on the Purchase Entry screen (ownerForm28),
+                    // This title fills the PO number on the Purchase Entry screen (purchaseEntryOwner),
                     // not on the Purchase Order screen. Its wording differs from the Purchase
                     // Order title only by the suffix " in Purchase Entry".
-                    this.ownerForm28.PassValue4(this.id, this.nm);
+                    this.purchaseEntryOwner.PassValue4(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm28.txtPONO.Focus();
+                    this.purchaseEntryOwner.txtPONO.Focus();
                     this.Close();
                 }
                 if (this.Text == "Supplier Help for Purchase Entry")
                 {
-                    this.ownerForm28.PassValue(this.id, this.nm);
+                    this.purchaseEntryOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm28.txtSupCode.Focus();
+                    this.purchaseEntryOwner.txtSupCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Help for Purchase Entry")
                 {
-                    this.ownerForm28.PassValue2(this.id, this.nm);
+                    this.purchaseEntryOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
                     // Purchase Entry, like Purchase Order, moves on to the rate field once an item
                     // is picked.
-                    this.ownerForm28.txtRate.Focus();
+                    this.purchaseEntryOwner.txtRate.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Help for Purchase Non Entry")
                 {
-                    this.ownerForm44.PassValue2(this.id, this.nm);
+                    this.purchaseNonEntryOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm44.txtRate.Focus();
+                    this.purchaseNonEntryOwner.txtRate.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Entry")
                 {
-                    this.ownerForm28.PassValue3(this.id, this.nm);
+                    this.purchaseEntryOwner.PassValue3(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm28.txtRefNo.Focus();
+                    this.purchaseEntryOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Entry Report")
                 {
-                    this.ownerForm46.PassValue3(this.id, this.nm);
+                    this.purchaseEntryReportOwner.PassValue3(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm46.cmbRefNo.Focus();
+                    this.purchaseEntryReportOwner.cmbRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Non Entry")
                 {
-                    this.ownerForm44.PassValue3(this.id, this.nm);
+                    this.purchaseNonEntryOwner.PassValue3(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm44.txtRefNo.Focus();
+                    this.purchaseNonEntryOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Item Help for Stock Status")
@@ -605,18 +605,18 @@ namespace POS
                     // stays disabled.
                     if(this.pos== "Stock Status")
                     {
-                        this.ownerForm29.PassValue1(this.id, this.nm);
+                        this.stockStatusOwner.PassValue1(this.id, this.nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm29.cmbFrmCode.Focus();
+                        this.stockStatusOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     // This is a separate if, not an else. The two pos strings cannot both match,
                     // so at most one branch runs.
                     if(this.pos== "Stock Status On Sale Rate")
                     {
-                        this.ownerForm43.PassValue1(this.id, this.nm);
+                        this.stockStatusSaleRateOwner.PassValue1(this.id, this.nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm43.cmbFrmCode.Focus();
+                        this.stockStatusSaleRateOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                 }
@@ -626,16 +626,16 @@ namespace POS
                     // half, but calls PassValue2 so the upper bound of the range is filled.
                     if(this.pos== "Stock Status")
                     {
-                        this.ownerForm29.PassValue2(this.id, this.nm);
+                        this.stockStatusOwner.PassValue2(this.id, this.nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm29.cmbtoCode.Focus();
+                        this.stockStatusOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     if(this.pos== "Stock Status On Sale Rate")
                     {
-                        this.ownerForm43.PassValue2(this.id, this.nm);
+                        this.stockStatusSaleRateOwner.PassValue2(this.id, this.nm);
                         this.Owner.Enabled = true;
-                        this.ownerForm43.cmbtoCode.Focus();
+                        this.stockStatusSaleRateOwner.cmbtoCode.Focus();
                         this.Close();
                     }                   
                 }
@@ -644,251 +644,251 @@ namespace POS
                     // Range reports send the From value through PassValue and the To value through
                     // PassValue1. A few screens use PassValue1 and PassValue2 instead. Each call
                     // must match the method names on its own owner screen.
-                    this.ownerForm30.PassValue(this.id, this.nm);
+                    this.quantityonHandOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm30.cmbfrmcode.Focus();
+                    this.quantityonHandOwner.cmbfrmcode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Quantity on Hand")
                 {
-                    this.ownerForm30.PassValue1(this.id, this.nm);
+                    this.quantityonHandOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm30.cmbtocode.Focus();
+                    this.quantityonHandOwner.cmbtocode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Code Help for Stock Item")
                 {
-                    this.ownerForm31.PassValue(this.id, this.nm);
+                    this.stockItemCheckListOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm31.cmbfrmCode.Focus();
+                    this.stockItemCheckListOwner.cmbfrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Stock Item")
                 {
-                    this.ownerForm31.PassValue1(this.id, this.nm);
+                    this.stockItemCheckListOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm31.cmbtoCode.Focus();
+                    this.stockItemCheckListOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Code Help for Stock Register")
                 {
-                    this.ownerForm32.PassValue(this.id, this.nm);
+                    this.stockRegisterOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm32.cmbfrmCode.Focus();
+                    this.stockRegisterOwner.cmbfrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Stock Register")
                 {
-                    this.ownerForm32.PassValue1(this.id, this.nm);
+                    this.stockRegisterOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm32.cmbtoCode.Focus();
+                    this.stockRegisterOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Item Code Help For Sale/Purchase")
                 {
-                    this.ownerForm33.PassValue(this.id, this.nm);
+                    this.salePurchaseConsolidateOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm33.cmbfrmitem.Focus();
+                    this.salePurchaseConsolidateOwner.cmbfrmitem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Code Help For Sale/Purchase")
                 {
-                    this.ownerForm33.PassValue1(this.id, this.nm);
+                    this.salePurchaseConsolidateOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm33.cmbtoitem.Focus();
+                    this.salePurchaseConsolidateOwner.cmbtoitem.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Supplier Code Help For CheckList")
                 {
-                    this.ownerForm34.PassValue(this.id, this.nm);
+                    this.transactionChecklistOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm34.txtfrmsupplier.Focus();
+                    this.transactionChecklistOwner.txtfrmsupplier.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Supplier Code Help For CheckList")
                 {
-                    this.ownerForm34.PassValue1(this.id, this.nm);
+                    this.transactionChecklistOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm34.txttoSupplier.Focus();
+                    this.transactionChecklistOwner.txttoSupplier.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Item Code Help For CheckList")
                 {
-                    this.ownerForm34.PassValue2(this.id, this.nm);
+                    this.transactionChecklistOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm34.txtfrmItem.Focus();
+                    this.transactionChecklistOwner.txtfrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Code Help For CheckList")
                 {
-                    this.ownerForm34.PassValue3(this.id, this.nm);
+                    this.transactionChecklistOwner.PassValue3(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm34.txttoItem.Focus();
+                    this.transactionChecklistOwner.txttoItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on From Supplier Code")
                 {
-                    this.ownerForm35.PassValue1(this.id, this.nm);
+                    this.purchaseSupplierOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm35.txtFSCode.Focus();
+                    this.purchaseSupplierOwner.txtFSCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on From Supplier Wise Code")
                 {
                     // The From and To supplier-wise lookups call PassValue1 and PassValue5
                     // respectively. Both then focus the same supplier combo.
-                    this.ownerForm42.PassValue1(this.id, this.nm);
+                    this.supplierWiseItemsOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm42.cmbFSupp.Focus();
+                    this.supplierWiseItemsOwner.cmbFSupp.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help on To Supplier Wise Code")
                 {
-                    this.ownerForm42.PassValue5(this.id, this.nm);
+                    this.supplierWiseItemsOwner.PassValue5(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm42.cmbFSupp.Focus();
+                    this.supplierWiseItemsOwner.cmbFSupp.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on To Supplier Code")
                 {
-                    this.ownerForm35.PassValue2(this.id, this.nm);
+                    this.purchaseSupplierOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm35.txtTSCode.Focus();
+                    this.purchaseSupplierOwner.txtTSCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Code Help for Item Wise Ledger")
                 {
-                    this.ownerForm36.PassValue(this.id, this.nm);
+                    this.itemWiseLedgerOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm36.cmbFrmCode.Focus();
+                    this.itemWiseLedgerOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Item Wise Ledger")
                 {
-                    this.ownerForm36.PassValue1(this.id, this.nm);
+                    this.itemWiseLedgerOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm36.cmbtoCode.Focus();
+                    this.itemWiseLedgerOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Code Help for Stock Status on Date")
                 {
-                    this.ownerForm37.PassValue1(this.id, this.nm);
+                    this.stockStatusOnDateOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm37.cmbFrmCode.Focus();
+                    this.stockStatusOnDateOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Stock Status on Date")
                 {
-                    this.ownerForm37.PassValue2(this.id, this.nm);
+                    this.stockStatusOnDateOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm37.cmbtoCode.Focus();
+                    this.stockStatusOnDateOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Cust Code Help For GC")
                 {
-                    this.ownerForm38.PassValue(this.id, this.nm);
+                    this.customerGCOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm38.cmbCustomer.Focus();
+                    this.customerGCOwner.cmbCustomer.Focus();
                     this.Close();
                 }
                 if (this.Text == "Cust Code Help For ToGC")
                 {
-                    this.ownerForm38.PassValue1(this.id, this.nm);
+                    this.customerGCOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm38.cmbToCust.Focus();
+                    this.customerGCOwner.cmbToCust.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Item Help for Item Quantity")
                 {
-                    this.ownerForm39.PassValue(this.id, this.nm);
+                    this.itemQuantityOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm39.cmbToItem.Focus();
+                    this.itemQuantityOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Help for Item Quantity")
                 {
-                    this.ownerForm39.PassValue1(this.id, this.nm);
+                    this.itemQuantityOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm39.cmbToItem.Focus();
+                    this.itemQuantityOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For FCUSTAMT")
                 {
-                    this.ownerForm40.PassValue(this.id, this.nm);
+                    this.customerAmountOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm40.cmbFrmCust.Focus();
+                    this.customerAmountOwner.cmbFrmCust.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For TCUSTAMT")
                 {
-                    this.ownerForm40.PassValue1(this.id, this.nm);
+                    this.customerAmountOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm40.cmbToCust.Focus();
+                    this.customerAmountOwner.cmbToCust.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help Purchase From Item Code")
                 {
-                    this.ownerForm47.PassValue(this.id, this.nm);
+                    this.itemPurchaseOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm47.cmbFICode.Focus();
+                    this.itemPurchaseOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help Purchase To Item Code")
                 {
-                    this.ownerForm47.PassValue1(this.id, this.nm);
+                    this.itemPurchaseOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm47.cmbTICode.Focus();
+                    this.itemPurchaseOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help RI From Item Code")
                 {
-                    this.ownerForm48.PassValue(this.id, this.nm);
+                    this.receiptIssueSummaryOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm48.cmbfrmItem.Focus();
+                    this.receiptIssueSummaryOwner.cmbfrmItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help RI To Item Code")
                 {
-                    this.ownerForm48.PassValue1(this.id, this.nm);
+                    this.receiptIssueSummaryOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm48.cmbtoItem.Focus();
+                    this.receiptIssueSummaryOwner.cmbtoItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "SR CUST")
                 {
                     // The SR screen takes its customer through PassValue and its item code through
                     // PassValue1, using the titles "SR CUST" and "SR Code".
-                    this.ownerForm49.PassValue(this.id, this.nm);
+                    this.saleReturnOwner.PassValue(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm49.txtCustomer.Focus();
+                    this.saleReturnOwner.txtCustomer.Focus();
                     this.Close();
                 }
                 if(this.Text== "SR Code")
                 {
-                    this.ownerForm49.PassValue1(this.id, this.nm);
+                    this.saleReturnOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm49.txtCode.Focus();
+                    this.saleReturnOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code From MM Stock")
                 {
-                    this.ownerForm51.PassValue1(this.id, this.nm);
+                    this.minMaxStockOwner.PassValue1(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm51.cmbFrmItem.Focus();
+                    this.minMaxStockOwner.cmbFrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code To MM Stock")
                 {
-                    this.ownerForm51.PassValue2(this.id, this.nm);
+                    this.minMaxStockOwner.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm51.cmbToItem.Focus();
+                    this.minMaxStockOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "Employee Id help for EmpAtt")
                 {
-                    this.ownerForm52.PassEmpId(this.id, this.nm);
+                    this.employeePaymentCommissionOwner.PassEmpId(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm52.txtEMPID.Focus();
+                    this.employeePaymentCommissionOwner.txtEMPID.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help BH From Item Code")
@@ -896,92 +896,92 @@ namespace POS
                     // The report screens from here on use PassFCode for the lower range bound and
                     // PassTCode for the upper bound. The From and To title pairs must keep this
                     // mapping.
-                    this.ownerForm53.PassFCode(this.id, this.nm);
+                    this.itemBillHistoryOwner.PassFCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm53.cmbFrmCode.Focus();
+                    this.itemBillHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help BH To Item Code")
                 {
-                    this.ownerForm53.PassTCode(this.id, this.nm);
+                    this.itemBillHistoryOwner.PassTCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm53.cmbToCode.Focus();
+                    this.itemBillHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help TH From Item Code")
                 {
-                    this.ownerForm54.PassFCode(this.id, this.nm);
+                    this.transferIssueHistoryOwner.PassFCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm54.cmbFrmCode.Focus();
+                    this.transferIssueHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help TH To Item Code")
                 {
-                    this.ownerForm54.PassTCode(this.id, this.nm);
+                    this.transferIssueHistoryOwner.PassTCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm54.cmbToCode.Focus();
+                    this.transferIssueHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help TR From Item Code")
                 {
-                    this.ownerForm55.PassFCode(this.id, this.nm);
+                    this.transferReceiptHistoryOwner.PassFCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm55.cmbFrmCode.Focus();
+                    this.transferReceiptHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help TR To Item Code")
                 {
-                    this.ownerForm55.PassTCode(this.id, this.nm);
+                    this.transferReceiptHistoryOwner.PassTCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm55.cmbToCode.Focus();
+                    this.transferReceiptHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help II From Item Code")
                 {
-                    this.ownerForm56.PassFCode(this.id, this.nm);
+                    this.itemIssueOwner.PassFCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm56.cmbFICode.Focus();
+                    this.itemIssueOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help II To Item Code")
                 {
-                    this.ownerForm56.PassTCode(this.id, this.nm);
+                    this.itemIssueOwner.PassTCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm56.cmbTICode.Focus();
+                    this.itemIssueOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help IR From Item Code")
                 {
-                    this.ownerForm57.PassFCode(this.id, this.nm);
+                    this.itemReceiptOwner.PassFCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm57.cmbFICode.Focus();
+                    this.itemReceiptOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help IR To Item Code")
                 {
-                    this.ownerForm57.PassTCode(this.id, this.nm);
+                    this.itemReceiptOwner.PassTCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm57.cmbTICode.Focus();
+                    this.itemReceiptOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help IEH From Item Code")
                 {
-                    this.ownerForm58.PassFCode(this.id, this.nm);
+                    this.itemEstimateHistoryOwner.PassFCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm58.cmbFrmCode.Focus();
+                    this.itemEstimateHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help IEH To Item Code")
                 {
-                    this.ownerForm58.PassTCode(this.id, this.nm);
+                    this.itemEstimateHistoryOwner.PassTCode(this.id, this.nm);
                     this.Owner.Enabled = true;
-                    this.ownerForm58.cmbToCode.Focus();
+                    this.itemEstimateHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Employee Id help for EM")
                 {
                     // The employee master is reached through its own employeeMaster field rather
-                    // than through one of the ownerFormNN fields.
+                    // than through one of the *Owner fields.
                     this.employeeMaster.PassEmpId(this.id, this.nm);
                     this.employeeMaster.cmbEMPID.Focus();
                     this.Close();

@@ -151,16 +151,16 @@ namespace POS
                 if (this.Text == "Customer Profile")
                 {                   
                     // This route passes only the code, not the name.
-                    ownerForm.PassValue(id);
+                    customerProfileOwner.PassValue(id);
                     Owner.Enabled = true;
-                    ownerForm.cmbCustCode.Focus();
+                    customerProfileOwner.cmbCustCode.Focus();
                     this.Close();
                 }
                 // This route passes only the code, re-enables the owner and closes, without moving
                 // focus to a field.
                 if (this.Text == "POS Billing")
                 {                   
-                    ownerForm1.PassValue(id);
+                    posBillingOwner.PassValue(id);
                     Owner.Enabled = true;
                     this.Close();                    
                 }
@@ -168,16 +168,16 @@ namespace POS
                 // field.
                 if (this.Text == "PARTY LEDGER HELP")
                 {
-                    ownerForm50.PassValue(id,nm);
+                    partyLedgerOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm50.txtPARTY.Focus();
+                    partyLedgerOwner.txtPARTY.Focus();
                     this.Close();
                 }
                 if (this.Text == "Order Booking")
                 {                    
-                    ownerForm2.PassValue(id);
+                    orderBookingOwner.PassValue(id);
                     Owner.Enabled = true;
-                    ownerForm2.txtCode.Focus();
+                    orderBookingOwner.txtCode.Focus();
                     this.Close();                 
                 }
                 // The caption "Code" routes to the same opener as "POS Billing" but calls
@@ -185,50 +185,50 @@ namespace POS
                 // presumably for entering a quantity after the item.
                 if (this.Text == "Code")
                 {                 
-                    // "POS Billing" and "Code" share ownerForm1, so the caption alone decides
+                    // "POS Billing" and "Code" share posBillingOwner, so the caption alone decides
                     // whether the customer or the item path runs.
-                    ownerForm1.PassValue1(id,nm);
+                    posBillingOwner.PassValue1(id,nm);
                     Owner.Enabled = true;
-                    ownerForm1.numericUpDown1.Focus();
+                    posBillingOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if(this.Text =="Help for Change Item Code")
                 {
-                    ownerForm12.PassValue(id, nm);
+                    changeItemCodeOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm12.cmbICode.Focus();
+                    changeItemCodeOwner.cmbICode.Focus();
                     this.Close();
                 }
-                // "Item Code" uses ownerForm2, the same opener as "Order Booking", and goes
+                // "Item Code" uses orderBookingOwner, the same opener as "Order Booking", and goes
                 // through its two-argument PassValue1.
                 if (this.Text == "Item Code")
                 {                  
-                    ownerForm2.PassValue1(id,nm);
+                    orderBookingOwner.PassValue1(id,nm);
                     Owner.Enabled = true;
-                    ownerForm2.numericUpDown3.Focus();
+                    orderBookingOwner.numericUpDown3.Focus();
                     this.Close();                   
                 }
                 if (this.Text == "Item Code for Bill Modify")
                 {
-                    ownerForm9.PassValue1(id, nm);
+                    billModifyOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm9.numericUpDown3.Focus();
+                    billModifyOwner.numericUpDown3.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code Help")
                 {                   
-                    ownerForm3.PassValue2(id,nm);
+                    itemMasterOwner.PassValue2(id,nm);
                     Owner.Enabled = true;
-                    ownerForm3.txtICode.Focus();
+                    itemMasterOwner.txtICode.Focus();
                     this.Close();
                 }
-                // The From and To supplier-wise item captions both go to ownerForm42. They differ
+                // The From and To supplier-wise item captions both go to supplierWiseItemsOwner. They differ
                 // only in the PassValue2 and PassValue4 calls.
                 if (this.Text == "Help on From Item Supplier Wise Code")
                 {
-                    ownerForm42.PassValue2(id, nm);
+                    supplierWiseItemsOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm42.txtFItem.Focus();
+                    supplierWiseItemsOwner.txtFItem.Focus();
                     this.Close();
                 }
 
@@ -236,161 +236,161 @@ namespace POS
                 // caption.
                 if (this.Text == "Help on To Item Supplier Wise Code")
                 {
-                    ownerForm42.PassValue4(id, nm);
+                    supplierWiseItemsOwner.PassValue4(id, nm);
                     Owner.Enabled = true;
-                    ownerForm42.txtFItem.Focus();
+                    supplierWiseItemsOwner.txtFItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code Help Combo")
                 {
-                    ownerForm4.PassValue(id, nm);
+                    comboItemOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm4.cmbCCode.Focus();
+                    comboItemOwner.cmbCCode.Focus();
                     this.Close();
                 }
-                // "Category" and "Supplier Code on Item Master" share ownerForm3 with "Item Code
+                // "Category" and "Supplier Code on Item Master" share itemMasterOwner with "Item Code
                 // Help". The PassValue overload number picks which field is filled.
                 if (this.Text == "Category")
                 {
                    
-                    ownerForm3.PassValue1(id, nm);
+                    itemMasterOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm3.cmbICategory.Focus();
+                    itemMasterOwner.cmbICategory.Focus();
                     this.Close();
                 }
                 if (this.Text == "Supplier Code on Item Master")
                 {                    
-                    ownerForm3.PassValue3(id, nm);
+                    itemMasterOwner.PassValue3(id, nm);
                     Owner.Enabled = true;
-                    ownerForm3.txtSUPPCODE.Focus();
+                    itemMasterOwner.txtSUPPCODE.Focus();
                     this.Close();
                 }                
                 if (this.Text == "Help on Settlement Mode")
                 {
                     
-                    ownerForm5.PassValue(id, nm);
+                    settlementCodeMasterOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm5.txtSCode.Focus();
+                    settlementCodeMasterOwner.txtSCode.Focus();
                     this.Close();
 
                 }
                 if (this.Text == "Help on Category Code")
                 {
                    
-                    ownerForm6.PassValue(id, nm);
+                    itemCategoryMasterOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm6.txtCode.Focus();
+                    itemCategoryMasterOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on UOM Code")
                 {
                    
-                    ownerForm7.PassValue(id, nm);
+                    unitofMeasurementOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm7.cmbUOMCode.Focus();
+                    unitofMeasurementOwner.cmbUOMCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Category Code")
                 {
                    
-                    ownerForm8.PassValue(id, nm);
+                    supplierMasterOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm8.txtItemCategory.Focus();
+                    supplierMasterOwner.txtItemCategory.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on Supplier Code")
                 {                    
-                    ownerForm8.PassValue1(id, nm);
+                    supplierMasterOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm8.cmbSCode.Focus();
+                    supplierMasterOwner.cmbSCode.Focus();
                     this.Close();
                 }
-                // The three bill-operation captions all go to ownerForm10 and are told apart by
+                // The three bill-operation captions all go to billOperationOwner and are told apart by
                 // the method called: PassValue, PassValue1 or PassCustCode.
                 if (this.Text == "Customer Code for Bill Operation")
                 {                    
-                    ownerForm10.PassValue(id, nm);
+                    billOperationOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm10.cmbCCode.Focus();
+                    billOperationOwner.cmbCCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code for Bill Cancellation")
                 {
 
-                    ownerForm10.PassValue1(id, nm);
+                    billOperationOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm10.txtBCId.Focus();
+                    billOperationOwner.txtBCId.Focus();
                     this.Close();
                 }
                 // The undo-bill route re-enables the owner and closes without moving focus to a
                 // field.
                 if (this.Text== "Customer Code help for Undo Bill")
                 {
-                    ownerForm10.PassCustCode(id, nm);
+                    billOperationOwner.PassCustCode(id, nm);
                     Owner.Enabled = true;
                     this.Close();
                 }
 
                 if (this.Text == "Item Code for Bill Refund")
                 {                    
-                    ownerForm11.PassValue(id,nm);
+                    billRefundOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm11.txtCode.Focus();
+                    billRefundOwner.txtCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for Reference No")
                 {
-                    ownerForm13.PassValue(id, nm);
+                    dayBookMngtOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm13.txtRefNo.Focus();
+                    dayBookMngtOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "Supplier Code Help for AR Settlement")
                 {                   
-                    ownerForm14.PassValue(id, nm);
+                    arSettlementOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm14.txtSCode.Focus();
+                    arSettlementOwner.txtSCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code Help for AR Settlement")
                 {
-                    ownerForm14.PassValue1(id, nm);
+                    arSettlementOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm14.txtCCode.Focus();
+                    arSettlementOwner.txtCCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for From Item Code")
                 {
-                    ownerForm20.PassValue(id, nm);
+                    itemSaleOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm20.cmbFICode.Focus();
+                    itemSaleOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for To Item Code")
                 {
-                    ownerForm20.PassValue1(id, nm);
+                    itemSaleOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm20.cmbTICode.Focus();
+                    itemSaleOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Physical Stock")
                 {
-                    ownerForm15.PassValue(id,nm);
+                    physicalStockOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm15.txtCode.Focus();
+                    physicalStockOwner.txtCode.Focus();
                     this.Close();
                 }
                 // The MRN and gate entry routes re-enable the owner and close without moving focus
                 // to a field.
                 if (this.Text == "Help for MRN")
                 {
-                    ownerForm16.PassValue(id, nm);
+                    mrnOwner.PassValue(id, nm);
                     Owner.Enabled = true;
                     this.Close();
                 }
                 if (this.Text == "Help for Gate Entry")
                 {                  
-                    ownerForm17.PassValue(id,nm);
+                    gateEntryOwner.PassValue(id,nm);
                     Owner.Enabled = true;
                     this.Close();    
                 }
@@ -398,220 +398,220 @@ namespace POS
                 // numeric field and closes.
                 if (this.Text == "Help for Wastage")
                 {
-                    ownerForm18.PassValue(id, nm);
+                    wastageOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm18.numericUpDown1.Focus();
+                    wastageOwner.numericUpDown1.Focus();
                     this.Close();
                 }
-                // ownerForm18 also receives the employee lookup (PassValue1) and the wastage
+                // wastageOwner also receives the employee lookup (PassValue1) and the wastage
                 // reference number (PassValue2). Its three captions must stay distinct.
                 if (this.Text == "Reference No Help for Wastage")
                 {
-                    ownerForm18.PassValue2(id, nm);
+                    wastageOwner.PassValue2(id, nm);
                       Owner.Enabled = true;
-                      ownerForm18.txtRefNo.Focus();
+                      wastageOwner.txtRefNo.Focus();
                     this.Close();
                 }
 
                 if (this.Text == "Help for Return")
                 {
-                    ownerForm19.PassValue(id,nm);
+                    returnFormOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm19.numericUpDown1.Focus();
+                    returnFormOwner.numericUpDown1.Focus();
                     this.Close();
                     
                 }
                 if(this.Text== "Help for Employee")
                 {
-                    ownerForm18.PassValue1(id, nm);
+                    wastageOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm18.cmbECode.Focus();
+                    wastageOwner.cmbECode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Supplier")
                 {
-                    ownerForm19.PassValue1(id, nm);
+                    returnFormOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm19.cmbSCode.Focus();
+                    returnFormOwner.cmbSCode.Focus();
                     this.Close();
                 }
-                // ownerForm19 has three routes: item (PassValue), supplier (PassValue1) and
+                // returnFormOwner has three routes: item (PassValue), supplier (PassValue1) and
                 // reference number (PassValue2).
                 if (this.Text=="Reference No Help for Return")
                 {
-                    ownerForm19.PassValue2(id, nm);
+                    returnFormOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm19.txtRefNo.Focus();
+                    returnFormOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for Bar Printing")
                 {
-                    ownerForm21.PassValue(id, nm);
+                    barCodePrintingOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm21.textBox1.Focus();
+                    barCodePrintingOwner.textBox1.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for Transfer Internal")
                 {
-                    ownerForm22.PassValue(id, nm);
+                    transferInternalOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm22.txtICode.Focus();
+                    transferInternalOwner.txtICode.Focus();
                     this.Close();
                 }
-                // ownerForm22 has three routes: item, received-by employee and reference number,
+                // transferInternalOwner has three routes: item, received-by employee and reference number,
                 // through PassValue, PassValue1 and PassValue2.
                 if (this.Text == "Received Help for Transfer Internal")
                 {
-                    ownerForm22.PassValue1(id, nm);
+                    transferInternalOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm22.txtReceived.Focus();
+                    transferInternalOwner.txtReceived.Focus();
                     this.Close();
                 }
 
                 if (this.Text == "Reference No Help for Transfer Internal")
                 {                   
-                    ownerForm22.PassValue2(id, nm);
+                    transferInternalOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm22.txtRefNo.Focus();
+                    transferInternalOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Transfer Receipt")
                 {                    
-                    ownerForm23.PassValue(id, nm);
+                    transferReceiptOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm23.txtICode.Focus();
+                    transferReceiptOwner.txtICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help Ref No for Transfer Receipt")
                 {
-                    ownerForm23.PassValue1(id, nm);
+                    transferReceiptOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm23.txtRefNo.Focus();
+                    transferReceiptOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for Transfer Issue")
                 {
-                    ownerForm24.PassValue(id, nm);
+                    transferIssueOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm24.numericUpDown1.Focus();
+                    transferIssueOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help Ref No for Transfer Issue")
                 {
-                    ownerForm24.PassValue1(id, nm);
+                    transferIssueOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm24.txtRefNo.Focus();
+                    transferIssueOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "From Customer Help")
                 {
-                    ownerForm25.PassValue(id, nm);
+                    customerWiseSaleOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm25.txtFCust.Focus();
+                    customerWiseSaleOwner.txtFCust.Focus();
                     this.Close();
                 }
                 if(this.Text== "To Customer Help")
                 {
-                    ownerForm25.PassValue1(id, nm);
+                    customerWiseSaleOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm25.txtTCust.Focus();
+                    customerWiseSaleOwner.txtTCust.Focus();
                     this.Close();
                 }
 
                 if(this.Text== "Customer Ledger Help")
                 {
-                    ownerForm26.PassValue(id, nm);
+                    customerLedgerOwner.PassValue(id, nm);
                     Owner.Enabled = true;                   
-                    ownerForm26.txtCustCode.Focus();
+                    customerLedgerOwner.txtCustCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Supplier Help for Purchase Order")
                 {
-                    ownerForm27.PassValue(id, nm);
+                    purchaseOrderOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm27.txtSupplier.Focus();
+                    purchaseOrderOwner.txtSupplier.Focus();
                     this.Close();
                 }
                 if(this.Text== "Employee Help for Purchase Order")
                 {
-                    ownerForm27.PassValue1(id, nm);
+                    purchaseOrderOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm27.txtEmpCode.Focus();
+                    purchaseOrderOwner.txtEmpCode.Focus();
                     this.Close();
                 }
                 // For the purchase order item lookup, focus goes to txtRate rather than to the
                 // code field, so the user continues straight into the rate.
                 if(this.Text== "Item Help for Purchase Order")
                 {
-                    ownerForm27.PassValue2(id, nm);
+                    purchaseOrderOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm27.txtRate.Focus();
+                    purchaseOrderOwner.txtRate.Focus();
                     this.Close();
                 }
                 if(this.Text=="Reference No Help for Purchase Order")
                 {
-                    ownerForm27.PassValue3(id, nm);
+                    purchaseOrderOwner.PassValue3(id, nm);
                     Owner.Enabled = true;
-                    ownerForm27.txtRefNo.Focus();
+                    purchaseOrderOwner.txtRefNo.Focus();
                     this.Close();
                 }
-                // The purchase order number picked in purchase entry goes to ownerForm28 through
+                // The purchase order number picked in purchase entry goes to purchaseEntryOwner through
                 // PassValue4, alongside its supplier, item and reference routes.
                 if (this.Text == "Reference No Help for Purchase Order in Purchase Entry")
                 {
-                    ownerForm28.PassValue4(id, nm);
+                    purchaseEntryOwner.PassValue4(id, nm);
                     Owner.Enabled = true;
-                    ownerForm28.txtPONO.Focus();
+                    purchaseEntryOwner.txtPONO.Focus();
                     this.Close();
                 }
                 if (this.Text== "Supplier Help for Purchase Entry")
                 {
-                    ownerForm28.PassValue(id, nm);
+                    purchaseEntryOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm28.txtSupCode.Focus();
+                    purchaseEntryOwner.txtSupCode.Focus();
                     this.Close();
                 }
                 // For the purchase entry item lookup, focus likewise moves to txtRate.
                 if(this.Text== "Item Help for Purchase Entry")
                 {
-                    ownerForm28.PassValue2(id, nm);
+                    purchaseEntryOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm28.txtRate.Focus();
+                    purchaseEntryOwner.txtRate.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Help for Purchase Non Entry")
                 {
-                    ownerForm44.PassValue2(id, nm);
+                    purchaseNonEntryOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm44.txtRate.Focus();
+                    purchaseNonEntryOwner.txtRate.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Entry")
                 {
-                    ownerForm28.PassValue3(id,nm);
+                    purchaseEntryOwner.PassValue3(id,nm);
                     Owner.Enabled = true;
-                    ownerForm28.txtRefNo.Focus();
+                    purchaseEntryOwner.txtRefNo.Focus();
                     this.Close();
                 }
-                // The purchase entry report reference goes to ownerForm46, not ownerForm28, even
+                // The purchase entry report reference goes to purchaseEntryReportOwner, not purchaseEntryOwner, even
                 // though the copy group is the same.
                 if (this.Text == "Reference No Help for Purchase Entry Report")
                 {
-                    ownerForm46.PassValue3(id, nm);
+                    purchaseEntryReportOwner.PassValue3(id, nm);
                     Owner.Enabled = true;
-                    ownerForm46.cmbRefNo.Focus();
+                    purchaseEntryReportOwner.cmbRefNo.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Non Entry")
                 {
-                    ownerForm44.PassValue3(id, nm);
+                    purchaseNonEntryOwner.PassValue3(id, nm);
                     Owner.Enabled = true;
-                    ownerForm44.txtRefNo.Focus();
+                    purchaseNonEntryOwner.txtRefNo.Focus();
                     this.Close();
                 }
 
                 // Two different openers share this caption, so a second key, pos, chooses between
-                // ownerForm29 and ownerForm43. If pos matches neither literal, nothing is passed,
+                // stockStatusOwner and stockStatusSaleRateOwner. If pos matches neither literal, nothing is passed,
                 // the owner stays as it was and the dialog stays open.
                 if (this.Text == "From Item Help for Stock Status")
                 {
@@ -619,16 +619,16 @@ namespace POS
                     // pos is compared by exact equality, just like the caption.
                     if (this.pos == "Stock Status")
                     {
-                        ownerForm29.PassValue1(id, nm);
+                        stockStatusOwner.PassValue1(id, nm);
                         Owner.Enabled = true;
-                        ownerForm29.cmbFrmCode.Focus();
+                        stockStatusOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     if (this.pos == "Stock Status On Sale Rate")
                     {
-                        ownerForm43.PassValue1(id, nm);
+                        stockStatusSaleRateOwner.PassValue1(id, nm);
                         Owner.Enabled = true;
-                        ownerForm43.cmbFrmCode.Focus();
+                        stockStatusSaleRateOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                 }
@@ -638,270 +638,270 @@ namespace POS
                 {
                     if (this.pos == "Stock Status")
                     {
-                        ownerForm29.PassValue2(id,nm);
+                        stockStatusOwner.PassValue2(id,nm);
                     Owner.Enabled = true;
-                    ownerForm29.cmbtoCode.Focus();
+                    stockStatusOwner.cmbtoCode.Focus();
                     this.Close();
                     }
                     if (this.pos == "Stock Status On Sale Rate")
                     {
-                        ownerForm43.PassValue2(id, nm);
+                        stockStatusSaleRateOwner.PassValue2(id, nm);
                         Owner.Enabled = true;
-                        ownerForm43.cmbtoCode.Focus();
+                        stockStatusSaleRateOwner.cmbtoCode.Focus();
                         this.Close();
                     }                 
                 }
                 if(this.Text== "From Code Help for Quantity on Hand")
                 {
-                    ownerForm30.PassValue(id,nm);
+                    quantityonHandOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm30.cmbfrmcode.Focus();
+                    quantityonHandOwner.cmbfrmcode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Quantity on Hand")
                 {
-                    ownerForm30.PassValue1(id, nm);
+                    quantityonHandOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm30.cmbtocode.Focus();
+                    quantityonHandOwner.cmbtocode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Code Help for Stock Item")
                 {
-                    ownerForm31.PassValue(id,nm);
+                    stockItemCheckListOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm31.cmbfrmCode.Focus();
+                    stockItemCheckListOwner.cmbfrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Stock Item")
                 {
-                    ownerForm31.PassValue1(id, nm);
+                    stockItemCheckListOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm31.cmbtoCode.Focus();
+                    stockItemCheckListOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Code Help for Stock Register")
                 {
-                    ownerForm32.PassValue(id,nm);
+                    stockRegisterOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm32.cmbfrmCode.Focus();
+                    stockRegisterOwner.cmbfrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Stock Register")
                 {
-                    ownerForm32.PassValue1(id, nm);
+                    stockRegisterOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm32.cmbtoCode.Focus();
+                    stockRegisterOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "From Item Code Help For Sale/Purchase")
                 {
-                    ownerForm33.PassValue(id, nm);
+                    salePurchaseConsolidateOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm33.cmbfrmitem.Focus();
+                    salePurchaseConsolidateOwner.cmbfrmitem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Code Help For Sale/Purchase")
                 {
-                    ownerForm33.PassValue1(id, nm);
+                    salePurchaseConsolidateOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm33.cmbtoitem.Focus();
+                    salePurchaseConsolidateOwner.cmbtoitem.Focus();
                     this.Close();
                 }
                 if(this.Text== "From Supplier Code Help For CheckList")
                 {
-                    ownerForm34.PassValue(id,nm);
+                    transactionChecklistOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm34.txtfrmsupplier.Focus();
+                    transactionChecklistOwner.txtfrmsupplier.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Supplier Code Help For CheckList")
                 {
-                    ownerForm34.PassValue1(id, nm);
+                    transactionChecklistOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm34.txttoSupplier.Focus();
+                    transactionChecklistOwner.txttoSupplier.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Item Code Help For CheckList")
                 {
-                    ownerForm34.PassValue2(id, nm);
+                    transactionChecklistOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm34.txtfrmItem.Focus();
+                    transactionChecklistOwner.txtfrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Code Help For CheckList")
                 {
-                    ownerForm34.PassValue3(id, nm);
+                    transactionChecklistOwner.PassValue3(id, nm);
                     Owner.Enabled = true;
-                    ownerForm34.txttoItem.Focus();
+                    transactionChecklistOwner.txttoItem.Focus();
                     this.Close();
                 }
                 if (this.Text== "Help on From Supplier Code")
                 {
-                    ownerForm35.PassValue1(id,nm);
+                    purchaseSupplierOwner.PassValue1(id,nm);
                     Owner.Enabled = true;
-                    ownerForm35.txtFSCode.Focus();
+                    purchaseSupplierOwner.txtFSCode.Focus();
                     this.Close();
                 }
 
                 // The From and To supplier-wise code captions call PassValue1 and PassValue5 on
-                // ownerForm42 and both focus cmbFSupp.
+                // supplierWiseItemsOwner and both focus cmbFSupp.
                 if (this.Text == "Help on From Supplier Wise Code")
                 {
-                    ownerForm42.PassValue1(id, nm);
+                    supplierWiseItemsOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm42.cmbFSupp.Focus();
+                    supplierWiseItemsOwner.cmbFSupp.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue5(id, nm);
+                    supplierWiseItemsOwner.PassValue5(id, nm);
                     Owner.Enabled = true;
-                    ownerForm42.cmbFSupp.Focus();
+                    supplierWiseItemsOwner.cmbFSupp.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on To Supplier Code")
                 {
-                    ownerForm35.PassValue2(id,nm);
+                    purchaseSupplierOwner.PassValue2(id,nm);
                     Owner.Enabled = true;
-                    ownerForm35.txtTSCode.Focus();
+                    purchaseSupplierOwner.txtTSCode.Focus();
                     this.Close();
                 }
                 if (this.Text== "From Code Help for Item Wise Ledger")
                 {
-                    ownerForm36.PassValue(id,nm);
+                    itemWiseLedgerOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm36.cmbFrmCode.Focus();
+                    itemWiseLedgerOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="To Code Help for Item Wise Ledger")
                 {
-                    ownerForm36.PassValue1(id, nm);
+                    itemWiseLedgerOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm36.cmbtoCode.Focus();
+                    itemWiseLedgerOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 // The From and To captions for stock status on date call PassValue1 and
-                // PassValue2 on ownerForm37 and focus their own combo.
+                // PassValue2 on stockStatusOnDateOwner and focus their own combo.
                 if(this.Text== "From Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+                    stockStatusOnDateOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm37.cmbFrmCode.Focus();
+                    stockStatusOnDateOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue2(id, nm);
+                    stockStatusOnDateOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm37.cmbtoCode.Focus();
+                    stockStatusOnDateOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For GC")
                 {
-                    ownerForm38.PassValue(id, nm);
+                    customerGCOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm38.cmbCustomer.Focus();
+                    customerGCOwner.cmbCustomer.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For ToGC")
                 {
-                    ownerForm38.PassValue1(id, nm);
+                    customerGCOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm38.cmbToCust.Focus();
+                    customerGCOwner.cmbToCust.Focus();
                     this.Close();
                 }
-                // The From and To item-quantity captions both focus cmbToItem on ownerForm39. They
+                // The From and To item-quantity captions both focus cmbToItem on itemQuantityOwner. They
                 // differ only in PassValue and PassValue1.
                 if(this.Text== "From Item Help for Item Quantity")
                 {
-                    ownerForm39.PassValue(id, nm);
+                    itemQuantityOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm39.cmbToItem.Focus();
+                    itemQuantityOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Help for Item Quantity")
                 {
-                    ownerForm39.PassValue1(id, nm);
+                    itemQuantityOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm39.cmbToItem.Focus();
+                    itemQuantityOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For FCUSTAMT")
                 {
-                    ownerForm40.PassValue(id, nm);
+                    customerAmountOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm40.cmbFrmCust.Focus();
+                    customerAmountOwner.cmbFrmCust.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For TCUSTAMT")
                 {
-                    ownerForm40.PassValue1(id, nm);
+                    customerAmountOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm40.cmbToCust.Focus();
+                    customerAmountOwner.cmbToCust.Focus();
                     this.Close();
                 }
                 if (this.Text== "Help Purchase From Item Code")
                 {
-                    ownerForm47.PassValue(id,nm);
+                    itemPurchaseOwner.PassValue(id,nm);
                     Owner.Enabled = true;
-                    ownerForm47.cmbFICode.Focus();
+                    itemPurchaseOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if (this.Text== "Help Purchase To Item Code")
                 {
-                    ownerForm47.PassValue1(id,nm);
+                    itemPurchaseOwner.PassValue1(id,nm);
                     Owner.Enabled = true;
-                    ownerForm47.cmbTICode.Focus();
+                    itemPurchaseOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help RI From Item Code")
                 {
-                    ownerForm48.PassValue(id, nm);
+                    receiptIssueSummaryOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm48.cmbfrmItem.Focus();
+                    receiptIssueSummaryOwner.cmbfrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help RI To Item Code")
                 {
-                    ownerForm48.PassValue1(id, nm);
+                    receiptIssueSummaryOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm48.cmbtoItem.Focus();
+                    receiptIssueSummaryOwner.cmbtoItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "SR CUST")
                 {
-                    ownerForm49.PassValue(id, nm);
+                    saleReturnOwner.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm49.txtCustomer.Focus();
+                    saleReturnOwner.txtCustomer.Focus();
                     this.Close();
                 }
                 if(this.Text== "SR Code")
                 {
-                    ownerForm49.PassValue1(id, nm);
+                    saleReturnOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm49.txtCode.Focus();
+                    saleReturnOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code From MM Stock")
                 {
-                    ownerForm51.PassValue1(id, nm);
+                    minMaxStockOwner.PassValue1(id, nm);
                     Owner.Enabled = true;
-                    ownerForm51.cmbFrmItem.Focus();
+                    minMaxStockOwner.cmbFrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code To MM Stock")
                 {
-                    ownerForm51.PassValue2(id, nm);
+                    minMaxStockOwner.PassValue2(id, nm);
                     Owner.Enabled = true;
-                    ownerForm51.cmbToItem.Focus();
+                    minMaxStockOwner.cmbToItem.Focus();
                     this.Close();
                 }
 
                 if (this.Text == "Employee Id help for EmpAtt")
                 {
-                    ownerForm52.PassEmpId(id, nm);
+                    employeePaymentCommissionOwner.PassEmpId(id, nm);
                     Owner.Enabled = true;
-                    ownerForm52.txtEMPID.Focus();
+                    employeePaymentCommissionOwner.txtEMPID.Focus();
                     this.Close();
                 }
 
@@ -909,92 +909,92 @@ namespace POS
                 // From and To bounds. Close() here is the same call as this.Close().
                 if (this.Text == "Help BH From Item Code")
                 {
-                    ownerForm53.PassFCode(id,nm);
+                    itemBillHistoryOwner.PassFCode(id,nm);
                     Owner.Enabled = true;
-                    ownerForm53.cmbFrmCode.Focus();
+                    itemBillHistoryOwner.cmbFrmCode.Focus();
                     Close();
                 }
                 if (this.Text == "Help BH To Item Code")
                 {
-                    ownerForm53.PassTCode(id, nm);
+                    itemBillHistoryOwner.PassTCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm53.cmbToCode.Focus();
+                    itemBillHistoryOwner.cmbToCode.Focus();
                     Close();
                 }
 
 
                 if (this.Text == "Help TH From Item Code")
                 {
-                    ownerForm54.PassFCode(id, nm);
+                    transferIssueHistoryOwner.PassFCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm54.cmbFrmCode.Focus();
+                    transferIssueHistoryOwner.cmbFrmCode.Focus();
                     Close();
                 }
                 if (this.Text == "Help TH To Item Code")
                 {
-                    ownerForm54.PassTCode(id, nm);
+                    transferIssueHistoryOwner.PassTCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm54.cmbToCode.Focus();
+                    transferIssueHistoryOwner.cmbToCode.Focus();
                     Close();
                 }
 
                 if (this.Text == "Help TR From Item Code")
                 {
-                    ownerForm55.PassFCode(id, nm);
+                    transferReceiptHistoryOwner.PassFCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm55.cmbFrmCode.Focus();
+                    transferReceiptHistoryOwner.cmbFrmCode.Focus();
                     Close();
                 }
                 if (this.Text == "Help TR To Item Code")
                 {
-                    ownerForm55.PassTCode(id, nm);
+                    transferReceiptHistoryOwner.PassTCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm55.cmbToCode.Focus();
+                    transferReceiptHistoryOwner.cmbToCode.Focus();
                     Close();
                 }
 
                 if (this.Text == "Help II From Item Code")
                 {
-                    ownerForm56.PassFCode(id, nm);
+                    itemIssueOwner.PassFCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm56.cmbFICode.Focus();
+                    itemIssueOwner.cmbFICode.Focus();
                     Close();
                 }
                 if (this.Text == "Help II To Item Code")
                 {
-                    ownerForm56.PassTCode(id, nm);
+                    itemIssueOwner.PassTCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm56.cmbTICode.Focus();
+                    itemIssueOwner.cmbTICode.Focus();
                     Close();
                 }
 
                 if (this.Text == "Help IR From Item Code")
                 {
-                    ownerForm57.PassFCode(id, nm);
+                    itemReceiptOwner.PassFCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm57.cmbFICode.Focus();
+                    itemReceiptOwner.cmbFICode.Focus();
                     Close();
                 }
                 if (this.Text == "Help IR To Item Code")
                 {
-                    ownerForm57.PassTCode(id, nm);
+                    itemReceiptOwner.PassTCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm57.cmbTICode.Focus();
+                    itemReceiptOwner.cmbTICode.Focus();
                     Close();
                 }
 
                 if (this.Text == "Help IEH From Item Code")
                 {
-                    ownerForm58.PassFCode(id, nm);
+                    itemEstimateHistoryOwner.PassFCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm58.cmbFrmCode.Focus();
+                    itemEstimateHistoryOwner.cmbFrmCode.Focus();
                     Close();
                 }
                 if (this.Text == "Help IEH To Item Code")
                 {
-                    ownerForm58.PassTCode(id, nm);
+                    itemEstimateHistoryOwner.PassTCode(id, nm);
                     Owner.Enabled = true;
-                    ownerForm58.cmbToCode.Focus();
+                    itemEstimateHistoryOwner.cmbToCode.Focus();
                     Close();
                 }
 

@@ -105,12 +105,12 @@ namespace POS
                 if (this.Text == "Customer Profile")
                 {
                     // This caller takes only the code, so nm is not passed.
-                    ownerForm.PassValue(id);
+                    customerProfileOwner.PassValue(id);
                     // The owner was disabled while this dialog was open and must be enabled before
                     // focus is moved. Windows Forms will not give focus to a control on a disabled
                     // form.
                     this.Owner.Enabled = true;
-                    ownerForm.cmbCustCode.Focus();
+                    customerProfileOwner.cmbCustCode.Focus();
                     // Close is called last so that the value has been passed and the owner
                     // re-enabled even if closing raises events that touch the owner.
                     this.Close();
@@ -120,23 +120,23 @@ namespace POS
                 {
                     // This branch re-enables the owner but sets no focus, so the owner form
                     // decides where focus goes after PassValue.
-                    ownerForm1.PassValue(id);
+                    posBillingOwner.PassValue(id);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if(this.Text=="PARTY LEDGER HELP")
                 {
                     // This caller receives both the code and the name through PassValue.
-                    ownerForm50.PassValue(id,nm);
+                    partyLedgerOwner.PassValue(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm50.txtPARTY.Focus();
+                    partyLedgerOwner.txtPARTY.Focus();
                     this.Close();
                 }
                 if(this.Text == "Order Booking")
                 {
-                    ownerForm2.PassValue(id);
+                    orderBookingOwner.PassValue(id);
                     this.Owner.Enabled = true;
-                    ownerForm2.txtCode.Focus();
+                    orderBookingOwner.txtCode.Focus();
                     this.Close();
                 }
                 if(this.Text =="Code")
@@ -144,426 +144,426 @@ namespace POS
                     // The caption "Code" sends the value to the same owner form as "POS Billing"
                     // through a different method. Focus moves to the quantity control, so the user
                     // enters a quantity straight after choosing an item.
-                    ownerForm1.PassValue1(id,nm);
+                    posBillingOwner.PassValue1(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm1.numericUpDown1.Focus();
+                    posBillingOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Change Item Code")
                 {
-                    ownerForm12.PassValue(id,nm);
+                    changeItemCodeOwner.PassValue(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm12.cmbICode.Focus();
+                    changeItemCodeOwner.cmbICode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Item Code")
                 {
-                    // "Item Code" and "Order Booking" share ownerForm2. The method passed to
+                    // "Item Code" and "Order Booking" share orderBookingOwner. The method passed to
                     // decides whether the customer or the item field is filled.
-                    ownerForm2.PassValue1(id,nm);
+                    orderBookingOwner.PassValue1(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm2.numericUpDown3.Focus();
+                    orderBookingOwner.numericUpDown3.Focus();
                     this.Close();
                 }
                 if(this.Text=="Item Code for Bill Modify")
                 {
-                    ownerForm9.PassValue1(id, nm);
+                    billModifyOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm9.numericUpDown3.Focus();
+                    billModifyOwner.numericUpDown3.Focus();
                     this.Close();
                 }
                 if(this.Text=="Item Code Help")
                 {
-                    // ownerForm3 takes three lookups: item code, supplier code and category. Each
+                    // itemMasterOwner takes three lookups: item code, supplier code and category. Each
                     // uses its own PassValue number and focuses its own field.
-                    ownerForm3.PassValue2(id,nm);
+                    itemMasterOwner.PassValue2(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm3.txtICode.Focus();
+                    itemMasterOwner.txtICode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Supplier Code on Item Master")
                 {
-                    ownerForm3.PassValue3(id,nm);
+                    itemMasterOwner.PassValue3(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm3.txtSUPPCODE.Focus();
+                    itemMasterOwner.txtSUPPCODE.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help on From Item Supplier Wise Code")
                 {
                     // The From and To lookups for supplier-wise item codes both focus txtFItem, so
                     // after either choice the cursor goes to the From field.
-                    ownerForm42.PassValue2(id,nm);
+                    supplierWiseItemsOwner.PassValue2(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm42.txtFItem.Focus();
+                    supplierWiseItemsOwner.txtFItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on To Item Supplier Wise Code")
                 {
-                    ownerForm42.PassValue4(id, nm);
+                    supplierWiseItemsOwner.PassValue4(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm42.txtFItem.Focus();
+                    supplierWiseItemsOwner.txtFItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code Help Combo")
                 {
-                    ownerForm4.PassValue(id,nm);
+                    comboItemOwner.PassValue(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm4.cmbCCode.Focus();
+                    comboItemOwner.cmbCCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Category")
                 {
-                    ownerForm3.PassValue1(id,nm);
+                    itemMasterOwner.PassValue1(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm3.cmbICategory.Focus();
+                    itemMasterOwner.cmbICategory.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help on Settlement Mode")
                 {
-                    ownerForm5.PassValue(id, nm);
+                    settlementCodeMasterOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm5.txtSCode.Focus();
+                    settlementCodeMasterOwner.txtSCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help on Category Code")
                 {
-                    ownerForm6.PassValue(id, nm);
+                    itemCategoryMasterOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm6.txtCode.Focus();
+                    itemCategoryMasterOwner.txtCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help on UOM Code")
                 {
-                    ownerForm7.PassValue(id, nm);
+                    unitofMeasurementOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm7.cmbUOMCode.Focus();
+                    unitofMeasurementOwner.cmbUOMCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Category Code")
                 {
-                    ownerForm8.PassValue(id, nm);
+                    supplierMasterOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm8.txtItemCategory.Focus();
+                    supplierMasterOwner.txtItemCategory.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on Supplier Code")
                 {
-                    ownerForm8.PassValue1(id, nm);
+                    supplierMasterOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm8.cmbSCode.Focus();
+                    supplierMasterOwner.cmbSCode.Focus();
                     this.Close();
                 }
                 if (this.Text== "Customer Code for Bill Operation")
                 {
-                    ownerForm10.PassValue(id, nm);
+                    billOperationOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm10.cmbCCode.Focus();
+                    billOperationOwner.cmbCCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code for Bill Cancellation")
                 {
-                    // ownerForm10 takes three customer lookups: bill operation, cancellation and
+                    // billOperationOwner takes three customer lookups: bill operation, cancellation and
                     // undo. The undo branch below sets no focus.
-                    ownerForm10.PassValue1(id, nm);
+                    billOperationOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm10.txtBCId.Focus();
+                    billOperationOwner.txtBCId.Focus();
                     this.Close();
                 }
                 if (this.Text == "Customer Code help for Undo Bill")
                 {
                     // Like the MRN and Gate Entry branches below, this one leaves focus to the
                     // owner form.
-                    ownerForm10.PassCustCode(id, nm);
+                    billOperationOwner.PassCustCode(id, nm);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if (this.Text== "Item Code for Bill Refund")
                 {
-                    ownerForm11.PassValue(id, nm);
+                    billRefundOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm11.txtCode.Focus();
+                    billRefundOwner.txtCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for Reference No")
                 {
-                    ownerForm13.PassValue(id,nm);
+                    dayBookMngtOwner.PassValue(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm13.txtRefNo.Focus();
+                    dayBookMngtOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "Supplier Code Help for AR Settlement")
                 {
-                    ownerForm14.PassValue(id, nm);
+                    arSettlementOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm14.txtSCode.Focus();
+                    arSettlementOwner.txtSCode.Focus();
                     this.Close();
                 }
                 if(this.Text == "Customer Code Help for AR Settlement")
                 {
-                    ownerForm14.PassValue1(id, nm);
+                    arSettlementOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm14.txtCCode.Focus();
+                    arSettlementOwner.txtCCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for From Item Code")
                 {
-                    ownerForm20.PassValue(id, nm);
+                    itemSaleOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm20.cmbFICode.Focus();
+                    itemSaleOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for To Item Code")
                 {
-                    ownerForm20.PassValue1(id, nm);
+                    itemSaleOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm20.cmbTICode.Focus();
+                    itemSaleOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Physical Stock")
                 {
-                    ownerForm15.PassValue(id, nm);
+                    physicalStockOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm15.txtCode.Focus();
+                    physicalStockOwner.txtCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help for MRN")
                 {
-                    ownerForm16.PassValue(id, nm);
+                    mrnOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if(this.Text=="Help for Gate Entry")
                 {
-                    ownerForm17.PassValue(id, nm);
+                    gateEntryOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
                     this.Close();
                 }
                 if(this.Text=="Help for Wastage")
                 {
-                    // ownerForm18 takes an item, an employee and a reference number. Each uses a
+                    // wastageOwner takes an item, an employee and a reference number. Each uses a
                     // different PassValue and focuses a different field.
-                    ownerForm18.PassValue(id, nm);
+                    wastageOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm18.numericUpDown1.Focus();
+                    wastageOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if(this.Text=="Reference No Help for Wastage")
                 {
-                    ownerForm18.PassValue2(id, nm);
+                    wastageOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm18.txtRefNo.Focus();
+                    wastageOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Return")
                 {
-                    ownerForm19.PassValue(id, nm);
+                    returnFormOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm19.txtCode.Focus();
+                    returnFormOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help for Employee")
                 {
-                    // "Help for Employee" is routed to ownerForm18, the same form as wastage, so
+                    // "Help for Employee" is routed to wastageOwner, the same form as wastage, so
                     // this employee lookup belongs to that screen.
-                    ownerForm18.PassValue1(id, nm);
+                    wastageOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm18.cmbECode.Focus();
+                    wastageOwner.cmbECode.Focus();
                     this.Close();
                 }
                 if(this.Text =="Help for Supplier")
                 {
-                    ownerForm19.PassValue1(id, nm);
+                    returnFormOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm19.cmbSCode.Focus();
+                    returnFormOwner.cmbSCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Reference No Help for Return")
                 {
-                    ownerForm19.PassValue2(id, nm);
+                    returnFormOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm19.txtRefNo.Focus();
+                    returnFormOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Bar Printing")
                 {
-                    ownerForm21.PassValue(id, nm);
+                    barCodePrintingOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm21.textBox1.Focus();
+                    barCodePrintingOwner.textBox1.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Transfer Internal")
                 {
-                    // ownerForm22 uses three captions for one transfer form: item, received-by
+                    // transferInternalOwner uses three captions for one transfer form: item, received-by
                     // employee and reference number.
-                    ownerForm22.PassValue(id, nm);
+                    transferInternalOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm22.txtICode.Focus();
+                    transferInternalOwner.txtICode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Received Help for Transfer Internal")
                 {
-                    ownerForm22.PassValue1(id, nm);
+                    transferInternalOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm22.txtReceived.Focus();
+                    transferInternalOwner.txtReceived.Focus();
                     this.Close();
                 }
                 if(this.Text=="Reference No Help for Transfer Internal")
                 {
-                    ownerForm22.PassValue2(id, nm);
+                    transferInternalOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm22.txtRefNo.Focus();
+                    transferInternalOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help for Transfer Receipt")
                 {
-                    ownerForm23.PassValue(id, nm);
+                    transferReceiptOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm23.txtICode.Focus();
+                    transferReceiptOwner.txtICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help Ref No for Transfer Receipt")
                 {
-                    ownerForm23.PassValue1(id, nm);
+                    transferReceiptOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm23.txtRefNo.Focus();
+                    transferReceiptOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text == "Help for Transfer Issue")
                 {
-                    ownerForm24.PassValue(id, nm);
+                    transferIssueOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm24.numericUpDown1.Focus();
+                    transferIssueOwner.numericUpDown1.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help Ref No for Transfer Issue")
                 {
-                    ownerForm24.PassValue1(id, nm);
+                    transferIssueOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm24.txtRefNo.Focus();
+                    transferIssueOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "From Customer Help")
                 {
-                    ownerForm25.PassValue(id, nm);
+                    customerWiseSaleOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm25.txtFCust.Focus();
+                    customerWiseSaleOwner.txtFCust.Focus();
                     this.Close();
                 }
                 if(this.Text=="To Customer Help")
                 {
-                    ownerForm25.PassValue1(id, nm);
+                    customerWiseSaleOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm25.txtTCust.Focus();
+                    customerWiseSaleOwner.txtTCust.Focus();
                     this.Close();
                 }
                 if(this.Text=="Customer Ledger Help")
                 {
-                    ownerForm26.PassValue(id, nm);
+                    customerLedgerOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm26.txtCustCode.Focus();
+                    customerLedgerOwner.txtCustCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Supplier Help for Purchase Order")
                 {
-                    ownerForm27.PassValue(id, nm);
+                    purchaseOrderOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm27.txtSupplier.Focus();
+                    purchaseOrderOwner.txtSupplier.Focus();
                     this.Close();
                 }
                 if(this.Text=="Employee Help for Purchase Order")
                 {
-                    ownerForm27.PassValue1(id, nm);
+                    purchaseOrderOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm27.txtEmpCode.Focus();
+                    purchaseOrderOwner.txtEmpCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Item Help for Purchase Order")
                 {
-                    ownerForm27.PassValue2(id, nm);
+                    purchaseOrderOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
                     // After an item is picked for a purchase order, focus goes to the rate field
                     // rather than a code field, so the user can type the price next.
-                    ownerForm27.txtRate.Focus();
+                    purchaseOrderOwner.txtRate.Focus();
                     this.Close();
                 }
                 if(this.Text== "Reference No Help for Purchase Order")
                 {
-                    ownerForm27.PassValue3(id, nm);
+                    purchaseOrderOwner.PassValue3(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm27.txtRefNo.Focus();
+                    purchaseOrderOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text=="Reference No Help for Purchase Order in Purchase Entry")
                 {
                     // The purchase-order reference lookup opened from Purchase Entry returns the
-                    // value to ownerForm28 through PassValue4 and fills its PO number field.
-                    ownerForm28.PassValue4(id, nm);
+                    // value to purchaseEntryOwner through PassValue4 and fills its PO number field.
+                    purchaseEntryOwner.PassValue4(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm28.txtPONO.Focus();
+                    purchaseEntryOwner.txtPONO.Focus();
                     this.Close();
                 }
                 if(this.Text=="Supplier Help for Purchase Entry")
                 {
-                    ownerForm28.PassValue(id, nm);
+                    purchaseEntryOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm28.txtSupCode.Focus();
+                    purchaseEntryOwner.txtSupCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Item Help for Purchase Entry")
                 {
-                    ownerForm28.PassValue2(id, nm);
+                    purchaseEntryOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm28.txtRate.Focus();
+                    purchaseEntryOwner.txtRate.Focus();
                     this.Close();
                 }
                 if(this.Text== "Item Help for Purchase Non Entry")
                 {
-                    ownerForm44.PassValue2(id, nm);
+                    purchaseNonEntryOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm44.txtRate.Focus();
+                    purchaseNonEntryOwner.txtRate.Focus();
                     this.Close();
                 }
                 if (this.Text == "Reference No Help for Purchase Entry")
                 {
-                    ownerForm28.PassValue3(id, nm);
+                    purchaseEntryOwner.PassValue3(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm28.txtRefNo.Focus();
+                    purchaseEntryOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "Reference No Help for Purchase Entry Report")
                 {
                     // The report uses the same lookup as Purchase Entry but a separate owner form,
-                    // ownerForm46. That is why its caption carries the extra word "Report".
-                    ownerForm46.PassValue3(id, nm);
+                    // purchaseEntryReportOwner. That is why its caption carries the extra word "Report".
+                    purchaseEntryReportOwner.PassValue3(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm46.cmbRefNo.Focus();
+                    purchaseEntryReportOwner.cmbRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text== "Reference No Help for Purchase Non Entry")
                 {
-                    ownerForm44.PassValue3(id, nm);
+                    purchaseNonEntryOwner.PassValue3(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm44.txtRefNo.Focus();
+                    purchaseNonEntryOwner.txtRefNo.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Item Help for Stock Status")
                 {
                     // This caption is shared by two stock-status screens, and pos tells them
-                    // apart. "Stock Status" goes to ownerForm29 and "Stock Status On Sale Rate"
-                    // goes to ownerForm43. If pos holds any other value, nothing is passed, the
+                    // apart. "Stock Status" goes to stockStatusOwner and "Stock Status On Sale Rate"
+                    // goes to stockStatusSaleRateOwner. If pos holds any other value, nothing is passed, the
                     // owner is not re-enabled and the dialog stays open.
                     if(pos=="Stock Status")
                     {
-                        ownerForm29.PassValue1(id, nm);
+                        stockStatusOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm29.cmbFrmCode.Focus();
+                        stockStatusOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                     else if(pos=="Stock Status On Sale Rate")
                     {
-                        ownerForm43.PassValue1(id, nm);
+                        stockStatusSaleRateOwner.PassValue1(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm43.cmbFrmCode.Focus();
+                        stockStatusSaleRateOwner.cmbFrmCode.Focus();
                         this.Close();
                     }
                    
@@ -574,271 +574,271 @@ namespace POS
                     // using PassValue2 and the cmbtoCode field.
                     if (pos == "Stock Status")
                     {
-                        ownerForm29.PassValue2(id, nm);
+                        stockStatusOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm29.cmbtoCode.Focus();
+                        stockStatusOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     else if(pos=="Stock Status On Sale Rate")
                     {
-                        ownerForm43.PassValue2(id, nm);
+                        stockStatusSaleRateOwner.PassValue2(id, nm);
                         this.Owner.Enabled = true;
-                        ownerForm43.cmbtoCode.Focus();
+                        stockStatusSaleRateOwner.cmbtoCode.Focus();
                         this.Close();
                     }
                     
                 }
                 if(this.Text=="From Code Help for Quantity on Hand")
                 {
-                    ownerForm30.PassValue(id, nm);
+                    quantityonHandOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm30.cmbfrmcode.Focus();
+                    quantityonHandOwner.cmbfrmcode.Focus();
                     this.Close();
                 }
                 if(this.Text=="To Code Help for Quantity on Hand")
                 {
-                    ownerForm30.PassValue1(id, nm);
+                    quantityonHandOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm30.cmbtocode.Focus();
+                    quantityonHandOwner.cmbtocode.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Code Help for Stock Item")
                 {
-                    ownerForm31.PassValue(id, nm);
+                    stockItemCheckListOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm31.cmbfrmCode.Focus();
+                    stockItemCheckListOwner.cmbfrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "To Code Help for Stock Item")
                 {
-                    ownerForm31.PassValue1(id, nm);
+                    stockItemCheckListOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm31.cmbtoCode.Focus();
+                    stockItemCheckListOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Code Help for Stock Register")
                 {
-                    ownerForm32.PassValue(id, nm);
+                    stockRegisterOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm32.cmbfrmCode.Focus();
+                    stockRegisterOwner.cmbfrmCode.Focus();
                     this.Close();
                 }
 
                 if(this.Text=="To Code Help for Stock Register")
                 {
-                    ownerForm32.PassValue1(id, nm);
+                    stockRegisterOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm32.cmbtoCode.Focus();
+                    stockRegisterOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Item Code Help For Sale/Purchase")
                 {
-                    ownerForm33.PassValue(id, nm);
+                    salePurchaseConsolidateOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm33.cmbfrmitem.Focus();
+                    salePurchaseConsolidateOwner.cmbfrmitem.Focus();
                     this.Close();
                 }
                 if(this.Text=="To Item Code Help For Sale/Purchase")
                 {
-                    ownerForm33.PassValue1(id, nm);
+                    salePurchaseConsolidateOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm33.cmbtoitem.Focus();
+                    salePurchaseConsolidateOwner.cmbtoitem.Focus();
                     this.Close();
                 }
                 if (this.Text == "From Supplier Code Help For CheckList")
                 {
-                    ownerForm34.PassValue(id, nm);
+                    transactionChecklistOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm34.txtfrmsupplier.Focus();
+                    transactionChecklistOwner.txtfrmsupplier.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Supplier Code Help For CheckList") 
                 {
-                    ownerForm34.PassValue1(id, nm);
+                    transactionChecklistOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm34.txttoSupplier.Focus();
+                    transactionChecklistOwner.txttoSupplier.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Item Code Help For CheckList")
                 {
-                    ownerForm34.PassValue2(id, nm);
+                    transactionChecklistOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm34.txtfrmItem.Focus();
+                    transactionChecklistOwner.txtfrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "To Item Code Help For CheckList")
                 {
-                    ownerForm34.PassValue3(id, nm);
+                    transactionChecklistOwner.PassValue3(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm34.txttoItem.Focus();
+                    transactionChecklistOwner.txttoItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help on From Supplier Code")
                 {
-                    ownerForm35.PassValue1(id, nm);
+                    purchaseSupplierOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm35.txtFSCode.Focus();
+                    purchaseSupplierOwner.txtFSCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help on From Supplier Wise Code")
                 {
-                    // The From and To supplier-wise captions both focus cmbFSupp on ownerForm42.
+                    // The From and To supplier-wise captions both focus cmbFSupp on supplierWiseItemsOwner.
                     // From calls PassValue1 and To calls PassValue5.
-                    ownerForm42.PassValue1(id, nm);
+                    supplierWiseItemsOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm42.cmbFSupp.Focus();
+                    supplierWiseItemsOwner.cmbFSupp.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue5(id, nm);
+                    supplierWiseItemsOwner.PassValue5(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm42.cmbFSupp.Focus();
+                    supplierWiseItemsOwner.cmbFSupp.Focus();
                     this.Close();
                 }
                 if (this.Text== "Help on To Supplier Code")
                 {
-                    ownerForm35.PassValue2(id, nm);
+                    purchaseSupplierOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm35.txtTSCode.Focus();
+                    purchaseSupplierOwner.txtTSCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "From Code Help for Item Wise Ledger")
                 {
-                    ownerForm36.PassValue(id, nm);
+                    itemWiseLedgerOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm36.cmbFrmCode.Focus();
+                    itemWiseLedgerOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "To Code Help for Item Wise Ledger")
                 {
-                    ownerForm36.PassValue1(id, nm);
+                    itemWiseLedgerOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm36.cmbtoCode.Focus();
+                    itemWiseLedgerOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Code Help for Stock Status on Date")
                 {
-                    // The From caption for stock status on date calls PassValue1 on ownerForm37
+                    // The From caption for stock status on date calls PassValue1 on stockStatusOnDateOwner
                     // and the To caption calls PassValue2. Each focuses its own field.
-                    ownerForm37.PassValue1(id, nm);
+                    stockStatusOnDateOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm37.cmbFrmCode.Focus();
+                    stockStatusOnDateOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue2(id, nm);
+                    stockStatusOnDateOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm37.cmbtoCode.Focus();
+                    stockStatusOnDateOwner.cmbtoCode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Cust Code Help For GC")
                 {
-                    ownerForm38.PassValue(id, nm);
+                    customerGCOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm38.cmbCustomer.Focus();
+                    customerGCOwner.cmbCustomer.Focus();
                     this.Close();
                 }
                 if(this.Text=="Cust Code Help For ToGC")
                 {
-                    ownerForm38.PassValue1(id, nm);
+                    customerGCOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm38.cmbToCust.Focus();
+                    customerGCOwner.cmbToCust.Focus();
                     this.Close();
                 }
                 if(this.Text=="From Item Help for Item Quantity")
                 {
                     // The From and To item-quantity lookups both move focus to cmbToItem.
-                    ownerForm39.PassValue(id, nm);
+                    itemQuantityOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm39.cmbToItem.Focus();
+                    itemQuantityOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if(this.Text== "To Item Help for Item Quantity")
                 {
-                    ownerForm39.PassValue1(id, nm);
+                    itemQuantityOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm39.cmbToItem.Focus();
+                    itemQuantityOwner.cmbToItem.Focus();
                     this.Close();
                 }
                 if(this.Text=="Cust Code Help For FCUSTAMT")
                 {
-                    ownerForm40.PassValue(id, nm);
+                    customerAmountOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm40.cmbFrmCust.Focus();
+                    customerAmountOwner.cmbFrmCust.Focus();
                     this.Close();
                 }
                 if(this.Text=="Cust Code Help For TCUSTAMT")
                 {
-                    ownerForm40.PassValue1(id, nm);
+                    customerAmountOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm40.cmbToCust.Focus();
+                    customerAmountOwner.cmbToCust.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help Purchase From Item Code")
                 {
-                    ownerForm47.PassValue(id, nm);
+                    itemPurchaseOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm47.cmbFICode.Focus();
+                    itemPurchaseOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help Purchase To Item Code")
                 {
-                    ownerForm47.PassValue1(id, nm);
+                    itemPurchaseOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm47.cmbTICode.Focus();
+                    itemPurchaseOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if(this.Text== "Help RI From Item Code")
                 {
-                    ownerForm48.PassValue(id, nm);
+                    receiptIssueSummaryOwner.PassValue(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm48.cmbfrmItem.Focus();
+                    receiptIssueSummaryOwner.cmbfrmItem.Focus();
                     this.Close();
                 }
                 if(this.Text=="Help RI To Item Code")
                 {
-                    ownerForm48.PassValue1(id, nm);
+                    receiptIssueSummaryOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm48.cmbtoItem.Focus();
+                    receiptIssueSummaryOwner.cmbtoItem.Focus();
                     this.Close();
                 }
                 if(this.Text=="SR CUST")
                 {
-                    ownerForm49.PassValue(id,nm);
+                    saleReturnOwner.PassValue(id,nm);
                     this.Owner.Enabled = true;
-                    ownerForm49.txtCustomer.Focus();
+                    saleReturnOwner.txtCustomer.Focus();
                     this.Close();
                 }
                 if(this.Text=="SR Code")
                 {
-                    ownerForm49.PassValue1(id, nm);
+                    saleReturnOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm49.txtCode.Focus();
+                    saleReturnOwner.txtCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code From MM Stock")
                 {
                     // The From and To MM stock lookups both focus cmbFrmItem. They differ only in
                     // whether PassValue1 or PassValue2 is called.
-                    ownerForm51.PassValue1(id, nm);
+                    minMaxStockOwner.PassValue1(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm51.cmbFrmItem.Focus();
+                    minMaxStockOwner.cmbFrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Item Code To MM Stock")
                 {
-                    ownerForm51.PassValue2(id, nm);
+                    minMaxStockOwner.PassValue2(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm51.cmbFrmItem.Focus();
+                    minMaxStockOwner.cmbFrmItem.Focus();
                     this.Close();
                 }
                 if (this.Text == "Employee Id help for EmpAtt")
                 {
-                    ownerForm52.PassEmpId(id, nm);
+                    employeePaymentCommissionOwner.PassEmpId(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm52.txtEMPID.Focus();
+                    employeePaymentCommissionOwner.txtEMPID.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help BH From Item Code")
@@ -846,92 +846,92 @@ namespace POS
                     // The BH, TH, TR, II, IR and IEH report forms share one pattern. PassFCode
                     // fills the lower bound of the item range and PassTCode fills the upper bound,
                     // each followed by focus on the matching field.
-                    ownerForm53.PassFCode(id, nm);
+                    itemBillHistoryOwner.PassFCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm53.cmbFrmCode.Focus();
+                    itemBillHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help BH To Item Code")
                 {
-                    ownerForm53.PassTCode(id, nm);
+                    itemBillHistoryOwner.PassTCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm53.cmbToCode.Focus();
+                    itemBillHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help TH From Item Code")
                 {
-                    ownerForm54.PassFCode(id, nm);
+                    transferIssueHistoryOwner.PassFCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm54.cmbFrmCode.Focus();
+                    transferIssueHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help TH To Item Code")
                 {
-                    ownerForm54.PassTCode(id, nm);
+                    transferIssueHistoryOwner.PassTCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm54.cmbToCode.Focus();
+                    transferIssueHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help TR From Item Code")
                 {
-                    ownerForm55.PassFCode(id, nm);
+                    transferReceiptHistoryOwner.PassFCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm55.cmbFrmCode.Focus();
+                    transferReceiptHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help TR To Item Code")
                 {
-                    ownerForm55.PassTCode(id, nm);
+                    transferReceiptHistoryOwner.PassTCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm55.cmbToCode.Focus();
+                    transferReceiptHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help II From Item Code")
                 {
-                    ownerForm56.PassFCode(id, nm);
+                    itemIssueOwner.PassFCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm56.cmbFICode.Focus();
+                    itemIssueOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help II To Item Code")
                 {
-                    ownerForm56.PassTCode(id, nm);
+                    itemIssueOwner.PassTCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm56.cmbTICode.Focus();
+                    itemIssueOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help IR From Item Code")
                 {
-                    ownerForm57.PassFCode(id, nm);
+                    itemReceiptOwner.PassFCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm57.cmbFICode.Focus();
+                    itemReceiptOwner.cmbFICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help IR To Item Code")
                 {
-                    ownerForm57.PassTCode(id, nm);
+                    itemReceiptOwner.PassTCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm57.cmbTICode.Focus();
+                    itemReceiptOwner.cmbTICode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help IEH From Item Code")
                 {
-                    ownerForm58.PassFCode(id, nm);
+                    itemEstimateHistoryOwner.PassFCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm58.cmbFrmCode.Focus();
+                    itemEstimateHistoryOwner.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Help IEH To Item Code")
                 {
-                    ownerForm58.PassTCode(id, nm);
+                    itemEstimateHistoryOwner.PassTCode(id, nm);
                     this.Owner.Enabled = true;
-                    ownerForm58.cmbToCode.Focus();
+                    itemEstimateHistoryOwner.cmbToCode.Focus();
                     this.Close();
                 }
                 if (this.Text == "Employee Id help for EM")
                 {
-                    // This branch uses the employeeMaster reference instead of a numbered owner
-                    // form, and it does not change this.Owner.Enabled before closing.
+                    // This branch uses the employeeMaster reference instead of one of the
+                    // *Owner fields, and it does not change this.Owner.Enabled before closing.
                     employeeMaster.PassEmpId(id, nm);
                     employeeMaster.cmbEMPID.Focus();
                     this.Close();

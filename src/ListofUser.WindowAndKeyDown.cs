@@ -75,11 +75,11 @@ namespace POS
                         // cannot take focus. Reversing these two lines would leave focus on no
                         // control of the calling screen.
                         this.Owner.Enabled = true;
-                        // Each branch uses its own owner field, such as ownerForm or ownerForm1,
+                        // Each branch uses its own owner field, such as customerProfileOwner or posBillingOwner,
                         // and the caller must have set the field that matches its caption. If that
                         // field is null, the exception is caught below, and the dialog stays open
                         // with the owner already enabled.
-                        ownerForm.cmbCustCode.Focus();
+                        customerProfileOwner.cmbCustCode.Focus();
       
                         // Close comes last so that the focus request is made while this form still
                         // exists. Closing also raises FormClosed, which enables the owner a second
@@ -89,7 +89,7 @@ namespace POS
                     if (Text == "POS Billing")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm1.txtCode.Focus();      
+                        posBillingOwner.txtCode.Focus();      
 
                         this.Close();
                     }
@@ -97,7 +97,7 @@ namespace POS
                     if (Text == "PARTY LEDGER HELP")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm50.txtPARTY.Focus();
+                        partyLedgerOwner.txtPARTY.Focus();
 
                         this.Close();
                     }
@@ -106,7 +106,7 @@ namespace POS
                     if (Text == "Customer Code for Bill Modify")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm9.txtCode.Focus();
+                        billModifyOwner.txtCode.Focus();
 
 
 
@@ -116,84 +116,84 @@ namespace POS
                     if (Text == "Order Booking")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm2.txtCode.Focus();
+                        orderBookingOwner.txtCode.Focus();
 
                        
 
                         this.Close();
                     }
                     // "Code" and "POS Billing" both send focus back to the same txtCode on
-                    // ownerForm1. Either caption can be used by that screen.
+                    // posBillingOwner. Either caption can be used by that screen.
                     if (Text == "Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm1.txtCode.Focus();                   
+                        posBillingOwner.txtCode.Focus();                   
                         this.Close();
                     }
                     if (Text == "Help for Change Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm12.cmbICode.Focus();
+                        changeItemCodeOwner.cmbICode.Focus();
                         this.Close();
                     }
                     // This caption returns to the same field as "Order Booking", through
-                    // ownerForm2.
+                    // orderBookingOwner.
                     if (Text == "Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm2.txtCode.Focus();                 
+                        orderBookingOwner.txtCode.Focus();                 
                         this.Close();
                     }      
                     // This shares the target field with "Customer Code for Bill Modify", on
-                    // ownerForm9.
+                    // billModifyOwner.
                     if (Text == "Item Code for Bill Modify")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm9.txtCode.Focus();
+                        billModifyOwner.txtCode.Focus();
                         this.Close();
                     }
                     if (Text == "Item Code Help")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm3.txtICode.Focus();
+                        itemMasterOwner.txtICode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help on From Item Supplier Wise Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm42.txtFItem.Focus();
+                        supplierWiseItemsOwner.txtFItem.Focus();
                         
                         this.Close();
                     }
 
                     // The To caption sends focus back to the same control as the From caption on
-                    // ownerForm42.
+                    // supplierWiseItemsOwner.
                     if (Text == "Help on To Item Supplier Wise Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm42.txtFItem.Focus();
+                        supplierWiseItemsOwner.txtFItem.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Item Code Help Combo")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm4.cmbCCode.Focus();
+                        comboItemOwner.cmbCCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Category")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm3.cmbICategory.Focus();
+                        itemMasterOwner.cmbICategory.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Supplier Code on Item Master")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm3.txtSUPPCODE.Focus();
+                        itemMasterOwner.txtSUPPCODE.Focus();
                       
 
                         this.Close();
@@ -201,45 +201,45 @@ namespace POS
                     if (Text == "Help on Settlement Mode")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm5.txtSCode.Focus();                       
+                        settlementCodeMasterOwner.txtSCode.Focus();                       
                         this.Close();
                     }
                     if (Text == "Help on Category Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm6.txtCode.Focus();                       
+                        itemCategoryMasterOwner.txtCode.Focus();                       
                         this.Close();
                     }
                     if (Text == "Help on UOM Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm7.cmbUOMCode.Focus();                       
+                        unitofMeasurementOwner.cmbUOMCode.Focus();                       
                         this.Close();
                     }
                     if (Text == "Help for Category Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm8.txtItemCategory.Focus();                        
+                        supplierMasterOwner.txtItemCategory.Focus();                        
                         this.Close();
                     }
                   
                     if (Text == "Help on Supplier Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm8.cmbSCode.Focus();                        
+                        supplierMasterOwner.cmbSCode.Focus();                        
                         this.Close();
                     }
                     if (Text == "Customer Code for Bill Operation")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm10.cmbCCode.Focus();
+                        billOperationOwner.cmbCCode.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Customer Code for Bill Cancellation")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm10.txtBCId.Focus();
+                        billOperationOwner.txtBCId.Focus();
                         
                         this.Close();
                     }
@@ -254,47 +254,47 @@ namespace POS
                     if (Text == "Item Code for Bill Refund")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm11.txtCode.Focus();
+                        billRefundOwner.txtCode.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Help for Reference No")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm13.txtRefNo.Focus();
+                        dayBookMngtOwner.txtRefNo.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Supplier Code Help for AR Settlement")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm14.txtSCode.Focus();
+                        arSettlementOwner.txtSCode.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Customer Code Help for AR Settlement")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm14.txtCCode.Focus();                       
+                        arSettlementOwner.txtCCode.Focus();                       
                         this.Close();
                     }
                     if (Text == "Help for From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm20.cmbFICode.Focus();                        
+                        itemSaleOwner.cmbFICode.Focus();                        
                         this.Close();
                     }
                     if (Text == "Help for To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm20.cmbTICode.Focus();
+                        itemSaleOwner.cmbTICode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help for Physical Stock")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm15.txtCode.Focus();
+                        physicalStockOwner.txtCode.Focus();
                        
 
                         this.Close();
@@ -319,7 +319,7 @@ namespace POS
                     if (Text == "Help for Wastage")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm18.txtCode.Focus();
+                        wastageOwner.txtCode.Focus();
                        
 
                         this.Close();
@@ -327,60 +327,60 @@ namespace POS
                     if (Text == "Reference No Help for Wastage")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm18.txtRefNo.Focus();
+                        wastageOwner.txtRefNo.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help for Return")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm19.txtCode.Focus();
+                        returnFormOwner.txtCode.Focus();
                       
                         this.Close();
                     }
-                    // The employee help goes back through ownerForm18, the same form that the two
+                    // The employee help goes back through wastageOwner, the same form that the two
                     // wastage captions use.
                     if (Text == "Help for Employee")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm18.cmbECode.Focus();                        
+                        wastageOwner.cmbECode.Focus();                        
                         this.Close();
                     }
 
-                    // The supplier help goes back through ownerForm19, which the return captions
+                    // The supplier help goes back through returnFormOwner, which the return captions
                     // also use.
                     if (Text == "Help for Supplier")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm19.cmbSCode.Focus();
+                        returnFormOwner.cmbSCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Reference No Help for Return")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm19.txtRefNo.Focus();
+                        returnFormOwner.txtRefNo.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help for Bar Printing")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm21.textBox1.Focus();
+                        barCodePrintingOwner.textBox1.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help for Transfer Internal")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm22.txtICode.Focus();
+                        transferInternalOwner.txtICode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Received Help for Transfer Internal")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm22.txtReceived.Focus();
+                        transferInternalOwner.txtReceived.Focus();
                       
 
                         this.Close();
@@ -388,21 +388,21 @@ namespace POS
                     if (Text == "Reference No Help for Transfer Internal")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm22.txtRefNo.Focus();
+                        transferInternalOwner.txtRefNo.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Help for Transfer Receipt")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm23.txtICode.Focus();
+                        transferReceiptOwner.txtICode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help Ref No for Transfer Receipt")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm23.txtRefNo.Focus();
+                        transferReceiptOwner.txtRefNo.Focus();
                         
                         this.Close();
                     }
@@ -410,83 +410,83 @@ namespace POS
                     if (Text == "Help for Transfer Issue")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm24.txtICode.Focus();
+                        transferIssueOwner.txtICode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help Ref No for Transfer Issue")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm24.txtRefNo.Focus();
+                        transferIssueOwner.txtRefNo.Focus();
 
                         this.Close();
                     }
                     if (Text == "From Customer Help")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm25.txtFCust.Focus();
+                        customerWiseSaleOwner.txtFCust.Focus();
                         
                         this.Close();
                     }
                     if (Text == "To Customer Help")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm25.txtTCust.Focus();                       
+                        customerWiseSaleOwner.txtTCust.Focus();                       
                         this.Close();
                     }
                     if (Text == "Customer Ledger Help")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm26.txtCustCode.Focus();
+                        customerLedgerOwner.txtCustCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Supplier Help for Purchase Order")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm27.txtSupplier.Focus();
+                        purchaseOrderOwner.txtSupplier.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Employee Help for Purchase Order")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm27.txtEmpCode.Focus();
+                        purchaseOrderOwner.txtEmpCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Item Help for Purchase Order")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm27.txtCode.Focus();
+                        purchaseOrderOwner.txtCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Order")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm27.txtRefNo.Focus();
+                        purchaseOrderOwner.txtRefNo.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Supplier Help for Purchase Entry")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm28.txtSupCode.Focus();
+                        purchaseEntryOwner.txtSupCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Order in Purchase Entry")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm28.txtPONO.Focus();
+                        purchaseEntryOwner.txtPONO.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Item Help for Purchase Entry")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm28.txtCode.Focus();
+                        purchaseEntryOwner.txtCode.Focus();
                        
                         this.Close();
                     }
@@ -494,28 +494,28 @@ namespace POS
                     if (Text == "Item Help for Purchase Non Entry")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm44.txtCode.Focus();
+                        purchaseNonEntryOwner.txtCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Entry")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm28.txtRefNo.Focus();
+                        purchaseEntryOwner.txtRefNo.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Entry Report")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm46.cmbRefNo.Focus();
+                        purchaseEntryReportOwner.cmbRefNo.Focus();
 
                         this.Close();
                     }
                     if (Text == "Reference No Help for Purchase Non Entry")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm44.txtRefNo.Focus();
+                        purchaseNonEntryOwner.txtRefNo.Focus();
 
                         this.Close();
                     }
@@ -530,14 +530,14 @@ namespace POS
                         if (pos == "Stock Status")
                         {
                             this.Owner.Enabled = true;
-                            ownerForm29.cmbFrmCode.Focus();
+                            stockStatusOwner.cmbFrmCode.Focus();
 
                             this.Close();
                         }
                         if (pos == "Stock Status On Sale Rate")
                         {
                             this.Owner.Enabled = true;
-                            ownerForm43.cmbFrmCode.Focus();
+                            stockStatusSaleRateOwner.cmbFrmCode.Focus();
 
                             this.Close();
                         }
@@ -549,14 +549,14 @@ namespace POS
                         if (pos == "Stock Status")
                         {
                             this.Owner.Enabled = true;
-                            ownerForm29.cmbtoCode.Focus();
+                            stockStatusOwner.cmbtoCode.Focus();
 
                             this.Close();
                         }
                         if (pos == "Stock Status On Sale Rate")
                         {
                             this.Owner.Enabled = true;
-                            ownerForm43.cmbtoCode.Focus();
+                            stockStatusSaleRateOwner.cmbtoCode.Focus();
 
                             this.Close();
                         }
@@ -564,14 +564,14 @@ namespace POS
                     if (Text == "From Code Help for Quantity on Hand")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm30.cmbfrmcode.Focus();
+                        quantityonHandOwner.cmbfrmcode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Code Help for Quantity on Hand")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm30.cmbtocode.Focus();
+                        quantityonHandOwner.cmbtocode.Focus();
                       
 
                         this.Close();
@@ -579,114 +579,114 @@ namespace POS
                     if (Text == "From Code Help for Stock Item")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm31.cmbfrmCode.Focus();
+                        stockItemCheckListOwner.cmbfrmCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Code Help for Stock Item")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm31.cmbtoCode.Focus();
+                        stockItemCheckListOwner.cmbtoCode.Focus();
                         
                         this.Close();
                     }
                     if (Text == "From Code Help for Stock Register")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm32.cmbfrmCode.Focus();
+                        stockRegisterOwner.cmbfrmCode.Focus();
                         
                         this.Close();
                     }
                     if (Text == "To Code Help for Stock Register")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm32.cmbtoCode.Focus();
+                        stockRegisterOwner.cmbtoCode.Focus();
                       
                         this.Close();
                     }
                     if (Text == "From Item Code Help For Sale/Purchase")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm33.cmbfrmitem.Focus();
+                        salePurchaseConsolidateOwner.cmbfrmitem.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Item Code Help For Sale/Purchase")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm33.cmbtoitem.Focus();
+                        salePurchaseConsolidateOwner.cmbtoitem.Focus();
                         
                         this.Close();
                     }
                     if (Text == "From Supplier Code Help For CheckList")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm34.txtfrmsupplier.Focus();
+                        transactionChecklistOwner.txtfrmsupplier.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Supplier Code Help For CheckList")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm34.txttoSupplier.Focus();
+                        transactionChecklistOwner.txttoSupplier.Focus();
                        
                         this.Close();
                     }
                     if (Text == "From Item Code Help For CheckList")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm34.txtfrmItem.Focus();
+                        transactionChecklistOwner.txtfrmItem.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Item Code Help For CheckList")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm34.txttoItem.Focus();
+                        transactionChecklistOwner.txttoItem.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Help on From Supplier Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm35.txtFSCode.Focus();
+                        purchaseSupplierOwner.txtFSCode.Focus();
                       
                         this.Close();
                     }
                     if (Text == "Help on From Supplier Wise Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm42.cmbFSupp.Focus();
+                        supplierWiseItemsOwner.cmbFSupp.Focus();
                         
                         this.Close();
                     }
                     // As above, the From and To supplier-wise captions both point at cmbFSupp on
-                    // ownerForm42.
+                    // supplierWiseItemsOwner.
                     if (Text == "Help on To Supplier Wise Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm42.cmbFSupp.Focus();
+                        supplierWiseItemsOwner.cmbFSupp.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Help on To Supplier Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm35.txtTSCode.Focus();
+                        purchaseSupplierOwner.txtTSCode.Focus();
                       
                         this.Close();
                     }
                     if (Text == "From Code Help for Item Wise Ledger")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm36.cmbFrmCode.Focus();
+                        itemWiseLedgerOwner.cmbFrmCode.Focus();
                         
                         this.Close();
                     }
                     if (Text == "To Code Help for Item Wise Ledger")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm36.cmbtoCode.Focus();
+                        itemWiseLedgerOwner.cmbtoCode.Focus();
                       
 
                         this.Close();
@@ -694,14 +694,14 @@ namespace POS
                     if (Text == "From Code Help for Stock Status on Date")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm37.cmbFrmCode.Focus();
+                        stockStatusOnDateOwner.cmbFrmCode.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Code Help for Stock Status on Date")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm37.cmbtoCode.Focus();
+                        stockStatusOnDateOwner.cmbtoCode.Focus();
                        
                         this.Close();
                     }
@@ -710,35 +710,35 @@ namespace POS
                     if (Text == "Cust Code Help For GC" || Text == "Cust Code Help For ToGC")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm38.cmbCustomer.Focus();
+                        customerGCOwner.cmbCustomer.Focus();
                        
                         this.Close();
                     }
                     if (Text == "From Item Help for Item Quantity")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm39.cmbFrmItem.Focus();
+                        itemQuantityOwner.cmbFrmItem.Focus();
                        
                         this.Close();
                     }
                     if (Text == "To Item Help for Item Quantity")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm39.cmbToItem.Focus();
+                        itemQuantityOwner.cmbToItem.Focus();
                         
                         this.Close();
                     }
                     if (Text == "Cust Code Help For FCUSTAMT")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm40.cmbFrmCust.Focus();
+                        customerAmountOwner.cmbFrmCust.Focus();
                        
                         this.Close();
                     }
                     if (Text == "Cust Code Help For TCUSTAMT")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm40.cmbToCust.Focus();
+                        customerAmountOwner.cmbToCust.Focus();
                         
                         this.Close();
                     }
@@ -746,14 +746,14 @@ namespace POS
                     if (Text == "Help Purchase From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm47.cmbFICode.Focus();
+                        itemPurchaseOwner.cmbFICode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help Purchase To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm47.cmbTICode.Focus();
+                        itemPurchaseOwner.cmbTICode.Focus();
 
                         this.Close();
                     }
@@ -761,138 +761,138 @@ namespace POS
                     if (Text == "Help RI From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm48.cmbfrmItem.Focus();
+                        receiptIssueSummaryOwner.cmbfrmItem.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help RI To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm48.cmbtoItem.Focus();
+                        receiptIssueSummaryOwner.cmbtoItem.Focus();
 
                         this.Close();
                     }
                     if (Text == "SR CUST")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm49.txtCustomer.Focus();
+                        saleReturnOwner.txtCustomer.Focus();
 
                         this.Close();
                     }
                     if (Text == "SR Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm49.txtCode.Focus();
+                        saleReturnOwner.txtCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Item Code From MM Stock")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm51.cmbFrmItem.Focus();
+                        minMaxStockOwner.cmbFrmItem.Focus();
 
                         this.Close();
                     }
                     if (Text == "Item Code To MM Stock")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm51.cmbToItem.Focus();
+                        minMaxStockOwner.cmbToItem.Focus();
 
                         this.Close();
                     }
                     if (Text == "Employee Id help for EmpAtt")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm52.txtEMPID.Focus();
+                        employeePaymentCommissionOwner.txtEMPID.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help BH From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm53.cmbFrmCode.Focus();
+                        itemBillHistoryOwner.cmbFrmCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help BH To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm53.cmbToCode.Focus();
+                        itemBillHistoryOwner.cmbToCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help TH From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm54.cmbFrmCode.Focus();
+                        transferIssueHistoryOwner.cmbFrmCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help TH To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm54.cmbToCode.Focus();
+                        transferIssueHistoryOwner.cmbToCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help TR From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm55.cmbFrmCode.Focus();
+                        transferReceiptHistoryOwner.cmbFrmCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help TR To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm55.cmbToCode.Focus();
+                        transferReceiptHistoryOwner.cmbToCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help II From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm56.cmbFICode.Focus();
+                        itemIssueOwner.cmbFICode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help II To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm56.cmbTICode.Focus();
+                        itemIssueOwner.cmbTICode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help IR From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm57.cmbFICode.Focus();
+                        itemReceiptOwner.cmbFICode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help IR To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm57.cmbTICode.Focus();
+                        itemReceiptOwner.cmbTICode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help IEH From Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm58.cmbFrmCode.Focus();
+                        itemEstimateHistoryOwner.cmbFrmCode.Focus();
 
                         this.Close();
                     }
                     if (Text == "Help IEH To Item Code")
                     {
                         this.Owner.Enabled = true;
-                        ownerForm58.cmbToCode.Focus();
+                        itemEstimateHistoryOwner.cmbToCode.Focus();
 
                         this.Close();
                     }
-                    // This branch uses the employeeMaster field instead of a numbered ownerForm
-                    // field. A caller setting this caption must fill employeeMaster.
+                    // This branch uses the employeeMaster field instead of one of the *Owner
+                    // fields. A caller setting this caption must fill employeeMaster.
                     if (Text == "Employee Id help for EM")
                     {
                         this.Owner.Enabled = true;

@@ -52,64 +52,64 @@ namespace POS
         /// At most one of the owner fields is non-null for a given instance, namely the one
         /// matching the constructor that was used.
         /// </summary>
-        private CustomerProfile ownerForm;
-        private POSBilling ownerForm1;
-        private OrderBooking ownerForm2;
-        private ItemMaster ownerForm3;
-        private ComboItem ownerForm4;
-        private SettlementCodeMaster ownerForm5;
-        private ItemCategoryMaster ownerForm6;
-        private UnitofMeasurement ownerForm7;
-        private SupplierMaster ownerForm8;
-        private BillModify ownerForm9;
-        private BillOperation ownerForm10;
-        private Bill_Refund ownerForm11;
-        private ChangeItemCode ownerForm12;
-        private DayBookMngt ownerForm13;
-        private ARSettlement ownerForm14;
-        private PhysicalStock ownerForm15;
-        private MRN ownerForm16;
-        private GateEntry ownerForm17;
-        private Wastage ownerForm18;
-        private ReturnForm ownerForm19;
-        private ItemSale ownerForm20;
-        private BarCodePrinting ownerForm21;
-        private Transfer_Internal ownerForm22;
-        private Transfer_Receipt ownerForm23;
-        private TransferIssue ownerForm24;
-        private CustomerWiseSale ownerForm25;
-        private CustomerLedger ownerForm26;
-        private PurchaseOrder ownerForm27;
-        private PurchaseEntry ownerForm28;
-        private StockStatus ownerForm29;
-        private QuantityonHand ownerForm30;
-        private StockItemCheckList ownerForm31;
-        private StockRegister ownerForm32;
-        private SalePurchaseConsolidate ownerForm33;
-        private TransactionChecklist ownerForm34;
-        private PurchaseSupplier ownerForm35;
-        private ItemWiseLedger ownerForm36;
-        private StockStatusOnDate ownerForm37;
-        private CustomerGC ownerForm38;
-        private ItemQuantity ownerForm39;
-        private CustomerAmount ownerForm40;
-        private SupplierWiseItems ownerForm42;
-        private StockStatusSaleRate ownerForm43;
-        private PurchaseNonEntry ownerForm44;
-        private PurchaseNonEntryReport ownerForm45;
-        private PurchaseEntryReport ownerForm46;
-        private ITEMPURCHASE ownerForm47;
-        private ReceiptIssueSummary ownerForm48;
-        private SALERETURN ownerForm49;
-        private PARTYLEDGER ownerForm50;
-        private MINMAXSTOCK ownerForm51;
-        private EmployeePaymentCommission ownerForm52;
-        private ItemBillHistory ownerForm53;
-        private TransferIssueHistory ownerForm54;
-        private TransferReceiptHistory ownerForm55;
-        private ItemIssue ownerForm56;
-        private ItemReceipt ownerForm57;
-        private ItemEstimateHistory ownerForm58;
+        private CustomerProfile customerProfileOwner;
+        private POSBilling posBillingOwner;
+        private OrderBooking orderBookingOwner;
+        private ItemMaster itemMasterOwner;
+        private ComboItem comboItemOwner;
+        private SettlementCodeMaster settlementCodeMasterOwner;
+        private ItemCategoryMaster itemCategoryMasterOwner;
+        private UnitofMeasurement unitofMeasurementOwner;
+        private SupplierMaster supplierMasterOwner;
+        private BillModify billModifyOwner;
+        private BillOperation billOperationOwner;
+        private Bill_Refund billRefundOwner;
+        private ChangeItemCode changeItemCodeOwner;
+        private DayBookMngt dayBookMngtOwner;
+        private ARSettlement arSettlementOwner;
+        private PhysicalStock physicalStockOwner;
+        private MRN mrnOwner;
+        private GateEntry gateEntryOwner;
+        private Wastage wastageOwner;
+        private ReturnForm returnFormOwner;
+        private ItemSale itemSaleOwner;
+        private BarCodePrinting barCodePrintingOwner;
+        private Transfer_Internal transferInternalOwner;
+        private Transfer_Receipt transferReceiptOwner;
+        private TransferIssue transferIssueOwner;
+        private CustomerWiseSale customerWiseSaleOwner;
+        private CustomerLedger customerLedgerOwner;
+        private PurchaseOrder purchaseOrderOwner;
+        private PurchaseEntry purchaseEntryOwner;
+        private StockStatus stockStatusOwner;
+        private QuantityonHand quantityonHandOwner;
+        private StockItemCheckList stockItemCheckListOwner;
+        private StockRegister stockRegisterOwner;
+        private SalePurchaseConsolidate salePurchaseConsolidateOwner;
+        private TransactionChecklist transactionChecklistOwner;
+        private PurchaseSupplier purchaseSupplierOwner;
+        private ItemWiseLedger itemWiseLedgerOwner;
+        private StockStatusOnDate stockStatusOnDateOwner;
+        private CustomerGC customerGCOwner;
+        private ItemQuantity itemQuantityOwner;
+        private CustomerAmount customerAmountOwner;
+        private SupplierWiseItems supplierWiseItemsOwner;
+        private StockStatusSaleRate stockStatusSaleRateOwner;
+        private PurchaseNonEntry purchaseNonEntryOwner;
+        private PurchaseNonEntryReport purchaseNonEntryReportOwner;
+        private PurchaseEntryReport purchaseEntryReportOwner;
+        private ITEMPURCHASE itemPurchaseOwner;
+        private ReceiptIssueSummary receiptIssueSummaryOwner;
+        private SALERETURN saleReturnOwner;
+        private PARTYLEDGER partyLedgerOwner;
+        private MINMAXSTOCK minMaxStockOwner;
+        private EmployeePaymentCommission employeePaymentCommissionOwner;
+        private ItemBillHistory itemBillHistoryOwner;
+        private TransferIssueHistory transferIssueHistoryOwner;
+        private TransferReceiptHistory transferReceiptHistoryOwner;
+        private ItemIssue itemIssueOwner;
+        private ItemReceipt itemReceiptOwner;
+        private ItemEstimateHistory itemEstimateHistoryOwner;
         private EmployeeMaster employeeMaster;
 
         private IContainer components;
@@ -177,470 +177,470 @@ namespace POS
         /// SqlConnection object from dlac.SqlCon. The constructor stores exactly one owner
         /// reference and leaves every other owner field null. InitializeComponent runs last.
         /// </summary>
-        public ListofUser(CustomerProfile ownerForm)
+        public ListofUser(CustomerProfile customerProfileOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm = ownerForm;
+            this.customerProfileOwner = customerProfileOwner;
             InitializeComponent();
         }
         /// <summary>
-        /// Same steps as the CustomerProfile constructor, but the owner is stored in ownerForm1.
+        /// Same steps as the CustomerProfile constructor, but the owner is stored in posBillingOwner.
         /// </summary>
-        public ListofUser(POSBilling ownerForm1)
+        public ListofUser(POSBilling posBillingOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm1 = ownerForm1;
+            this.posBillingOwner = posBillingOwner;
             InitializeComponent(); 
 
         }
-        public ListofUser(OrderBooking ownerForm2)
+        public ListofUser(OrderBooking orderBookingOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm2 = ownerForm2;
+            this.orderBookingOwner = orderBookingOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemMaster ownerForm3)
+        public ListofUser(ItemMaster itemMasterOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm3 = ownerForm3;
+            this.itemMasterOwner = itemMasterOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ComboItem ownerForm4)
+        public ListofUser(ComboItem comboItemOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm4 = ownerForm4;
+            this.comboItemOwner = comboItemOwner;
             InitializeComponent();
 
         }
-        public ListofUser(SettlementCodeMaster ownerForm5)
+        public ListofUser(SettlementCodeMaster settlementCodeMasterOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm5 = ownerForm5;
+            this.settlementCodeMasterOwner = settlementCodeMasterOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemCategoryMaster ownerForm6)
+        public ListofUser(ItemCategoryMaster itemCategoryMasterOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm6 = ownerForm6;
+            this.itemCategoryMasterOwner = itemCategoryMasterOwner;
             InitializeComponent();
 
         }
-        public ListofUser(UnitofMeasurement ownerForm7)
+        public ListofUser(UnitofMeasurement unitofMeasurementOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm7 = ownerForm7;
+            this.unitofMeasurementOwner = unitofMeasurementOwner;
             InitializeComponent();
 
         }
-        public ListofUser(SupplierMaster ownerForm8)
+        public ListofUser(SupplierMaster supplierMasterOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm8 = ownerForm8;
+            this.supplierMasterOwner = supplierMasterOwner;
             InitializeComponent();
 
         }
-        public ListofUser(BillModify ownerForm9)
+        public ListofUser(BillModify billModifyOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm9 = ownerForm9;
+            this.billModifyOwner = billModifyOwner;
             InitializeComponent();
 
         }
-        public ListofUser(BillOperation ownerForm10)
+        public ListofUser(BillOperation billOperationOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm10 = ownerForm10;
+            this.billOperationOwner = billOperationOwner;
             InitializeComponent();
 
         }
-        public ListofUser(Bill_Refund ownerForm11)
+        public ListofUser(Bill_Refund billRefundOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm11 = ownerForm11;
+            this.billRefundOwner = billRefundOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ChangeItemCode ownerForm12)
+        public ListofUser(ChangeItemCode changeItemCodeOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm12 = ownerForm12;
+            this.changeItemCodeOwner = changeItemCodeOwner;
             InitializeComponent();
 
         }
-        public ListofUser(DayBookMngt ownerForm13)
+        public ListofUser(DayBookMngt dayBookMngtOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm13 = ownerForm13;
+            this.dayBookMngtOwner = dayBookMngtOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ARSettlement ownerForm14)
+        public ListofUser(ARSettlement arSettlementOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm14 = ownerForm14;
+            this.arSettlementOwner = arSettlementOwner;
             InitializeComponent();
 
         }
 
-        public ListofUser(ItemSale ownerForm20)
+        public ListofUser(ItemSale itemSaleOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm20 = ownerForm20;
+            this.itemSaleOwner = itemSaleOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PhysicalStock ownerForm15)
+        public ListofUser(PhysicalStock physicalStockOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm15 = ownerForm15;
+            this.physicalStockOwner = physicalStockOwner;
             InitializeComponent();
 
         }
-        public ListofUser(MRN ownerForm16)
+        public ListofUser(MRN mrnOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm16 = ownerForm16;
+            this.mrnOwner = mrnOwner;
             InitializeComponent();
 
         }
-        public ListofUser(GateEntry ownerForm17)
+        public ListofUser(GateEntry gateEntryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm17 = ownerForm17;
+            this.gateEntryOwner = gateEntryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(Wastage ownerForm18)
+        public ListofUser(Wastage wastageOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm18 = ownerForm18;
+            this.wastageOwner = wastageOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ReturnForm ownerForm19)
+        public ListofUser(ReturnForm returnFormOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm19 = ownerForm19;
+            this.returnFormOwner = returnFormOwner;
             InitializeComponent();
 
         }
-        public ListofUser(BarCodePrinting ownerForm21)
+        public ListofUser(BarCodePrinting barCodePrintingOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm21 = ownerForm21;
+            this.barCodePrintingOwner = barCodePrintingOwner;
             InitializeComponent();
 
         }
-        public ListofUser(Transfer_Internal ownerForm22)
+        public ListofUser(Transfer_Internal transferInternalOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm22 = ownerForm22;
+            this.transferInternalOwner = transferInternalOwner;
             InitializeComponent();
 
         }
-        public ListofUser(Transfer_Receipt ownerForm23)
+        public ListofUser(Transfer_Receipt transferReceiptOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm23 = ownerForm23;
+            this.transferReceiptOwner = transferReceiptOwner;
             InitializeComponent();
 
         }
-        public ListofUser(TransferIssue ownerForm24)
+        public ListofUser(TransferIssue transferIssueOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm24 = ownerForm24;
+            this.transferIssueOwner = transferIssueOwner;
             InitializeComponent();
 
         }
-        public ListofUser(CustomerWiseSale ownerForm25)
+        public ListofUser(CustomerWiseSale customerWiseSaleOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm25 = ownerForm25;
+            this.customerWiseSaleOwner = customerWiseSaleOwner;
             InitializeComponent();
 
         }
-        public ListofUser(CustomerLedger ownerForm26)
+        public ListofUser(CustomerLedger customerLedgerOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm26 = ownerForm26;
+            this.customerLedgerOwner = customerLedgerOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PurchaseOrder ownerForm27)
+        public ListofUser(PurchaseOrder purchaseOrderOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm27 = ownerForm27;
+            this.purchaseOrderOwner = purchaseOrderOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PurchaseEntry ownerForm28)
+        public ListofUser(PurchaseEntry purchaseEntryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm28 = ownerForm28;
+            this.purchaseEntryOwner = purchaseEntryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(StockStatus ownerForm29)
+        public ListofUser(StockStatus stockStatusOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm29 = ownerForm29;
+            this.stockStatusOwner = stockStatusOwner;
             InitializeComponent();
 
         }
-        public ListofUser(QuantityonHand ownerForm30)
+        public ListofUser(QuantityonHand quantityonHandOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm30 = ownerForm30;
+            this.quantityonHandOwner = quantityonHandOwner;
             InitializeComponent();
 
         }
-        public ListofUser(StockItemCheckList ownerForm31)
+        public ListofUser(StockItemCheckList stockItemCheckListOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm31 = ownerForm31;
+            this.stockItemCheckListOwner = stockItemCheckListOwner;
             InitializeComponent();
 
         }
-        public ListofUser(StockRegister ownerForm32)
+        public ListofUser(StockRegister stockRegisterOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm32 = ownerForm32;
+            this.stockRegisterOwner = stockRegisterOwner;
             InitializeComponent();
 
         }
-        public ListofUser(SalePurchaseConsolidate ownerForm33)
+        public ListofUser(SalePurchaseConsolidate salePurchaseConsolidateOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm33 = ownerForm33;
+            this.salePurchaseConsolidateOwner = salePurchaseConsolidateOwner;
             InitializeComponent();
 
         }
-        public ListofUser(TransactionChecklist ownerForm34)
+        public ListofUser(TransactionChecklist transactionChecklistOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm34 = ownerForm34;
+            this.transactionChecklistOwner = transactionChecklistOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PurchaseSupplier ownerForm35)
+        public ListofUser(PurchaseSupplier purchaseSupplierOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm35 = ownerForm35;
+            this.purchaseSupplierOwner = purchaseSupplierOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemWiseLedger ownerForm36)
+        public ListofUser(ItemWiseLedger itemWiseLedgerOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm36 = ownerForm36;
+            this.itemWiseLedgerOwner = itemWiseLedgerOwner;
             InitializeComponent();
 
         }
-        public ListofUser(StockStatusOnDate ownerForm37)
+        public ListofUser(StockStatusOnDate stockStatusOnDateOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm37 = ownerForm37;
+            this.stockStatusOnDateOwner = stockStatusOnDateOwner;
             InitializeComponent();
 
         }
-        public ListofUser(CustomerGC ownerForm38)
+        public ListofUser(CustomerGC customerGCOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm38 = ownerForm38;
+            this.customerGCOwner = customerGCOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemQuantity ownerForm39)
+        public ListofUser(ItemQuantity itemQuantityOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm39 = ownerForm39;
+            this.itemQuantityOwner = itemQuantityOwner;
             InitializeComponent();
 
         }
-        public ListofUser(CustomerAmount ownerForm40)
+        public ListofUser(CustomerAmount customerAmountOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm40 = ownerForm40;
+            this.customerAmountOwner = customerAmountOwner;
             InitializeComponent();
 
         }
-        public ListofUser(SupplierWiseItems ownerForm42)
+        public ListofUser(SupplierWiseItems supplierWiseItemsOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm42 = ownerForm42;
+            this.supplierWiseItemsOwner = supplierWiseItemsOwner;
             InitializeComponent();
 
         }
-        public ListofUser(StockStatusSaleRate ownerForm43)
+        public ListofUser(StockStatusSaleRate stockStatusSaleRateOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm43 = ownerForm43;
+            this.stockStatusSaleRateOwner = stockStatusSaleRateOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PurchaseNonEntry ownerForm44)
+        public ListofUser(PurchaseNonEntry purchaseNonEntryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm44 = ownerForm44;
+            this.purchaseNonEntryOwner = purchaseNonEntryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PurchaseNonEntryReport ownerForm45)
+        public ListofUser(PurchaseNonEntryReport purchaseNonEntryReportOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm45 = ownerForm45;
+            this.purchaseNonEntryReportOwner = purchaseNonEntryReportOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PurchaseEntryReport ownerForm46)
+        public ListofUser(PurchaseEntryReport purchaseEntryReportOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm46 = ownerForm46;
+            this.purchaseEntryReportOwner = purchaseEntryReportOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ITEMPURCHASE ownerForm47)
+        public ListofUser(ITEMPURCHASE itemPurchaseOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm47 = ownerForm47;
+            this.itemPurchaseOwner = itemPurchaseOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ReceiptIssueSummary ownerForm48)
+        public ListofUser(ReceiptIssueSummary receiptIssueSummaryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm48 = ownerForm48;
+            this.receiptIssueSummaryOwner = receiptIssueSummaryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(SALERETURN ownerForm49)
+        public ListofUser(SALERETURN saleReturnOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm49 = ownerForm49;
+            this.saleReturnOwner = saleReturnOwner;
             InitializeComponent();
 
         }
-        public ListofUser(PARTYLEDGER ownerForm50)
+        public ListofUser(PARTYLEDGER partyLedgerOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm50 = ownerForm50;
+            this.partyLedgerOwner = partyLedgerOwner;
             InitializeComponent();
 
         }
-        public ListofUser(MINMAXSTOCK ownerForm51)
+        public ListofUser(MINMAXSTOCK minMaxStockOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm51 = ownerForm51;
+            this.minMaxStockOwner = minMaxStockOwner;
             InitializeComponent();
 
         }
-        public ListofUser(EmployeePaymentCommission ownerForm52)
+        public ListofUser(EmployeePaymentCommission employeePaymentCommissionOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm52 = ownerForm52;
+            this.employeePaymentCommissionOwner = employeePaymentCommissionOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemBillHistory ownerForm53)
+        public ListofUser(ItemBillHistory itemBillHistoryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm53 = ownerForm53;
+            this.itemBillHistoryOwner = itemBillHistoryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(TransferIssueHistory ownerForm54)
+        public ListofUser(TransferIssueHistory transferIssueHistoryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm54 = ownerForm54;
+            this.transferIssueHistoryOwner = transferIssueHistoryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(TransferReceiptHistory ownerForm55)
+        public ListofUser(TransferReceiptHistory transferReceiptHistoryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm55 = ownerForm55;
+            this.transferReceiptHistoryOwner = transferReceiptHistoryOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemIssue ownerForm56)
+        public ListofUser(ItemIssue itemIssueOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm56 = ownerForm56;
+            this.itemIssueOwner = itemIssueOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemReceipt ownerForm57)
+        public ListofUser(ItemReceipt itemReceiptOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm57 = ownerForm57;
+            this.itemReceiptOwner = itemReceiptOwner;
             InitializeComponent();
 
         }
-        public ListofUser(ItemEstimateHistory ownerForm58)
+        public ListofUser(ItemEstimateHistory itemEstimateHistoryOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm58 = ownerForm58;
+            this.itemEstimateHistoryOwner = itemEstimateHistoryOwner;
             InitializeComponent();
 
         }
