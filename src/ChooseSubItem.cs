@@ -29,11 +29,11 @@ namespace POS
         /// </summary>
         public string itemcode, idesc, icolor, isize, irate, iqoh, fulldesc, iexpire, expdate,date,frmtype,pos,
             itax,defloc,resultqoh,expire,purcost,qoh2,FQOH,freeqty,firm;
-        POSBilling ownerForm;
-        OrderBooking ownerForm1;
-        BillModify ownerForm2;
-        Bill_Refund ownerForm3;
-        SALERETURN ownerForm4;
+        POSBilling posBillingOwner;
+        OrderBooking orderBookingOwner;
+        BillModify billModifyOwner;
+        Bill_Refund billRefundOwner;
+        SALERETURN saleReturnOwner;
 
         /// <summary>
         /// There is one constructor per calling screen. Each stores only its own owner and leaves
@@ -41,41 +41,41 @@ namespace POS
         /// mismatch throws NullReferenceException at the owner call, after the stock updates have
         /// already run.
         /// </summary>
-        public ChooseSubItem(POSBilling ownerForm)
+        public ChooseSubItem(POSBilling posBillingOwner)
         {
                 // CreateConnection runs before dlac.SqlCon is read. This form then builds its own
                 // SqlConnection from that connection string and opens and closes it itself.
                 dlac.CreateConnection();
                 con = new SqlConnection(dlac.SqlCon.ConnectionString);
-                this.ownerForm = ownerForm;
+                this.posBillingOwner = posBillingOwner;
                 InitializeComponent();
          }
-        public ChooseSubItem(OrderBooking ownerForm1)
+        public ChooseSubItem(OrderBooking orderBookingOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm1 = ownerForm1;
+            this.orderBookingOwner = orderBookingOwner;
             InitializeComponent();
         }
-        public ChooseSubItem(BillModify ownerForm2)
+        public ChooseSubItem(BillModify billModifyOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm2 = ownerForm2;
+            this.billModifyOwner = billModifyOwner;
             InitializeComponent();
         }
-        public ChooseSubItem(Bill_Refund ownerForm3)
+        public ChooseSubItem(Bill_Refund billRefundOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm3 = ownerForm3;
+            this.billRefundOwner = billRefundOwner;
             InitializeComponent();
         }
-        public ChooseSubItem(SALERETURN ownerForm4)
+        public ChooseSubItem(SALERETURN saleReturnOwner)
         {
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
-            this.ownerForm4 = ownerForm4;
+            this.saleReturnOwner = saleReturnOwner;
             InitializeComponent();
         }
         /// <summary>
@@ -499,8 +499,8 @@ namespace POS
                         // The owner receives rate, variant description, FQOH, expiry text and tax
                         // in that order. Focus moves to the owner's quantity box before this
                         // dialog closes, so the cashier can type the quantity at once.
-                        ownerForm.SubItemValue(selt1, fulldesc, iqoh, expdate,itax);
-                        ownerForm.numericUpDown1.Focus();
+                        posBillingOwner.SubItemValue(selt1, fulldesc, iqoh, expdate,itax);
+                        posBillingOwner.numericUpDown1.Focus();
                         Close();
                     }
                     else
@@ -509,7 +509,7 @@ namespace POS
                     }
                 }
                 // This runs the same steps as POS Billing for the order screen, with the same
-                // batch rules. The values go to ownerForm1 and focus moves to its numericUpDown3.
+                // batch rules. The values go to orderBookingOwner and focus moves to its numericUpDown3.
                 if (frmtype == "Order Booking")
                 {
                     string seldt = "select Description,Tax from APOS_Item_Master where Item_Code='" + Esc(itemcode) + "' and POS_Code='" + Esc(pos) + "'";
@@ -759,8 +759,8 @@ namespace POS
                         OrderBooking si = new OrderBooking();
                         // The order screen receives the same five values as the billing screen,
                         // tax included.
-                        ownerForm1.SubItemValue(selt1, fulldesc, iqoh, expdate, itax);
-                        ownerForm1.numericUpDown3.Focus();
+                        orderBookingOwner.SubItemValue(selt1, fulldesc, iqoh, expdate, itax);
+                        orderBookingOwner.numericUpDown3.Focus();
                         Close();
                     }
                     else
@@ -1005,8 +1005,8 @@ namespace POS
                         BillModify si = new BillModify();
                         // This SubItemValue takes no tax argument, so itax is read but not handed
                         // on.
-                        ownerForm2.SubItemValue(selt1, fulldesc, iqoh, expdate);
-                        ownerForm2.numericUpDown3.Focus();
+                        billModifyOwner.SubItemValue(selt1, fulldesc, iqoh, expdate);
+                        billModifyOwner.numericUpDown3.Focus();
                         Close();
                     }
                     else
@@ -1253,8 +1253,8 @@ namespace POS
                         Bill_Refund si = new Bill_Refund();
                         // The refund screen receives rate, description, FQOH and expiry, but no
                         // tax.
-                        ownerForm3.SubItemValue(selt1, fulldesc, iqoh, expdate);
-                        ownerForm3.numericUpDown3.Focus();
+                        billRefundOwner.SubItemValue(selt1, fulldesc, iqoh, expdate);
+                        billRefundOwner.numericUpDown3.Focus();
                         Close();
                     }
                     else
@@ -1497,8 +1497,8 @@ namespace POS
                         dr = ds.Tables["APOS_SubItem"].Rows[0];
                         selt1 = dr["Rate"].ToString();
                         Bill_Refund si = new Bill_Refund();
-                        ownerForm3.SubItemValue(selt1, fulldesc, iqoh, expdate);
-                        ownerForm3.numericUpDown3.Focus();
+                        billRefundOwner.SubItemValue(selt1, fulldesc, iqoh, expdate);
+                        billRefundOwner.numericUpDown3.Focus();
                         Close();
                     }
                     else
