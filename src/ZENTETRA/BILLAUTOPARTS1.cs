@@ -201,8 +201,7 @@ namespace POS.ZENTETRA
         {
             // Returning null leaves the cache key to the library, so requests are not told apart
             // by any custom value.
-            string key = null;
-            return key;
+            return null;
         }
     }
 }

@@ -181,8 +181,7 @@ namespace POS.ZENTETRA
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // Null leaves cache keying to the library's own rules.
-            string key = null;
-            return key;
+            return null;
         }
     }
 }

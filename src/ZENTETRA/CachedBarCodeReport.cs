@@ -73,8 +73,7 @@ namespace POS.ZENTETRA
 		/// </summary>
 		public virtual string GetCustomizedCacheKey(RequestContext request)
 		{
-			string key = null;
-			return key;
+			return null;
 		}
 
 	}

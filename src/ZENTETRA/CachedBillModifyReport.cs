@@ -64,8 +64,7 @@ namespace POS.ZENTETRA
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // Null means no custom key, so keying follows the library default.
-            string key = null;
-            return key;
+            return null;
         }
     }
 }

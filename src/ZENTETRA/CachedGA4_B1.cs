@@ -73,8 +73,7 @@ namespace POS.ZENTETRA {
         /// default key for every request.
         /// </summary>
         public virtual string GetCustomizedCacheKey(RequestContext request) {
-            string key = null;
-            return key;
+            return null;
         }
     }
 }
