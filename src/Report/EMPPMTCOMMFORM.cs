@@ -43,9 +43,9 @@ namespace POS.Report
                     sno = info.Rows[0]["CPrintText"].ToString();
                 }
                 da = new SqlDataAdapter("select PmtCommNo,EmpId,EmpName,PmtCommDate,PmtCommType,PmtCommAmt,PmtCommSettMode,PmtCommRemark from AUTO_EMPPMTCOMM where EmpId=@EmpId and PmtCommStatus='Completed' and PmtCommSession=@Session and PmtCommFirm=@Firm order by PmtCommDate", con);
-                da.SelectCommand.Parameters.AddWithValue("@EmpId", (object)empid ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Session", (object)session ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@EmpId", empid ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument rd = new ReportDocument();
