@@ -793,8 +793,8 @@ namespace POS.Tests
         /// An order turned into a bill: order type O-Order opens OrderBookingNo with the counter's
         /// pending orders; the picked order's lines come in with its advance (30 of 100), the bill
         /// takes the balance in cash and the order is closed against the bill. The order is stored
-        /// the way billing reads it (APOS_OrderPrint / APOS_OrderBooking), its entry screen being
-        /// outside this job.
+        /// the way billing reads it (APOS_OrderPrint / APOS_OrderBooking), as the order booking
+        /// screen saves no order.
         /// </summary>
         [Fact]
         public void OrderIsBilledWithItsAdvance()
