@@ -71,8 +71,8 @@ namespace POS.Report
                 reportpath = "C:\\ZENTETRA\\";
                 // Looks up the POS code assigned to the chosen location. The attribute and header
                 // lookups below are keyed by this code rather than by location.
-                string zx = "select POS_Code from APOS_LocationAssign where Location=@Location and Firm=@Firm";
-                da = new SqlDataAdapter(zx, con);
+                string qryGetPos = "select POS_Code from APOS_LocationAssign where Location=@Location and Firm=@Firm";
+                da = new SqlDataAdapter(qryGetPos, con);
                 da.SelectCommand.Parameters.AddWithValue("@Location", pcode);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new DataSet();

@@ -125,8 +125,8 @@ namespace POS.Report
                 // any other value, or a missing row, leaves the header empty.
                 if (active == "True")
                 {
-                    string tyu = "select Report_Header from APOS_AllHeader where POS_Code=@pos and Firm=@firm";
-                    da = new SqlDataAdapter(tyu, con);
+                    string rpheaderquery = "select Report_Header from APOS_AllHeader where POS_Code=@pos and Firm=@firm";
+                    da = new SqlDataAdapter(rpheaderquery, con);
                     SetQueryParameters(da.SelectCommand);
                     ds = new DataSet();
                     da.Fill(ds);

@@ -128,8 +128,8 @@ namespace POS.Report
 
                 // A location with no header row prints an empty header rather than failing; the
                 // destination lookup below follows the same rule.
-                string asd = "select LocHeader from APOS_DefaultLocation where Location=@Location and Firm=@Firm";
-                da = new SqlDataAdapter(asd, con);
+                string fromlocquery = "select LocHeader from APOS_DefaultLocation where Location=@Location and Firm=@Firm";
+                da = new SqlDataAdapter(fromlocquery, con);
                 da.SelectCommand.Parameters.AddWithValue("@Location", frmloc);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new DataSet();
@@ -143,8 +143,8 @@ namespace POS.Report
                     sfrmloc = "";
                 }
 
-                string asd1 = "select LocHeader from APOS_DefaultLocation where Location=@Location and Firm=@Firm";
-                da = new SqlDataAdapter(asd1, con);
+                string tolocquery = "select LocHeader from APOS_DefaultLocation where Location=@Location and Firm=@Firm";
+                da = new SqlDataAdapter(tolocquery, con);
                 da.SelectCommand.Parameters.AddWithValue("@Location", toloc);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new DataSet();
