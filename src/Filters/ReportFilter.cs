@@ -41,7 +41,7 @@ namespace POS
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             BackColor = SystemColors.ButtonHighlight;
-            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;
             MaximizeBox = false;
@@ -61,7 +61,7 @@ namespace POS
         {
             Label l = new Label();
             l.AutoSize = true;
-            l.Font = new Font("Cambria", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            l.Font = new Font("Cambria", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             l.Location = new Point(18, y + 4);
             l.Text = text;
             Controls.Add(l);
@@ -70,7 +70,7 @@ namespace POS
         protected T Field<T>(string text, T c) where T : Control
         {
             Caption(text);
-            c.Font = new Font("Tahoma", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            c.Font = new Font("Tahoma", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             c.Location = new Point(157, y);
             c.Size = new Size(190, 26);
             c.TabIndex = Controls.Count;
@@ -114,7 +114,7 @@ namespace POS
             {
                 r[i] = new RadioButton();
                 r[i].AutoSize = true;
-                r[i].Font = new Font("Cambria", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                r[i].Font = new Font("Cambria", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
                 r[i].Location = new Point(i * (340 / texts.Length), 2);
                 r[i].Text = texts[i];
                 p.Controls.Add(r[i]);
@@ -149,7 +149,7 @@ namespace POS
             foreach (Button b in new Button[] { btnOk, btnClose })
             {
                 b.BackColor = SystemColors.ButtonHighlight;
-                b.Font = new Font("Tahoma", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                b.Font = new Font("Tahoma", 9F, FontStyle.Bold, GraphicsUnit.Point, 0);
                 b.ImageAlign = ContentAlignment.TopCenter;
                 b.TextAlign = ContentAlignment.BottomCenter;
                 b.Size = new Size(85, 45);
