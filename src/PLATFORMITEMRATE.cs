@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace POS
 {
     /// <summary>
-    /// Platform rate screen opened from the item master (ItemMasterUpdate.cs) for one item.
+    /// Platform rate screen opened from the item master (ItemMaster.SaveChecks.cs) for one item.
     /// Holds the members the caller uses: the constructor and ODDATA.
     /// </summary>
     public partial class PLATFORMITEMRATE : Form
