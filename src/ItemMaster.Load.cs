@@ -69,9 +69,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Def Loc POS");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Def Loc POS");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				// Each option row stores its flag as the string "True" or "False". A machine with
@@ -94,8 +94,8 @@ namespace POS
 				cmd = new SqlCommand("PURCHASEMASTERRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"PMITEMDESC");
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Action", "PMITEMDESC");
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				dt = new DataTable();
 				da.Fill(dt);
 				for (int i = 0; i < dt.Rows.Count; i++)
@@ -109,8 +109,8 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMBIND");
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMBIND");
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				dt = new DataTable();
 				da.Fill(dt);
 				for (int j = 0; j < dt.Rows.Count; j++)
@@ -123,9 +123,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Search Cust. Identifier Wise");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Search Cust. Identifier Wise");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -139,9 +139,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Same MRP");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Same MRP");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -155,9 +155,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Show POS Description");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Show POS Description");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -171,9 +171,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Mandatory All");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Mandatory All");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -187,9 +187,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Item Print Name");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Item Print Name");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				// Fill without a table name puts the result in Tables[0]. That is why this block
 				// and a few others index by position.
@@ -210,9 +210,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"HSN Mandatory");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "HSN Mandatory");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -245,7 +245,7 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMUOM");
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMUOM");
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -261,7 +261,7 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMUOM");
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMUOM");
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -283,7 +283,7 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMBRAND");
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMBRAND");
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -295,7 +295,7 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMSIZE");
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMSIZE");
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -307,7 +307,7 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMCOLOR");
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMCOLOR");
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -319,7 +319,7 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMDISC");
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMDISC");
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -331,8 +331,8 @@ namespace POS
 				cmd = new SqlCommand("ITEMRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Action", (object)"ITEMPOS");
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Action", "ITEMPOS");
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -361,9 +361,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Reorder Level Warning");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Reorder Level Warning");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -377,9 +377,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Show ISBN");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Show ISBN");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -403,9 +403,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Show Barcode Occurrence");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Show Barcode Occurrence");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -422,7 +422,7 @@ namespace POS
 				}
 				string cmdText3 = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
 				da = new SqlDataAdapter(cmdText3, con);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_DefaultLocation");
 				if (ds.Tables["APOS_DefaultLocation"].Rows.Count > 0)
@@ -434,9 +434,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Set Expire");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Set Expire");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -458,9 +458,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Set Open Rate");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Set Open Rate");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -474,9 +474,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Show Color Size");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Show Color Size");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				// The named table and Tables[0] are the same single table here. scz is only ever
@@ -494,8 +494,8 @@ namespace POS
 				// fill the POS combo.
 				string cmdText4 = "select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm";
 				da = new SqlDataAdapter(cmdText4, con);
-				da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)cmbPOS.Text.Trim());
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_LocationAssign");
 				if (ds.Tables["APOS_LocationAssign"].Rows.Count > 0)
@@ -509,9 +509,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"OT Rate");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "OT Rate");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds);
 				if (ds.Tables[0].Rows.Count > 0)
@@ -525,9 +525,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Do not Allow Item Rate Above MRP");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Do not Allow Item Rate Above MRP");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -541,9 +541,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Do not Allow Item Rate Below Purchase Cost");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Do not Allow Item Rate Below Purchase Cost");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -557,9 +557,9 @@ namespace POS
 				cmd = new SqlCommand("ATTRIBUTESRECORD", con);
 				cmd.CommandType = CommandType.StoredProcedure;
 				da = new SqlDataAdapter(cmd);
-				da.SelectCommand.Parameters.AddWithValue("@Attributes", (object)"Show Item Profit/Margin");
-				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", (object)mname);
-				da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+				da.SelectCommand.Parameters.AddWithValue("@Attributes", "Show Item Profit/Margin");
+				da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Attributes");
 				if (ds.Tables["APOS_Attributes"].Rows.Count > 0)
@@ -597,7 +597,7 @@ namespace POS
 				// picked up. Style 103 reads @Date as dd/mm/yyyy.
 				string cmdText5 = "select Group_Code,POS_Code,Old_TaxStruc,New_TaxStruc,Status,Effect_Date from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Date,103)";
 				da = new SqlDataAdapter(cmdText5, con);
-				da.SelectCommand.Parameters.AddWithValue("@Date", (object)date);
+				da.SelectCommand.Parameters.AddWithValue("@Date", date);
 				dt = new DataTable();
 				da.Fill(dt);
 				// The loop walks the table that was filled just above. Later reassignments of dt
@@ -617,10 +617,10 @@ namespace POS
 					// Items are matched on group, current (old) tax code and POS within this firm.
 					string cmdText6 = "select Item_Code from APOS_Item_Master where Item_Group=@Item_Group and Tax=@Tax and POS_Code=@POS_Code and Firm=@Firm";
 					da = new SqlDataAdapter(cmdText6, con);
-					da.SelectCommand.Parameters.AddWithValue("@Item_Group", (object)item["Group_Code"].ToString());
-					da.SelectCommand.Parameters.AddWithValue("@Tax", (object)item["Old_TaxStruc"].ToString());
-					da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)item["POS_Code"].ToString());
-					da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+					da.SelectCommand.Parameters.AddWithValue("@Item_Group", item["Group_Code"].ToString());
+					da.SelectCommand.Parameters.AddWithValue("@Tax", item["Old_TaxStruc"].ToString());
+					da.SelectCommand.Parameters.AddWithValue("@POS_Code", item["POS_Code"].ToString());
+					da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 					dt = new DataTable();
 					da.Fill(dt);
 					foreach (DataRow item2 in dt.AsEnumerable())
@@ -630,11 +630,11 @@ namespace POS
 						// stay in the table.
 						string cmdText7 = "update APOS_Item_Master set Tax=@Tax, Tax_Type=@Tax_Type where Item_Code=@Item_Code and POS_Code=@POS_Code and Firm=@Firm";
 						cmd = new SqlCommand(cmdText7, con);
-						cmd.Parameters.AddWithValue("@Tax", (object)item["New_TaxStruc"].ToString());
-						cmd.Parameters.AddWithValue("@Tax_Type", (object)TaxType);
-						cmd.Parameters.AddWithValue("@Item_Code", (object)item2["Item_Code"].ToString());
-						cmd.Parameters.AddWithValue("@POS_Code", (object)item["POS_Code"].ToString());
-						cmd.Parameters.AddWithValue("@Firm", (object)firm);
+						cmd.Parameters.AddWithValue("@Tax", item["New_TaxStruc"].ToString());
+						cmd.Parameters.AddWithValue("@Tax_Type", TaxType);
+						cmd.Parameters.AddWithValue("@Item_Code", item2["Item_Code"].ToString());
+						cmd.Parameters.AddWithValue("@POS_Code", item["POS_Code"].ToString());
+						cmd.Parameters.AddWithValue("@Firm", firm);
 						con.Open();
 						cmd.ExecuteNonQuery();
 						con.Close();
@@ -644,7 +644,7 @@ namespace POS
 					// read before the first delete.
 					string cmdText8 = "delete from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Effect_Date,103)";
 					cmd = new SqlCommand(cmdText8, con);
-					cmd.Parameters.AddWithValue("@Effect_Date", (object)item["Effect_Date"].ToString());
+					cmd.Parameters.AddWithValue("@Effect_Date", item["Effect_Date"].ToString());
 					con.Open();
 					cmd.ExecuteNonQuery();
 					con.Close();
@@ -655,7 +655,7 @@ namespace POS
 				{
 					string cmdText9 = "select Item_Code,Item_Description from APOS_PurchaseMaster where ReOrder_Level>FQOH and Firm=@Firm";
 					da = new SqlDataAdapter(cmdText9, con);
-					da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm);
+					da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 					dt = new DataTable();
 					da.Fill(dt);
 					if (dt.Rows.Count > 0)
