@@ -144,11 +144,9 @@ namespace POS
         /// </summary>
         protected override void WndProc(ref System.Windows.Forms.Message m)
 		{
-			int WM_SYSCOMMAND = m.Msg;
-
 			// 274 is WM_SYSCOMMAND; the low four bits of WParam are used by the system, so they
 			// are masked off before comparing with SC_MOVE (0xF010).
-			if (WM_SYSCOMMAND == 274)
+			if (m.Msg == 274)
 			{
 				if ((m.WParam.ToInt32() & 0xFFF0) == 0xF010)
 				{
