@@ -270,8 +270,7 @@ namespace POS
 					cmbAlterUOM.DisplayMember = "UOM_Code";
 					cmbAlterUOM.SelectedIndex = -1;
 				}
-				string cmdText = "select Tax_Structure_Code from APOS_Tax_Structure where Status='A-Active' order by Tax_Structure_Code";
-				da = new SqlDataAdapter(cmdText, con);
+				da = new SqlDataAdapter("select Tax_Structure_Code from APOS_Tax_Structure where Status='A-Active' order by Tax_Structure_Code", con);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Tax_Structure");
 				if (ds.Tables["APOS_Tax_Structure"].Rows.Count > 0)
@@ -346,8 +345,7 @@ namespace POS
 				DEFPOS();
 				// The query is repeated so cmbSTCODE gets its own table, separate from cmbPurcTax.
 				// Unlike that combo, this one preselects the first code.
-				string cmdText2 = "select Tax_Structure_Code from APOS_Tax_Structure where Status='A-Active' order by Tax_Structure_Code";
-				da = new SqlDataAdapter(cmdText2, con);
+				da = new SqlDataAdapter("select Tax_Structure_Code from APOS_Tax_Structure where Status='A-Active' order by Tax_Structure_Code", con);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_Tax_Structure");
 				if (ds.Tables["APOS_Tax_Structure"].Rows.Count > 0)
@@ -420,8 +418,7 @@ namespace POS
 				{
 					sbarcodeoccurr = "False";
 				}
-				string cmdText3 = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
-				da = new SqlDataAdapter(cmdText3, con);
+				da = new SqlDataAdapter("select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm", con);
 				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
 				da.Fill(ds, "APOS_DefaultLocation");
@@ -492,8 +489,7 @@ namespace POS
 				}
 				// This reads cmbPOS.Text, so it must stay after POSBIND and DEFPOS, the calls that
 				// fill the POS combo.
-				string cmdText4 = "select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm";
-				da = new SqlDataAdapter(cmdText4, con);
+				da = new SqlDataAdapter("select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm", con);
 				da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
 				da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 				ds = new DataSet();
@@ -595,8 +591,7 @@ namespace POS
 				dataGridViewImageColumn.Width = 55;
 				// Only changes whose effective date equals the working date from the title are
 				// picked up. Style 103 reads @Date as dd/mm/yyyy.
-				string cmdText5 = "select Group_Code,POS_Code,Old_TaxStruc,New_TaxStruc,Status,Effect_Date from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Date,103)";
-				da = new SqlDataAdapter(cmdText5, con);
+				da = new SqlDataAdapter("select Group_Code,POS_Code,Old_TaxStruc,New_TaxStruc,Status,Effect_Date from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Date,103)", con);
 				da.SelectCommand.Parameters.AddWithValue("@Date", date);
 				dt = new DataTable();
 				da.Fill(dt);
@@ -615,8 +610,7 @@ namespace POS
 						TaxType = "T-Taxable";
 					}
 					// Items are matched on group, current (old) tax code and POS within this firm.
-					string cmdText6 = "select Item_Code from APOS_Item_Master where Item_Group=@Item_Group and Tax=@Tax and POS_Code=@POS_Code and Firm=@Firm";
-					da = new SqlDataAdapter(cmdText6, con);
+					da = new SqlDataAdapter("select Item_Code from APOS_Item_Master where Item_Group=@Item_Group and Tax=@Tax and POS_Code=@POS_Code and Firm=@Firm", con);
 					da.SelectCommand.Parameters.AddWithValue("@Item_Group", item["Group_Code"].ToString());
 					da.SelectCommand.Parameters.AddWithValue("@Tax", item["Old_TaxStruc"].ToString());
 					da.SelectCommand.Parameters.AddWithValue("@POS_Code", item["POS_Code"].ToString());
@@ -628,8 +622,7 @@ namespace POS
 						// Each item is updated with its own open and close, with no transaction.
 						// If one update fails, the earlier ones stay applied and the change rows
 						// stay in the table.
-						string cmdText7 = "update APOS_Item_Master set Tax=@Tax, Tax_Type=@Tax_Type where Item_Code=@Item_Code and POS_Code=@POS_Code and Firm=@Firm";
-						cmd = new SqlCommand(cmdText7, con);
+						cmd = new SqlCommand("update APOS_Item_Master set Tax=@Tax, Tax_Type=@Tax_Type where Item_Code=@Item_Code and POS_Code=@POS_Code and Firm=@Firm", con);
 						cmd.Parameters.AddWithValue("@Tax", item["New_TaxStruc"].ToString());
 						cmd.Parameters.AddWithValue("@Tax_Type", TaxType);
 						cmd.Parameters.AddWithValue("@Item_Code", item2["Item_Code"].ToString());
@@ -642,8 +635,7 @@ namespace POS
 					// This deletes every change row for that date, not just the current group's
 					// row. The remaining in-memory rows are still processed, because they were
 					// read before the first delete.
-					string cmdText8 = "delete from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Effect_Date,103)";
-					cmd = new SqlCommand(cmdText8, con);
+					cmd = new SqlCommand("delete from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Effect_Date,103)", con);
 					cmd.Parameters.AddWithValue("@Effect_Date", item["Effect_Date"].ToString());
 					con.Open();
 					cmd.ExecuteNonQuery();
@@ -653,8 +645,7 @@ namespace POS
 				// level above its FQOH. timer1_Tick then fires every 3000 ms.
 				if (reorder == "True")
 				{
-					string cmdText9 = "select Item_Code,Item_Description from APOS_PurchaseMaster where ReOrder_Level>FQOH and Firm=@Firm";
-					da = new SqlDataAdapter(cmdText9, con);
+					da = new SqlDataAdapter("select Item_Code,Item_Description from APOS_PurchaseMaster where ReOrder_Level>FQOH and Firm=@Firm", con);
 					da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
 					dt = new DataTable();
 					da.Fill(dt);
