@@ -44,8 +44,8 @@ namespace POS
                 string str = "select MRP,Rate_F as Rate,QOH,Expiry_Date from APOS_TempRate where Item_Code=@Item_Code and Location=@Location and Firm=@Firm order by TR_Id";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
                 da.SelectCommand.Parameters.AddWithValue("@Item_Code", icode);
-                da.SelectCommand.Parameters.AddWithValue("@Location", (object)defloc ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvMRP.DataSource = dt;

@@ -76,7 +76,7 @@ namespace POS
                 da = new SqlDataAdapter(LOCASSIGN, con);
                 // A null field is sent as an empty string, so the query matches nothing instead of
                 // failing on a parameter with no value.
-                da.SelectCommand.Parameters.AddWithValue("@pos", (object)pos ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@pos", pos ?? "");
                 ds = new DataSet();
                 // Fill opens and closes a closed connection by itself.
                 da.Fill(ds);
@@ -101,11 +101,11 @@ namespace POS
                     " and Firm=@firm" +
                     " and Order_Type=@oetype order by LEFT(Order_No,PATINDEX('%[0-9]%',Order_No)-1), CONVERT(INT,SUBSTRING(Order_No,PATINDEX('%[0-9]%',Order_No),LEN(Order_No)))";
                 da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@pos", (object)pos ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@loc", (object)defloc ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@session", (object)session ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@firm", (object)firm ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@oetype", (object)oetype ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@pos", pos ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@loc", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@firm", firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@oetype", oetype ?? "");
                 ds = new DataSet();
                 con.Open();
                 da.Fill(ds, "APOS_OrderPrint");

@@ -42,7 +42,7 @@ namespace POS
                     sno = info.Rows[0]["CPrintText"].ToString();
                 }
                 da = new SqlDataAdapter("select POS_Code,POS_Description,POS_Type,Bill_Type,Copies,Default_SettlementMode,Company_Name,Bill_Printing from APOS_SaleInfo where Firm=@Firm order by POS_Code", con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument rd = new ReportDocument();

@@ -42,8 +42,8 @@ namespace POS
                 string str = "select Rate_F,Rate_S,Rate_T from APOS_TempRate where MRP=@MRP and Location=@Location and Firm=@Firm and Item_Code=@Item_Code";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
                 da.SelectCommand.Parameters.AddWithValue("@MRP", mrp);
-                da.SelectCommand.Parameters.AddWithValue("@Location", (object)defloc ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 da.SelectCommand.Parameters.AddWithValue("@Item_Code", icode);
                 DataTable src = new DataTable();
                 da.Fill(src);

@@ -39,9 +39,9 @@ namespace POS
                 string str = "select AR_ReceiptNo,Received_Date,Settlement_Mode,Cheque_No,DR,CR,Narration,ReconStatus from APOS_AR_CustSettlement"
                     + " where Cust_Code=@Cust_Code and Session=@Session and Firm=@Firm and Status<>'Cancelled' order by Received_Date";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@Cust_Code", (object)partycode ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Session", (object)session ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Cust_Code", partycode ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 dt = new DataTable();
                 da.Fill(dt);
                 dt.Columns.Add("Reconciled", typeof(bool));
@@ -77,9 +77,9 @@ namespace POS
                     SqlCommand cmd = new SqlCommand("update APOS_AR_CustSettlement set ReconStatus=@ReconStatus where AR_ReceiptNo=@AR_ReceiptNo and Cust_Code=@Cust_Code and Session=@Session and Firm=@Firm", con);
                     cmd.Parameters.AddWithValue("@ReconStatus", (r["Reconciled"] is bool && (bool)r["Reconciled"]) ? "Y" : "N");
                     cmd.Parameters.AddWithValue("@AR_ReceiptNo", r["AR_ReceiptNo"].ToString());
-                    cmd.Parameters.AddWithValue("@Cust_Code", (object)partycode ?? "");
-                    cmd.Parameters.AddWithValue("@Session", (object)session ?? "");
-                    cmd.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                    cmd.Parameters.AddWithValue("@Cust_Code", partycode ?? "");
+                    cmd.Parameters.AddWithValue("@Session", session ?? "");
+                    cmd.Parameters.AddWithValue("@Firm", firm ?? "");
                     cmd.ExecuteNonQuery();
                 }
                 con.Close();

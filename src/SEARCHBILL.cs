@@ -36,8 +36,8 @@ namespace POS
                     + " where Firm=@Firm and Session=@Session and (Bill_No like @Search or Cust_Code like @Search or Cust_Name like @Search or Cust_MobileNo like @Search)"
                     + " order by Date desc";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Session", (object)session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
                 da.SelectCommand.Parameters.AddWithValue("@Search", "%" + txtSearch.Text.Trim() + "%");
                 DataTable dt = new DataTable();
                 da.Fill(dt);

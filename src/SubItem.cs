@@ -29,8 +29,8 @@ namespace POS
             {
                 SqlDataAdapter da = new SqlDataAdapter("select Color,Size,Rate from APOS_SubItem where Item_Code=@Item_Code and Location=@Location and Firm=@Firm order by Color,Size", con);
                 da.SelectCommand.Parameters.AddWithValue("@Item_Code", txtItemCode.Text);
-                da.SelectCommand.Parameters.AddWithValue("@Location", (object)ownerForm.defloc ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)ownerForm.firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Location", ownerForm.defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", ownerForm.firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvSubItem.DataSource = dt;
@@ -89,9 +89,9 @@ namespace POS
                 cmd.Parameters.AddWithValue("@Color", cmbColor.Text.Trim());
                 cmd.Parameters.AddWithValue("@Size", cmbSize.Text.Trim());
                 cmd.Parameters.AddWithValue("@Rate", rate);
-                cmd.Parameters.AddWithValue("@Location", (object)ownerForm.defloc ?? "");
-                cmd.Parameters.AddWithValue("@Firm", (object)ownerForm.firm ?? "");
-                cmd.Parameters.AddWithValue("@POS_Code", (object)ownerForm.poscode ?? "");
+                cmd.Parameters.AddWithValue("@Location", ownerForm.defloc ?? "");
+                cmd.Parameters.AddWithValue("@Firm", ownerForm.firm ?? "");
+                cmd.Parameters.AddWithValue("@POS_Code", ownerForm.poscode ?? "");
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();
@@ -120,8 +120,8 @@ namespace POS
                 cmd.Parameters.AddWithValue("@Item_Code", txtItemCode.Text);
                 cmd.Parameters.AddWithValue("@Color", dgvSubItem.CurrentRow.Cells["Color"].Value.ToString());
                 cmd.Parameters.AddWithValue("@Size", dgvSubItem.CurrentRow.Cells["Size"].Value.ToString());
-                cmd.Parameters.AddWithValue("@Location", (object)ownerForm.defloc ?? "");
-                cmd.Parameters.AddWithValue("@Firm", (object)ownerForm.firm ?? "");
+                cmd.Parameters.AddWithValue("@Location", ownerForm.defloc ?? "");
+                cmd.Parameters.AddWithValue("@Firm", ownerForm.firm ?? "");
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();

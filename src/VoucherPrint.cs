@@ -45,8 +45,8 @@ namespace POS
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
                 da.SelectCommand.Parameters.AddWithValue("@Date", dtpDate.Value.Date);
                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
-                da.SelectCommand.Parameters.AddWithValue("@Session", (object)session ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 cmbVoucherNo.DataSource = dt;
