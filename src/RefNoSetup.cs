@@ -617,13 +617,13 @@ namespace POS
         {
             // KeyPreview lets the form see keys first. Enter moves focus in tab order, and
             // SuppressKeyPress keeps the key from reaching the control.
-            if ((Keys)e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 e.SuppressKeyPress = true;
                 this.SelectNextControl(this.ActiveControl, true, true, true, true);
             }
 
-            if ((Keys)e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape)
             {
                 if (MessageBox.Show("Do You want to Close ?", "Warning", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                 {
@@ -732,7 +732,7 @@ namespace POS
         private void txtTName_KeyDown(object sender, KeyEventArgs e)
         {
             // Delete does not raise KeyPress, so it is blocked separately here.
-            if ((Keys)e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete)
             {
                 e.Handled = true;
             }
@@ -746,7 +746,7 @@ namespace POS
 
         private void cmbLocation_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((Keys)e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete)
             {
                 e.Handled = true;
             }
@@ -754,7 +754,7 @@ namespace POS
 
         private void cmbCodeType_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((Keys)e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete)
             {
                 e.Handled = true;
             }

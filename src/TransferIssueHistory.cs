@@ -60,7 +60,7 @@ namespace POS {
                 // The owner must be a Login form. Any other owner makes this cast throw, and the
                 // general catch only shows the message.
                 Login ln = (Login)this.Owner;
-                string input = (string)this.Owner.Text;
+                string input = this.Owner.Text;
                 // IndexOf returns -1 when "--" is missing, so the +1 gives 0 and the whole title
                 // is searched. Session is the first "digits-digits" run after that point, e.g.
                 // "12-13".
@@ -74,7 +74,7 @@ namespace POS {
                 System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(input, pattern1);
                 firm = match.Groups[1].Value.Trim();
 
-                string inpdt = (string)this.Owner.Text;
+                string inpdt = this.Owner.Text;
                 // The first "d/d/d" in the title seeds both pickers, so the range starts as a
                 // single day.
                 System.Text.RegularExpressions.Regex rextime = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");
