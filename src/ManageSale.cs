@@ -137,7 +137,7 @@ namespace POS
                                 // The match is case-insensitive with invariant culture and is made
                                 // against the combo's text, so a typed value counts the same as a
                                 // picked one.
-                                if (cmbCategory.Text.ToString().Equals(ds.Tables[0].Rows[0]["Item_Category"].ToString(), StringComparison.InvariantCultureIgnoreCase))
+                                if (cmbCategory.Text.Equals(ds.Tables[0].Rows[0]["Item_Category"].ToString(), StringComparison.InvariantCultureIgnoreCase))
                                 {
 
                                     // Only the first returned row is used, and no ORDER BY fixes
@@ -294,7 +294,7 @@ namespace POS
                             da.Fill(ds, "APOS_Item_Master");
                             if (ds.Tables[0].Rows.Count > 0)
                             {
-                                if (cmbCategory.Text.ToString().Equals(ds.Tables[0].Rows[0]["Item_Category"].ToString(), StringComparison.InvariantCultureIgnoreCase))
+                                if (cmbCategory.Text.Equals(ds.Tables[0].Rows[0]["Item_Category"].ToString(), StringComparison.InvariantCultureIgnoreCase))
                                 {
 
                                     // Same as the all-dates lookup, with the date range also
@@ -422,7 +422,7 @@ namespace POS
                             {
                                 // cmbCategory holds brands while Brand Wise is checked, so its
                                 // text is compared with the Brand column.
-                                if (cmbCategory.Text.ToString().Equals(ds.Tables[0].Rows[0]["Brand"].ToString(), StringComparison.InvariantCultureIgnoreCase))
+                                if (cmbCategory.Text.Equals(ds.Tables[0].Rows[0]["Brand"].ToString(), StringComparison.InvariantCultureIgnoreCase))
                                 {
 
                                     String qr3 = "select Taxable_Amt,Discount,VAT,NonTax_Amt,SubTotal,NetAmount,Bill_No from APOS_Billing where POS_Code=@pos and Item_Code=@item";
@@ -543,7 +543,7 @@ namespace POS
                             if (ds.Tables[0].Rows.Count > 0)
                             {
                                 // Same brand comparison as the all-dates branch.
-                                if (cmbCategory.Text.ToString().Equals(ds.Tables[0].Rows[0]["Brand"].ToString(), StringComparison.InvariantCultureIgnoreCase))
+                                if (cmbCategory.Text.Equals(ds.Tables[0].Rows[0]["Brand"].ToString(), StringComparison.InvariantCultureIgnoreCase))
                                 {
 
                                     // The date range also applies here, so only lines inside it

@@ -522,7 +522,7 @@ namespace POS
                             {
                                 for (Int32 i = fromrange; i <= torange; i++)
                                 {
-                                    String result = SMSWHATSAPP.SendSms(dgvWCust.Rows[i].Cells[1].FormattedValue.ToString(), dgvWCust.Rows[i].Cells[2].FormattedValue.ToString(), txtWMessage.Text.Trim().ToString(), txtImagePath.Text.Trim().ToString(), txtPath.Text.Trim().ToString(), filetype, defmsgtype, firm, session);
+                                    String result = SMSWHATSAPP.SendSms(dgvWCust.Rows[i].Cells[1].FormattedValue.ToString(), dgvWCust.Rows[i].Cells[2].FormattedValue.ToString(), txtWMessage.Text.Trim(), txtImagePath.Text.Trim(), txtPath.Text.Trim(), filetype, defmsgtype, firm, session);
                                     dgvWCust.Rows[i].Cells[3].Value = result;
                                 }
                                 cmbFileType.Text = "Text";
@@ -543,7 +543,7 @@ namespace POS
                                 {
                                     // This sender receives trimmed strings, not controls, and its
                                     // result goes to the row's status cell.
-                                    String result = SMSWHATSAPP.SendSms(dgvWCust.Rows[i].Cells[1].FormattedValue.ToString(), dgvWCust.Rows[i].Cells[2].FormattedValue.ToString(), txtWMessage.Text.Trim().ToString(), txtImagePath.Text.Trim().ToString(), txtPath.Text.Trim().ToString(), filetype, defmsgtype, firm, session);
+                                    String result = SMSWHATSAPP.SendSms(dgvWCust.Rows[i].Cells[1].FormattedValue.ToString(), dgvWCust.Rows[i].Cells[2].FormattedValue.ToString(), txtWMessage.Text.Trim(), txtImagePath.Text.Trim(), txtPath.Text.Trim(), filetype, defmsgtype, firm, session);
                                     dgvWCust.Rows[i].Cells[3].Value = result;
                                 }
                             }
@@ -562,7 +562,7 @@ namespace POS
                         {
                             tosms = txtWMOBILENO.Text.Trim();
                             smsmsg = txtWMessage.Text.Trim();
-                            returnresult = SMSWHATSAPP.SendSingleSms(tosms, txtWMessage.Text.Trim().ToString(), txtImagePath.Text.Trim().ToString(), txtPath.Text.Trim().ToString(), filetype, defmsgtype, firm, session);
+                            returnresult = SMSWHATSAPP.SendSingleSms(tosms, txtWMessage.Text.Trim(), txtImagePath.Text.Trim(), txtPath.Text.Trim(), filetype, defmsgtype, firm, session);
                             // Here the sender's own result text is shown.
                             MessageBox.Show(returnresult);
                             cmbFileType.Text = "Text";

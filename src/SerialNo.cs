@@ -62,13 +62,13 @@ namespace POS
             if (frmnm == "PB")
             {
                 // Trim drops outer spaces and line breaks only, not those between entries.
-                pOS_Billing.PassSnoDetail(txtSerialNo.Text.Trim().ToString());
+                pOS_Billing.PassSnoDetail(txtSerialNo.Text.Trim());
                 this.Close();
             }
 
             if (frmnm == "BM")
             {
-                bill_Modify.PassSnoDetail(txtSerialNo.Text.Trim().ToString());
+                bill_Modify.PassSnoDetail(txtSerialNo.Text.Trim());
                 this.Close();
             }
         }

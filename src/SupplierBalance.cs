@@ -384,7 +384,7 @@ namespace POS
         {
             if (e.KeyChar == '.')
             {
-                if (tbdr.Text.ToString().Contains("."))
+                if (tbdr.Text.Contains("."))
                 {
                     e.Handled = true;
                 }
@@ -402,7 +402,7 @@ namespace POS
         {
             if (e.KeyChar == '.')
             {
-                if (tbcr.Text.ToString().Contains("."))
+                if (tbcr.Text.Contains("."))
                 {
                     e.Handled = true;
                 }
