@@ -35,8 +35,8 @@ namespace POS
             String msg1 = this.Owner.Text;
             // Takes the text between "->" and "-@-" in the owner's title. With no match,
             // Groups[1].Value is empty and firm becomes "".
-            String hi = @"->(.*?)-@-";
-            Match match1 = Regex.Match(msg1, hi);
+            String pattern = @"->(.*?)-@-";
+            Match match1 = Regex.Match(msg1, pattern);
             firm = match1.Groups[1].Value.Trim();
         }
 

@@ -139,18 +139,18 @@ namespace POS
             txtSNo.Text = "1";
             try
             {
-                String _Path = Owner.Text;
+                String ownerText = Owner.Text;
                 // If "--" is absent, IndexOf gives -1 and the text is taken from position 0.
                 // Session is the first digits-dash-digits run after that point; for example,
                 // "...--12-34..." gives "12-34". With no such run, session is empty.
-                string Result = _Path.Substring(_Path.IndexOf("--") + 1);
+                string Result = ownerText.Substring(ownerText.IndexOf("--") + 1);
                 Regex r = new Regex(@"(\d+)[-](\d+)");
                 Match m = r.Match(Result);
                 session = m.Value;
                 // Firm is the text between "->" and the first following "-@-" in the whole
                 // caption, trimmed. For example, "->ABC -@-" gives "ABC".
-                String check = "->(.*?)-@-";
-                Match g = Regex.Match(_Path, check);
+                String pattern = "->(.*?)-@-";
+                Match g = Regex.Match(ownerText, pattern);
                 firm = g.Groups[1].Value.Trim();
                 mname = System.Environment.MachineName;
                 reportpath = @"C:\ZENTETRA\";

@@ -61,10 +61,10 @@ namespace POS
             {
                 // Owner must be set by the caller. If it is null, the general catch below shows
                 // the error and the combos stay unbound.
-                string backstatus = Owner.Text;
+                string ownerText = Owner.Text;
                 // If "--" is absent, IndexOf returns -1 and the +1 makes this 0, so the whole
                 // caption is searched.
-                string sessionna = backstatus.Substring(backstatus.IndexOf("--") + 1);
+                string sessionna = ownerText.Substring(ownerText.IndexOf("--") + 1);
                 System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(@"(\d+)[-](\d+)");
                 // session is the first "digits-digits" run, for example "12-34" in a caption
                 // ending "--12-34". With no match it is an empty string, and every later query
@@ -76,7 +76,7 @@ namespace POS
                 // Takes the lazy text between the first "->" and the next "-@-". For "Main->ABC
                 // Traders -@-..." firm is "ABC Traders". With no match, Groups[1].Value is "" and
                 // firm is empty.
-                System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(backstatus, regExpression);
+                System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(ownerText, regExpression);
                 firm = match.Groups[1].Value.Trim();
 
                 string q1 = "select POS_Code from APOS_SaleInfo where Firm=@Firm";

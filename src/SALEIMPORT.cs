@@ -40,9 +40,9 @@ namespace POS
             // The firm name is the text between "->" and "-@-" in the owner's title. For example,
             // "POS -> North Store -@- admin" gives "North Store". With no match, Groups[1].Value
             // is empty, so firm becomes "".
-            String TXX = this.Owner.Text;
+            String ownerText = this.Owner.Text;
             String PATTERN = @"->(.*?)-@-";
-            Match match = Regex.Match(TXX, PATTERN);
+            Match match = Regex.Match(ownerText, PATTERN);
             firm = match.Groups[1].Value.Trim();
         }
         /// <summary>

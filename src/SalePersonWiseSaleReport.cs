@@ -67,13 +67,13 @@ namespace POS
             // The session is the first "digits-digits" run after "--" in the owner's title, so "x
             // --12-13" yields "12-13". If "--" is absent, IndexOf gives -1 and the whole title is
             // searched. If nothing matches, session is empty. Owner must be set before Load.
-            string abc = mt.Substring(mt.IndexOf("--") + 1);
+            string afterDash = mt.Substring(mt.IndexOf("--") + 1);
             Regex rgx = new Regex(@"(\d+)[-](\d+)");
-            Match m1 = rgx.Match(abc);
+            Match m1 = rgx.Match(afterDash);
             session = m1.Value;
 
-            string sFirst = @"->(.*?)-@-";
-            Match s1 = Regex.Match(mt, sFirst);
+            string pattern = @"->(.*?)-@-";
+            Match s1 = Regex.Match(mt, pattern);
             firm = s1.Groups[1].Value.Trim();
 
             dlac.CreateConnection();

@@ -73,20 +73,20 @@ namespace POS
                 // The owner must be the Login form. Any other owner, or none, throws here, the
                 // error is shown, and none of the settings below are loaded.
                 Login loginForm = (Login)Owner;
-                var parts = Owner.Text;
+                var ownerText = Owner.Text;
 
                 // When "--" is absent, IndexOf gives -1 and the whole title is searched. With a
                 // title ending "ABC--12-13", lastPart is "-12-13" and session becomes "12-13".
-                var lastPart = parts.Substring(parts.IndexOf("--") + 1);
+                var lastPart = ownerText.Substring(ownerText.IndexOf("--") + 1);
 
 
                 var match = new Regex(@"(\d+)[-](\d+)").Match(lastPart);
                 session = match.Value;
-                string IDvalue = Owner.Text;
+                string title = Owner.Text;
                 // The firm is the text between "->" and "-@-", trimmed. For "x-> Shop A -@-y" that
                 // is "Shop A". With no match, firm is empty.
                 string pattern = "->(.*?)-@-";
-                Match result = Regex.Match(IDvalue, pattern);
+                Match result = Regex.Match(title, pattern);
                 firm = result.Groups[1].Value.Trim();
                 mname = System.Environment.MachineName;
                 // The comparison is exact and case-sensitive. CDData has to run before the form

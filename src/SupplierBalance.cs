@@ -60,12 +60,12 @@ namespace POS
                 string frmOwntext = Owner.Text;
                 // Takes the text after the first dash of the first "--" in the owner's title. When
                 // the title has no "--", IndexOf gives -1 and the whole title is searched.
-                string quart = frmOwntext.Substring(frmOwntext.IndexOf("--") + 1);
+                string afterDash = frmOwntext.Substring(frmOwntext.IndexOf("--") + 1);
 
                 // The first digits-dash-digits run becomes the session, so a title ending
                 // "--12-13" gives "12-13". No match leaves session empty.
                 Regex rx = new Regex(@"(\d+)[-](\d+)");
-                Match mFin = rx.Match(quart);
+                Match mFin = rx.Match(afterDash);
                 session = mFin.Value;
 
                 // The firm is the trimmed text between the first "->" and the next "-@-".

@@ -56,7 +56,7 @@ namespace POS
             {
                 // A null Owner makes the title read below throw, and an owner that is not a Login
                 // makes this cast throw. Both land in the general catch.
-                Login ITL =(Login)this.Owner;
+                Login login =(Login)this.Owner;
                 this.label3.Visible = false;
                 this.dateTimePicker2.Visible = false;
                 string data = this.Owner.Text;
@@ -69,8 +69,8 @@ namespace POS
                 this.session = match.Value;
                 // The firm is the trimmed text between "->" and "-@-", or empty when the markers
                 // are absent.
-                string action1 = @"->(.*?)-@-";
-                System.Text.RegularExpressions.Match match1 = System.Text.RegularExpressions.Regex.Match(data, action1);
+                string pattern = @"->(.*?)-@-";
+                System.Text.RegularExpressions.Match match1 = System.Text.RegularExpressions.Regex.Match(data, pattern);
                 firm = match1.Groups[1].Value.Trim();
 
 

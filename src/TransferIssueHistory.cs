@@ -66,8 +66,8 @@ namespace POS {
                 // "12-13".
                 string result = input.Substring(input.IndexOf("--") + 1);
                 System.Text.RegularExpressions.Regex rex = new System.Text.RegularExpressions.Regex(@"(\d+)[-](\d+)");
-                System.Text.RegularExpressions.Match mMob = rex.Match(result);
-                session = mMob.Value;
+                System.Text.RegularExpressions.Match sessionMatch = rex.Match(result);
+                session = sessionMatch.Value;
                 // Firm is the trimmed text between "->" and "-@-". It is empty when the title has
                 // no such pair, and the location query then returns no rows.
                 string pattern1 = @"->(.*?)-@-";
