@@ -266,9 +266,9 @@ namespace POS
                     SqlDataReader dr = null;
                     dr = cmd.ExecuteReader();
                     // Only row presence matters. Closing the connection also closes the reader.
-                    bool user = dr != null && dr.HasRows;
+                    bool exists = dr != null && dr.HasRows;
                     con.Close();
-                    if (user)
+                    if (exists)
                     {
                         // The update matches on description, location, firm and session-or-"All".
                         // It does not change LTrnType or Session.
