@@ -624,7 +624,6 @@ namespace POS
                 // has no counter yet, which sends a new code to the insert branch at the bottom.
                 int count = (int)(cmd.ExecuteScalar());
                 con.Close();
-                int hci = count;
                 string str = cmbPOSCode.Text;
                 // There are three paths. In multi-counter mode a new code is inserted and an
                 // existing one is updated. Without it, once the firm has any counter, only an
@@ -812,7 +811,7 @@ namespace POS
                         cmbPOSCode.Focus();
                     }
                 }
-                else if (hci > 0)
+                else if (count > 0)
                 {
                     con.Open();
                     bool checkd = false;
