@@ -6,11 +6,8 @@ namespace POS
 {
  public class SendMail
     {
-        public static string SendEmail(string getreceivemailid, string getsubject, string getbody)
+        public static string SendEmail(string receivemailid, string subject, string body)
         {
-            string receivemailid = getreceivemailid;
-            string subject = getsubject;
-            string body = getbody;
                // Address format errors thrown here escape the method; only SmtpException from Send
                // is turned into a returned string.
                MailMessage message = new MailMessage("notifications@mailer.example", receivemailid, subject, body);
