@@ -143,13 +143,12 @@ namespace POS
         //Ignore the system Close command (WM_SYSCOMMAND with SC_CLOSE)
         protected override void WndProc(ref Message m)
         {
-            int i = m.Msg;
             // wParam of WM_SYSCOMMAND uses its low four bits internally, so it is masked with
             // 0xFFF0 before being compared with SC_CLOSE. Returning without calling the base
             // procedure swallows the title-bar close button, Alt+F4 and the system menu's Close.
             // The form then closes only through the confirmed this.Close() calls behind the close
             // buttons and the Escape key.
-            if (i == 0x112 && (m.WParam.ToInt32() & 0xFFF0) == 0xF060)
+            if (m.Msg == 0x112 && (m.WParam.ToInt32() & 0xFFF0) == 0xF060)
             {
                 return;
             }
