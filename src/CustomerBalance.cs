@@ -292,8 +292,7 @@ namespace POS
               if( this.ds.Tables["APOS_Supplier_Payment"].Rows.Count > 0 )
               {
                 // An update leaves OpnActive unchanged; only new records are created as Active.
-                string cmdText = "update APOS_SCOpnBal set OpnBalType=@OpnBalType,OpnDebit=@OpnDebit,OpnCredit=@OpnCredit,OpnMDate=@OpnMDate where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
-                this.cmd = new SqlCommand(cmdText, this.con);
+                this.cmd = new SqlCommand("update APOS_SCOpnBal set OpnBalType=@OpnBalType,OpnDebit=@OpnDebit,OpnCredit=@OpnCredit,OpnMDate=@OpnMDate where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm", this.con);
                 this.cmd.Parameters.AddWithValue("@OpnBalType", (object) this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString());
                 // "Dr" puts the amount in OpnDebit and "Cr" puts it in OpnCredit; the other column
                 // gets zero. A blank type zeroes both, and a blank amount gives zero. Non-numeric
@@ -310,8 +309,7 @@ namespace POS
               }
               else
               {
-                string cmdText = "insert into APOS_SCOpnBal(OpnType,OpnSCCode,OpnBalType,OpnDebit,OpnCredit,OpnFirm,OpnSession,OpnActive,OpnDate)values(@OpnType,@OpnSCCode,@OpnBalType,@OpnDebit,@OpnCredit,@OpnFirm,@OpnSession,@OpnActive,@OpnDate)";
-                this.cmd = new SqlCommand(cmdText, this.con);
+                this.cmd = new SqlCommand("insert into APOS_SCOpnBal(OpnType,OpnSCCode,OpnBalType,OpnDebit,OpnCredit,OpnFirm,OpnSession,OpnActive,OpnDate)values(@OpnType,@OpnSCCode,@OpnBalType,@OpnDebit,@OpnCredit,@OpnFirm,@OpnSession,@OpnActive,@OpnDate)", this.con);
                 this.cmd.Parameters.AddWithValue("@OpnType", (object) "Customer");
                 this.cmd.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
                 this.cmd.Parameters.AddWithValue("@OpnBalType", (object) this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString());

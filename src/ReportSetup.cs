@@ -71,8 +71,7 @@ namespace POS
                         this.str = this.checkedListBox1.Items[i].ToString();
                     }
                     this.con.Open();
-                    string cmdText = "select Attributes from AUTO_ReportSetup where Attributes=@Attributes";
-                    this.cmd = new SqlCommand(cmdText, this.con);
+                    this.cmd = new SqlCommand("select Attributes from AUTO_ReportSetup where Attributes=@Attributes", this.con);
                     this.cmd.Parameters.AddWithValue("@Attributes", this.str);
                     SqlDataReader reader = this.cmd.ExecuteReader();
                     // HasRows is read before con closes on the next line, because the reader
@@ -94,8 +93,7 @@ namespace POS
                     }
                     else
                     {
-                        string cmdText2 = "insert into AUTO_ReportSetup(Attributes,Active)values(@Attributes,@Active)";
-                        this.cmd = new SqlCommand(cmdText2, this.con);
+                        this.cmd = new SqlCommand("insert into AUTO_ReportSetup(Attributes,Active)values(@Attributes,@Active)", this.con);
                         this.cmd.Parameters.AddWithValue("@Attributes", this.str);
                         this.cmd.Parameters.AddWithValue("@Active", this.check.ToString());
                         this.con.Open();

@@ -45,8 +45,7 @@ namespace POS
 			try
 			{
 				AutoCompleteStringCollection autoCompleteStringCollection = new AutoCompleteStringCollection();
-				string cmdText = "select Cust_Identifier from APOS_Customer";
-				this.da = new SqlDataAdapter(cmdText, this.con);
+				this.da = new SqlDataAdapter("select Cust_Identifier from APOS_Customer", this.con);
 				this.dt = new DataTable();
 				this.da.Fill(this.dt);
 				for (int i = 0; i < this.dt.Rows.Count; i++)
@@ -88,8 +87,7 @@ namespace POS
 				else
 				{
 					this.con.Open();
-					string cmdText = "select Cust_Identifier from APOS_Customer where Cust_Identifier=@Cust_Identifier";
-					this.cmd = new SqlCommand(cmdText, this.con);
+					this.cmd = new SqlCommand("select Cust_Identifier from APOS_Customer where Cust_Identifier=@Cust_Identifier", this.con);
 					this.cmd.Parameters.AddWithValue("@Cust_Identifier", this.txtCURRENT.Text.Trim());
 					this.reader = this.cmd.ExecuteReader();
 					// HasRows is read before Close because closing the connection also closes the
@@ -100,8 +98,7 @@ namespace POS
 					{
 						this.con.Open();
 						bool flag2 = false;
-						string cmdText2 = "select Cust_Identifier from APOS_Customer where Cust_Identifier=@Cust_Identifier";
-						this.cmd = new SqlCommand(cmdText2, this.con);
+						this.cmd = new SqlCommand("select Cust_Identifier from APOS_Customer where Cust_Identifier=@Cust_Identifier", this.con);
 						this.cmd.Parameters.AddWithValue("@Cust_Identifier", this.txtNEW.Text.Trim());
 						this.reader = this.cmd.ExecuteReader();
 						flag2 = (this.reader != null && this.reader.HasRows);
@@ -112,8 +109,7 @@ namespace POS
 							// same statement, so the customer row keeps its old number while
 							// Cust_Identifier takes the new one. It runs only after the current
 							// number is found and the new one is not.
-							string cmdText3 = "update APOS_Customer set Cust_Identifier=@NewCard,Old_Card=@OldCard where Cust_Identifier=@OldCard";
-							this.cmd = new SqlCommand(cmdText3, this.con);
+							this.cmd = new SqlCommand("update APOS_Customer set Cust_Identifier=@NewCard,Old_Card=@OldCard where Cust_Identifier=@OldCard", this.con);
 							this.cmd.Parameters.AddWithValue("@NewCard", this.txtNEW.Text.Trim());
 							this.cmd.Parameters.AddWithValue("@OldCard", this.txtCURRENT.Text.Trim());
 							this.con.Open();

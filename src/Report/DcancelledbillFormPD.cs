@@ -68,8 +68,7 @@ namespace POS.Report
         {
             try
             {
-                string cmdText = "select Active from APOS_ARAttributes where POS_Code=@poscode and Attributes='Cancelled Bill Report' and Firm=@firm";
-                this.da = new SqlDataAdapter(cmdText, this.con);
+                this.da = new SqlDataAdapter("select Active from APOS_ARAttributes where POS_Code=@poscode and Attributes='Cancelled Bill Report' and Firm=@firm", this.con);
                 this.AddParameter("@poscode", this.poscode);
                 this.AddParameter("@firm", this.firm);
                 this.ds = new DataSet();

@@ -80,8 +80,7 @@ namespace POS.Report
                 // This lookup and the header lookup are keyed by POS code alone, with no firm. The
                 // first row found for the POS code decides the result, whichever firm it belongs
                 // to.
-                string cmdText = "select Active from APOS_ARAttributes where POS_Code=@pos and Attributes='Group/Sale Report'";
-                this.da = new SqlDataAdapter(cmdText, this.con);
+                this.da = new SqlDataAdapter("select Active from APOS_ARAttributes where POS_Code=@pos and Attributes='Group/Sale Report'", this.con);
                 this.AddParameter("@pos", this.pos);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds);

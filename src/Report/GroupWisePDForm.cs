@@ -71,8 +71,7 @@ namespace POS.Report
                 this.pos = this.poscode;
                 // The header for this report is switched on by the 'Category Wise Sale Report'
                 // attribute, looked up by POS code alone.
-                string cmdText = "select Active from APOS_ARAttributes where POS_Code=@poscode and Attributes='Category Wise Sale Report'";
-                this.da = new SqlDataAdapter(cmdText, this.con);
+                this.da = new SqlDataAdapter("select Active from APOS_ARAttributes where POS_Code=@poscode and Attributes='Category Wise Sale Report'", this.con);
                 this.AddParameter("@poscode", this.poscode);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds);
