@@ -5,7 +5,7 @@ namespace POS
 {
     /// <summary>
     /// Multi-settlement (split payment) screen opened from billing. Holds the members that
-    /// PosBilling.6 and PAYMENTQRCODE use.
+    /// POSBilling.CouponsAndMessages and PAYMENTQRCODE use.
     /// </summary>
     public partial class MSMODE : Form
     {
