@@ -263,8 +263,8 @@ namespace POS
                         // A null POS code or location is sent as an empty string. AddWithValue
                         // with null would leave the parameter without a value, and the query would
                         // fail.
-                        da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)getposcode ?? "");
-                        da.SelectCommand.Parameters.AddWithValue("@Location", (object)defloc ?? "");
+                        da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode ?? "");
+                        da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         dsMRP = new DataSet();
                         da.Fill(dsMRP, "APOS_TempRate");
@@ -284,8 +284,8 @@ namespace POS
                     da = new SqlDataAdapter(getModelrs, iconn);
                     da.SelectCommand.Parameters.AddWithValue("@Item_Code", txtCode.Text.Trim());
                     da.SelectCommand.Parameters.AddWithValue("@MRP", txtMRP.Text.Trim());
-                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)getposcode ?? "");
-                    da.SelectCommand.Parameters.AddWithValue("@Location", (object)defloc ?? "");
+                    da.SelectCommand.Parameters.AddWithValue("@POS_Code", getposcode ?? "");
+                    da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     dsMRP = new DataSet();
                     da.Fill(dsMRP, "APOS_TempRate");

@@ -83,10 +83,10 @@ namespace POS
                         // Otherwise focus moves on, as if no row were found.
                         string SSS = "select Rate_F,Rate_S,Rate_T from APOS_TempRate where MRP=@MRP and Location=@Location and Firm=@Firm and Item_Code=@Item_Code";
                         da = new SqlDataAdapter(SSS, (SqlConnection)con);
-                        da.SelectCommand.Parameters.Add(new SqlParameter("@Item_Code", (object)txtCode.Text.Trim()));
-                        da.SelectCommand.Parameters.Add(new SqlParameter("@MRP", (object)txtMRP.Text.Trim()));
-                        da.SelectCommand.Parameters.Add(new SqlParameter("@Location", (object)defloc));
-                        da.SelectCommand.Parameters.Add(new SqlParameter("@Firm", (object)firm));
+                        da.SelectCommand.Parameters.Add(new SqlParameter("@Item_Code", txtCode.Text.Trim()));
+                        da.SelectCommand.Parameters.Add(new SqlParameter("@MRP", txtMRP.Text.Trim()));
+                        da.SelectCommand.Parameters.Add(new SqlParameter("@Location", defloc));
+                        da.SelectCommand.Parameters.Add(new SqlParameter("@Firm", firm));
                         ds = new DataSet();
                         da.Fill(ds);
                         if (ds.Tables[0].Rows.Count > 0)
@@ -639,13 +639,13 @@ namespace POS
                         {
                             string sss = "delete from AUTO_SAVEITEM where Bill_No=@Bill_No and Item_Code=@Item_Code and Item_Rate=@Item_Rate and POS_Code=@POS_Code and Firm=@Firm and Session=@Session and Location=@Location";
                             cmd = new SqlCommand(sss, (SqlConnection)con);
-                            cmd.Parameters.Add(new SqlParameter("@Bill_No", (object)holdno));
-                            cmd.Parameters.Add(new SqlParameter("@Item_Code", (object)dgvBILL.Rows[index].Cells[1].Value.ToString()));
-                            cmd.Parameters.Add(new SqlParameter("@Item_Rate", (object)dgvBILL.Rows[index].Cells[5].Value.ToString()));
-                            cmd.Parameters.Add(new SqlParameter("@POS_Code", (object)this.getposcode));
-                            cmd.Parameters.Add(new SqlParameter("@Firm", (object)firm));
-                            cmd.Parameters.Add(new SqlParameter("@Session", (object)session));
-                            cmd.Parameters.Add(new SqlParameter("@Location", (object)defloc));
+                            cmd.Parameters.Add(new SqlParameter("@Bill_No", holdno));
+                            cmd.Parameters.Add(new SqlParameter("@Item_Code", dgvBILL.Rows[index].Cells[1].Value.ToString()));
+                            cmd.Parameters.Add(new SqlParameter("@Item_Rate", dgvBILL.Rows[index].Cells[5].Value.ToString()));
+                            cmd.Parameters.Add(new SqlParameter("@POS_Code", this.getposcode));
+                            cmd.Parameters.Add(new SqlParameter("@Firm", firm));
+                            cmd.Parameters.Add(new SqlParameter("@Session", session));
+                            cmd.Parameters.Add(new SqlParameter("@Location", defloc));
                             con.Open();
                             cmd.ExecuteNonQuery();
                             con.Close();
@@ -891,7 +891,7 @@ namespace POS
                 string hjkhj11 = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_City,Cust_ShippingAddress,Cust_Credit,Cust_MobileNo,Cust_Identifier,Value,Point,Member_Type from APOS_Customer where Cust_Code=@Cust_Code";
                 da = new SqlDataAdapter(hjkhj11, (SqlConnection)con);
                 // The parameter name has no @ prefix. SqlClient still binds it to @Cust_Code.
-                da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", (object)getccode.Text));
+                da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", getccode.Text));
                 dsCUSTINFO = new DataSet();
                 da.Fill(dsCUSTINFO, "APOS_Customer");
                 if (dsCUSTINFO.Tables["APOS_Customer"].Rows.Count > 0)
@@ -948,7 +948,7 @@ namespace POS
             {
                 string hjkhj11 = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_MobileNo from APOS_Customer where Cust_Code=@Cust_Code";
                 da = new SqlDataAdapter(hjkhj11, (SqlConnection)con);
-                da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", (object)getccode.Text));
+                da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", getccode.Text));
                 dsCUSTINFO = new DataSet();
                 da.Fill(dsCUSTINFO, "APOS_Customer");
                 if (dsCUSTINFO.Tables["APOS_Customer"].Rows.Count > 0)
