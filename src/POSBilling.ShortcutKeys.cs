@@ -82,7 +82,7 @@ namespace POS
                         // A temp-rate row with a second or third rate set opens the rate picker.
                         // Otherwise focus moves on, as if no row were found.
                         string SSS = "select Rate_F,Rate_S,Rate_T from APOS_TempRate where MRP=@MRP and Location=@Location and Firm=@Firm and Item_Code=@Item_Code";
-                        da = new SqlDataAdapter(SSS, (SqlConnection)con);
+                        da = new SqlDataAdapter(SSS, con);
                         da.SelectCommand.Parameters.Add(new SqlParameter("@Item_Code", txtCode.Text.Trim()));
                         da.SelectCommand.Parameters.Add(new SqlParameter("@MRP", txtMRP.Text.Trim()));
                         da.SelectCommand.Parameters.Add(new SqlParameter("@Location", defloc));
@@ -638,7 +638,7 @@ namespace POS
                         if (sioa == "True")
                         {
                             string sss = "delete from AUTO_SAVEITEM where Bill_No=@Bill_No and Item_Code=@Item_Code and Item_Rate=@Item_Rate and POS_Code=@POS_Code and Firm=@Firm and Session=@Session and Location=@Location";
-                            cmd = new SqlCommand(sss, (SqlConnection)con);
+                            cmd = new SqlCommand(sss, con);
                             cmd.Parameters.Add(new SqlParameter("@Bill_No", holdno));
                             cmd.Parameters.Add(new SqlParameter("@Item_Code", dgvBILL.Rows[index].Cells[1].Value.ToString()));
                             cmd.Parameters.Add(new SqlParameter("@Item_Rate", dgvBILL.Rows[index].Cells[5].Value.ToString()));
@@ -889,7 +889,7 @@ namespace POS
             try
             {
                 string hjkhj11 = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_City,Cust_ShippingAddress,Cust_Credit,Cust_MobileNo,Cust_Identifier,Value,Point,Member_Type from APOS_Customer where Cust_Code=@Cust_Code";
-                da = new SqlDataAdapter(hjkhj11, (SqlConnection)con);
+                da = new SqlDataAdapter(hjkhj11, con);
                 // The parameter name has no @ prefix. SqlClient still binds it to @Cust_Code.
                 da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", getccode.Text));
                 dsCUSTINFO = new DataSet();
@@ -947,7 +947,7 @@ namespace POS
             try
             {
                 string hjkhj11 = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_MobileNo from APOS_Customer where Cust_Code=@Cust_Code";
-                da = new SqlDataAdapter(hjkhj11, (SqlConnection)con);
+                da = new SqlDataAdapter(hjkhj11, con);
                 da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", getccode.Text));
                 dsCUSTINFO = new DataSet();
                 da.Fill(dsCUSTINFO, "APOS_Customer");
