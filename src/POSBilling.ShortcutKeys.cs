@@ -888,8 +888,8 @@ namespace POS
         {
             try
             {
-                string hjkhj11 = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_City,Cust_ShippingAddress,Cust_Credit,Cust_MobileNo,Cust_Identifier,Value,Point,Member_Type from APOS_Customer where Cust_Code=@Cust_Code";
-                da = new SqlDataAdapter(hjkhj11, con);
+                string query = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_City,Cust_ShippingAddress,Cust_Credit,Cust_MobileNo,Cust_Identifier,Value,Point,Member_Type from APOS_Customer where Cust_Code=@Cust_Code";
+                da = new SqlDataAdapter(query, con);
                 // The parameter name has no @ prefix. SqlClient still binds it to @Cust_Code.
                 da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", getccode.Text));
                 dsCUSTINFO = new DataSet();
@@ -946,8 +946,8 @@ namespace POS
         {
             try
             {
-                string hjkhj11 = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_MobileNo from APOS_Customer where Cust_Code=@Cust_Code";
-                da = new SqlDataAdapter(hjkhj11, con);
+                string query = "select Title,Cust_Name,Cust_EmailId,Cust_TINNO,Cust_MobileNo from APOS_Customer where Cust_Code=@Cust_Code";
+                da = new SqlDataAdapter(query, con);
                 da.SelectCommand.Parameters.Add(new SqlParameter("Cust_Code", getccode.Text));
                 dsCUSTINFO = new DataSet();
                 da.Fill(dsCUSTINFO, "APOS_Customer");
