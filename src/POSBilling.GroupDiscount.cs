@@ -739,10 +739,9 @@ namespace POS
                         }
                         // If the item is not in the master, group keeps the previous row's group,
                         // and this row's values go to that group.
-                        string query2 = group;
                         foreach (DataGridViewRow R in dataGridView1.Rows)
                         {
-                            if (R.Cells[0].Value.ToString().Equals(query2))
+                            if (R.Cells[0].Value.ToString().Equals(group))
                             {
 
                                 amount1 = Convert.ToDouble(dgvBILL.Rows[k].Cells[5].Value.ToString());
