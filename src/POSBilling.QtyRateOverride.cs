@@ -243,9 +243,7 @@ namespace POS
 
         public void PassValue1(string get, string get1)
         {
-            string g = get;
-
-            txtCode.Text = g.ToString();
+            txtCode.Text = get.ToString();
         }
 
         public void PassMRP(string mrp)
