@@ -211,7 +211,7 @@ namespace POS
                                 if (this.ActiveControl is RichTextBox == false)
                                 {
                                     e.SuppressKeyPress = true;
-                                    this.SelectNextControl((System.Windows.Forms.Control)this.ActiveControl, true, true, true, true);
+                                    this.SelectNextControl(this.ActiveControl, true, true, true, true);
                                 }
                             }
                         }
@@ -233,7 +233,7 @@ namespace POS
                                     if (this.ActiveControl is RichTextBox == false)
                                     {
                                         e.SuppressKeyPress = true;
-                                        this.SelectNextControl((System.Windows.Forms.Control)this.ActiveControl, true, true, true, true);
+                                        this.SelectNextControl(this.ActiveControl, true, true, true, true);
                                     }
                                 }
                             }
@@ -252,7 +252,7 @@ namespace POS
                                     if (this.ActiveControl is RichTextBox == false)
                                     {
                                         e.SuppressKeyPress = true;
-                                        this.SelectNextControl((System.Windows.Forms.Control)this.ActiveControl, true, true, true, true);
+                                        this.SelectNextControl(this.ActiveControl, true, true, true, true);
                                     }
                                 }
                             }
