@@ -404,8 +404,7 @@ namespace POS
 					// nothing.
 					if (string.IsNullOrEmpty(set))
 					{
-						string selectCommandText = "select Cust_Code,Title,Cust_Name,Cust_Source,Cust_EmailId,Cust_TINNO,Cust_City,Cust_Credit,Cust_Identifier,Value,Point,Member_Type,AD,Cust_StateType,Cust_SalePerson from APOS_Customer where Cust_MobileNo=@Cust_MobileNo and Cust_Status<>@Cust_Status";
-						da = new SqlDataAdapter(selectCommandText, con);
+						da = new SqlDataAdapter("select Cust_Code,Title,Cust_Name,Cust_Source,Cust_EmailId,Cust_TINNO,Cust_City,Cust_Credit,Cust_Identifier,Value,Point,Member_Type,AD,Cust_StateType,Cust_SalePerson from APOS_Customer where Cust_MobileNo=@Cust_MobileNo and Cust_Status<>@Cust_Status", con);
 						// Each keystroke runs this query, and it filters on an exact mobile match,
 						// so only the complete number finds the customer. Partial input falls
 						// through to the new-customer branch below.
@@ -416,8 +415,7 @@ namespace POS
 					}
 					else
 					{
-						string selectCommandText2 = "select Cust_Code,Title,Cust_Name,Cust_Source,Cust_EmailId,Cust_TINNO,Cust_City,Cust_Credit,Cust_Identifier,Value,Point,Member_Type,AD,Cust_StateType,Cust_SalePerson from APOS_Customer where Cust_Code=@Cust_Code and Cust_MobileNo=@Cust_MobileNo and Cust_Status<>@Cust_Status";
-						da = new SqlDataAdapter(selectCommandText2, con);
+						da = new SqlDataAdapter("select Cust_Code,Title,Cust_Name,Cust_Source,Cust_EmailId,Cust_TINNO,Cust_City,Cust_Credit,Cust_Identifier,Value,Point,Member_Type,AD,Cust_StateType,Cust_SalePerson from APOS_Customer where Cust_Code=@Cust_Code and Cust_MobileNo=@Cust_MobileNo and Cust_Status<>@Cust_Status", con);
 						da.SelectCommand.Parameters.AddWithValue("@Cust_Code", set);
 						da.SelectCommand.Parameters.AddWithValue("@Cust_MobileNo", txtContactNo.Text.Trim());
 						da.SelectCommand.Parameters.AddWithValue("@Cust_Status", "InActive");
@@ -459,8 +457,7 @@ namespace POS
 					{
 						// The title list is reloaded for an unknown number so the cashier can pick
 						// a title for the new customer.
-						string selectCommandText3 = "select Title from APOS_Title";
-						da = new SqlDataAdapter(selectCommandText3, con);
+						da = new SqlDataAdapter("select Title from APOS_Title", con);
 						dsTITLE = new DataSet();
 						da.Fill(dsTITLE, "APOS_Title");
 						if (dsTITLE.Tables["APOS_Title"].Rows.Count > 0)
@@ -471,8 +468,7 @@ namespace POS
 							// the first row.
 							cmbTitle.SelectedIndex = -1;
 						}
-						string selectCommandText4 = "select Default_Title from APOS_DefaultTitle";
-						da = new SqlDataAdapter(selectCommandText4, con);
+						da = new SqlDataAdapter("select Default_Title from APOS_DefaultTitle", con);
 						dsDEFTITLE = new DataSet();
 						da.Fill(dsDEFTITLE, "APOS_DefaultTitle");
 						if (dsDEFTITLE.Tables["APOS_DefaultTitle"].Rows.Count > 0)
@@ -509,8 +505,7 @@ namespace POS
 				// This always runs, whichever branch was taken above, including for an empty
 				// contact number. It keys on the card number now in txtCard, which may have been
 				// cleared or just filled from the customer row.
-				string selectCommandText5 = "select UPoint,DAmt from APOS_USEDPoint where Card_No=@Card_No";
-				da = new SqlDataAdapter(selectCommandText5, con);
+				da = new SqlDataAdapter("select UPoint,DAmt from APOS_USEDPoint where Card_No=@Card_No", con);
 				da.SelectCommand.Parameters.AddWithValue("@Card_No", txtCard.Text.Trim());
 				dsPNTCARD = new DataSet();
 				da.Fill(dsPNTCARD, "APOS_USEDPoint");
@@ -524,8 +519,7 @@ namespace POS
 					// No card-specific usage row was found, so the member level's defaults apply.
 					// This depends on lblMemType already holding the level set above, which is
 					// "SILVER" when the customer has none.
-					string selectCommandText6 = "select MUPOINT,MDAMT from APOS_CustomerLevel where Member_Type=@Member_Type";
-					da = new SqlDataAdapter(selectCommandText6, con);
+					da = new SqlDataAdapter("select MUPOINT,MDAMT from APOS_CustomerLevel where Member_Type=@Member_Type", con);
 					da.SelectCommand.Parameters.AddWithValue("@Member_Type", lblMemType.Text);
 					dsPNTMEM = new DataSet();
 					da.Fill(dsPNTMEM, "APOS_CustomerLevel");

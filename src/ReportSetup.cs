@@ -148,8 +148,7 @@ namespace POS
                 for (int i = 0; i < this.checkedListBox1.Items.Count; i++)
                 {
                     this.str = (string) this.checkedListBox1.Items[i];
-                    string selectCommandText = "select Active from AUTO_ReportSetup where Attributes=@Attributes";
-                    this.da = new SqlDataAdapter(selectCommandText, this.con);
+                    this.da = new SqlDataAdapter("select Active from AUTO_ReportSetup where Attributes=@Attributes", this.con);
                     this.da.SelectCommand.Parameters.AddWithValue("@Attributes", this.str);
                     this.ds = new DataSet();
                     this.con.Open();

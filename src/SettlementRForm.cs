@@ -57,8 +57,7 @@ namespace POS
                 // string for con.
                 this.dlac.CreateConnection();
                 this.con = new SqlConnection(this.dlac.SqlCon.ConnectionString);
-                string selectCommandText = "select Office_PhoneNo,CPrintText from PCS_INFO where User_Level='Admin'";
-                this.da = new SqlDataAdapter(selectCommandText, this.con);
+                this.da = new SqlDataAdapter("select Office_PhoneNo,CPrintText from PCS_INFO where User_Level='Admin'", this.con);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds, "PCS_INFO");
                 // Only the first Admin row is used. A null or empty CPrintText gives a blank
@@ -74,8 +73,7 @@ namespace POS
                 // The report file is loaded from this fixed folder. If the file is missing, the
                 // load throws and only the message is shown.
                 this.reportpath = "C:\\ZENTETRA\\";
-                string selectCommandText2 = "Select Settlement_Code,Description, Settlement_Mode,Commision from APOS_Settlement_Master";
-                this.da = new SqlDataAdapter(selectCommandText2, this.con);
+                this.da = new SqlDataAdapter("Select Settlement_Code,Description, Settlement_Mode,Commision from APOS_Settlement_Master", this.con);
                 this.dt = new DataTable();
                 this.da.Fill(this.dt);
                 // The column names in dt must match the fields in SettlementReport.rpt. SNO must

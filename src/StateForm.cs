@@ -56,8 +56,7 @@ namespace POS
                 // This must run before con is built from SqlCon's connection string.
                 dlac.CreateConnection();
                 con = new SqlConnection(dlac.SqlCon.ConnectionString);
-                string selectCommandText = "select Office_PhoneNo,CPrintText from PCS_INFO where User_Level='Admin'";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select Office_PhoneNo,CPrintText from PCS_INFO where User_Level='Admin'", con);
                 ds = new DataSet();
                 da.Fill(ds, "PCS_INFO");
                 // Only the first Admin row counts. A null or empty CPrintText gives a blank
@@ -73,8 +72,7 @@ namespace POS
                 reportpath = "C:\\ZENTETRA\\";
                 // All columns are passed to the report, so a column added to AUTO_State also
                 // reaches StateReport.rpt.
-                string selectCommandText2 = "select * from AUTO_State";
-                da = new SqlDataAdapter(selectCommandText2, con);
+                da = new SqlDataAdapter("select * from AUTO_State", con);
                 dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument reportDocument = new ReportDocument();

@@ -94,8 +94,7 @@ namespace POS.Report
                 this.header = "PHYSICAL STOCK RECORD FROM " + this.frmdate + " TO " + this.todate;
                 if (this.loctype == "ALL")
                 {
-                    string selectCommandText = "select POS_Code,Help_On,Item_Code,Item_Description,Item_Category,Unit,MRP,QOH,Phy_QOH,Date,Time,Location,Firm,Session from APOS_Physical_Stock where Date between @FRMDATE and @TODATE and Firm=@Firm and Session=@Session";
-                    this.da = new SqlDataAdapter(selectCommandText, this.con);
+                    this.da = new SqlDataAdapter("select POS_Code,Help_On,Item_Code,Item_Description,Item_Category,Unit,MRP,QOH,Phy_QOH,Date,Time,Location,Firm,Session from APOS_Physical_Stock where Date between @FRMDATE and @TODATE and Firm=@Firm and Session=@Session", this.con);
                     this.da.SelectCommand.Parameters.AddWithValue("@FRMDATE", this.frmdate);
                     this.da.SelectCommand.Parameters.AddWithValue("@TODATE", this.todate);
                     this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
