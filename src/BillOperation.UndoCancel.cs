@@ -492,7 +492,7 @@ namespace POS
                     BillOperation.delPassData dd = LU1.TXTData;
                     dd(str, cmbPOS);
                     // Owning the lookup keeps it above this form while both are open.
-                    LU1.Owner = (Form)this;
+                    LU1.Owner = this;
                     LU1.Show();
                 }
                 if (tabControl1.SelectedIndex == 2)
@@ -501,7 +501,7 @@ namespace POS
                     ListofUser LU2 = new ListofUser(this);
                     BillOperation.delPassData1 dd = LU2.TXTData;
                     dd(str, cmbPOS);
-                    LU2.Owner = (Form)this;
+                    LU2.Owner = this;
                     LU2.Show();
                 }
             }
