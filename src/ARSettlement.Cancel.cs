@@ -521,7 +521,7 @@ namespace POS
                 // Balance is debit minus credit minus the credit-print amount. For example, 1000 −
                 // 600 − 50 gives "350.00". If a query throws, the labels keep any values already
                 // set in this call.
-                label91.Text = (Convert.ToDouble(tbAmt) - Convert.ToDouble(trAmt) - Convert.ToDouble(tcnamt)).ToString("0.00");
+                label91.Text = (tbAmt - trAmt - tcnamt).ToString("0.00");
             }
             catch (SqlException s1)
             {

@@ -566,7 +566,7 @@ namespace POS
                                     cmd.Parameters.AddWithValue("@ACR", acr ?? "");
                                     cmd.Parameters.AddWithValue("@Paid_Coupon", pbcoupon ?? "");
                                     cmd.Parameters.AddWithValue("@DR", custcredit);
-                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + Convert.ToDouble(cheque) + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
+                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + cheque + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
                                     cmd.Parameters.AddWithValue("@AR_ReceiptNo", cmbBillNo.Text.Trim());
                                     cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                                     cmd.Parameters.AddWithValue("@Session", session);
@@ -611,7 +611,7 @@ namespace POS
                                     cmd.Parameters.AddWithValue("@Firm", firm);
                                     cmd.Parameters.AddWithValue("@Type", "AR");
                                     cmd.Parameters.AddWithValue("@DR", custcredit);
-                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + Convert.ToDouble(cheque) + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
+                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + cheque + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
                                     con.Open();
                                     cmd.ExecuteNonQuery();
                                     con.Close();
@@ -1002,7 +1002,7 @@ namespace POS
                                     // customer credit for 500.00, custcredit is 500.00 and every
                                     // received amount is zero. That gives DR "500.00", CR "0.00"
                                     // and Status Pending.
-                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + Convert.ToDouble(cheque) + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
+                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + cheque + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
                                     cmd.Parameters.AddWithValue("@AR_ReceiptNo", cmbBillNo.Text.Trim());
                                     cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                                     cmd.Parameters.AddWithValue("@Session", session);
@@ -1043,7 +1043,7 @@ namespace POS
                                     cmd.Parameters.AddWithValue("@Firm", firm);
                                     cmd.Parameters.AddWithValue("@Type", "AR");
                                     cmd.Parameters.AddWithValue("@DR", custcredit);
-                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + Convert.ToDouble(cheque) + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
+                                    cmd.Parameters.AddWithValue("@CR", (Convert.ToDouble(cashpayment) + Convert.ToDouble(ccredit) + cheque + Convert.ToDouble(tranamt) + Convert.ToDouble(llcard)).ToString("0.00"));
                                     con.Open();
                                     cmd.ExecuteNonQuery();
                                     con.Close();
