@@ -792,9 +792,9 @@ namespace POS
         /// </summary>
         private void txtSRA_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)46)
+            if (e.KeyChar == '.')
             {
-                if (txtSRA.Text.Contains((char)46))
+                if (txtSRA.Text.Contains('.'))
                 {
                     e.Handled = true;
                     return;
