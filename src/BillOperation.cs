@@ -218,14 +218,12 @@ namespace POS
         /// </summary>
         protected override void WndProc(ref Message message)
         {
-            int WM_SYSCOMMAND = 0x112;
+            const int WM_SYSCOMMAND = 0x112;
             int SC_MOVE = 0xF010;
 
             switch (message.Msg)
             {
-                // A case label needs a constant, and WM_SYSCOMMAND here is an ordinary local, so
-                // its value is written out.
-                case 0x112:
+                case WM_SYSCOMMAND:
                     // Windows uses the low four bits of a system command's WParam internally, so
                     // they are masked off before comparing with SC_MOVE. This catches both mouse
                     // and keyboard moves.
