@@ -805,24 +805,24 @@ namespace POS
         {
             if (this.chkMSMode.Checked)
             {
-                double num;
-                double num2;
-                double num3;
+                double Cash;
+                double Credit;
+                double Cheque;
                 if (string.IsNullOrEmpty(this.txtCash.Text.Trim()))
                 {
-                    num = 0.0;
+                    Cash = 0.0;
                 }
                 else
                 {
-                    num = Convert.ToDouble(this.txtCash.Text.Trim());
+                    Cash = Convert.ToDouble(this.txtCash.Text.Trim());
                 }
                 if (string.IsNullOrEmpty(this.txtCredit.Text.Trim()))
                 {
-                    num2 = 0.0;
+                    Credit = 0.0;
                 }
                 else
                 {
-                    num2 = Convert.ToDouble(this.txtCredit.Text.Trim());
+                    Credit = Convert.ToDouble(this.txtCredit.Text.Trim());
                 }
                 if (!string.IsNullOrEmpty(this.txtCustCredit.Text.Trim()))
                 {
@@ -830,11 +830,11 @@ namespace POS
                 }
                 if (string.IsNullOrEmpty(this.txtCheque.Text.Trim()))
                 {
-                    num3 = 0.0;
+                    Cheque = 0.0;
                 }
                 else
                 {
-                    num3 = Convert.ToDouble(this.txtCheque.Text.Trim());
+                    Cheque = Convert.ToDouble(this.txtCheque.Text.Trim());
                 }
                 // When any of the four fields is empty, customer credit is only trimmed here. It
                 // is recomputed below only if cash, credit or cheque holds text.
@@ -846,15 +846,15 @@ namespace POS
                 // credit and cheque is enough to recompute. txtSAmt must then hold a number.
                 if (this.txtCash.Text.Trim() != "")
                 {
-                    this.txtCustCredit.Text = ((((Convert.ToDouble(this.txtSAmt.Text.Trim()) - num) - num2) - num3)).ToString();
+                    this.txtCustCredit.Text = ((((Convert.ToDouble(this.txtSAmt.Text.Trim()) - Cash) - Credit) - Cheque)).ToString();
                 }
                 if (this.txtCredit.Text.Trim() != "")
                 {
-                    this.txtCustCredit.Text = ((((Convert.ToDouble(this.txtSAmt.Text.Trim()) - num) - num2) - num3)).ToString();
+                    this.txtCustCredit.Text = ((((Convert.ToDouble(this.txtSAmt.Text.Trim()) - Cash) - Credit) - Cheque)).ToString();
                 }
                 if (this.txtCheque.Text.Trim() != "")
                 {
-                    this.txtCustCredit.Text = ((((Convert.ToDouble(this.txtSAmt.Text.Trim()) - num) - num2) - num3)).ToString();
+                    this.txtCustCredit.Text = ((((Convert.ToDouble(this.txtSAmt.Text.Trim()) - Cash) - Credit) - Cheque)).ToString();
                 }
                 this.label11.Visible = true;
                 this.label22.Visible = true;
