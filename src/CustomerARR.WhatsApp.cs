@@ -34,11 +34,11 @@ namespace POS
                 if (btype == "GA4-B1" || btype == "GA4-B2")
                 {
                     //Consignee
-                    string ds = "SELECT ConsCustCode FROM APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
+                    string cSql = "SELECT ConsCustCode FROM APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
                     // The consignee code is read from the bill header using the same four keys
                     // (bill number, POS code, session, firm) that identify the bill everywhere
                     // else in this method.
-                    da = new SqlDataAdapter(ds, con);
+                    da = new SqlDataAdapter(cSql, con);
                     // AddWithValue takes the SQL type from the runtime type of each value, so
                     // currbillno, pcode, session and firm must hold values comparable to their
                     // columns.
@@ -72,8 +72,8 @@ namespace POS
                         dtConsignee.Columns.Add("Cust_AADHAR", typeof(string));
                         dtConsignee.Columns.Add("Cust_TINNO", typeof(string));
                         consigneeoutput = "";
-                        string dsConsignee1 = "SELECT Title,Cust_Name,Cust_Address,Cust_Locality,Cust_City,Cust_State,Cust_StateCode,Cust_Country,Cust_PinCode,Cust_MobileNo,Cust_EmailId,Cust_PANNo,Cust_AADHAR,Cust_TINNO,Cust_GRT,Cust_CT from APOS_Customer where Cust_Code=@Cust_Code";
-                        da = new SqlDataAdapter(dsConsignee1, con);
+                        string consSql = "SELECT Title,Cust_Name,Cust_Address,Cust_Locality,Cust_City,Cust_State,Cust_StateCode,Cust_Country,Cust_PinCode,Cust_MobileNo,Cust_EmailId,Cust_PANNo,Cust_AADHAR,Cust_TINNO,Cust_GRT,Cust_CT from APOS_Customer where Cust_Code=@Cust_Code";
+                        da = new SqlDataAdapter(consSql, con);
                         // A NULL ConsCustCode becomes an empty string here. The customer lookup
                         // then finds no row and the inner block is skipped.
                         da.SelectCommand.Parameters.AddWithValue("@Cust_Code", dsCONS.Tables["APOS_BillPrint"].Rows[0]["ConsCustCode"].ToString());
@@ -194,8 +194,8 @@ namespace POS
                 else if (btype == "GA5-B1" || btype == "GA5-B2")
                 {
                     //Consignee
-                    string ds = "SELECT ConsCustCode FROM APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
-                    da = new SqlDataAdapter(ds, con);
+                    string cSql = "SELECT ConsCustCode FROM APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
+                    da = new SqlDataAdapter(cSql, con);
                     da.SelectCommand.Parameters.AddWithValue("@Bill_No", currbillno);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", pcode);
                     da.SelectCommand.Parameters.AddWithValue("@Session", session);
@@ -222,8 +222,8 @@ namespace POS
                         dtConsignee.Columns.Add("Cust_AADHAR", typeof(string));
                         dtConsignee.Columns.Add("Cust_TINNO", typeof(string));
                         consigneeoutput = "";
-                        string dsConsignee1 = "SELECT Title,Cust_Name,Cust_Address,Cust_Locality,Cust_City,Cust_State,Cust_StateCode,Cust_Country,Cust_PinCode,Cust_MobileNo,Cust_EmailId,Cust_PANNo,Cust_AADHAR,Cust_TINNO,Cust_GRT,Cust_CT from APOS_Customer where Cust_Code=@Cust_Code";
-                        da = new SqlDataAdapter(dsConsignee1, con);
+                        string consSql = "SELECT Title,Cust_Name,Cust_Address,Cust_Locality,Cust_City,Cust_State,Cust_StateCode,Cust_Country,Cust_PinCode,Cust_MobileNo,Cust_EmailId,Cust_PANNo,Cust_AADHAR,Cust_TINNO,Cust_GRT,Cust_CT from APOS_Customer where Cust_Code=@Cust_Code";
+                        da = new SqlDataAdapter(consSql, con);
                         da.SelectCommand.Parameters.AddWithValue("@Cust_Code", dsCONS.Tables["APOS_BillPrint"].Rows[0]["ConsCustCode"].ToString());
                         dsConsignee = new DataSet();
                         da.Fill(dsConsignee, "APOS_BillPrint");
@@ -304,8 +304,8 @@ namespace POS
                 else 
                 {
                     //Consignee
-                    string ds = "SELECT ConsCustCode FROM APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
-                    da = new SqlDataAdapter(ds, con);
+                    string cSql = "SELECT ConsCustCode FROM APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
+                    da = new SqlDataAdapter(cSql, con);
                     da.SelectCommand.Parameters.AddWithValue("@Bill_No", currbillno);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", pcode);
                     da.SelectCommand.Parameters.AddWithValue("@Session", session);
@@ -332,8 +332,8 @@ namespace POS
                         dtConsignee.Columns.Add("Cust_AADHAR", typeof(string));
                         dtConsignee.Columns.Add("Cust_TINNO", typeof(string));
                         consigneeoutput = "";
-                        string dsConsignee1 = "SELECT Title,Cust_Name,Cust_Address,Cust_Locality,Cust_City,Cust_State,Cust_StateCode,Cust_Country,Cust_PinCode,Cust_MobileNo,Cust_EmailId,Cust_PANNo,Cust_AADHAR,Cust_TINNO,Cust_GRT,Cust_CT from APOS_Customer where Cust_Code=@Cust_Code";
-                        da = new SqlDataAdapter(dsConsignee1, con);
+                        string consSql = "SELECT Title,Cust_Name,Cust_Address,Cust_Locality,Cust_City,Cust_State,Cust_StateCode,Cust_Country,Cust_PinCode,Cust_MobileNo,Cust_EmailId,Cust_PANNo,Cust_AADHAR,Cust_TINNO,Cust_GRT,Cust_CT from APOS_Customer where Cust_Code=@Cust_Code";
+                        da = new SqlDataAdapter(consSql, con);
                         da.SelectCommand.Parameters.AddWithValue("@Cust_Code", dsCONS.Tables["APOS_BillPrint"].Rows[0]["ConsCustCode"].ToString());
                         dsConsignee = new DataSet();
                         da.Fill(dsConsignee, "APOS_BillPrint");
