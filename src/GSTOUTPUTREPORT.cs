@@ -333,11 +333,10 @@ namespace POS
         string exfilename = "GSTR1";
         string con = "";
         string head = "";
-        string folderlocation = filelocation;
-        foreach (string csvfile in Directory.GetFiles(folderlocation, "*" + extension))
+        foreach (string csvfile in Directory.GetFiles(filelocation, "*" + extension))
         {
           StreamReader g2 = new StreamReader(csvfile);
-          string filename = csvfile.Replace(folderlocation, "").Replace(extension, "").Replace(@"\", "");
+          string filename = csvfile.Replace(filelocation, "").Replace(extension, "").Replace(@"\", "");
           // The first line of each CSV becomes the column list, every column typed Text; the file
           // name without folder and extension becomes the sheet name, so two CSVs with the same
           // name stem would collide in one workbook.
