@@ -331,7 +331,7 @@ namespace POS
         string extension = ".csv";
         string separator = ",";
         string exfilename = "GSTR1";
-        string con = "";
+        string createtable = "";
         string head = "";
         foreach (string csvfile in Directory.GetFiles(filelocation, "*" + extension))
         {
@@ -340,7 +340,7 @@ namespace POS
           // The first line of each CSV becomes the column list, every column typed Text; the file
           // name without folder and extension becomes the sheet name, so two CSVs with the same
           // name stem would collide in one workbook.
-          con = " Create Table [" + filename + "] ([" + g2.ReadLine().Replace(separator, "] Text,[") + "] Text)";
+          createtable = " Create Table [" + filename + "] ([" + g2.ReadLine().Replace(separator, "] Text,[") + "] Text)";
           g2.Close();
           // The timestamp is taken once before the loop, so every CSV in the folder becomes a
           // sheet in the same GSTR1_<timestamp> workbook, e.g. GSTR1_20250331142500.
@@ -351,7 +351,7 @@ namespace POS
             conn.ConnectionString = str;
             conn.Open();
             oc.Connection = conn;
-            oc.CommandText = con;
+            oc.CommandText = createtable;
             oc.ExecuteNonQuery();
             int largerow = 0;
             line = "";
