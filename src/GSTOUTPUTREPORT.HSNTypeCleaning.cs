@@ -38,7 +38,6 @@ namespace POS
                 // name; a missing column makes GetField throw and no output file is written.
                 csv.Read();
                 csv.ReadHeader();
-                Dictionary<string, int> dictionary = new Dictionary<string, int>();
 
                 // Only format "1" takes the description and unit from the sheet; any other value
                 // leaves desc empty and fixes uqc at "PCS", but both branches read the same other
