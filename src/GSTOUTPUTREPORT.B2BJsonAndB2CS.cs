@@ -43,7 +43,7 @@ namespace POS
                     // catch shows as a message box and leaves the CSV undeleted.
                     List<FlatInvoiceRow> flatData = new CsvReader(reader, System.Globalization.CultureInfo.InvariantCulture, false).GetRecords<FlatInvoiceRow>().ToList();
 
-                    // 2?? Convert flat data into nested JSON structure
+                    // Convert flat data into nested JSON structure
                     var b2bEntry = new B2BEntry
                     {
                         gstin = flatData.First().gstin,
@@ -85,7 +85,7 @@ namespace POS
                                 .ToList()
                     };
 
-                    // 3?? Serialize and save JSON
+                    // Serialize and save JSON
                     string json = JsonConvert.SerializeObject(b2bEntry, Newtonsoft.Json.Formatting.Indented);
                     File.WriteAllText(jsonFile, json);
 
