@@ -108,7 +108,7 @@ namespace POS
         // WhatsApp sends take the text-message path.
         this.cmd = new SqlCommand("CALLDEFAULTMSGTYPE", this.con);
         this.cmd.CommandType = CommandType.StoredProcedure;
-        this.cmd.Parameters.AddWithValue("@DefMsg", (object) "1");
+        this.cmd.Parameters.AddWithValue("@DefMsg", "1");
         this.cmd.Parameters.Add("@DEFMSGTYPE", SqlDbType.VarChar, 50);
         this.cmd.Parameters["@DEFMSGTYPE"].Direction = ParameterDirection.Output;
         this.con.Open();
@@ -159,7 +159,7 @@ namespace POS
           this.dgvCustBalance.Columns[1].DataPropertyName = "Cust_Name";
           this.dgvCustBalance.Columns[2].Name = "Cust_MobileNo";
           this.dgvCustBalance.Columns[2].DataPropertyName = "Cust_MobileNo";
-          this.dgvCustBalance.DataSource = (object) this.dt;
+          this.dgvCustBalance.DataSource = this.dt;
           // AllowUserToAddRows is false, so every row here is a real customer row.
           for( int index = 0; index < this.dgvCustBalance.Rows.Count; ++index )
           {
@@ -167,9 +167,9 @@ namespace POS
             // when the balance is active.
             string selectCommandText1 = "select OpnBalType, CASE WHEN OpnBalType='Dr' then (ISNULL(OpnDebit, 0)) ELSE (ISNULL(OpnCredit, 0)) END as OpnBal from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
             this.da = new SqlDataAdapter(selectCommandText1, this.con);
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", (object) this.session);
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", this.session);
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", this.firm);
             this.ds = new DataSet();
             this.da.Fill(this.ds);
             if( this.ds.Tables[0].Rows.Count > 0 )
@@ -193,10 +193,10 @@ namespace POS
             // shown but not counted.
             string selectCommandText2 = "select OpnDebit,OpnCredit from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnActive=@OpnActive and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
             this.da = new SqlDataAdapter(selectCommandText2, this.con);
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnActive", (object) "Active");
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", (object) this.session);
-            this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnActive", "Active");
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", this.session);
+            this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", this.firm);
             this.ds = new DataSet();
             this.da.Fill(this.ds, "APOS_SCOpnBal");
             if( this.ds.Tables["APOS_SCOpnBal"].Rows.Count > 0 )
@@ -213,9 +213,9 @@ namespace POS
             // null when no rows match.
             string selectCommandText3 = "select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Status<>'Cancelled' and Session=@Session and Firm=@Firm";
             this.da = new SqlDataAdapter(selectCommandText3, this.con);
-            this.da.SelectCommand.Parameters.AddWithValue("@Cust_Code", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-            this.da.SelectCommand.Parameters.AddWithValue("@Session", (object) this.session);
-            this.da.SelectCommand.Parameters.AddWithValue("@Firm", (object) this.firm);
+            this.da.SelectCommand.Parameters.AddWithValue("@Cust_Code", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
+            this.da.SelectCommand.Parameters.AddWithValue("@Session", this.session);
+            this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
             this.ds = new DataSet();
             this.da.Fill(this.ds);
             if( this.ds.Tables[0].Rows.Count > 0 )
@@ -237,14 +237,14 @@ namespace POS
               str5 = (Convert.ToDouble(str4) + Convert.ToDouble(str2) - Convert.ToDouble(str3) - Convert.ToDouble(str1)).ToString("0.00") + " Cr";
             else
               str5 = (Convert.ToDouble(str3) + Convert.ToDouble(str1) - Convert.ToDouble(str4) - Convert.ToDouble(str2)).ToString("0.00") + " Dr";
-            this.dgvCustBalance[3, index].Value = (object) this.dgvopnbaltype;
-            this.dgvCustBalance[4, index].Value = (object) this.dgvopnbal;
-            this.dgvCustBalance[5, index].Value = (object) (Convert.ToDouble(str3) + Convert.ToDouble(str1)).ToString("0.00");
-            this.dgvCustBalance[6, index].Value = (object) (Convert.ToDouble(str4) + Convert.ToDouble(str2)).ToString("0.00");
-            this.dgvCustBalance[7, index].Value = (object) str5;
+            this.dgvCustBalance[3, index].Value = this.dgvopnbaltype;
+            this.dgvCustBalance[4, index].Value = this.dgvopnbal;
+            this.dgvCustBalance[5, index].Value = (Convert.ToDouble(str3) + Convert.ToDouble(str1)).ToString("0.00");
+            this.dgvCustBalance[6, index].Value = (Convert.ToDouble(str4) + Convert.ToDouble(str2)).ToString("0.00");
+            this.dgvCustBalance[7, index].Value = str5;
             // Every reload re-ticks both checkbox columns, discarding any earlier unticking.
-            this.dgvCustBalance[8, index].Value = (object) true;
-            this.dgvCustBalance[9, index].Value = (object) true;
+            this.dgvCustBalance[8, index].Value = true;
+            this.dgvCustBalance[9, index].Value = true;
           }
         }
       }
@@ -283,9 +283,9 @@ namespace POS
             {
               string selectCommandText = "select OpnBalType from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
               this.da = new SqlDataAdapter(selectCommandText, this.con);
-              this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-              this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", (object) this.session);
-              this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
+              this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
+              this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", this.session);
+              this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", this.firm);
               this.ds = new DataSet();
               // The table name is only a label inside the DataSet; the query reads APOS_SCOpnBal.
               this.da.Fill(this.ds, "APOS_Supplier_Payment");
@@ -293,16 +293,16 @@ namespace POS
               {
                 // An update leaves OpnActive unchanged; only new records are created as Active.
                 this.cmd = new SqlCommand("update APOS_SCOpnBal set OpnBalType=@OpnBalType,OpnDebit=@OpnDebit,OpnCredit=@OpnCredit,OpnMDate=@OpnMDate where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm", this.con);
-                this.cmd.Parameters.AddWithValue("@OpnBalType", (object) this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString());
+                this.cmd.Parameters.AddWithValue("@OpnBalType", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString());
                 // "Dr" puts the amount in OpnDebit and "Cr" puts it in OpnCredit; the other column
                 // gets zero. A blank type zeroes both, and a blank amount gives zero. Non-numeric
                 // text throws, which ends the loop.
-                this.cmd.Parameters.AddWithValue("@OpnDebit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Dr") ? (object) (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : (object) Decimal.Zero);
-                this.cmd.Parameters.AddWithValue("@OpnCredit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Cr") ? (object) (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : (object) Decimal.Zero);
-                this.cmd.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-                this.cmd.Parameters.AddWithValue("@OpnMDate", (object) DateTime.Now.Date);
-                this.cmd.Parameters.AddWithValue("@OpnSession", (object) this.session);
-                this.cmd.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
+                this.cmd.Parameters.AddWithValue("@OpnDebit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Dr") ? (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : Decimal.Zero);
+                this.cmd.Parameters.AddWithValue("@OpnCredit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Cr") ? (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : Decimal.Zero);
+                this.cmd.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
+                this.cmd.Parameters.AddWithValue("@OpnMDate", DateTime.Now.Date);
+                this.cmd.Parameters.AddWithValue("@OpnSession", this.session);
+                this.cmd.Parameters.AddWithValue("@OpnFirm", this.firm);
                 this.con.Open();
                 this.cmd.ExecuteNonQuery();
                 this.con.Close();
@@ -310,15 +310,15 @@ namespace POS
               else
               {
                 this.cmd = new SqlCommand("insert into APOS_SCOpnBal(OpnType,OpnSCCode,OpnBalType,OpnDebit,OpnCredit,OpnFirm,OpnSession,OpnActive,OpnDate)values(@OpnType,@OpnSCCode,@OpnBalType,@OpnDebit,@OpnCredit,@OpnFirm,@OpnSession,@OpnActive,@OpnDate)", this.con);
-                this.cmd.Parameters.AddWithValue("@OpnType", (object) "Customer");
-                this.cmd.Parameters.AddWithValue("@OpnSCCode", (object) this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
-                this.cmd.Parameters.AddWithValue("@OpnBalType", (object) this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString());
-                this.cmd.Parameters.AddWithValue("@OpnDebit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Dr") ? (object) (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : (object) Decimal.Zero);
-                this.cmd.Parameters.AddWithValue("@OpnCredit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Cr") ? (object) (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : (object) Decimal.Zero);
-                this.cmd.Parameters.AddWithValue("@OpnFirm", (object) this.firm);
-                this.cmd.Parameters.AddWithValue("@OpnSession", (object) this.session);
-                this.cmd.Parameters.AddWithValue("@OpnActive", (object) "Active");
-                this.cmd.Parameters.AddWithValue("@OpnDate", (object) DateTime.Now.Date);
+                this.cmd.Parameters.AddWithValue("@OpnType", "Customer");
+                this.cmd.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
+                this.cmd.Parameters.AddWithValue("@OpnBalType", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString());
+                this.cmd.Parameters.AddWithValue("@OpnDebit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Dr") ? (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : Decimal.Zero);
+                this.cmd.Parameters.AddWithValue("@OpnCredit", this.dgvCustBalance.Rows[index].Cells[3].FormattedValue.ToString().Equals("Cr") ? (this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString().Length > 0 ? Convert.ToDecimal(this.dgvCustBalance.Rows[index].Cells[4].FormattedValue.ToString()) : Decimal.Zero) : Decimal.Zero);
+                this.cmd.Parameters.AddWithValue("@OpnFirm", this.firm);
+                this.cmd.Parameters.AddWithValue("@OpnSession", this.session);
+                this.cmd.Parameters.AddWithValue("@OpnActive", "Active");
+                this.cmd.Parameters.AddWithValue("@OpnDate", DateTime.Now.Date);
                 this.con.Open();
                 this.cmd.ExecuteNonQuery();
                 this.con.Close();
@@ -444,7 +444,7 @@ namespace POS
             {
               string str = WHATSAPPAUTOMATION.SendSuppCustBalSms(this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[1].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[2].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[7].FormattedValue.ToString(), this.txtMessage, this.defmsgtype, this.firm, this.session);
               // The helper's returned text is shown in the Status column for that row.
-              this.dgvCustBalance.Rows[index].Cells[10].Value = (object) str;
+              this.dgvCustBalance.Rows[index].Cells[10].Value = str;
             }
           }
         }
@@ -455,7 +455,7 @@ namespace POS
             if( Convert.ToBoolean(this.dgvCustBalance.Rows[index].Cells[9].Value) && !string.IsNullOrEmpty(this.dgvCustBalance.Rows[index].Cells[2].FormattedValue.ToString()) )
             {
               string str = SMSSUPPCUSTBALANCE.SendSuppBalSms(this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[1].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[2].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[7].FormattedValue.ToString(), this.txtMessage, this.defmsgtype, this.firm, this.session);
-              this.dgvCustBalance.Rows[index].Cells[10].Value = (object) str;
+              this.dgvCustBalance.Rows[index].Cells[10].Value = str;
             }
           }
         }
@@ -482,7 +482,7 @@ namespace POS
             if( Convert.ToBoolean(this.dgvCustBalance.Rows[index].Cells[9].Value) && !string.IsNullOrEmpty(this.dgvCustBalance.Rows[index].Cells[2].FormattedValue.ToString()) )
             {
               string str = SMSSUPPCUSTBALANCE.SendSuppBalSms(this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[1].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[2].FormattedValue.ToString(), this.dgvCustBalance.Rows[index].Cells[7].FormattedValue.ToString(), this.txtMessage, this.defmsgtype, this.firm, this.session);
-              this.dgvCustBalance.Rows[index].Cells[10].Value = (object) str;
+              this.dgvCustBalance.Rows[index].Cells[10].Value = str;
             }
           }
         }
@@ -529,12 +529,12 @@ namespace POS
       if( this.chkWSELECT.Checked )
       {
         for( int index = 0; index < this.dgvCustBalance.Rows.Count; ++index )
-          this.dgvCustBalance.Rows[index].Cells[9].Value = (object) true;
+          this.dgvCustBalance.Rows[index].Cells[9].Value = true;
       }
       if( this.chkWSELECT.Checked )
         return;
       for( int index = 0; index < this.dgvCustBalance.Rows.Count; ++index )
-        this.dgvCustBalance.Rows[index].Cells[9].Value = (object) false;
+        this.dgvCustBalance.Rows[index].Cells[9].Value = false;
     }
 
     protected override void Dispose(bool disposing)
@@ -633,8 +633,8 @@ namespace POS
       this.Column3.HeaderText = "Opn. Bal. Type";
       this.Column3.Items.AddRange(new object[2]
       {
-        (object) "Dr",
-        (object) "Cr"
+        "Dr",
+        "Cr"
       });
       this.Column3.Name = "Column3";
       this.Column3.Resizable = DataGridViewTriState.False;
