@@ -87,21 +87,21 @@ namespace POS
         // The designer creates columns 0 to 7, so these inserts append columns 8, 9 and 10. They
         // must exist before DGVBIND, which writes cells 8 and 9; the send buttons write cell 10.
         DataGridViewCheckBoxColumn viewCheckBoxColumn1 = new DataGridViewCheckBoxColumn();
-        this.dgvCustBalance.Columns.Insert(8, (DataGridViewColumn) viewCheckBoxColumn1);
+        this.dgvCustBalance.Columns.Insert(8, viewCheckBoxColumn1);
         viewCheckBoxColumn1.HeaderText = "Active Opn. Bal";
         viewCheckBoxColumn1.Width = 70;
         DataGridViewCheckBoxColumn viewCheckBoxColumn2 = new DataGridViewCheckBoxColumn();
-        this.dgvCustBalance.Columns.Insert(9, (DataGridViewColumn) viewCheckBoxColumn2);
+        this.dgvCustBalance.Columns.Insert(9, viewCheckBoxColumn2);
         viewCheckBoxColumn2.HeaderText = "Send Text/WhatsApp";
         viewCheckBoxColumn2.Width = 107;
         DataGridViewTextBoxColumn viewTextBoxColumn = new DataGridViewTextBoxColumn();
-        this.dgvCustBalance.Columns.Insert(10, (DataGridViewColumn) viewTextBoxColumn);
+        this.dgvCustBalance.Columns.Insert(10, viewTextBoxColumn);
         viewTextBoxColumn.HeaderText = "Status";
         viewTextBoxColumn.Width = 70;
         this.DGVBIND();
         // Sorting is turned off for every column, including the inserted ones and the combo column
         // the designer made sortable.
-        foreach( DataGridViewColumn dataGridViewColumn in (BaseCollection) this.dgvCustBalance.Columns )
+        foreach( DataGridViewColumn dataGridViewColumn in this.dgvCustBalance.Columns )
           dataGridViewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
         // The stored procedure returns the default message type through an output parameter. Its
         // value is read only after execution. If loading fails, defmsgtype stays empty and
@@ -115,7 +115,7 @@ namespace POS
         this.cmd.ExecuteNonQuery();
         this.con.Close();
         this.defmsgtype = this.cmd.Parameters["@DEFMSGTYPE"].Value.ToString();
-        this.ActiveControl = (Control) this.txtMessage;
+        this.ActiveControl = this.txtMessage;
       }
       catch( SqlException ex )
       {
@@ -591,7 +591,7 @@ namespace POS
       gridViewCellStyle2.WrapMode = DataGridViewTriState.True;
       this.dgvCustBalance.ColumnHeadersDefaultCellStyle = gridViewCellStyle2;
       this.dgvCustBalance.ColumnHeadersHeight = 45;
-      this.dgvCustBalance.Columns.AddRange((DataGridViewColumn) this.Column1, (DataGridViewColumn) this.Column2, (DataGridViewColumn) this.Column7, (DataGridViewColumn) this.Column3, (DataGridViewColumn) this.Column6, (DataGridViewColumn) this.Column4, (DataGridViewColumn) this.Column8, (DataGridViewColumn) this.Column5);
+      this.dgvCustBalance.Columns.AddRange(this.Column1, this.Column2, this.Column7, this.Column3, this.Column6, this.Column4, this.Column8, this.Column5);
       gridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleLeft;
       gridViewCellStyle3.BackColor = Color.Azure;
       gridViewCellStyle3.Font = new Font("Calibri", 11.25f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
@@ -673,7 +673,7 @@ namespace POS
       this.label1.Text = "MESSAGE";
       this.btnSENDWHATSAPP.BackColor = SystemColors.ControlLightLight;
       this.btnSENDWHATSAPP.Font = new Font("Tahoma", 9.75f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
-      this.btnSENDWHATSAPP.Image = (Image) Properties.Resources.whatsappimage;
+      this.btnSENDWHATSAPP.Image = Properties.Resources.whatsappimage;
       this.btnSENDWHATSAPP.ImageAlign = ContentAlignment.TopCenter;
       this.btnSENDWHATSAPP.Location = new Point(623, 79);
       this.btnSENDWHATSAPP.Name = "btnSENDWHATSAPP";
@@ -722,7 +722,7 @@ namespace POS
       this.chkFirm.CheckedChanged += new EventHandler(this.chkFirm_CheckedChanged);
       this.btnSENDTEXTMESSAGE.BackColor = SystemColors.ControlLightLight;
       this.btnSENDTEXTMESSAGE.Font = new Font("Tahoma", 9.75f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
-      this.btnSENDTEXTMESSAGE.Image = (Image) Properties.Resources.textmessageimage;
+      this.btnSENDTEXTMESSAGE.Image = Properties.Resources.textmessageimage;
       this.btnSENDTEXTMESSAGE.ImageAlign = ContentAlignment.TopCenter;
       this.btnSENDTEXTMESSAGE.Location = new Point(479, 79);
       this.btnSENDTEXTMESSAGE.Name = "btnSENDTEXTMESSAGE";
@@ -734,7 +734,7 @@ namespace POS
       this.btnSENDTEXTMESSAGE.Click += new EventHandler(this.btnSENDTEXTMESSAGE_Click);
       this.btnClose.BackColor = SystemColors.ButtonHighlight;
       this.btnClose.Font = new Font("Tahoma", 9.75f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
-      this.btnClose.Image = (Image) Properties.Resources.close_icon;
+      this.btnClose.Image = Properties.Resources.close_icon;
       this.btnClose.ImageAlign = ContentAlignment.TopCenter;
       this.btnClose.Location = new Point(1071, 26);
       this.btnClose.Margin = new Padding(3, 4, 3, 4);
@@ -747,7 +747,7 @@ namespace POS
       this.btnClose.Click += new EventHandler(this.btnClose_Click);
       this.btnSetOpnBalance.BackColor = SystemColors.ButtonHighlight;
       this.btnSetOpnBalance.Font = new Font("Tahoma", 9.75f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
-      this.btnSetOpnBalance.Image = (Image) Properties.Resources.ok;
+      this.btnSetOpnBalance.Image = Properties.Resources.ok;
       this.btnSetOpnBalance.ImageAlign = ContentAlignment.TopCenter;
       this.btnSetOpnBalance.Location = new Point(894, 26);
       this.btnSetOpnBalance.Margin = new Padding(3, 4, 3, 4);
@@ -762,17 +762,17 @@ namespace POS
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackColor = SystemColors.ButtonHighlight;
       this.ClientSize = new Size(1172, 601);
-      this.Controls.Add((Control) this.chkFirm);
-      this.Controls.Add((Control) this.chkWSELECT);
-      this.Controls.Add((Control) this.chkCustName);
-      this.Controls.Add((Control) this.chkAmount);
-      this.Controls.Add((Control) this.btnSENDTEXTMESSAGE);
-      this.Controls.Add((Control) this.label1);
-      this.Controls.Add((Control) this.btnSENDWHATSAPP);
-      this.Controls.Add((Control) this.txtMessage);
-      this.Controls.Add((Control) this.btnClose);
-      this.Controls.Add((Control) this.btnSetOpnBalance);
-      this.Controls.Add((Control) this.dgvCustBalance);
+      this.Controls.Add(this.chkFirm);
+      this.Controls.Add(this.chkWSELECT);
+      this.Controls.Add(this.chkCustName);
+      this.Controls.Add(this.chkAmount);
+      this.Controls.Add(this.btnSENDTEXTMESSAGE);
+      this.Controls.Add(this.label1);
+      this.Controls.Add(this.btnSENDWHATSAPP);
+      this.Controls.Add(this.txtMessage);
+      this.Controls.Add(this.btnClose);
+      this.Controls.Add(this.btnSetOpnBalance);
+      this.Controls.Add(this.dgvCustBalance);
       this.Font = new Font("Calibri", 11.25f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.Icon = (Icon) componentResourceManager.GetObject("$this.Icon");
