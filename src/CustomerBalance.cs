@@ -119,11 +119,11 @@ namespace POS
       }
       catch( SqlException ex )
       {
-        int num = (int) MessageBox.Show(ex.Message, "Error - 91", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, "Error - 91", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch( Exception ex )
       {
-        int num = (int) MessageBox.Show(ex.Message, "Error - 95", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, "Error - 95", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       finally
       {
@@ -250,11 +250,11 @@ namespace POS
       }
       catch( SqlException ex )
       {
-        int num = (int) MessageBox.Show(ex.Message, "Error - 223", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, "Error - 223", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch( Exception ex )
       {
-        int num = (int) MessageBox.Show(ex.Message, "Error - 227", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, "Error - 227", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       finally
       {
@@ -272,7 +272,7 @@ namespace POS
       {
         if( this.dgvCustBalance.Rows.Count <= 0 )
         {
-          int num1 = (int) MessageBox.Show("Must be one value in Data");
+          MessageBox.Show("Must be one value in Data");
         }
         else
         {
@@ -328,16 +328,16 @@ namespace POS
           // No transaction spans the loop, so rows saved before a failure stay saved. On failure
           // the grid is not reloaded.
           this.DGVBIND();
-          int num2 = (int) MessageBox.Show("Record Saved Successfully");
+          MessageBox.Show("Record Saved Successfully");
         }
       }
       catch( SqlException ex )
       {
-        int num = (int) MessageBox.Show(ex.Message, "Error - 316", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, "Error - 316", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch( Exception ex )
       {
-        int num = (int) MessageBox.Show(ex.Message, "Error - 320", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ex.Message, "Error - 320", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       finally
       {
@@ -431,7 +431,7 @@ namespace POS
       {
         if( string.IsNullOrEmpty(this.txtMessage.Text.Trim()) )
         {
-          int num = (int) MessageBox.Show("MESSAGE SHOULDN'T EMPTY");
+          MessageBox.Show("MESSAGE SHOULDN'T EMPTY");
           this.txtMessage.Focus();
         }
         else if( this.defmsgtype.Equals("Whats App Automation") )
@@ -471,7 +471,7 @@ namespace POS
       {
         if( string.IsNullOrEmpty(this.txtMessage.Text.Trim()) )
         {
-          int num = (int) MessageBox.Show("MESSAGE SHOULDN'T EMPTY");
+          MessageBox.Show("MESSAGE SHOULDN'T EMPTY");
           this.txtMessage.Focus();
         }
         else
