@@ -62,8 +62,8 @@ namespace POS
         private void AddLoginParameters(SqlCommand cmd)
         {
             cmd.Parameters.AddWithValue("@UserId", txtUserID.Text.Trim());
-            cmd.Parameters.AddWithValue("@EncUserId", (object)EDPassword.Encrypt(txtUserID.Text.Trim()) ?? "");
-            cmd.Parameters.AddWithValue("@CompanyCode", (object)ccode ?? "");
+            cmd.Parameters.AddWithValue("@EncUserId", EDPassword.Encrypt(txtUserID.Text.Trim()) ?? "");
+            cmd.Parameters.AddWithValue("@CompanyCode", ccode ?? "");
         }
 
         private void button1_Click(object sender, EventArgs e)

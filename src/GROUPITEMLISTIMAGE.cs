@@ -32,7 +32,7 @@ namespace POS
             try
             {
                 SqlDataAdapter da = new SqlDataAdapter("select distinct Location from APOS_LocationAssign where Firm=@Firm", con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 cmbLocation.DataSource = dt;

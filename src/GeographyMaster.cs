@@ -44,8 +44,8 @@ namespace POS
                 cmd.Parameters.AddWithValue("@City", txtCity.Text.Trim());
                 cmd.Parameters.AddWithValue("@State", txtState.Text.Trim());
                 cmd.Parameters.AddWithValue("@Country", txtCountry.Text.Trim());
-                cmd.Parameters.AddWithValue("@Firm", (object)firm ?? "");
-                cmd.Parameters.AddWithValue("@Session", (object)session ?? "");
+                cmd.Parameters.AddWithValue("@Firm", firm ?? "");
+                cmd.Parameters.AddWithValue("@Session", session ?? "");
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();

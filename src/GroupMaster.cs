@@ -36,7 +36,7 @@ namespace POS
             try
             {
                 SqlDataAdapter da = new SqlDataAdapter("select distinct GroupCode,Commodity_Code from APOS_Group_Master where Firm=@Firm order by GroupCode", con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvGroup.DataSource = dt;
@@ -69,8 +69,8 @@ namespace POS
                     + " insert into APOS_Group_Master(GroupCode,Commodity_Code,POS_Code,Firm) values(@GroupCode,@Commodity_Code,@POS_Code,@Firm)", con);
                 cmd.Parameters.AddWithValue("@GroupCode", txtGroup.Text.Trim());
                 cmd.Parameters.AddWithValue("@Commodity_Code", txtCommodity.Text.Trim());
-                cmd.Parameters.AddWithValue("@POS_Code", (object)ownerForm.poscode ?? "");
-                cmd.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                cmd.Parameters.AddWithValue("@POS_Code", ownerForm.poscode ?? "");
+                cmd.Parameters.AddWithValue("@Firm", firm ?? "");
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();

@@ -37,9 +37,9 @@ namespace POS
                 string str = "select Bill_No, MNAME, min(Date) as Date, sum(NetAmount) as Amount from AUTO_SAVEITEM"
                     + " where POS_Code=@POS_Code and Session=@Session and Firm=@Firm group by Bill_No, MNAME order by Bill_No";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)poscode ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Session", (object)session ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", poscode ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvHold.DataSource = dt;

@@ -40,9 +40,9 @@ namespace POS
                 string str = "select top 20 Bill_No,Date,POS_Code,Quantity,MRP,Rate,Discount_Percentage,NetAmount from APOS_Billing"
                     + " where Item_Code=@Item_Code and Cust_Code=@Cust_Code and Firm=@Firm and Bill_Status<>'Cancelled' order by Date desc";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@Item_Code", (object)icode ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Cust_Code", (object)ccode ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Item_Code", icode ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Cust_Code", ccode ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvLSP.DataSource = dt;

@@ -39,9 +39,9 @@ namespace POS
                 string str = "select top 20 Pur_EntryNo,Date,Supplier_Code,Supplier_Name,Quantity,Free_Qty,MRP,Rate,Pur_Cost from APOS_PurchaseEntry"
                     + " where Item_Code=@Item_Code and Location=@Location and Firm=@Firm order by Date desc";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@Item_Code", (object)icode ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Location", (object)defloc ?? "");
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Item_Code", icode ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvLPP.DataSource = dt;

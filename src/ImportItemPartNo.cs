@@ -37,7 +37,7 @@ namespace POS
             {
                 string str = "select distinct Item_Code,Short_Code as PartNo,Description from APOS_Item_Master where Firm=@Firm and Short_Code like @PartNo order by Item_Code";
                 SqlDataAdapter da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 da.SelectCommand.Parameters.AddWithValue("@PartNo", "%" + txtPartNo.Text.Trim() + "%");
                 DataTable dt = new DataTable();
                 da.Fill(dt);

@@ -42,7 +42,7 @@ namespace POS
             try
             {
                 SqlDataAdapter da = new SqlDataAdapter("select Item_Code,Item_Description,HSN from APOS_Item_Category_Master where Firm=@Firm order by Item_Code", con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 dgvCategory.DataSource = dt;
@@ -87,7 +87,7 @@ namespace POS
                 cmd.Parameters.AddWithValue("@Item_Code", txtCode.Text.Trim());
                 cmd.Parameters.AddWithValue("@Item_Description", txtDescription.Text.Trim());
                 cmd.Parameters.AddWithValue("@HSN", txtHSN.Text.Trim());
-                cmd.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                cmd.Parameters.AddWithValue("@Firm", firm ?? "");
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();

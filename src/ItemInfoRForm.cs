@@ -42,7 +42,7 @@ namespace POS
                     sno = info.Rows[0]["CPrintText"].ToString();
                 }
                 da = new SqlDataAdapter("select Item_Code,Description,Item_Group,Item_Category,Brand,UOM,HSN,Tax,MRP,Rate,Purchase_Cost,Location from APOS_Item_Master where Firm=@Firm order by Item_Code", con);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", (object)firm ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
                 DataTable dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument rd = new ReportDocument();
