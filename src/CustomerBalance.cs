@@ -405,7 +405,7 @@ namespace POS
     /// <summary>
     /// KeyPreview is on, so Escape reaches this handler even while a child control has focus.
     /// </summary>
-    private void SupplierPayment_KeyDown(object sender, KeyEventArgs e)
+    private void CustomerBalance_KeyDown(object sender, KeyEventArgs e)
     {
       if( e.KeyCode != Keys.Escape )
         return;
@@ -783,7 +783,7 @@ namespace POS
       this.StartPosition = FormStartPosition.CenterScreen;
       this.Text = "CUSTOMER BALANCE/PAYMENT";
       this.Load += new EventHandler(this.CustomerBalance_Load);
-      this.KeyDown += new KeyEventHandler(this.SupplierPayment_KeyDown);
+      this.KeyDown += new KeyEventHandler(this.CustomerBalance_KeyDown);
       ((ISupportInitialize) this.dgvCustBalance).EndInit();
       this.ResumeLayout(false);
       this.PerformLayout();
