@@ -34,17 +34,17 @@ namespace POS
                 // Substring starts one past the first dash of "--", so that second dash stays in.
                 // For "POS--12-5" this gives "-12-5", and the regex below takes "12-5". If "--" is
                 // missing, IndexOf gives -1 and the whole caption is searched.
-                string session1 = caption.Substring(caption.IndexOf("--") + 1);
+                string afterDash = caption.Substring(caption.IndexOf("--") + 1);
  
                 System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"(\d+)[-](\d+)");
-                System.Text.RegularExpressions.Match session2 = reg.Match(session1);
+                System.Text.RegularExpressions.Match sessionMatch = reg.Match(afterDash);
                 // With no "digits-digits" match, Value is an empty string rather than null.
-                session = session2.Value;
+                session = sessionMatch.Value;
  
                 // The lazy group takes the shortest text between "->" and the next "-@-". For "x
                 // -> A -@- y", firm is "A" after Trim. With no match, firm is empty.
-                string firm1 = @"->(.*?)-@-";
-                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(caption, firm1);
+                string pattern = @"->(.*?)-@-";
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(caption, pattern);
                 firm = m.Groups[1].Value.Trim();
  
                 dlac.CreateConnection();

@@ -35,15 +35,15 @@ namespace POS
             {
                 string ownertext = Owner.Text;
 
-                string allnofromws = ownertext.Substring(ownertext.IndexOf("--") + 1);
+                string afterDash = ownertext.Substring(ownertext.IndexOf("--") + 1);
 
                 Regex regex = new Regex(@"(\d+)[-](\d+)");
-                Match r = regex.Match(allnofromws);
+                Match r = regex.Match(afterDash);
                 session = r.Value;
 
-                string wsnopair = @"->(.*?)-@-";
-                Match wsnopaircolor = Regex.Match(ownertext, wsnopair);
-                firm = wsnopaircolor.Groups[1].Value.Trim();
+                string pattern = @"->(.*?)-@-";
+                Match firmMatch = Regex.Match(ownertext, pattern);
+                firm = firmMatch.Groups[1].Value.Trim();
 
                 mname = Environment.MachineName;
 

@@ -59,16 +59,16 @@ namespace POS
         private void Change_TaxStructure_Load(object sender, EventArgs e)
         {
             Login frm = (Login)Owner;
-            string loc = Owner.Text;
+            string ownerText = Owner.Text;
             // The firm is the text between "->" and "-@-", trimmed. For a caption holding "-> Shop
             // A -@-" it is "Shop A".
-            string strFirm = @"->(.*?)-@-";
-            Match match = Regex.Match(loc, strFirm);
+            string firmPattern = @"->(.*?)-@-";
+            Match match = Regex.Match(ownerText, firmPattern);
             firm = match.Groups[1].Value.Trim();
             // The date is the first run of three digit groups joined by slashes anywhere in the
             // caption. It goes into the picker unchanged.
             Regex pattern = new Regex(@"(\d+)[/](\d+)[/](\d+)");
-            Match match1 = pattern.Match(loc);
+            Match match1 = pattern.Match(ownerText);
             date = match1.Value;
             dateTimePicker1.Value = DateTime.ParseExact(date, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 

@@ -72,20 +72,20 @@ namespace POS
             try
             {
                 label6.Visible = false; progressBar1.Visible = false;
-                string sty = MdiParent.Text;
+                string parentText = MdiParent.Text;
                 // Substring starts one character after the first "--", which keeps one dash. The
                 // regex then takes the first digits-dash-digits run. A title ending "--24-25"
                 // gives the session "24-25". If "--" is missing, IndexOf returns -1, so the search
                 // runs over the whole title.
-                string sst = sty.Substring(sty.IndexOf("--") + 1);
-                Regex dnr = new Regex(@"(\d+)[-](\d+)");
-                Match mtt = dnr.Match(sst);
-                session = mtt.Value;
+                string afterDash = parentText.Substring(parentText.IndexOf("--") + 1);
+                Regex sessionRegex = new Regex(@"(\d+)[-](\d+)");
+                Match sessionMatch = sessionRegex.Match(afterDash);
+                session = sessionMatch.Value;
                 // The lazy group takes the text between the first "->" and "-@-". Trim removes the
                 // space that the title layout puts after "->".
                 string pattern = "->(.*?)-@-";
-                Match pas = Regex.Match(sty, pattern);
-                firm = pas.Groups[1].Value.Trim();
+                Match firmMatch = Regex.Match(parentText, pattern);
+                firm = firmMatch.Groups[1].Value.Trim();
 
                 mname = System.Environment.MachineName;
 

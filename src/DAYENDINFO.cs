@@ -63,16 +63,16 @@ namespace POS
             {
                 // Owner must be set when showing this form. A null Owner lands in the general
                 // catch and the grid stays empty.
-                string strReceived = this.Owner.Text;
+                string ownerText = this.Owner.Text;
                 // If "--" is absent, IndexOf gives -1 and the whole title is searched. For "--5-6"
                 // the slice is "-5-6" and session becomes "5-6".
-                string tempstring4 = strReceived.Substring(strReceived.IndexOf("--") + 1);
+                string afterDash = ownerText.Substring(ownerText.IndexOf("--") + 1);
                 Regex regex = new Regex(@"(\d+)[-](\d+)");
-                Match match = regex.Match(tempstring4);
+                Match match = regex.Match(afterDash);
                 session = match.Value;
 
                 string pattern = @"->(.*?)-@-";
-                Match matchFirm = System.Text.RegularExpressions.Regex.Match(strReceived, pattern);
+                Match matchFirm = System.Text.RegularExpressions.Regex.Match(ownerText, pattern);
                 // Firm is the trimmed text between "->" and the first "-@-" after it; with no
                 // match it is empty.
                 firm = matchFirm.Groups[1].Value.Trim();

@@ -167,16 +167,16 @@ namespace POS
             // The owner title carries the session after "--". Substring keeps one "-" plus the
             // rest, so "...--23-24" gives "-23-24" and the regex yields "23-24". If "--" is
             // absent, IndexOf returns -1 and the whole title is searched.
-            string value = Owner.Text;
-            string valued = value.Substring(value.IndexOf("--") + 1);
+            string ownerText = Owner.Text;
+            string afterDash = ownerText.Substring(ownerText.IndexOf("--") + 1);
             Regex regexs = new Regex(@"(\d+)[-](\d+)");
-            Match matchs = regexs.Match(valued);
+            Match matchs = regexs.Match(afterDash);
             session = matchs.Value;
 
             // The non-greedy group takes the text between the first "->" and "-@-", trimmed. For
             // example, "Text -> Shop One-@-Running Date ->..." gives "Shop One".
             string pattern = @"->(.*?)-@-";
-            Match matched = Regex.Match(value, pattern);
+            Match matched = Regex.Match(ownerText, pattern);
             firm = matched.Groups[1].Value.Trim();
 
 
@@ -189,7 +189,7 @@ namespace POS
             // running date when the title was built as at 946. The value is replaced below when
             // AUTO_Session has a row.
             Regex regex = new Regex(@"(\d+)[/](\d+)[/](\d+)");
-            Match match = regex.Match(value);
+            Match match = regex.Match(ownerText);
             sdate = match.Value;
             dateGET.Text = sdate;
 

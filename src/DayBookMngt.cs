@@ -188,10 +188,10 @@ namespace POS
                 Regex regmsg = new Regex(@"(\d+)[-](\d+)");
                 Match match = regmsg.Match(subtxt);
                 session = match.Value;
-                string remainingText = "->(.*?)-@-";
+                string pattern = "->(.*?)-@-";
                 // The lazy group takes the text from the first "->" up to the next "-@-". If
                 // either marker is missing, the firm becomes an empty string.
-                Match match1 = Regex.Match(ownername, remainingText);
+                Match match1 = Regex.Match(ownername, pattern);
                 firm = match1.Groups[1].Value.Trim();
 
                 dlac.CreateConnection();

@@ -64,24 +64,24 @@ namespace POS
             this.label3.Visible = false;
             this.dateTimePicker2.Visible = false;
 
-            String dll = this.Owner.Text;
+            String ownerText = this.Owner.Text;
             // If "--" is absent, IndexOf gives -1, so the search starts at 0 and covers the whole
             // title.
-            String session = dll.Substring(dll.IndexOf("--") + 1);
+            String afterDash = ownerText.Substring(ownerText.IndexOf("--") + 1);
             Regex rx = new Regex(@"(\d+)[-](\d+)");
-            Match mch = rx.Match(session);
+            Match mch = rx.Match(afterDash);
              // Takes the first "digits-digits" run after "--", e.g. "12-34". If nothing matches,
              // the session is empty.
              this.session = mch.Value;
 
-            String lohit = @"->(.*?)-@-";
-            Match mat = Regex.Match(dll, lohit);
+            String pattern = @"->(.*?)-@-";
+            Match mat = Regex.Match(ownerText, pattern);
             // The firm is the trimmed text between "->" and the next "-@-". It is empty if these
             // markers are missing.
             this.firm = mat.Groups[1].Value.Trim();
 
             Regex crx = new Regex(@"(\d+)[/](\d+)[/](\d+)");
-            Match cmch = crx.Match(dll);
+            Match cmch = crx.Match(ownerText);
             // Both pickers start on the first "d/d/d" date found anywhere in the title.
             this.dateTimePicker1.Value = DateTime.ParseExact(cmch.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             this.dateTimePicker2.Value = DateTime.ParseExact(cmch.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);

@@ -37,27 +37,27 @@ namespace POS
                 // The form reads its date, session and firm from the owner's title, so Owner must
                 // be set before Show. Without one this line throws and the catch below only shows
                 // the message.
-                string mtool = Owner.Text;
+                string ownerText = Owner.Text;
                 // If the title has no "--", IndexOf gives -1 and the +1 turns it into 0, so the
                 // session is then searched for in the whole title.
-                string substringwhich = mtool.Substring(mtool.IndexOf("--") + 1);
+                string afterDash = ownerText.Substring(ownerText.IndexOf("--") + 1);
                 // The first run of digit/digit/digit in the title becomes currdate. It is later
                 // stamped as the insert or modify date, so its text must be something
                 // Convert.ToDateTime can read.
                 Regex dates = new Regex(@"(\d+)[/](\d+)[/](\d+)");
-                Match cdate = dates.Match(mtool);
+                Match cdate = dates.Match(ownerText);
                 currdate = cdate.Value;
                 // The session is the first two digit runs joined by a single hyphen, for example
                 // "12-34", found after the "--" marker.
                 Regex ssn = new Regex(@"(\d+)[-](\d+)");
-                Match match = ssn.Match(substringwhich);
+                Match match = ssn.Match(afterDash);
                 session = match.Value;
 
                 // To Fetch Firm Name from the Name of Form
-                string key = @"->(.*?)-@-";
+                string pattern = @"->(.*?)-@-";
                 // The firm is the lazy match between "->" and the first "-@-" after it. If there
                 // is no match, Groups[1] is empty and firm becomes "".
-                Match match1 = Regex.Match(mtool, key);
+                Match match1 = Regex.Match(ownerText, pattern);
                 firm = match1.Groups[1].Value.Trim();
                 // To Fetch Settlement Mode
                 da = new SqlDataAdapter("select Description from APOS_Settlement_Master", con);

@@ -51,9 +51,9 @@ namespace POS
                 // The session is the first "digits-digits" run after the first "--" in the owner's
                 // title, for example "12-13". If "--" is absent, IndexOf gives -1 and the whole
                 // title is searched. If nothing matches, session becomes an empty string.
-                String matchVar1 = frmstrtxt.Substring(frmstrtxt.IndexOf("--") + 1);
+                String afterDash = frmstrtxt.Substring(frmstrtxt.IndexOf("--") + 1);
                 Regex sessionno = new Regex("(\\d+)[-](\\d+)");
-                Match mtsessionno = sessionno.Match(matchVar1);
+                Match mtsessionno = sessionno.Match(afterDash);
                 session = mtsessionno.Value;
 
                 // The firm is the text between "->" and the next "-@-" in the owner's title. With

@@ -64,16 +64,16 @@ namespace POS
                 // If "--" is absent, k is -1 and the search starts at the title's first character.
                 // The session is the first digits-dash-digits run, such as "4-5" from "--4-5".
                 int k = val.IndexOf("--");
-                string key = val.Substring(k + 1);
+                string afterDash = val.Substring(k + 1);
                 System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(@"(\d+)[-](\d+)");
-                System.Text.RegularExpressions.Match so = re.Match(key);
+                System.Text.RegularExpressions.Match so = re.Match(afterDash);
                 session = so.Value;
                 // Firm is the trimmed text between the first "->" and the next "-@-".
                 string pattern = @"->(.*?)-@-";
                 System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(val, pattern);
                 firm = match.Groups[1].Value.Trim();
 
-                // This searches the whole title, not key, and takes the first number/number/number
+                // This searches the whole title, not afterDash, and takes the first number/number/number
                 // run. Both pickers start on that date, and text they can't parse throws, skipping
                 // the queries.
                 System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");

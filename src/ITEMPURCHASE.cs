@@ -80,22 +80,22 @@ namespace POS
             {
                 // Owner must be a Login form with its title set. Any other owner throws, and the
                 // catch below shows the message.
-                var xx = (Login)Owner;
-                string fff = Owner.Text;
+                var loginForm = (Login)Owner;
+                string ownerText = Owner.Text;
                 // If "--" is absent, IndexOf gives -1 and the +1 makes the search start at 0, so
                 // the whole title is scanned. The first digits-dash-digits after that point
                 // becomes the session, for example "x--4-5" gives "4-5".
-                string g = fff.Substring(fff.IndexOf("--") + 1);
+                string afterDash = ownerText.Substring(ownerText.IndexOf("--") + 1);
                 Regex rex = new Regex(@"(\d+)[-](\d+)");
-                Match nm = rex.Match(g);
+                Match nm = rex.Match(afterDash);
                 session = nm.Value.ToString();
                 // Firm is the trimmed text between "->" and "-@-". It is empty when the markers
                 // are missing, and then no locations match.
                 string sPattern = @"->(.*?)-@-";
-                Match m = System.Text.RegularExpressions.Regex.Match(fff, sPattern);
+                Match m = System.Text.RegularExpressions.Regex.Match(ownerText, sPattern);
                 firm = m.Groups[1].Value.Trim();
                 Regex rex1 = new Regex(@"(\d+)[/](\d+)[/](\d+)");
-                Match nm1 = rex1.Match(fff);
+                Match nm1 = rex1.Match(ownerText);
                 // Both pickers start on the same date from the title, so the initial range is a
                 // single day.
                 dateTimePicker1.Value = DateTime.ParseExact(nm1.Value.ToString(), "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
