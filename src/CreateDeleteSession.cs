@@ -317,7 +317,7 @@ namespace POS
                     con.Close();
                     if (datread)
                     {
-                        if (ValidateFinancialYearUpdate(cmbSession.Text.Trim().ToString()))
+                        if (ValidateFinancialYearUpdate(cmbSession.Text.Trim()))
                         {
                         #region Update the Session
                         //Update the default session
@@ -367,7 +367,7 @@ namespace POS
                 else
                 {
                         // Check if the financial year is valid
-                        if (ValidateFinancialYear(cmbSession.Text.Trim().ToString()))
+                        if (ValidateFinancialYear(cmbSession.Text.Trim()))
                         {
                             // The day-end gate runs before any insert, so a failed check writes
                             // nothing.
@@ -1048,7 +1048,7 @@ namespace POS
         /// </summary>
         private void CAPTUREOPERATIONALLOG(string operationaltype)
         {
-            OperationalLog.SaveOperationalLog("Session", operationaltype, dateStart.Text.ToString(), dateEnd.Text.ToString(), operationaluid, mname, "", "", "", "", 
+            OperationalLog.SaveOperationalLog("Session", operationaltype, dateStart.Text, dateEnd.Text, operationaluid, mname, "", "", "", "", 
                 "", "", "", "", "", comcode, cmbSession.Text.Trim(), firm, previoussession);
         }
     }

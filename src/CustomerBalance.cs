@@ -373,7 +373,7 @@ namespace POS
 
     private void Column1_KeyPress(object sender, KeyPressEventArgs e)
     {
-      if( e.KeyChar == '.' && this.tbdr.Text.ToString().Contains(".") )
+      if( e.KeyChar == '.' && this.tbdr.Text.Contains(".") )
       {
         e.Handled = true;
       }
@@ -390,7 +390,7 @@ namespace POS
     /// </summary>
     private void Column2_KeyPress(object sender, KeyPressEventArgs e)
     {
-      if( e.KeyChar == '.' && this.tbcr.Text.ToString().Contains(".") )
+      if( e.KeyChar == '.' && this.tbcr.Text.Contains(".") )
       {
         e.Handled = true;
       }

@@ -1423,7 +1423,7 @@ namespace POS
         {
             try
             {
-                if (cmbSMode.Text.Trim().ToString().Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
+                if (cmbSMode.Text.Trim().Equals("Cash", StringComparison.InvariantCultureIgnoreCase))
                 {
                     label11.Visible = true;
                     label10.Visible = true;

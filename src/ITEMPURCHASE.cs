@@ -88,7 +88,7 @@ namespace POS
                 string afterDash = ownerText.Substring(ownerText.IndexOf("--") + 1);
                 Regex rex = new Regex(@"(\d+)[-](\d+)");
                 Match nm = rex.Match(afterDash);
-                session = nm.Value.ToString();
+                session = nm.Value;
                 // Firm is the trimmed text between "->" and "-@-". It is empty when the markers
                 // are missing, and then no locations match.
                 string sPattern = @"->(.*?)-@-";
@@ -98,8 +98,8 @@ namespace POS
                 Match nm1 = rex1.Match(ownerText);
                 // Both pickers start on the same date from the title, so the initial range is a
                 // single day.
-                dateTimePicker1.Value = DateTime.ParseExact(nm1.Value.ToString(), "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-                dateTimePicker2.Value = DateTime.ParseExact(nm1.Value.ToString(), "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dateTimePicker1.Value = DateTime.ParseExact(nm1.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dateTimePicker2.Value = DateTime.ParseExact(nm1.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 string cmd = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
                 da = new SqlDataAdapter(cmd, con);

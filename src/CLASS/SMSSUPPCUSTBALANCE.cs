@@ -38,7 +38,7 @@ namespace POS.CLASS
                 con = new SqlConnection(dlac.SqlCon.ConnectionString);
                 // scname fills both {SuppName} and {CustName}, so one template works for either
                 // side. sccode is not used.
-                string smsgtext = smsg.Text.Trim().ToString().Replace("{SuppName}", scname).Replace("{CustName}", scname).Replace("{Amount}", remamount).Replace("{Firm}", firm);
+                string smsgtext = smsg.Text.Trim().Replace("{SuppName}", scname).Replace("{CustName}", scname).Replace("{Amount}", remamount).Replace("{Firm}", firm);
                 cmd = new SqlCommand("CALLSMSAPI", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@MessageType", passdefmsgtype);

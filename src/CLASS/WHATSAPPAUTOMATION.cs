@@ -1865,7 +1865,7 @@ namespace POS.CLASS
 
                 // Both {SuppName} and {CustName} get scname, so one template box serves both kinds
                 // of party. sccode is not placed in the text.
-                smstext = smsg.Text.Trim().ToString().Replace("{SuppName}", scname).Replace("{CustName}", scname).Replace("{Amount}", remamount).Replace("{Firm}", firm);
+                smstext = smsg.Text.Trim().Replace("{SuppName}", scname).Replace("{CustName}", scname).Replace("{Amount}", remamount).Replace("{Firm}", firm);
 
                 seleniumChromeDriver.Wait(waittimesmall);
                 seleniumChromeDriver.Get(url + mobno);
