@@ -145,8 +145,7 @@ namespace POS
         this.dgvCustBalance.ClearSelection();
         // The inner join lists only active customers with at least one settlement row. Grouping
         // removes the duplicates the join produces.
-        string selectCommandText = "select APOS_Customer.Cust_Code,APOS_Customer.Cust_Name,APOS_Customer.Cust_MobileNo from APOS_Customer INNER JOIN APOS_AR_CustSettlement on APOS_Customer.Cust_Code=APOS_AR_CustSettlement.Cust_Code where APOS_Customer.Cust_Status='Active' Group by APOS_Customer.Cust_Code,APOS_Customer.Cust_Name,APOS_Customer.Cust_MobileNo Order by APOS_Customer.Cust_Code";
-        this.da = new SqlDataAdapter(selectCommandText, this.con);
+        this.da = new SqlDataAdapter("select APOS_Customer.Cust_Code,APOS_Customer.Cust_Name,APOS_Customer.Cust_MobileNo from APOS_Customer INNER JOIN APOS_AR_CustSettlement on APOS_Customer.Cust_Code=APOS_AR_CustSettlement.Cust_Code where APOS_Customer.Cust_Status='Active' Group by APOS_Customer.Cust_Code,APOS_Customer.Cust_Name,APOS_Customer.Cust_MobileNo Order by APOS_Customer.Cust_Code", this.con);
         this.dt = new DataTable();
         this.da.Fill(this.dt);
         // With no rows the grid is not rebound, so rows from an earlier load stay on screen.
@@ -165,8 +164,7 @@ namespace POS
           {
             // The displayed opening balance ignores OpnActive, while the totals below use it only
             // when the balance is active.
-            string selectCommandText1 = "select OpnBalType, CASE WHEN OpnBalType='Dr' then (ISNULL(OpnDebit, 0)) ELSE (ISNULL(OpnCredit, 0)) END as OpnBal from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
-            this.da = new SqlDataAdapter(selectCommandText1, this.con);
+            this.da = new SqlDataAdapter("select OpnBalType, CASE WHEN OpnBalType='Dr' then (ISNULL(OpnDebit, 0)) ELSE (ISNULL(OpnCredit, 0)) END as OpnBal from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm", this.con);
             this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
             this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", this.session);
             this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", this.firm);
@@ -191,8 +189,7 @@ namespace POS
             double num = 0.0;
             // Only an active opening balance feeds the debit and credit totals; an inactive one is
             // shown but not counted.
-            string selectCommandText2 = "select OpnDebit,OpnCredit from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnActive=@OpnActive and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
-            this.da = new SqlDataAdapter(selectCommandText2, this.con);
+            this.da = new SqlDataAdapter("select OpnDebit,OpnCredit from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnActive=@OpnActive and OpnSession=@OpnSession and OpnFirm=@OpnFirm", this.con);
             this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
             this.da.SelectCommand.Parameters.AddWithValue("@OpnActive", "Active");
             this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", this.session);
@@ -211,8 +208,7 @@ namespace POS
             }
             // Cancelled settlements are excluded. The outer ISNULL makes the sums 0 instead of
             // null when no rows match.
-            string selectCommandText3 = "select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Status<>'Cancelled' and Session=@Session and Firm=@Firm";
-            this.da = new SqlDataAdapter(selectCommandText3, this.con);
+            this.da = new SqlDataAdapter("select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Status<>'Cancelled' and Session=@Session and Firm=@Firm", this.con);
             this.da.SelectCommand.Parameters.AddWithValue("@Cust_Code", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
             this.da.SelectCommand.Parameters.AddWithValue("@Session", this.session);
             this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
@@ -281,8 +277,7 @@ namespace POS
             // Rows with "Active Opn. Bal" unticked are skipped entirely.
             if( Convert.ToBoolean(this.dgvCustBalance.Rows[index].Cells[8].Value) )
             {
-              string selectCommandText = "select OpnBalType from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
-              this.da = new SqlDataAdapter(selectCommandText, this.con);
+              this.da = new SqlDataAdapter("select OpnBalType from APOS_SCOpnBal where OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm", this.con);
               this.da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", this.dgvCustBalance.Rows[index].Cells[0].FormattedValue.ToString());
               this.da.SelectCommand.Parameters.AddWithValue("@OpnSession", this.session);
               this.da.SelectCommand.Parameters.AddWithValue("@OpnFirm", this.firm);

@@ -436,8 +436,7 @@ namespace POS
                 // SelectedIndexChanged does not fire for the page that is already selected at
                 // startup, so Load fills the Parameter page itself with the same query the tab
                 // handler runs.
-                string selectCommandText = "select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff", con);
                 ds = new DataSet();
                 da.Fill(ds, "APOS_RoundOff");
                 if (ds.Tables["APOS_RoundOff"].Rows.Count > 0)
@@ -593,8 +592,7 @@ namespace POS
                         // runs straight away. HasRows is captured before Close, since closing the
                         // connection also closes the reader.
                         con.Open();
-                        string selectCommandText2 = "select Title from APOS_Title where Title=@Title";
-                        cmd = new SqlCommand(selectCommandText2, con);
+                        cmd = new SqlCommand("select Title from APOS_Title where Title=@Title", con);
                         cmd.Parameters.AddWithValue("@Title", cmbTitle.Text.Trim());
                         SqlDataReader sqlDataReader = cmd.ExecuteReader();
                         bool hasRows = sqlDataReader?.HasRows ?? false;
@@ -692,8 +690,7 @@ namespace POS
                 {
                     // DiscName acts as the key. An existing name has its order updated, and a new
                     // name is inserted.
-                    string selectCommandText3 = "select * from AUTO_ItemDiscOrder where DiscName=@DiscName";
-                    da = new SqlDataAdapter(selectCommandText3, con);
+                    da = new SqlDataAdapter("select * from AUTO_ItemDiscOrder where DiscName=@DiscName", con);
                     da.SelectCommand.Parameters.AddWithValue("@DiscName", cmbDiscType.Text.Trim());
                     ds = new DataSet();
                     da.Fill(ds, "AUTO_ItemDiscOrder");
@@ -760,8 +757,7 @@ namespace POS
                     else
                     {
                         con.Open();
-                        string selectCommandText4 = "select MessageType from AUTO_DefaultMsgType where MessageType=@MessageType";
-                        cmd = new SqlCommand(selectCommandText4, con);
+                        cmd = new SqlCommand("select MessageType from AUTO_DefaultMsgType where MessageType=@MessageType", con);
                         cmd.Parameters.AddWithValue("@MessageType", cmbMessagType.Text.Trim());
                         SqlDataReader sqlDataReader2 = cmd.ExecuteReader();
                         bool hasRows2 = sqlDataReader2?.HasRows ?? false;
@@ -819,8 +815,7 @@ namespace POS
                 // new type is inserted. TypeSequence is sent as the typed text.
                 if (tabControl1.SelectedTab == tbCustomerTypeSetup)
                 {
-                    string selectCommandText5 = "select * from AUTO_CustomerType where CustomerType=@CustomerType";
-                    da = new SqlDataAdapter(selectCommandText5, con);
+                    da = new SqlDataAdapter("select * from AUTO_CustomerType where CustomerType=@CustomerType", con);
                     da.SelectCommand.Parameters.AddWithValue("@CustomerType", cmbCustomerType.Text.Trim());
                     ds = new DataSet();
                     da.Fill(ds, "AUTO_CustomerType");
@@ -870,8 +865,7 @@ namespace POS
                     else
                     {
                         con.Open();
-                        string selectCommandText6 = "select InvoiceType from AUTO_InvoiceType where InvoiceType=@InvoiceType";
-                        cmd = new SqlCommand(selectCommandText6, con);
+                        cmd = new SqlCommand("select InvoiceType from AUTO_InvoiceType where InvoiceType=@InvoiceType", con);
                         cmd.Parameters.AddWithValue("@InvoiceType", cmbInvoiceType.Text.Trim());
                         SqlDataReader sqlDataReader3 = cmd.ExecuteReader();
                         bool hasRows3 = sqlDataReader3?.HasRows ?? false;
@@ -985,8 +979,7 @@ namespace POS
             {
                 if (tabControl1.SelectedTab == tbParameter)
                 {
-                    string selectCommandText = "select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff";
-                    da = new SqlDataAdapter(selectCommandText, con);
+                    da = new SqlDataAdapter("select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff", con);
                     ds = new DataSet();
                     da.Fill(ds, "APOS_RoundOff");
                     if (ds.Tables["APOS_RoundOff"].Rows.Count > 0)
@@ -1006,8 +999,7 @@ namespace POS
                 }
                 if (tabControl1.SelectedTab == tbRefNo)
                 {
-                    string selectCommandText2 = "select InvLoc,OBS,RecRefNo,PmtRefNo,POSBalRefNo,POSOrderRefNo,GenCustCode,ItemCodeAutoGenCheck,ItemCodeAutoGen,CatAutoGenCheck,CatAutoGen,ARRefNo,SerCustMobCard,YNTSsnProduct from APOS_DefaultReference";
-                    da = new SqlDataAdapter(selectCommandText2, con);
+                    da = new SqlDataAdapter("select InvLoc,OBS,RecRefNo,PmtRefNo,POSBalRefNo,POSOrderRefNo,GenCustCode,ItemCodeAutoGenCheck,ItemCodeAutoGen,CatAutoGenCheck,CatAutoGen,ARRefNo,SerCustMobCard,YNTSsnProduct from APOS_DefaultReference", con);
                     ds = new DataSet();
                     da.Fill(ds);
                     // With no row, the controls keep whatever they were showing before.
@@ -1055,8 +1047,7 @@ namespace POS
                 }
                 if (tabControl1.SelectedTab == tbItemHelp)
                 {
-                    string selectCommandText3 = "select User_Help from APOS_UserHelp";
-                    da = new SqlDataAdapter(selectCommandText3, con);
+                    da = new SqlDataAdapter("select User_Help from APOS_UserHelp", con);
                     ds = new DataSet();
                     da.Fill(ds, "APOS_UserHelp");
                     if (ds.Tables["APOS_UserHelp"].Rows.Count > 0)
@@ -1079,8 +1070,7 @@ namespace POS
                 }
                 if (tabControl1.SelectedTab == tbMailSetup)
                 {
-                    string selectCommandText4 = "select SMailId,SMailPWD,RMailId,DefPOS from AUTO_MailSetup where Firm=@Firm";
-                    da = new SqlDataAdapter(selectCommandText4, con);
+                    da = new SqlDataAdapter("select SMailId,SMailPWD,RMailId,DefPOS from AUTO_MailSetup where Firm=@Firm", con);
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     ds = new DataSet();
                     da.Fill(ds, "AUTO_MailSetup");
@@ -1096,8 +1086,7 @@ namespace POS
                         // When the firm has no mail row, the default POS is prefilled from
                         // APOS_DefaultPOS for the same firm. The other mail fields keep their
                         // current text.
-                        string selectCommandText5 = "select POS_Code from APOS_DefaultPOS where Firm=@Firm";
-                        da = new SqlDataAdapter(selectCommandText5, con);
+                        da = new SqlDataAdapter("select POS_Code from APOS_DefaultPOS where Firm=@Firm", con);
                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         ds = new DataSet();
                         da.Fill(ds, "APOS_DefaultPOS");
@@ -1117,8 +1106,7 @@ namespace POS
                 }
                 if (tabControl1.SelectedTab == tbDiscMarginPriority)
                 {
-                    string selectCommandText6 = "select DefDiscMargin from AUTO_DefDiscMargin";
-                    da = new SqlDataAdapter(selectCommandText6, con);
+                    da = new SqlDataAdapter("select DefDiscMargin from AUTO_DefDiscMargin", con);
                     dsDISCMARGIN = new DataSet();
                     da.Fill(dsDISCMARGIN, "AUTO_DefDiscMargin");
                     // With no stored row the radio buttons keep their current state, and the
@@ -1182,8 +1170,7 @@ namespace POS
             {
                 cmbTitle.Text = "";
                 cmbTitle.DataSource = null;
-                string selectCommandText = "select Title from APOS_Title order by Title_Id";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select Title from APOS_Title order by Title_Id", con);
                 ds = new DataSet();
                 da.Fill(ds, "APOS_Title");
                 if (ds.Tables["APOS_Title"].Rows.Count > 0)
@@ -1219,8 +1206,7 @@ namespace POS
             try
             {
                 dgvTITLE.DataSource = null;
-                string selectCommandText = "select Title_Id,Title from APOS_Title order by Title_Id";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select Title_Id,Title from APOS_Title order by Title_Id", con);
                 dtTITLE = new DataTable();
                 da.Fill(dtTITLE);
                 if (dtTITLE.Rows.Count > 0)
@@ -1258,8 +1244,7 @@ namespace POS
             try
             {
                 dgvDEFMESSAGE.DataSource = null;
-                string selectCommandText = "select DefMsgId,MessageType,DefMsg from AUTO_DefaultMsgType order by DefMsgId";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select DefMsgId,MessageType,DefMsg from AUTO_DefaultMsgType order by DefMsgId", con);
                 dtDEFMSG = new DataTable();
                 da.Fill(dtDEFMSG);
                 if (dtDEFMSG.Rows.Count > 0)
@@ -1296,8 +1281,7 @@ namespace POS
         {
             try
             {
-                string selectCommandText = "select CustomerType from AUTO_CustomerType order by TypeSequence";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select CustomerType from AUTO_CustomerType order by TypeSequence", con);
                 dsCUSTOMERTYPE = new DataSet();
                 da.Fill(dsCUSTOMERTYPE, "AUTO_CustomerType");
                 if (dsCUSTOMERTYPE.Tables["AUTO_CustomerType"].Rows.Count > 0)
@@ -1330,8 +1314,7 @@ namespace POS
             try
             {
                 dgvCUSTOMERTYPE.DataSource = null;
-                string selectCommandText = "select CTypeId,CustomerType,TypeSequence from AUTO_CustomerType order by TypeSequence";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select CTypeId,CustomerType,TypeSequence from AUTO_CustomerType order by TypeSequence", con);
                 dtCUSTOMERTYPE = new DataTable();
                 da.Fill(dtCUSTOMERTYPE);
                 if (dtCUSTOMERTYPE.Rows.Count > 0)
@@ -1368,8 +1351,7 @@ namespace POS
             try
             {
                 dgvInvoiceType.DataSource = null;
-                string selectCommandText = "select InvTypeId,InvoiceType,DefInvType from AUTO_InvoiceType order by InvTypeId";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select InvTypeId,InvoiceType,DefInvType from AUTO_InvoiceType order by InvTypeId", con);
                 dtINVTYPE = new DataTable();
                 da.Fill(dtINVTYPE);
                 if (dtINVTYPE.Rows.Count > 0)
@@ -1407,8 +1389,7 @@ namespace POS
             try
             {
                 dgvReportPath.DataSource = null;
-                string selectCommandText = "select ReportPath from APOS_ReportPath";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select ReportPath from APOS_ReportPath", con);
                 dtRPTPATH = new DataTable();
                 da.Fill(dtRPTPATH);
                 if (dtRPTPATH.Rows.Count > 0)
@@ -1441,8 +1422,7 @@ namespace POS
         {
             try
             {
-                string selectCommandText = "select DiscOrder from AUTO_ItemDiscOrder where DiscName=@DiscName";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select DiscOrder from AUTO_ItemDiscOrder where DiscName=@DiscName", con);
                 da.SelectCommand.Parameters.AddWithValue("@DiscName", cmbDiscType.Text.Trim());
                 ds = new DataSet();
                 da.Fill(ds, "AUTO_ItemDiscOrder");
@@ -1479,8 +1459,7 @@ namespace POS
         {
             try
             {
-                string selectCommandText = "select DiscName from AUTO_ItemDiscOrder";
-                da = new SqlDataAdapter(selectCommandText, con);
+                da = new SqlDataAdapter("select DiscName from AUTO_ItemDiscOrder", con);
                 dsDISCNAME = new DataSet();
                 da.Fill(dsDISCNAME, "AUTO_ItemDiscOrder");
                 if (dsDISCNAME.Tables["AUTO_ItemDiscOrder"].Rows.Count > 0)

@@ -126,8 +126,7 @@ namespace POS
         {
             try
             {
-                string selectCommandText = "select Firm_No from AUTO_FirmNo";
-                this.da = new SqlDataAdapter(selectCommandText, this.con);
+                this.da = new SqlDataAdapter("select Firm_No from AUTO_FirmNo", this.con);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds, "AUTO_FirmNo");
                 // Only the first row is read. A missing row or a null or empty Firm_No leaves the

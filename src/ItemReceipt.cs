@@ -115,8 +115,7 @@ namespace POS
                 Match match2 = new Regex(@"(\d+)[/](\d+)[/](\d+)").Match(text);
                 this.frmDate.Value = DateTime.ParseExact(match2.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 this.toDate.Value = DateTime.ParseExact(match2.Value, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-                string selectCommandText = "select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm";
-                this.da = new SqlDataAdapter(selectCommandText, this.con);
+                this.da = new SqlDataAdapter("select Location from APOS_DefaultLocation where Default_Set='True' and Firm=@Firm", this.con);
                 this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds, "APOS_DefaultLocation");
