@@ -493,20 +493,17 @@ namespace POS
                         // APOS_RoundOff is kept to one row. A count of exactly 1 is truncated and
                         // re-inserted, while any other count goes straight to insert. Every reader
                         // takes Rows[0] only.
-                        string text = "select Count(*) from APOS_RoundOff";
-                        cmd = new SqlCommand(text, con);
+                        cmd = new SqlCommand("select Count(*) from APOS_RoundOff", con);
                         con.Open();
                         int num = (int)cmd.ExecuteScalar();
                         con.Close();
                         if (num.ToString() == "1")
                         {
-                            string text2 = "truncate table APOS_RoundOff";
-                            cmd = new SqlCommand(text2, con);
+                            cmd = new SqlCommand("truncate table APOS_RoundOff", con);
                             con.Open();
                             cmd.ExecuteNonQuery();
                             con.Close();
-                            string text3 = "insert into APOS_RoundOff(RoundOffTax,RoundOffValue,Tax_Type,Value_Type)values(@RoundOffTax,@RoundOffValue,@Tax_Type,@Value_Type)";
-                            cmd = new SqlCommand(text3, con);
+                            cmd = new SqlCommand("insert into APOS_RoundOff(RoundOffTax,RoundOffValue,Tax_Type,Value_Type)values(@RoundOffTax,@RoundOffValue,@Tax_Type,@Value_Type)", con);
                             cmd.Parameters.AddWithValue("@RoundOffTax", txtROTax.Text.Trim());
                             cmd.Parameters.AddWithValue("@RoundOffValue", txtROFBill.Text.Trim());
                             // Trim also strips the trailing space from the designer item "Both ",
@@ -525,8 +522,7 @@ namespace POS
                         }
                         else
                         {
-                            string text4 = "insert into APOS_RoundOff(RoundOffTax,RoundOffValue,Tax_Type,Value_Type)values(@RoundOffTax,@RoundOffValue,@Tax_Type,@Value_Type)";
-                            cmd = new SqlCommand(text4, con);
+                            cmd = new SqlCommand("insert into APOS_RoundOff(RoundOffTax,RoundOffValue,Tax_Type,Value_Type)values(@RoundOffTax,@RoundOffValue,@Tax_Type,@Value_Type)", con);
                             cmd.Parameters.AddWithValue("@RoundOffTax", txtROTax.Text.Trim());
                             cmd.Parameters.AddWithValue("@RoundOffValue", txtROFBill.Text.Trim());
                             cmd.Parameters.AddWithValue("@Tax_Type", cmbROTax.Text.Trim());
@@ -546,13 +542,11 @@ namespace POS
                 {
                     // Reference settings are a single row. The table is emptied and rewritten on
                     // every save, so every column must be supplied here.
-                    string text5 = "truncate table APOS_DefaultReference";
-                    cmd = new SqlCommand(text5, con);
+                    cmd = new SqlCommand("truncate table APOS_DefaultReference", con);
                     con.Open();
                     cmd.ExecuteNonQuery();
                     con.Close();
-                    string text6 = "insert into APOS_DefaultReference(InvLoc,OBS,RecRefNo,PmtRefNo,POSBalRefNo,POSOrderRefNo,GenCustCode,ItemCodeAutoGenCheck,ItemCodeAutoGen,CatAutoGenCheck,CatAutoGen,ARRefNo,SerCustMobCard,YNTSsnProduct)values(@InvLoc,@OBS,@RecRefNo,@PmtRefNo,@POSBalRefNo,@POSOrderRefNo,@GenCustCode,@ItemCodeAutoGenCheck,@ItemCodeAutoGen,@CatAutoGenCheck,@CatAutoGen,@ARRefNo,@SerCustMobCard,@YNTSsnProduct)";
-                    cmd = new SqlCommand(text6, con);
+                    cmd = new SqlCommand("insert into APOS_DefaultReference(InvLoc,OBS,RecRefNo,PmtRefNo,POSBalRefNo,POSOrderRefNo,GenCustCode,ItemCodeAutoGenCheck,ItemCodeAutoGen,CatAutoGenCheck,CatAutoGen,ARRefNo,SerCustMobCard,YNTSsnProduct)values(@InvLoc,@OBS,@RecRefNo,@PmtRefNo,@POSBalRefNo,@POSOrderRefNo,@GenCustCode,@ItemCodeAutoGenCheck,@ItemCodeAutoGen,@CatAutoGenCheck,@CatAutoGen,@ARRefNo,@SerCustMobCard,@YNTSsnProduct)", con);
                     cmd.Parameters.AddWithValue("@InvLoc", cmbILoc.Text.Trim());
                     cmd.Parameters.AddWithValue("@OBS", cmbOBSeries.Text.Trim());
                     cmd.Parameters.AddWithValue("@RecRefNo", txtRRefNo.Text.Trim());
@@ -608,8 +602,7 @@ namespace POS
                         }
                         else
                         {
-                            string text7 = "insert into APOS_Title(Title)values(@Title)";
-                            cmd = new SqlCommand(text7, con);
+                            cmd = new SqlCommand("insert into APOS_Title(Title)values(@Title)", con);
                             cmd.Parameters.AddWithValue("@Title", cmbTitle.Text.Trim());
                             con.Open();
                             cmd.ExecuteNonQuery();
@@ -629,8 +622,7 @@ namespace POS
                     // The stored text is "Code" or "Description". The loader checks only for
                     // "Code" and shows every other value as Description.
                     helpText = rbtnCode.Checked ? "Code" : "Description";
-                    string text8 = "select Count(*) from APOS_UserHelp";
-                    cmd = new SqlCommand(text8, con);
+                    cmd = new SqlCommand("select Count(*) from APOS_UserHelp", con);
                     con.Open();
                     int num2 = (int)cmd.ExecuteScalar();
                     con.Close();
@@ -638,13 +630,11 @@ namespace POS
                     // other count gets a plain insert.
                     if (num2 == 1)
                     {
-                        string text9 = "delete from APOS_UserHelp";
-                        cmd = new SqlCommand(text9, con);
+                        cmd = new SqlCommand("delete from APOS_UserHelp", con);
                         con.Open();
                         cmd.ExecuteNonQuery();
                         con.Close();
-                        string text10 = "insert into APOS_UserHelp(User_Help)values(@User_Help)";
-                        cmd = new SqlCommand(text10, con);
+                        cmd = new SqlCommand("insert into APOS_UserHelp(User_Help)values(@User_Help)", con);
                         cmd.Parameters.AddWithValue("@User_Help", helpText);
                         con.Open();
                         cmd.ExecuteNonQuery();
@@ -653,8 +643,7 @@ namespace POS
                     }
                     else
                     {
-                        string text11 = "insert into APOS_UserHelp(User_Help)values(@User_Help)";
-                        cmd = new SqlCommand(text11, con);
+                        cmd = new SqlCommand("insert into APOS_UserHelp(User_Help)values(@User_Help)", con);
                         cmd.Parameters.AddWithValue("@User_Help", helpText);
                         con.Open();
                         cmd.ExecuteNonQuery();
@@ -666,14 +655,12 @@ namespace POS
                 {
                     // Mail settings are kept as one row per firm. The delete and the insert both
                     // use the firm parsed from the owner caption in Load.
-                    string text12 = "delete from AUTO_MailSetup where Firm=@Firm";
-                    cmd = new SqlCommand(text12, con);
+                    cmd = new SqlCommand("delete from AUTO_MailSetup where Firm=@Firm", con);
                     cmd.Parameters.AddWithValue("@Firm", firm);
                     con.Open();
                     cmd.ExecuteNonQuery();
                     con.Close();
-                    string text13 = "insert into AUTO_MailSetup(SMailId,SMailPWD,RMailId,DefPOS,Firm)values(@SMailId,@SMailPWD,@RMailId,@DefPOS,@Firm)";
-                    cmd = new SqlCommand(text13, con);
+                    cmd = new SqlCommand("insert into AUTO_MailSetup(SMailId,SMailPWD,RMailId,DefPOS,Firm)values(@SMailId,@SMailPWD,@RMailId,@DefPOS,@Firm)", con);
                     cmd.Parameters.AddWithValue("@SMailId", txtSenderMId.Text.Trim());
                     // The password is stored only in the form EDMPassword.Encrypt returns, and the
                     // Mail page loader runs EDMPassword.Decrypt on it, so the two calls must stay
@@ -696,8 +683,7 @@ namespace POS
                     da.Fill(ds, "AUTO_ItemDiscOrder");
                     if (ds.Tables["AUTO_ItemDiscOrder"].Rows.Count > 0)
                     {
-                        string text14 = "update AUTO_ItemDiscOrder set DiscOrder=@DiscOrder where DiscName=@DiscName";
-                        cmd = new SqlCommand(text14, con);
+                        cmd = new SqlCommand("update AUTO_ItemDiscOrder set DiscOrder=@DiscOrder where DiscName=@DiscName", con);
                         cmd.Parameters.AddWithValue("@DiscName", cmbDiscType.Text.Trim());
                         cmd.Parameters.AddWithValue("@DiscOrder", txtDiscOrder.Text.Trim());
                         con.Open();
@@ -713,8 +699,7 @@ namespace POS
                     }
                     else
                     {
-                        string text15 = "insert into AUTO_ItemDiscOrder(DiscName,DiscOrder)values(@DiscName,@DiscOrder)";
-                        cmd = new SqlCommand(text15, con);
+                        cmd = new SqlCommand("insert into AUTO_ItemDiscOrder(DiscName,DiscOrder)values(@DiscName,@DiscOrder)", con);
                         cmd.Parameters.AddWithValue("@DiscName", cmbDiscType.Text.Trim());
                         cmd.Parameters.AddWithValue("@DiscOrder", txtDiscOrder.Text.Trim());
                         con.Open();
@@ -733,14 +718,12 @@ namespace POS
                 {
                     // One row is kept, cleared and rewritten as "Percentage" or "Amount". The
                     // loader shows Amount for anything other than "Percentage".
-                    string text16 = "delete from AUTO_DefDiscMargin";
-                    cmd = new SqlCommand(text16, con);
+                    cmd = new SqlCommand("delete from AUTO_DefDiscMargin", con);
                     con.Open();
                     cmd.ExecuteNonQuery();
                     con.Close();
                     defdiscmargin = rbtnP.Checked ? "Percentage" : "Amount";
-                    string text17 = "insert into AUTO_DefDiscMargin(DefDiscMargin)values(@DefDiscMargin)";
-                    cmd = new SqlCommand(text17, con);
+                    cmd = new SqlCommand("insert into AUTO_DefDiscMargin(DefDiscMargin)values(@DefDiscMargin)", con);
                     cmd.Parameters.AddWithValue("@DefDiscMargin", defdiscmargin);
                     con.Open();
                     cmd.ExecuteNonQuery();
@@ -770,16 +753,14 @@ namespace POS
                             // leave no default at all.
                             if (chkDefMsg.Checked)
                             {
-                                string text18 = "update AUTO_DefaultMsgType set DefMsg=@DefMsg";
-                                cmd = new SqlCommand(text18, con);
+                                cmd = new SqlCommand("update AUTO_DefaultMsgType set DefMsg=@DefMsg", con);
                                 cmd.Parameters.AddWithValue("@DefMsg", 0);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
                             // The checkbox value goes to DefMsg as a bit.
-                            string text19 = "update AUTO_DefaultMsgType set DefMsg=@DefMsg where MessageType=@MessageType";
-                            cmd = new SqlCommand(text19, con);
+                            cmd = new SqlCommand("update AUTO_DefaultMsgType set DefMsg=@DefMsg where MessageType=@MessageType", con);
                             cmd.Parameters.AddWithValue("@DefMsg", chkDefMsg.Checked);
                             cmd.Parameters.AddWithValue("@MessageType", cmbMessagType.Text.Trim());
                             con.Open();
@@ -792,15 +773,13 @@ namespace POS
                         {
                             if (chkDefMsg.Checked)
                             {
-                                string text20 = "update AUTO_DefaultMsgType set DefMsg=@DefMsg";
-                                cmd = new SqlCommand(text20, con);
+                                cmd = new SqlCommand("update AUTO_DefaultMsgType set DefMsg=@DefMsg", con);
                                 cmd.Parameters.AddWithValue("@DefMsg", 0);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
-                            string text21 = "insert into AUTO_DefaultMsgType(MessageType,DefMsg)values(@MessageType,@DefMsg)";
-                            cmd = new SqlCommand(text21, con);
+                            cmd = new SqlCommand("insert into AUTO_DefaultMsgType(MessageType,DefMsg)values(@MessageType,@DefMsg)", con);
                             cmd.Parameters.AddWithValue("@DefMsg", chkDefMsg.Checked);
                             cmd.Parameters.AddWithValue("@MessageType", cmbMessagType.Text.Trim());
                             con.Open();
@@ -821,8 +800,7 @@ namespace POS
                     da.Fill(ds, "AUTO_CustomerType");
                     if (ds.Tables["AUTO_CustomerType"].Rows.Count > 0)
                     {
-                        string text22 = "update AUTO_CustomerType set TypeSequence=@TypeSequence where CustomerType=@CustomerType";
-                        cmd = new SqlCommand(text22, con);
+                        cmd = new SqlCommand("update AUTO_CustomerType set TypeSequence=@TypeSequence where CustomerType=@CustomerType", con);
                         cmd.Parameters.AddWithValue("@CustomerType", cmbCustomerType.Text.Trim());
                         cmd.Parameters.AddWithValue("@TypeSequence", txtTypeSequence.Text.Trim());
                         con.Open();
@@ -839,8 +817,7 @@ namespace POS
                     }
                     else
                     {
-                        string text23 = "insert into AUTO_CustomerType(CustomerType,TypeSequence)values(@CustomerType,@TypeSequence)";
-                        cmd = new SqlCommand(text23, con);
+                        cmd = new SqlCommand("insert into AUTO_CustomerType(CustomerType,TypeSequence)values(@CustomerType,@TypeSequence)", con);
                         cmd.Parameters.AddWithValue("@CustomerType", cmbCustomerType.Text.Trim());
                         cmd.Parameters.AddWithValue("@TypeSequence", txtTypeSequence.Text.Trim());
                         con.Open();
@@ -876,15 +853,13 @@ namespace POS
                             // row is cleared before this one is set.
                             if (chkDefInvType.Checked)
                             {
-                                string text24 = "update AUTO_InvoiceType set DefInvType=@DefInvType";
-                                cmd = new SqlCommand(text24, con);
+                                cmd = new SqlCommand("update AUTO_InvoiceType set DefInvType=@DefInvType", con);
                                 cmd.Parameters.AddWithValue("@DefInvType", 0);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
-                            string text25 = "update AUTO_InvoiceType set DefInvType=@DefInvType where InvoiceType=@InvoiceType";
-                            cmd = new SqlCommand(text25, con);
+                            cmd = new SqlCommand("update AUTO_InvoiceType set DefInvType=@DefInvType where InvoiceType=@InvoiceType", con);
                             cmd.Parameters.AddWithValue("@DefInvType", chkDefInvType.Checked);
                             cmd.Parameters.AddWithValue("@InvoiceType", cmbInvoiceType.Text.Trim());
                             con.Open();
@@ -898,15 +873,13 @@ namespace POS
                         {
                             if (chkDefInvType.Checked)
                             {
-                                string text26 = "update AUTO_InvoiceType set DefInvType=@DefInvType";
-                                cmd = new SqlCommand(text26, con);
+                                cmd = new SqlCommand("update AUTO_InvoiceType set DefInvType=@DefInvType", con);
                                 cmd.Parameters.AddWithValue("@DefInvType", 0);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
-                            string text27 = "insert into AUTO_InvoiceType(InvoiceType,DefInvType)values(@InvoiceType,@DefInvType)";
-                            cmd = new SqlCommand(text27, con);
+                            cmd = new SqlCommand("insert into AUTO_InvoiceType(InvoiceType,DefInvType)values(@InvoiceType,@DefInvType)", con);
                             cmd.Parameters.AddWithValue("@DefInvType", chkDefInvType.Checked);
                             cmd.Parameters.AddWithValue("@InvoiceType", cmbInvoiceType.Text.Trim());
                             con.Open();
@@ -935,13 +908,11 @@ namespace POS
                         }
                         // A single report path is kept: the table is emptied, then the new path is
                         // inserted.
-                        string text28 = "delete from APOS_ReportPath";
-                        cmd = new SqlCommand(text28, con);
+                        cmd = new SqlCommand("delete from APOS_ReportPath", con);
                         con.Open();
                         cmd.ExecuteNonQuery();
                         con.Close();
-                        string text29 = "insert into APOS_ReportPath(ReportPath)values(@ReportPath)";
-                        cmd = new SqlCommand(text29, con);
+                        cmd = new SqlCommand("insert into APOS_ReportPath(ReportPath)values(@ReportPath)", con);
                         cmd.Parameters.AddWithValue("@ReportPath", txtReportPath.Text.Trim());
                         con.Open();
                         cmd.ExecuteNonQuery();
@@ -1759,8 +1730,7 @@ namespace POS
                     }
                     else
                     {
-                        string text = "select Count(*) from APOS_DefaultTitle";
-                        cmd = new SqlCommand(text, con);
+                        cmd = new SqlCommand("select Count(*) from APOS_DefaultTitle", con);
                         con.Open();
                         int num = (int)cmd.ExecuteScalar();
                         con.Close();
@@ -1768,8 +1738,7 @@ namespace POS
                         // title.
                         if (num > 0)
                         {
-                            string text2 = "update APOS_DefaultTitle set Default_Title=@Default_Title";
-                            cmd = new SqlCommand(text2, con);
+                            cmd = new SqlCommand("update APOS_DefaultTitle set Default_Title=@Default_Title", con);
                             cmd.Parameters.AddWithValue("@Default_Title", cmbTitle.Text.Trim());
                             con.Open();
                             cmd.ExecuteNonQuery();
@@ -1777,8 +1746,7 @@ namespace POS
                         }
                         else
                         {
-                            string text3 = "insert into APOS_DefaultTitle(Default_Title)values(@Default_Title)";
-                            cmd = new SqlCommand(text3, con);
+                            cmd = new SqlCommand("insert into APOS_DefaultTitle(Default_Title)values(@Default_Title)", con);
                             cmd.Parameters.AddWithValue("@Default_Title", cmbTitle.Text.Trim());
                             con.Open();
                             cmd.ExecuteNonQuery();
@@ -1790,8 +1758,7 @@ namespace POS
                 }
                 if (!chkDefaultTitle.Checked)
                 {
-                    string text4 = "truncate table APOS_DefaultTitle";
-                    cmd = new SqlCommand(text4, con);
+                    cmd = new SqlCommand("truncate table APOS_DefaultTitle", con);
                     con.Open();
                     cmd.ExecuteNonQuery();
                     con.Close();
