@@ -54,8 +54,6 @@ return new POS.ZENTETRA.GSTR3BOSIS() { Site = Site };
 
 public virtual string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request)
 {
-String key = null;
-
-return key;}
+return null;}
 }
 }
