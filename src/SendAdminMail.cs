@@ -30,7 +30,7 @@ namespace POS
                 // block, so only send failures come back as text.
                 MailMessage message = new MailMessage("notifications@mailer.example", receivemailid, subject, body);
                 message.IsBodyHtml = false;
-                NetworkCredential NetWorkCredentials = new NetworkCredential("notifications@mailer.example", "SMTP_PASSWORD_PLACEHOLDER"); //enter senders email and password
+                NetworkCredential NetWorkCredentials = new NetworkCredential("notifications@mailer.example", new CLASS.IniFile(@"C:\ZENTETRA\SETTING.ini").IniReadValue("SP", "MAILPWD")); //the sender's password is the MAILPWD setting
                 // Port 587 expects STARTTLS, which EnableSsl turns on; without it the server
                 // refuses authentication.
                 SmtpClient smtpClient = new SmtpClient("smtp.gmail.com", 587);

@@ -12,7 +12,7 @@ namespace POS
                // is turned into a returned string.
                MailMessage message = new MailMessage("notifications@mailer.example", receivemailid, subject, body);
             message.IsBodyHtml = false;
-            NetworkCredential NetWorkCredentials = new NetworkCredential("notifications@mailer.example", "SMTP_PASSWORD_PLACEHOLDER"); //enter senders email and password
+            NetworkCredential NetWorkCredentials = new NetworkCredential("notifications@mailer.example", new CLASS.IniFile(@"C:\ZENTETRA\SETTING.ini").IniReadValue("SP", "MAILPWD")); //the sender's password is the MAILPWD setting
             SmtpClient smtpClient = new SmtpClient("smtp.gmail.com", 587);
             // Required on port 587 so the session upgrades to TLS before the credentials are sent.
             smtpClient.EnableSsl = true;;
