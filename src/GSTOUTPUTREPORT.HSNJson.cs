@@ -58,8 +58,8 @@ namespace POS
                         csamt = x.csamt,
                         desc = x.desc,
                         uqc = x.uqc,
-                        qty = (int)x.qty,
-                        rt = (int)x.rt
+                        qty = x.qty,
+                        rt = x.rt
                     })
                     .OrderBy(x => x.rt)
                     .ToList();

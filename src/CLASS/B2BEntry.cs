@@ -44,10 +44,11 @@ namespace POS.CLASS
     {
         public decimal txval { get; set; }
         /// <summary>
-        /// This is an int, so fractional rates cannot be held here, unlike the decimal rate in
-        /// FlatInvoiceRow.
+        /// A decimal like the rate in FlatInvoiceRow, so fractional rates such as 0.25 are kept;
+        /// whole rates are written without decimal places.
         /// </summary>
-        public int rt { get; set; }
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal rt { get; set; }
         public decimal iamt { get; set; }
         public decimal camt { get; set; }
         public decimal samt { get; set; }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace POS.CLASS
 {
@@ -19,9 +20,11 @@ namespace POS.CLASS
         public string typ { get; set; }      // "OE" or "E"
         public string sply_ty { get; set; }  // "intra" or "inter"
         /// <summary>
-        /// This is an int, so only whole-number rates fit.
+        /// A decimal, so fractional rates such as 0.25 or 1.5 fit; whole rates are written without
+        /// decimal places.
         /// </summary>
-        public int rt { get; set; }          // 0, 5, 12, 18, 28
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal rt { get; set; }      // 0, 0.25, 5, 12, 18, 28
         public string pos { get; set; }      // 2-digit state code
         public decimal txval { get; set; }   // Taxable value
         public decimal camt { get; set; }    // CGST

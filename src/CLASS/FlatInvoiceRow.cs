@@ -22,9 +22,6 @@ namespace POS.CLASS
         // Item
         public int item_num { get; set; }
         public decimal txval { get; set; }
-        /// <summary>
-        /// This is a decimal here, while ItemDetails.rt is an int.
-        /// </summary>
         public decimal rt { get; set; }
         public decimal iamt { get; set; }
         public decimal camt { get; set; }

@@ -2,10 +2,6 @@ using Newtonsoft.Json;
 
 namespace POS.CLASS
 {
-    /// <summary>
-    /// Quantity and rate are decimals here. HsnEntryFormatted holds both as ints, so fractional
-    /// parts cannot carry over.
-    /// </summary>
     public class HSNEntry
     {
         public string hsn_sc { get; set; }    // HSN Code
@@ -29,10 +25,6 @@ namespace POS.CLASS
         public string hsn_sc { get; set; }
 
 
-        /// <summary>
-        /// Only the five amount fields use this converter; qty and rt serialize with default
-        /// handling.
-        /// </summary>
         [JsonConverter(typeof(Decimal2Converter))]
         public decimal txval { get; set; }
 
@@ -52,14 +44,14 @@ namespace POS.CLASS
         public string uqc { get; set; }
 
         /// <summary>
-        /// This is an int, unlike HSNEntry.qty, so fractional quantities cannot be held.
+        /// Decimals like HSNEntry.qty and rt, so a fractional quantity or rate is kept; whole
+        /// values are written without decimal places.
         /// </summary>
-        public int qty { get; set; }
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal qty { get; set; }
 
-        /// <summary>
-        /// This is an int, unlike HSNEntry.rt, so a fractional rate cannot be held.
-        /// </summary>
-        public int rt { get; set; }
+        [JsonConverter(typeof(Decimal2Converter))]
+        public decimal rt { get; set; }
     }
 
 }
