@@ -14,7 +14,8 @@ namespace POS.Report
 {
     /// <summary>
     /// Item stock ledger report. Each row pairs one bill line with one purchase entry of the same
-    /// item. There is no location condition, and rows come back ordered by bill date.
+    /// item, taking the item master row of the bill's location and firm. Rows come back ordered by
+    /// bill date.
     /// </summary>
     public class StockLedgerForm : Form
     {
@@ -79,7 +80,7 @@ namespace POS.Report
                     // Only the bill date is limited to the range. The purchase entry date is
                     // returned as Expr2 but not filtered.
                     string sql1 = "SELECT APOS_PurchaseMaster.Item_Code, APOS_PurchaseMaster.Item_Description, APOS_PurchaseMaster.UOM, APOS_PurchaseMaster.Opening_Balance, APOS_Billing.Bill_No, APOS_PurchaseMaster.FQOH, APOS_Billing.Quantity, APOS_Billing.NetAmount, " +
-                                    "APOS_PurchaseEntry.Reference_No, APOS_PurchaseEntry.Quantity AS Expr1, APOS_PurchaseEntry.Amount, APOS_Billing.Date, APOS_PurchaseEntry.Date AS Expr2 FROM APOS_PurchaseMaster INNER JOIN APOS_Billing on APOS_PurchaseMaster.Item_Code=APOS_Billing.Item_Code INNER JOIN " +
+                                    "APOS_PurchaseEntry.Reference_No, APOS_PurchaseEntry.Quantity AS Expr1, APOS_PurchaseEntry.Amount, APOS_Billing.Date, APOS_PurchaseEntry.Date AS Expr2 FROM APOS_PurchaseMaster INNER JOIN APOS_Billing on APOS_PurchaseMaster.Item_Code=APOS_Billing.Item_Code and APOS_PurchaseMaster.Location=APOS_Billing.Location and APOS_PurchaseMaster.Firm=APOS_Billing.Firm INNER JOIN " +
                                     "APOS_PurchaseEntry on APOS_PurchaseMaster.Item_Code=APOS_PurchaseEntry.Item_Code where APOS_Billing.Date between Convert(DateTime,@frmdate,103) and Convert(DateTime,@todate,103) order by APOS_Billing.Date";
                     da = new SqlDataAdapter(sql1, con);
                     da.SelectCommand.Parameters.AddWithValue("@frmdate", frmdate ?? "");
@@ -99,7 +100,7 @@ namespace POS.Report
                 else
                 {
                     string sql1 = "SELECT APOS_PurchaseMaster.Item_Code, APOS_PurchaseMaster.Item_Description, APOS_PurchaseMaster.UOM, APOS_PurchaseMaster.Opening_Balance, APOS_Billing.Bill_No, APOS_PurchaseMaster.FQOH, APOS_Billing.Quantity, APOS_Billing.NetAmount, " +
-                                    "APOS_PurchaseEntry.Reference_No, APOS_PurchaseEntry.Quantity AS Expr1, APOS_PurchaseEntry.Amount, APOS_Billing.Date, APOS_PurchaseEntry.Date AS Expr2 FROM APOS_PurchaseMaster INNER JOIN APOS_Billing on APOS_PurchaseMaster.Item_Code=APOS_Billing.Item_Code INNER JOIN " +
+                                    "APOS_PurchaseEntry.Reference_No, APOS_PurchaseEntry.Quantity AS Expr1, APOS_PurchaseEntry.Amount, APOS_Billing.Date, APOS_PurchaseEntry.Date AS Expr2 FROM APOS_PurchaseMaster INNER JOIN APOS_Billing on APOS_PurchaseMaster.Item_Code=APOS_Billing.Item_Code and APOS_PurchaseMaster.Location=APOS_Billing.Location and APOS_PurchaseMaster.Firm=APOS_Billing.Firm INNER JOIN " +
                                     "APOS_PurchaseEntry on APOS_PurchaseMaster.Item_Code=APOS_PurchaseEntry.Item_Code where APOS_PurchaseMaster.Item_Code between @frmitem and @toitem and APOS_Billing.Date between Convert(DateTime,@frmdate,103) and Convert(DateTime,@todate,103) order by APOS_Billing.Date";
                     da = new SqlDataAdapter(sql1, con);
                     da.SelectCommand.Parameters.AddWithValue("@frmitem", frmitem ?? "");

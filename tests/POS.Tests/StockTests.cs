@@ -394,6 +394,7 @@ namespace POS.Tests
             Sql("INSERT INTO APOS_SaleInfo(POS_Code,POS_Description,Firm) VALUES(@p0,@p0,'MY COMPANY')", "P" + t);
             Item("A" + t, "POS1");
             Item("B" + t, "POS1");
+            Item("A" + t, "POS1", "", "L" + t);
             Login main = Begin();
             DateTime day = RunDate(main);
             Purchase("A" + t, "PE1" + t, day, 10, 100);
