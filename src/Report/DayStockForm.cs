@@ -45,12 +45,16 @@ namespace POS.Report
         {
             try
             {
-                // Each of the three tables is summed per item and left joined, so every item
-                // appears once, with zero where it has no rows in a table.
-                // Expr1 and Expr2 keep the three Quantity columns distinct.
-                string s1 = " SELECT APOS_Item_Master.Item_Code, APOS_Item_Master.Description, APOS_Item_Master.UOM, APOS_Item_Master.Item_Category,APOS_Item_Master.Opening_Balance, ISNULL(APOS_Transfer_Issue.Quantity, 0) AS Quantity, ISNULL(APOS_Transfer_Receipt.Quantity, 0) AS Expr1, ISNULL(APOS_Wastage.Quantity, 0) AS Expr2 FROM APOS_Item_Master LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Transfer_Issue GROUP BY Item_Code) AS APOS_Transfer_Issue ON APOS_Item_Master.Item_Code = APOS_Transfer_Issue.Item_Code LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Transfer_Receipt GROUP BY Item_Code) AS APOS_Transfer_Receipt ON APOS_Item_Master.Item_Code = APOS_Transfer_Receipt.Item_Code LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Wastage GROUP BY Item_Code) AS APOS_Wastage ON APOS_Item_Master.Item_Code = APOS_Wastage.Item_Code";
+                // Each of the three tables is summed per item over the chosen date and left
+                // joined, so every item appears once, with zero where it has no rows in a table.
+                // Expr1 and Expr2 keep the three Quantity columns distinct. The item range is
+                // applied only when both ends are given.
+                string s1 = " SELECT APOS_Item_Master.Item_Code, APOS_Item_Master.Description, APOS_Item_Master.UOM, APOS_Item_Master.Item_Category,APOS_Item_Master.Opening_Balance, ISNULL(APOS_Transfer_Issue.Quantity, 0) AS Quantity, ISNULL(APOS_Transfer_Receipt.Quantity, 0) AS Expr1, ISNULL(APOS_Wastage.Quantity, 0) AS Expr2 FROM APOS_Item_Master LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Transfer_Issue where Date=Convert(DateTime,@date,103) GROUP BY Item_Code) AS APOS_Transfer_Issue ON APOS_Item_Master.Item_Code = APOS_Transfer_Issue.Item_Code LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Transfer_Receipt where Date=Convert(DateTime,@date,103) GROUP BY Item_Code) AS APOS_Transfer_Receipt ON APOS_Item_Master.Item_Code = APOS_Transfer_Receipt.Item_Code LEFT JOIN (SELECT Item_Code, SUM(CAST(Quantity as Float)) AS Quantity FROM APOS_Wastage where Date=Convert(DateTime,@date,103) GROUP BY Item_Code) AS APOS_Wastage ON APOS_Item_Master.Item_Code = APOS_Wastage.Item_Code where (@fromcode='' or @tocode='' or APOS_Item_Master.Item_Code between @fromcode and @tocode)";
 
                 da = new SqlDataAdapter(s1, con);
+                da.SelectCommand.Parameters.AddWithValue("@date", date ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@fromcode", fromcode ?? "");
+                da.SelectCommand.Parameters.AddWithValue("@tocode", tocode ?? "");
                 dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument crystalReport;

@@ -237,7 +237,9 @@ namespace POS.Tests
 
         /// <summary>
         /// Reports > DSR-Day Stock Report lists each item once with its issues, receipts and
-        /// wastage summed: an item with two issues, three receipts and no wastage is there.
+        /// wastage of the chosen date summed: an item with two issues, three receipts and no
+        /// wastage is there, an issue of the day before is not counted, and an item range keeps
+        /// only its items.
         /// </summary>
         [Fact]
         public void DayStockReportSumsTheIssuesAndReceiptsOfAnItemWithoutWastage()
@@ -252,10 +254,15 @@ namespace POS.Tests
             foreach (string q in new[] { "1", "2", "4" })
                 Exec("INSERT INTO APOS_Transfer_Receipt(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TRSTATUS) VALUES(@s,@f,'MAIN',@d,@r,@q,@i,@i,'PCS',10,10,'Received')",
                     CommandType.Text, "@s", ssn, "@f", Firm, "@d", day, "@r", "TR" + q + n, "@q", q, "@i", item);
-            var rows = Show<Report.DayStockForm>(Open<DaysStock>(main, "DSR-Day Stock Report"));
+            Exec("INSERT INTO APOS_Transfer_Issue(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TISTATUS) VALUES(@s,@f,'MAIN',@d,@r,'9',@i,@i,'PCS',10,10,'Issued')",
+                CommandType.Text, "@s", ssn, "@f", Firm, "@d", day.AddDays(-1), "@r", "TI9" + n, "@i", item);
+            Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,UOM,QOH,Active) VALUES(@i,@i,'MAIN',@f,'PCS',4,'True')", CommandType.Text, "@i", item, "@f", Firm);
+            var f = Open<DaysStock>(main, "DSR-Day Stock Report");
+            var rows = Show<Report.DayStockForm>(f);
             var row = rows.Rows.Cast<DataRow>().Where(r => r["Item_Code"].ToString() == item).ToList();
             Assert.Single(row);
             Assert.Equal(new[] { 5d, 7d, 0d }, new[] { "Quantity", "Expr1", "Expr2" }.Select(c => Convert.ToDouble(row[0][c])));
+            Assert.Equal(new[] { item }, Col(Show<Report.DayStockForm>(f, item, item), "Item_Code"));
             Assert.Empty(Ui.TakeMessages());
             CloseAll(main);
         }
