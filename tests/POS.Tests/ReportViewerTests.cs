@@ -290,6 +290,26 @@ namespace POS.Tests
             CloseAll(main);
         }
 
+        /// <summary>
+        /// Reports > CLR-Customer Ledger Report with no customer code lists every customer's
+        /// settlements of the chosen dates only: a receipt of the day before is left out.
+        /// </summary>
+        [Fact]
+        public void CustomerLedgerForAllCustomersListsTheSettlementsOfTheDates()
+        {
+            Login main = Main();
+            string n = Uid(), cust = "C" + n, ssn = Session(main);
+            DateTime day = Day(main);
+            Exec("INSERT INTO APOS_Customer(Cust_Code,Title,Cust_Name,Cust_Status) VALUES(@c,'Mr',@c,'Active')", CommandType.Text, "@c", cust);
+            foreach (int k in new[] { 0, -1 })
+                Exec("INSERT INTO APOS_AR_CustSettlement(AR_ReceiptNo,Type,Cust_Code,Cust_Name,Settlement_Mode,Received_Date,Cash_Amt,CR,Status,Session,Firm) VALUES(@r,'AR',@c,@c,'CASH',@d,100,100,'Paid',@s,@f)",
+                    CommandType.Text, "@r", "AR" + n + k, "@c", cust, "@d", day.AddDays(k), "@s", ssn, "@f", Firm);
+            var rows = Show<Report.CustomerLedgerForm>(Open<CustomerLedger>(main, "CLR-Customer Ledger Report"));
+            Assert.Equal(new[] { "AR" + n + "0" }, rows.Rows.Cast<DataRow>().Where(r => r["Cust_Code"].ToString() == cust).Select(r => r["AR_ReceiptNo"].ToString()));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
         [Fact]
         public void TransferRegisterListsTheLocationsIssuesAndReceipts()
         {
