@@ -26,8 +26,8 @@ namespace POS.Report
 
         /// <summary>
         /// All amounts are held as text. dramt and cramt hold the opening debit and credit, dtdramt
-        /// and dtcramt the sums before the from-date, tdramt and tcramt the session totals, and
-        /// tcrdr the closing balance.
+        /// and dtcramt the sums before the from-date, tdramt and tcramt the session totals (up to
+        /// the to-date on a date-range ledger), and tcrdr the closing balance.
         /// </summary>
         String sno = "",frmdt,todt,partyname,partycode="",partytitle="",partyaddress="",partylocality="",partycity="",partystate="",partystatecode="",partycountry="",partypincode="",partyphoneno="",partymobileno="",partygstinno="",partyemailid="", dw, header,session,firm,reportpath="",type,dramt,cramt,spreturn,dtdramt,dtcramt,tdramt,tcramt,tcrdr,tspreturn;
         
@@ -249,9 +249,10 @@ namespace POS.Report
                             else { dtdramt = "0.00"; dtcramt = "0.00"; }
 
                             //Find Total DR/CR
-                            string quertotal = "select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Status<>'Cancelled' and Session=@Session and Firm=@Firm";
+                            string quertotal = "select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Received_Date <= Convert(DateTime,@ToDate,103) and Status<>'Cancelled' and Session=@Session and Firm=@Firm";
                             da = new SqlDataAdapter(quertotal, con);
                             da.SelectCommand.Parameters.AddWithValue("@Cust_Code", partycode ?? "");
+                            da.SelectCommand.Parameters.AddWithValue("@ToDate", todt ?? "");
                             da.SelectCommand.Parameters.AddWithValue("@Session", session);
                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                             ds = new DataSet();
@@ -262,12 +263,11 @@ namespace POS.Report
                                 tcramt = Convert.ToDouble(ds.Tables[0].Rows[0]["CAMT"]).ToString("0.00");
                             }
                             else { tdramt = "0.00"; tcramt = "0.00"; }
-                            // The closing balance is session-wide debits plus the opening debit,
-                            // minus session-wide credits and the opening credit. A positive result
-                            // is a net debit. Example: opening Dr 500.00 and Cr 0.00, with entries
-                            // of DR 1200.00 and CR 700.00, gives 1200 + 500 - 700 - 0 = 1000.00.
-                            // The totals have no date filter, so entries after the to-date are
-                            // counted too.
+                            // The closing balance is the debits up to the to-date plus the opening
+                            // debit, minus the credits up to the to-date and the opening credit. A
+                            // positive result is a net debit. Example: opening Dr 500.00 and Cr
+                            // 0.00, with entries of DR 1200.00 and CR 700.00, gives 1200 + 500 -
+                            // 700 - 0 = 1000.00. Entries after the to-date are not counted.
                             tcrdr = (Convert.ToDouble(tdramt) + Convert.ToDouble(dramt) - Convert.ToDouble(tcramt) - Convert.ToDouble(cramt)).ToString("0.00");
 
                             //Find Between Date Records
@@ -409,9 +409,10 @@ namespace POS.Report
                             else { dtdramt = "0.00"; dtcramt = "0.00"; }
 
                             //Find Total DR/CR
-                            string quertotal = "select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Status<>'Cancelled' and Session=@Session and Firm=@Firm";
+                            string quertotal = "select ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),DR),0)),0) as DAMT,ISNULL(SUM(ISNULL(convert(DECIMAL(18, 2),CR),0)),0) as CAMT from APOS_AR_CustSettlement where Cust_Code=@Cust_Code and Received_Date <= Convert(DateTime,@ToDate,103) and Status<>'Cancelled' and Session=@Session and Firm=@Firm";
                             da = new SqlDataAdapter(quertotal, con);
                             da.SelectCommand.Parameters.AddWithValue("@Cust_Code", partycode ?? "");
+                            da.SelectCommand.Parameters.AddWithValue("@ToDate", todt ?? "");
                             da.SelectCommand.Parameters.AddWithValue("@Session", session);
                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                             ds = new DataSet();

@@ -310,6 +310,29 @@ namespace POS.Tests
             CloseAll(main);
         }
 
+        /// <summary>
+        /// More Reports > Party Ledger, date wise, for a customer with a debit on the day and a
+        /// credit after it: the day's debit is listed and the closing balance is that debit.
+        /// </summary>
+        [Fact]
+        public void PartyLedgerDateWiseClosesOnTheBalanceOfItsDates()
+        {
+            Login main = Main();
+            string n = Uid(), cust = "P" + n, ssn = Session(main);
+            DateTime day = Day(main);
+            Exec("INSERT INTO APOS_Customer(Cust_Code,Title,Cust_Name,Cust_Status) VALUES(@c,'Mr',@c,'Active')", CommandType.Text, "@c", cust);
+            foreach (var e in new[] { new { K = 0, Dr = 500d, Cr = 0d }, new { K = 1, Dr = 0d, Cr = 200d } })
+                Exec("INSERT INTO APOS_AR_CustSettlement(AR_ReceiptNo,Type,Cust_Code,Cust_Name,Settlement_Mode,Received_Date,DR,CR,Status,Session,Firm) VALUES(@r,'AR',@c,@c,'CASH',@d,@dr,@cr,'Paid',@s,@f)",
+                    CommandType.Text, "@r", "AR" + n + e.K, "@c", cust, "@d", day.AddDays(e.K), "@dr", e.Dr, "@cr", e.Cr, "@s", ssn, "@f", Firm);
+            var f = Open<PARTYLEDGER>(main, "Party Ledger");
+            Ui.Run(() => { f.txtPARTY.Text = cust; f.Controls.OfType<CheckBox>().Single().Checked = true; });
+            var doc = Ui.Run(() => { f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); return Doc(Ui.OpenForm<Report.PARTYLEDGERFORM>()); });
+            Assert.Equal(new[] { "AR" + n + "0" }, Col(Ui.Run(() => Rows(doc)), "AR_ReceiptNo"));
+            Assert.Equal("500.00", Ui.Run(() => Param(doc, "TCRDR")));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
         [Fact]
         public void TransferRegisterListsTheLocationsIssuesAndReceipts()
         {
