@@ -13,8 +13,8 @@ using CrystalDecisions.CrystalReports.Engine;
 namespace POS.Report
 {
 	/// <summary>
-	/// Report form listing quantity on hand per item, optionally limited to one location and a
-	/// category range. FIDATA must be called before the form loads, because the Load handler reads
+	/// Report form listing quantity on hand per item of the firm, optionally limited to one
+	/// location and a category range. FIDATA must be called before the form loads, because the Load handler reads
 	/// the fields it sets.
 	/// </summary>
 	public class QOHCatForm : System.Windows.Forms.Form
@@ -151,9 +151,10 @@ namespace POS.Report
 					// is listed.
 					if(fromcat == "" || tocat == "")
 					{
-						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster";
+						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Firm=@Firm";
 						
 						da=new SqlDataAdapter(str,con);
+						da.SelectCommand.Parameters.AddWithValue("@Firm",firm);
 						dt=new DataTable();
 						da.Fill(dt);
 			
@@ -173,9 +174,10 @@ namespace POS.Report
 					{
 						// BETWEEN is inclusive at both ends and compares category text under the
 						// column's collation.
-						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Category between @FromCat and @ToCat";
+						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Category between @FromCat and @ToCat and APOS_PurchaseMaster.Firm=@Firm";
 						
 						da=new SqlDataAdapter(str,con);
+						da.SelectCommand.Parameters.AddWithValue("@Firm",firm);
 						da.SelectCommand.Parameters.AddWithValue("@FromCat",fromcat ?? "");
 						da.SelectCommand.Parameters.AddWithValue("@ToCat",tocat ?? "");
 						dt=new DataTable();
@@ -196,9 +198,10 @@ namespace POS.Report
 				{
 					if(fromcat == "" || tocat == "")
 					{
-						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Location=@Location";
+						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Location=@Location and APOS_PurchaseMaster.Firm=@Firm";
 						
 						da=new SqlDataAdapter(str,con);
+						da.SelectCommand.Parameters.AddWithValue("@Firm",firm);
 						da.SelectCommand.Parameters.AddWithValue("@Location",pcode ?? "");
 						dt=new DataTable();
 						da.Fill(dt);
@@ -215,9 +218,10 @@ namespace POS.Report
 					}
 					else
 					{
-						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Location=@Location and APOS_PurchaseMaster.Category between @FromCat and @ToCat";
+						string str="SELECT Item_Description, QOH, Free_Qty, Location, Category, Item_Group, UOM, Item_Code, FQOH FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Location=@Location and APOS_PurchaseMaster.Category between @FromCat and @ToCat and APOS_PurchaseMaster.Firm=@Firm";
 						
 						da=new SqlDataAdapter(str,con);
+						da.SelectCommand.Parameters.AddWithValue("@Firm",firm);
 						da.SelectCommand.Parameters.AddWithValue("@Location",pcode ?? "");
 						da.SelectCommand.Parameters.AddWithValue("@FromCat",fromcat ?? "");
 						da.SelectCommand.Parameters.AddWithValue("@ToCat",tocat ?? "");
