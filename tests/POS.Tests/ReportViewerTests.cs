@@ -352,6 +352,26 @@ namespace POS.Tests
             CloseAll(main);
         }
 
+        /// <summary>
+        /// More Reports > Transfer Receipt History with both item boxes filled lists the
+        /// location's receipts of the prefixed codes in that range.
+        /// </summary>
+        [Fact]
+        public void TransferReceiptHistoryListsTheItemRange()
+        {
+            Login main = Main();
+            string n = Uid(), ssn = Session(main);
+            DateTime day = Day(main);
+            foreach (int k in new[] { 0, 1, 2 })
+                Exec("INSERT INTO APOS_Transfer_Receipt(Session,Firm,Location,Date,Reference_No,Quantity,Item_Code,Item_Description,UOM,Rate,Amount,TRSTATUS) VALUES(@s,@f,'MAIN',@d,@r,'4',@i,@i,'PCS',10,40,'Received')",
+                    CommandType.Text, "@s", ssn, "@f", Firm, "@d", day, "@r", "TR" + n, "@i", "IR" + (int.Parse(n) + k));
+            var f = Open<TransferReceiptHistory>(main, "Transfer Receipt History");
+            Ui.Run(() => { f.cmbFrmCode.Text = "IR" + n; f.cmbToCode.Text = "IR" + (int.Parse(n) + 1); });
+            Assert.Equal(new[] { "IR" + n, "IR" + (int.Parse(n) + 1) }, Col(Show<Report.TransferReceiptHistoryForm>(f), "Item_Code"));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
         [Fact]
         public void TransferRegisterListsTheLocationsIssuesAndReceipts()
         {
