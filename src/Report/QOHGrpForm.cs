@@ -14,7 +14,7 @@ using System.Data.SqlClient;
 namespace POS.Report
 {
     /// <summary>
-    /// Shows quantity on hand per item from APOS_PurchaseMaster. The query runs in Load using
+    /// Shows quantity on hand per item of the firm from APOS_PurchaseMaster. The query runs in Load using
     /// fields set by FIDATA, so FIDATA must be called before the form is shown.
     /// </summary>
     public class QOHGrpForm : Form
@@ -149,8 +149,9 @@ namespace POS.Report
                 {
                     if (fromgrp == "" || togrp == "")
                     {
-                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster";
+                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Firm=@Firm";
                         this.da = new SqlDataAdapter(Sql10, con);
+                        this.da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         this.dt = new DataTable();
                         this.da.Fill(dt);
                         CrystalDecisions.CrystalReports.Engine.ReportDocument cryrpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
@@ -170,8 +171,9 @@ namespace POS.Report
                     {
                         // BETWEEN includes both bounds. If @FromGroup sorts after @ToGroup, no
                         // rows come back.
-                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Item_Group between @FromGroup and @ToGroup";
+                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Item_Group between @FromGroup and @ToGroup and APOS_PurchaseMaster.Firm=@Firm";
                         this.da = new SqlDataAdapter(Sql10, con);
+                        this.da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         this.da.SelectCommand.Parameters.AddWithValue("@FromGroup", fromgrp ?? "");
                         this.da.SelectCommand.Parameters.AddWithValue("@ToGroup", togrp ?? "");
                         this.dt = new DataTable();
@@ -192,8 +194,9 @@ namespace POS.Report
                 {
                     if (fromgrp == "" || togrp == "")
                     {
-                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Location=@Location";
+                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where APOS_PurchaseMaster.Location=@Location and APOS_PurchaseMaster.Firm=@Firm";
                         this.da = new SqlDataAdapter(Sql10, con);
+                        this.da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         this.da.SelectCommand.Parameters.AddWithValue("@Location", pcode ?? "");
                         this.dt = new DataTable();
                         this.da.Fill(dt);
@@ -209,8 +212,9 @@ namespace POS.Report
                     }
                     else
                     {
-                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where  APOS_PurchaseMaster.Location=@Location and APOS_PurchaseMaster.Item_Group between @FromGroup and @ToGroup";
+                        string Sql10 = "SELECT Item_Code, Item_Description, UOM, Category, Item_Group, FQOH, Free_Qty, QOH, Location FROM APOS_PurchaseMaster where  APOS_PurchaseMaster.Location=@Location and APOS_PurchaseMaster.Item_Group between @FromGroup and @ToGroup and APOS_PurchaseMaster.Firm=@Firm";
                         this.da = new SqlDataAdapter(Sql10, con);
+                        this.da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         this.da.SelectCommand.Parameters.AddWithValue("@Location", pcode ?? "");
                         this.da.SelectCommand.Parameters.AddWithValue("@FromGroup", fromgrp ?? "");
                         this.da.SelectCommand.Parameters.AddWithValue("@ToGroup", togrp ?? "");

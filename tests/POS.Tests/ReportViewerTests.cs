@@ -334,20 +334,22 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// Reports > QOH with Different Purchase Cost Report by category at a location lists the
-        /// signed-in firm's items of the category, not another firm's.
+        /// Reports > QOH with Different Purchase Cost Report by category, then by group, at a location lists the
+        /// signed-in firm's items of the category or group, not another firm's.
         /// </summary>
         [Fact]
-        public void QuantityOnHandByCategoryListsTheFirmsItems()
+        public void QuantityOnHandByCategoryAndGroupListsTheFirmsItems()
         {
             Login main = Main();
             string n = Uid();
             var f = Open<QuantityonHand>(main, "QOH with Different Purchase Cost Report");
             string loc = Ui.Run(() => f.Controls.OfType<ComboBox>().First().Text);
             foreach (string firm in new[] { Firm, "OTHER FIRM" })
-                Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,Category,UOM,QOH) VALUES(@i,@i,@l,@f,@c,'PCS',5)", CommandType.Text, "@i", firm[0] + n, "@l", loc, "@f", firm, "@c", "C" + n);
+                Exec("INSERT INTO APOS_PurchaseMaster(Item_Code,Item_Description,Location,Firm,Category,Item_Group,UOM,QOH) VALUES(@i,@i,@l,@f,@c,@c,'PCS',5)", CommandType.Text, "@i", firm[0] + n, "@l", loc, "@f", firm, "@c", "C" + n);
             Ui.Run(() => { f.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<RadioButton>()).First(r => r.Text == "Category").Checked = true; f.cmbfrmcode.Text = f.cmbtocode.Text = "C" + n; });
             Assert.Equal(new[] { "M" + n }, Col(Show<Report.QOHCatForm>(f), "Item_Code"));
+            Ui.Run(() => f.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<RadioButton>()).First(r => r.Text == "Group").Checked = true);
+            Assert.Equal(new[] { "M" + n }, Col(Show<Report.QOHGrpForm>(f), "Item_Code"));
             Assert.Empty(Ui.TakeMessages());
             CloseAll(main);
         }
