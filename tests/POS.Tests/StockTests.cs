@@ -300,6 +300,31 @@ namespace POS.Tests
             End(main);
         }
 
+        /// <summary>A click on a supplier in the To supplier lookup fills the To supplier only.</summary>
+        [Fact]
+        public void SupplierWiseItemsToLookupClickFillsTheToSupplier()
+        {
+            string s = "S" + Tag();
+            Sql("INSERT INTO APOS_Supplier_Master(Supplier_Code,Supplier_Name) VALUES(@p0,@p0)", s);
+            Login main = Begin();
+            var f = Menu<SupplierWiseItems>(main, "SWIR-Supplier Wise Item Report", true);
+            Ui.Run(() => Ui.Call(f.cmbTSupp, "OnKeyDown", new KeyEventArgs(Keys.F1)));
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var list = Ui.OpenForm<ListofUser>();
+                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
+                int i = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == s).Index;
+                grid.CurrentCell = grid.Rows[i].Cells[0];
+                Ui.Call(list, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(0, i));
+            });
+            Ui.Pump();
+            Assert.Equal(s, Ui.Run(() => f.cmbTSupp.Text));
+            Assert.Equal("", Ui.Run(() => f.cmbFSupp.Text));
+            Assert.Empty(Ui.TakeMessages());
+            End(main);
+        }
+
         static PhysicalStock OpenPhysicalStock(Login main)
         {
             return Menu<PhysicalStock>(main, "Goods Physical Stock", true);
