@@ -764,7 +764,7 @@ namespace POS
                         // discount and column 2 is the amount.
                         if (radioButton10.Checked)
                         {
-                            if (rbtnOpen.Checked && radioButton13.Checked && RangeRejected(1))
+                            if (rbtnOpen.Checked && RangeRejected(1))
                             {
                                 return;
                             }
@@ -848,10 +848,7 @@ namespace POS
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
-                            // For groups, Open mode is handled only when Manual (radioButton13) is
-                            // chosen. Auto with Open writes nothing for groups apart from the
-                            // delete above.
-                            if (rbtnOpen.Checked && radioButton13.Checked)
+                            if (rbtnOpen.Checked)
                             {
                                 if (string.IsNullOrEmpty(txtFrom.Text.Trim()))
                                 {

@@ -106,6 +106,24 @@ namespace POS.Tests
             Assert.Equal(new[] { "PLEASE CHOOSE/ENTER DISCOUNT CODE", "Discount Code Created Successfully" }, Ui.TakeMessages());
             DataTable t = Query("select * from AUTO_CHECKDISC where DiscCode=@p0 and POS_Code=@p1", code, pos);
             Assert.Equal("Active", t.Rows[0]["Active"]);
+            // Saved again on the counter's group, Auto in Open mode: the group's line is written.
+            string grp = Unique("G");
+            Query("insert into APOS_Group_Master(GroupCode,POS_Code,Firm) values(@p0,@p1,'MY COMPANY')", grp, pos);
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+                Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
+                Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
+                Ui.Find<RadioButton>(dm, "rbtnOpen").Checked = true;
+                Ui.Find<TextBox>(dm, "txtFrom").Text = "0";
+                Ui.Find<TextBox>(dm, "txtTo").Text = "50";
+                Ui.Find<RadioButton>(dm, "radioButton10").Checked = true;
+                Ui.Find<DataGridView>(dm, "dgvDISCOUNT").Rows[0].Cells[1].Value = "10";
+                Ui.Find<Button>(dm, "btnSave").PerformClick();
+            });
+            Ui.Pump();
+            Assert.Equal(new[] { "Discount Code Created Successfully" }, Ui.TakeMessages());
+            Assert.Equal("10", Query("select Discount from APOS_Discount_Master where Discount_Code=@p0 and POS_Code=@p1 and Code=@p2", code, pos, grp).Rows[0][0].ToString());
             Ui.Run(() => { dm.Close(); main.Close(); });
         }
 
