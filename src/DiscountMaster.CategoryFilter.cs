@@ -180,7 +180,7 @@ namespace POS
                             {
                                 // Unlike the full layout query, this one has no ORDER BY, so the
                                 // row order comes from the database.
-                                string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Category=@Item_Category and APOS_Discount_Master.Firm=@Firm";
+                                string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm where APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Item_Category=@Item_Category and APOS_Item_Master.Firm=@Firm";
                                 da = new SqlDataAdapter(display, con);
                                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                                 da.SelectCommand.Parameters.AddWithValue("@Discount_Code", cmbDisc.Text.Trim());
@@ -245,7 +245,7 @@ namespace POS
                         {
                             // This is the same five-column join as the radioButton12 block above,
                             // filtered to the entered category.
-                            string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code where APOS_Discount_Master.POS_Code=@POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Item_Master.Item_Category=@Item_Category and APOS_Discount_Master.Firm=@Firm";
+                            string display = "select APOS_Item_Master.Item_Code,APOS_Item_Master.Description,APOS_Item_Master.Rate,APOS_Discount_Master.Discount,APOS_Discount_Master.DiscAmt from APOS_Discount_Master RIGHT JOIN APOS_Item_Master ON APOS_Discount_Master.Code=APOS_Item_Master.Item_Code and APOS_Discount_Master.POS_Code=APOS_Item_Master.POS_Code and APOS_Discount_Master.Discount_Code=@Discount_Code and APOS_Discount_Master.Firm=@Firm where APOS_Item_Master.POS_Code=@POS_Code and APOS_Item_Master.Item_Category=@Item_Category and APOS_Item_Master.Firm=@Firm";
                             da = new SqlDataAdapter(display, con);
                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPCode.Text.Trim());
                             da.SelectCommand.Parameters.AddWithValue("@Discount_Code", cmbDisc.Text.Trim());

@@ -160,6 +160,54 @@ namespace POS.Tests
             Ui.Run(() => { dm.Close(); main.Close(); });
         }
 
+        /// <summary>
+        /// An item scheme saved for one category's item: with the code picked again, Auto or
+        /// Manual, the other category lists its own item for entry.
+        /// </summary>
+        [Fact]
+        public void DiscountMasterListsCategoryItemsOutsideTheSavedScheme()
+        {
+            string pos = Unique("P"), a = Unique("I"), b = Unique("I"), ca = Unique("C"), cb = Unique("C"), code = Unique("D");
+            Query("insert into APOS_SaleInfo(POS_Code,POS_Description,POS_Type,Firm) values(@p0,@p0,'T - Self Service','MY COMPANY')", pos);
+            foreach (var ic in new[] { new[] { a, ca }, new[] { b, cb } })
+            {
+                Query("insert into APOS_Item_Category_Master(Item_Code,Item_Description,Firm) values(@p0,@p0,'MY COMPANY')", ic[1]);
+                Query("insert into APOS_Item_Master(Item_Code,POS_Code,Firm,Description,Rate,Item_Category) values(@p0,@p1,'MY COMPANY','ITEM',50,@p2)", ic[0], pos, ic[1]);
+            }
+            Login main = SignIn();
+            Gate(main, "Discount Master", "ADMINSUPERLOGIN");
+            DiscountMaster dm = Ui.Run(() => Ui.OpenForm<DiscountMaster>());
+            Ui.Run(() =>
+            {
+                Ui.Find<ComboBox>(dm, "cmbPCode").Text = pos;
+                Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+                Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
+                Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
+                Ui.Find<RadioButton>(dm, "radioButton12").Checked = true;
+                Ui.Find<RadioButton>(dm, "rbtnFixed").Checked = true;
+                Ui.Find<ComboBox>(dm, "cmbCat").Text = ca;
+                Ui.Find<DataGridView>(dm, "dgvDISCOUNT").Rows[0].Cells[3].Value = "10";
+                Ui.Find<Button>(dm, "btnSave").PerformClick();
+            });
+            Ui.Pump();
+            Assert.Equal(new[] { "Discount Code Created Successfully" }, Ui.TakeMessages());
+            foreach (string mode in new[] { "radioButton14", "radioButton13" })
+            {
+                var shown = Ui.Run(() =>
+                {
+                    Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+                    Ui.Find<RadioButton>(dm, mode).Checked = true;
+                    Ui.Find<RadioButton>(dm, "radioButton12").Checked = true;
+                    Ui.Find<ComboBox>(dm, "cmbCat").Text = cb;
+                    return Ui.Find<DataGridView>(dm, "dgvDISCOUNT").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList();
+                });
+                Assert.Equal(new[] { b }, shown);
+                Ui.Run(() => Ui.Find<ComboBox>(dm, "cmbDisc").Text = "");
+            }
+            Assert.Empty(Ui.TakeMessages());
+            Ui.Run(() => { dm.Close(); main.Close(); });
+        }
+
         [Fact]
         public void AttributesSwitchesAreSavedForThisMachine()
         {
