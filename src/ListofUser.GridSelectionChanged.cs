@@ -90,9 +90,7 @@ namespace POS
                         }
 
                     }
-                    // This title list must stay identical to the one in the else branch. Note that
-                    // "To Item Code Help For Sale/Purchase " ends with a space and only matches a
-                    // title that has the same trailing space.
+                    // This title list must stay identical to the one in the else branch.
                     if (Text == "Code" || Text == "Item Code" || Text == "Item Code Help" || Text == "Item Code From MM Stock" || Text == "Item Code To MM Stock" || Text == "Item Code Help Combo" || Text == "Item Code for Bill Modify"
                     || Text == "Item Code for Bill Refund"
                     || Text == "Help for Change Item Code"
@@ -113,7 +111,7 @@ namespace POS
                     || Text == "Item Help for Purchase Entry" || Text == "Item Help for Purchase Non Entry" || Text == "From Item Help for Item Code"
                     || Text == "To Item Help for Item Code" || Text == "From Item Help for Stock Status" || Text == "To Item Help for Stock Status" || Text == "From Code Help for Quantity on Hand"
                      || Text == "To Code Help for Quantity on Hand" || Text == "From Code Help for Stock Item" || Text == "To Code Help for Stock Item" || Text == "From Code Help for Stock Register"
-                      || Text == "To Code Help for Stock Register" || Text == "From Item Code Help For Sale/Purchase" || Text == "To Item Code Help For Sale/Purchase "
+                      || Text == "To Code Help for Stock Register" || Text == "From Item Code Help For Sale/Purchase" || Text == "To Item Code Help For Sale/Purchase"
                        || Text == "From Item Code Help For CheckList" || Text == "To Item Code Help For CheckList" || Text == "From Code Help for Item Wise Ledger" || Text == "To Code Help for Item Wise Ledger"
                         || Text == "From Code Help for Stock Status on Date" || Text == "To Code Help for Stock Status on Date" || Text == "From Item Help for Item Quantity" || Text == "To Item Help for Item Quantity"
                         || Text == "Help on From Item Supplier Wise Code" || Text == "Help on To Item Supplier Wise Code"
@@ -458,8 +456,7 @@ namespace POS
                     }
 
                     // The titles here appear in a different order than in the first branch, but
-                    // the set must be the same. The trailing space in "To Item Code Help For
-                    // Sale/Purchase " applies here too.
+                    // the set must be the same.
                     if (Text == "Code" || Text == "Item Code" || Text == "Item Code From MM Stock" || Text == "Item Code To MM Stock" || Text == "Item Code Help" || Text == "Item Code Help Combo" || Text == "Item Code for Bill Modify"
                         || Text == "Item Code for Bill Refund"
                         || Text == "Help for Change Item Code"
@@ -480,7 +477,7 @@ namespace POS
                         || Text == "Item Help for Purchase Entry" || Text == "Item Help for Purchase Non Entry" || Text == "From Item Help for Item Code"
                             || Text == "To Item Help for Item Code" || Text == "From Item Help for Stock Status" || Text == "To Item Help for Stock Status" || Text == "From Code Help for Quantity on Hand"
                              || Text == "To Code Help for Quantity on Hand" || Text == "From Code Help for Stock Item" || Text == "To Code Help for Stock Item" || Text == "From Code Help for Stock Register"
-                              || Text == "To Code Help for Stock Register" || Text == "From Item Code Help For Sale/Purchase" || Text == "To Item Code Help For Sale/Purchase " ||
+                              || Text == "To Code Help for Stock Register" || Text == "From Item Code Help For Sale/Purchase" || Text == "To Item Code Help For Sale/Purchase" ||
                               Text == "From Item Code Help For CheckList" || Text == "To Item Code Help For CheckList" || Text == "From Code Help for Item Wise Ledger" || Text == "To Code Help for Item Wise Ledger"
                         || Text == "From Code Help for Stock Status on Date" || Text == "To Code Help for Stock Status on Date" || Text == "From Item Help for Item Quantity" || Text == "To Item Help for Item Quantity"
                         || Text == "Help on From Item Supplier Wise Code" || Text == "Help on To Item Supplier Wise Code"

@@ -300,6 +300,29 @@ namespace POS.Tests
             End(main);
         }
 
+        /// <summary>A row chosen with Select in the To item lookup of the sale/purchase consolidate filter fills the To item.</summary>
+        [Fact]
+        public void SalePurchaseConsolidateToLookupSelectFillsTheToItem()
+        {
+            string t = Tag();
+            Item("A" + t, "POS1");
+            Login main = Begin();
+            var f = Menu<SalePurchaseConsolidate>(main, "SPCR-Sale Purchase Consolidate Report", true);
+            Ui.Run(() => Ui.Call(f.cmbtoitem, "OnKeyDown", new KeyEventArgs(Keys.F1)));
+            Ui.Pump();
+            Ui.Run(() =>
+            {
+                var list = Ui.OpenForm<ListofUser>();
+                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == "A" + t).Cells[0];
+                Ui.Call(list, "btnSelect_Click", list, EventArgs.Empty);
+            });
+            Ui.Pump();
+            Assert.Equal("A" + t, Ui.Run(() => f.cmbtoitem.Text));
+            Assert.Empty(Ui.TakeMessages());
+            End(main);
+        }
+
         /// <summary>A click on a supplier in the To supplier lookup fills the To supplier only.</summary>
         [Fact]
         public void SupplierWiseItemsToLookupClickFillsTheToSupplier()
