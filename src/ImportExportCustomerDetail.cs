@@ -299,8 +299,8 @@ namespace POS
 
                         // Each row is saved by its own call with no shared transaction, so rows
                         // already written stay written if a later one fails.
-                        // insertdataintocustomer catches its own exceptions, so a failing row is
-                        // passed over and the success message below still appears.
+                        // A failing row ends the import in the catch below, without the success
+                        // message.
                         foreach (DataRow row in table.Rows)
                         {
                             // Columns are read by position, not by header text, so the sheet must
@@ -389,8 +389,8 @@ namespace POS
         {
 
             // Writes one sheet row: updates the customer with this Cust_Code if one exists,
-            // otherwise inserts it. Every exception is caught in this method and none reaches the
-            // caller.
+            // otherwise inserts it. Every exception is passed on to the caller, which shows it and
+            // stops the import.
             try
             {
 
@@ -617,12 +617,12 @@ namespace POS
             catch (SqlException w)
             {
                 w.ToString();
-                return;
+                throw;
             }
             catch (Exception e1)
             {
                 e1.ToString();
-                return;
+                throw;
             }
             finally
             {

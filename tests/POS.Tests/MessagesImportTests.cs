@@ -387,6 +387,17 @@ namespace POS.Tests
             Assert.Contains("Customer Details Import Successfully", Ui.TakeMessages());
             Assert.Equal("Imported " + code, Scalar("select Cust_Name from APOS_Customer where Cust_Code=@p0", code));
             Assert.Equal(mobile, Scalar("select Cust_MobileNo from APOS_Customer where Cust_Code=@p0", code));
+            // A row with Y under Send SMS (True/False) is not saved, and the import does not report success.
+            string bad = Unique("IC");
+            using (var xp = new ExcelPackage(new FileInfo(sheet)))
+            {
+                xp.Workbook.Worksheets["CustDetail"].Cells[2, 1].Value = bad;
+                xp.Workbook.Worksheets["CustDetail"].Cells[2, 42].Value = "Y";
+                xp.Save();
+            }
+            Click(f, "btnImport");
+            Assert.DoesNotContain("Customer Details Import Successfully", Ui.TakeMessages());
+            Assert.Null(Scalar("select Cust_Name from APOS_Customer where Cust_Code=@p0", bad));
             // Export: blank format first, then Import.xlsx holds the Customer rows.
             Ui.Run(() => Ui.Find<TextBox>(f, "txtFILEPATH").Text = folder);
             Click(f, "btnBlnkFormat");
