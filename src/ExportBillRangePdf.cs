@@ -325,9 +325,13 @@ namespace POS
                     }
 
                     // If no bill produced a PDF, this array holds one empty string. The merge then
-                    // shows its own error, and the open below still runs.
+                    // shows its own error, and the export stops here: the failed file is not
+                    // opened and the single PDFs are kept.
                     string[] arr = UNITEDBILL.Split(',');
-                    MargeMultiplePDF(arr, pathmergebill + ymm + session + ".pdf"); // this is for merge pdfs created in report
+                    if (!MargeMultiplePDF(arr, pathmergebill + ymm + session + ".pdf")) // this is for merge pdfs created in report
+                    {
+                        return;
+                    }
                     // Opens the merged file in the default PDF viewer. The single files are
                     // deleted only afterwards; the merge has already closed its readers on them.
                     Process.Start(pathmergebill + ymm + session + ".pdf");
@@ -358,10 +362,10 @@ namespace POS
 
         /// <summary>
         /// Appends every page of each file in array order into OutputFile, which is created or
-        /// overwritten. Errors are shown in a message box and not rethrown, so the caller carries
-        /// on as if the merge succeeded.
+        /// overwritten. Errors are shown in a message box and not rethrown; false tells the caller
+        /// that the merge failed.
         /// </summary>
-        public static void MargeMultiplePDF(string[] PDFfileNames, string OutputFile)
+        public static bool MargeMultiplePDF(string[] PDFfileNames, string OutputFile)
         {
             try
             {
@@ -371,7 +375,7 @@ namespace POS
                     PdfCopy copy = new PdfCopy(document, fs);
                     if (copy == null)
                     {
-                        return;
+                        return false;
                     }
 
                     // The document must be open before pages are added to the copy.
@@ -403,10 +407,12 @@ namespace POS
                     copy.Close();
                     document.Close();
                 }
+                return true;
             }
             catch (Exception Exc)
             {
                 MessageBox.Show(Exc.ToString());
+                return false;
             }
         }
 

@@ -170,6 +170,12 @@ namespace POS.Tests
             try
             {
                 Export(pos, n, date);
+                // Without the merge folder the merge fails: that error alone is shown, the failed
+                // file is not opened and the single PDFs are kept.
+                Directory.Delete(merged, true);
+                var shown = ExportRange(n);
+                Assert.True(shown.Count == 1 && !shown[0].Contains("Access denied"), string.Join("\n", shown));
+                Assert.True(File.Exists(single + "R" + n + ".pdf"));
             }
             finally
             {
@@ -177,9 +183,9 @@ namespace POS.Tests
             }
         }
 
-        void Export(string pos, int n, DateTime date)
+        /// <summary>Exports bills n and n + 1 of the range screen and returns the messages shown.</summary>
+        static System.Collections.Generic.List<string> ExportRange(int n)
         {
-            string merged = Path.Combine(Dir, "merged") + "/";
             var f = Open<ExportBillRangePdf>("Export Bill Range to PDF");
             Ui.Run(() =>
             {
@@ -189,8 +195,16 @@ namespace POS.Tests
                 to.SelectedIndex = to.FindStringExact((n + 1).ToString());
                 Ui.Find<Button>(f, "btnOk").PerformClick();
             });
-            // Opening the merged file with Process.Start fails under mono (Access denied): the program shows that.
             var shown = Ui.TakeMessages();
+            Ui.Run(() => f.Close());
+            return shown;
+        }
+
+        void Export(string pos, int n, DateTime date)
+        {
+            string merged = Path.Combine(Dir, "merged") + "/";
+            // Opening the merged file with Process.Start fails under mono (Access denied): the program shows that.
+            var shown = ExportRange(n);
             Assert.True(shown.Count == 1 && shown[0].Contains("Access denied"), string.Join("\n", shown));
             string file = merged + date.ToString("MMMM") + Session() + ".pdf";
             Assert.True(File.Exists(file));
@@ -202,7 +216,6 @@ namespace POS.Tests
             Assert.Contains("R" + n + pos, text);
             Assert.Contains("R" + (n + 1) + pos, text);
             Assert.DoesNotContain("R" + (n + 2), text);
-            Ui.Run(() => f.Close());
         }
     }
 }
