@@ -240,10 +240,15 @@ namespace POS
                             // The start row is inserted first, so another machine checking the
                             // same date sees the day end as in process. The end mark is written
                             // only after stock and the report. Each step catches and shows its own
-                            // errors, so later steps still run and the success message still
-                            // appears.
+                            // errors. A failed stock roll-forward stops the day end here, with no
+                            // report, end mark or success message, so the date stays in process;
+                            // after any other failure the later steps still run and the success
+                            // message still appears.
                             STARTDAYEND();
-                            STOCK();
+                            if (!STOCK())
+                            {
+                                return;
+                            }
                             DSR();
                             ENDDAYEND();
                         }
@@ -367,7 +372,7 @@ namespace POS
             }
 
         }
-        private void STOCK()
+        private bool STOCK()
         {
             try
             {
@@ -649,14 +654,17 @@ namespace POS
                         }
                     }
                 }
+                return true;
             }
             catch (SqlException exm)
             {
                 MessageBox.Show(exm.Message, "ERROR - 583", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             catch (Exception exe)
             {
                 MessageBox.Show(exe.Message, "ERROR - 587", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             finally
             {

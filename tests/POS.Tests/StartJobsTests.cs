@@ -448,6 +448,25 @@ namespace POS.Tests
             CloseAll(main);
         }
 
+        /// <summary>An item as the item sheet import writes it (no alternate unit columns) stops the
+        /// stock roll-forward: the error is shown, and the day is neither reported done nor closed.</summary>
+        [Fact]
+        public void SelectedDateDayEndStopsWhenTheStockCannotBeRolled()
+        {
+            DateTime run = DateTime.Today.AddDays(-1);
+            string firm = NewFirm(run, true);
+            Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,UOM,Opening_Balance,QOH,FQOH,MRP,Purchase_Cost,Location,Firm) values('IT2','SHEET ITEM','PCS','0',3,0,'10','6','MAIN',@f)", "@f", firm);
+            Login main = SignIn(firm);
+            Menu(main, "Selected Date Day End");
+            SelectedDateDayEnd f = Ui.Run(() => Ui.OpenForm<SelectedDateDayEnd>());
+            Ui.TakeMessages();
+            Ui.Run(() => { Ui.Find<DateTimePicker>(f, "dateDayEnd").Value = run; Ui.Find<Button>(f, "btnOK").PerformClick(); });
+            Ui.Pump();
+            Assert.DoesNotContain("DAYEND DONE SUCCESSFULLY!!", Ui.TakeMessages());
+            Assert.NotEqual("Y", Convert.ToString(Scalar("select DayEnd from AUTO_DAYENDINFO where Firm=@f and DayEndDate=@d", "@f", firm, "@d", run)));
+            CloseAll(main);
+        }
+
         [Fact]
         public void DayEndInfoListsTheFirmsDayEndsAndAnAdminDeletesOne()
         {
