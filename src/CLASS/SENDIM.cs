@@ -49,9 +49,8 @@ namespace POS.CLASS
         /// <summary>
         /// Exports the invoice for bill billno on date under the layout file btype.rpt, then mails
         /// it from eid to seid. The file is written even when the mail is not sent. Any exception,
-        /// from the database, report, file or SMTP, is caught here. The method always returns "MAIL
-        /// SEND" whether or not the mail went out, so callers cannot use the return value to tell
-        /// success from failure.
+        /// from the database, report, file or SMTP, closes the connection and reaches the caller.
+        /// Otherwise the method returns "MAIL SEND", also when offline and no mail was attempted.
         /// </summary>
         public static string SendMail(string billno, string date, string firm, string session, string pcode, string eid, string epwd, string seid, string sno, string btype, string comsname)
         {
@@ -489,9 +488,10 @@ namespace POS.CLASS
             {
 
                 ex.ToString();
-                // Closes the shared connection after any failure. ex.ToString() builds a string
-                // that is discarded, so the error text is not kept.
+                // Closes the shared connection after any failure and passes the error on to the
+                // caller, which shows it.
                 con.Close();
+                throw;
             }
 
             return "MAIL SEND";

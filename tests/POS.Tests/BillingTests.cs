@@ -352,6 +352,13 @@ namespace POS.Tests
                     Assert.Contains("X-Envelope-To: buyer@shop.example", m);
                     Assert.Contains(billNo.Replace("/", " ") + "-" + DateTime.Today.ToString("dd MMMM yyyy") + ".pdf", m);
                 }
+                // With the mail server down the next bill is still saved, and the failed mail is shown.
+                pos = BillOfTwoItems(out a, out b);
+                Ui.Run(() => Ui.Find<TextBox>(pos, "txtEMAILID").Text = "buyer@shop.example");
+                Ui.TakeMessages();
+                using (StandIn.SmsGateway())
+                    SaveBill(pos);
+                Assert.Single(Ui.TakeMessages());
             }
             finally
             {
