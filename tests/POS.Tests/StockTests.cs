@@ -116,7 +116,14 @@ namespace POS.Tests
         /// <summary>Opens the item lookup with this handler and double-clicks the item's row.</summary>
         static void Pick(Form owner, string opener, string code)
         {
-            Ui.Run(() => Ui.Call(owner, opener, owner, EventArgs.Empty));
+            Pick(() => Ui.Call(owner, opener, owner, EventArgs.Empty), code, DoubleClick);
+        }
+
+        /// <summary>Opens a code help with open, makes the code's row current and hands it to pick
+        /// (dialog, grid, row index), the way a user picks it.</summary>
+        static void Pick(Action open, string code, Action<ListofUser, DataGridView, int> pick)
+        {
+            Ui.Run(open);
             Ui.Pump();
             Ui.Run(() =>
             {
@@ -124,10 +131,15 @@ namespace POS.Tests
                 var grid = Ui.Find<DataGridView>(list, "dgvHELP");
                 int i = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == code).Index;
                 grid.CurrentCell = grid.Rows[i].Cells[0];
-                Ui.Call(list, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i));
+                pick(list, grid, i);
             });
             Ui.Pump();
         }
+
+        static void DoubleClick(ListofUser list, DataGridView grid, int i) { Ui.Call(list, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i)); }
+
+        /// <summary>F1 on a lookup box, as a user opens its code help.</summary>
+        static Action F1(Control box) { return () => Ui.Call(box, "OnKeyDown", new KeyEventArgs(Keys.F1)); }
 
         /// <summary>One sold line and its bill, with the columns POSBilling's BILLRECORD / BILLPRINTRECORD fill.</summary>
         static void Bill(string pos, string bill, string item, DateTime date, double qty, double amount, string person = "")
@@ -283,17 +295,7 @@ namespace POS.Tests
             Item("A" + t, "POS1");
             Login main = Begin();
             var f = Menu<StockStatusOnDate>(main, "SSORD-Stock Status On Date Report", true);
-            Ui.Run(() => Ui.Call(f.cmbtoCode, "OnKeyDown", new KeyEventArgs(Keys.F1)));
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                var list = Ui.OpenForm<ListofUser>();
-                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
-                int i = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == "A" + t).Index;
-                grid.CurrentCell = grid.Rows[i].Cells[0];
-                Ui.Call(list, "dataGridView1_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i));
-            });
-            Ui.Pump();
+            Pick(F1(f.cmbtoCode), "A" + t, DoubleClick);
             Assert.Equal("A" + t, Ui.Run(() => f.cmbtoCode.Text));
             Assert.Equal("", Ui.Run(() => f.cmbFrmCode.Text));
             Assert.Empty(Ui.TakeMessages());
@@ -308,16 +310,7 @@ namespace POS.Tests
             Item("A" + t, "POS1");
             Login main = Begin();
             var f = Menu<SalePurchaseConsolidate>(main, "SPCR-Sale Purchase Consolidate Report", true);
-            Ui.Run(() => Ui.Call(f.cmbtoitem, "OnKeyDown", new KeyEventArgs(Keys.F1)));
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                var list = Ui.OpenForm<ListofUser>();
-                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == "A" + t).Cells[0];
-                Ui.Call(list, "btnSelect_Click", list, EventArgs.Empty);
-            });
-            Ui.Pump();
+            Pick(F1(f.cmbtoitem), "A" + t, (list, grid, i) => Ui.Call(list, "btnSelect_Click", list, EventArgs.Empty));
             Assert.Equal("A" + t, Ui.Run(() => f.cmbtoitem.Text));
             Assert.Empty(Ui.TakeMessages());
             End(main);
@@ -331,17 +324,7 @@ namespace POS.Tests
             Sql("INSERT INTO APOS_Supplier_Master(Supplier_Code,Supplier_Name) VALUES(@p0,@p0)", s);
             Login main = Begin();
             var f = Menu<SupplierWiseItems>(main, "SWIR-Supplier Wise Item Report", true);
-            Ui.Run(() => Ui.Call(f.cmbTSupp, "OnKeyDown", new KeyEventArgs(Keys.F1)));
-            Ui.Pump();
-            Ui.Run(() =>
-            {
-                var list = Ui.OpenForm<ListofUser>();
-                var grid = Ui.Find<DataGridView>(list, "dgvHELP");
-                int i = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == s).Index;
-                grid.CurrentCell = grid.Rows[i].Cells[0];
-                Ui.Call(list, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(0, i));
-            });
-            Ui.Pump();
+            Pick(F1(f.cmbTSupp), s, (list, grid, i) => Ui.Call(list, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(0, i)));
             Assert.Equal(s, Ui.Run(() => f.cmbTSupp.Text));
             Assert.Equal("", Ui.Run(() => f.cmbFSupp.Text));
             Assert.Empty(Ui.TakeMessages());
