@@ -66,15 +66,17 @@ namespace POS.Report
 
                 reportpath = @"C:\ZENTETRA\";
 
-                // Rows are filtered only by bill number range and date. The joins match on item
-                // code, bill number and POS code alone, with no firm or session. If Bill_No is a
+                // Rows are filtered by bill number range, date, firm and session. The joins match
+                // each bill line to its own till's, session's and firm's rows. If Bill_No is a
                 // text column, BETWEEN follows string order, so the range "2" to "10" selects
                 // nothing.
-                string reportquery = "SELECT APOS_Billing.Bill_No,APOS_Billing.POS_Code,APOS_Billing.Date,APOS_Billing.Item_Code, APOS_Billing.Item_Description, APOS_Billing.Quantity, APOS_Billing.Rate, APOS_Billing.NetAmount, APOS_Item_Master.UOM,APOS_SaleInfo.Company_Name,APOS_BillPrint.Discount,APOS_BillPrint.Sale_Person,APOS_SaleInfo.Company_Code,APOS_SaleInfo.Bill_Header,APOS_SaleInfo.Bill_Footer,APOS_CustBill.Cust_Name,APOS_CustBill.Address,APOS_CustBill.Mobile_No FROM APOS_Billing INNER JOIN APOS_Item_Master ON APOS_Billing.Item_Code = APOS_Item_Master.Item_Code INNER JOIN APOS_BillPrint ON APOS_Billing.Bill_No = APOS_BillPrint.Bill_No INNER JOIN APOS_SaleInfo ON APOS_Billing.POS_Code=APOS_SaleInfo.POS_Code Inner Join APOS_CustBill on APOS_Billing.Bill_No=APOS_CustBill.Bill_No where APOS_BillPrint.Bill_No between @FromBillNo and @ToBillNo and APOS_BillPrint.Date=Convert(DateTime,@BillDate,103)";
+                string reportquery = "SELECT APOS_Billing.Bill_No,APOS_Billing.POS_Code,APOS_Billing.Date,APOS_Billing.Item_Code, APOS_Billing.Item_Description, APOS_Billing.Quantity, APOS_Billing.Rate, APOS_Billing.NetAmount, APOS_Item_Master.UOM,APOS_SaleInfo.Company_Name,APOS_BillPrint.Discount,APOS_BillPrint.Sale_Person,APOS_SaleInfo.Company_Code,APOS_SaleInfo.Bill_Header,APOS_SaleInfo.Bill_Footer,APOS_CustBill.Cust_Name,APOS_CustBill.Address,APOS_CustBill.Mobile_No FROM APOS_Billing INNER JOIN APOS_Item_Master ON APOS_Billing.Item_Code = APOS_Item_Master.Item_Code and APOS_Billing.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_BillPrint ON APOS_Billing.Bill_No = APOS_BillPrint.Bill_No and APOS_Billing.POS_Code=APOS_BillPrint.POS_Code and APOS_Billing.Session=APOS_BillPrint.Session and APOS_Billing.Firm=APOS_BillPrint.Firm INNER JOIN APOS_SaleInfo ON APOS_Billing.POS_Code=APOS_SaleInfo.POS_Code and APOS_Billing.Firm=APOS_SaleInfo.Firm Inner Join APOS_CustBill on APOS_Billing.Bill_No=APOS_CustBill.Bill_No and APOS_Billing.POS_Code=APOS_CustBill.POS_Code and APOS_Billing.Session=APOS_CustBill.Session and APOS_Billing.Firm=APOS_CustBill.Firm where APOS_BillPrint.Bill_No between @FromBillNo and @ToBillNo and APOS_BillPrint.Date=Convert(DateTime,@BillDate,103) and APOS_BillPrint.Firm=@Firm and APOS_BillPrint.Session=@Session";
                 da = new SqlDataAdapter(reportquery, con);
                 da.SelectCommand.Parameters.AddWithValue("@FromBillNo", Billno ?? string.Empty);
                 da.SelectCommand.Parameters.AddWithValue("@ToBillNo", tBillno ?? string.Empty);
                 da.SelectCommand.Parameters.AddWithValue("@BillDate", billdate ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@Session", session ?? string.Empty);
                 dt = new DataTable();
                 // Fill opens the closed connection itself and closes it again afterwards.
                 da.Fill(dt);

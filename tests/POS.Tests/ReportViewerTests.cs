@@ -205,6 +205,38 @@ namespace POS.Tests
         }
 
         /// <summary>
+        /// The bill range reprint (ReprintBillReportRange, which no screen of the program opens, so
+        /// it is given its range as a caller's BILLRANGE does) lists the firm's and session's bill
+        /// line once with its own customer when another firm has a bill of the same number that day.
+        /// </summary>
+        [Fact]
+        public void BillRangeReprintListsTheFirmsBillLineOnce()
+        {
+            Login main = Main();
+            string n = Uid(), pos = "T" + n, no = "R" + n, item = "I" + n, ssn = Session(main);
+            DateTime day = Day(main).AddDays(-1);
+            Exec("INSERT INTO APOS_Item_Master(Item_Code,Description,POS_Code,Firm,UOM,Location) VALUES(@i,@i,@p,@f,'PCS','MAIN')", CommandType.Text, "@i", item, "@p", pos, "@f", Firm);
+            foreach (string[] b in new[] { new[] { Firm, "2", "OWN BUYER" }, new[] { "OTHER FIRM", "5", "OTHER FIRM" } })
+            {
+                Exec("INSERT INTO APOS_SaleInfo(POS_Code,Firm,Company_Name,Company_Code) VALUES(@p,@f,@f,'001')", CommandType.Text, "@p", pos, "@f", b[0]);
+                Exec("INSERT INTO APOS_Billing(Bill_No,POS_Code,Date,Item_Code,Item_Description,Quantity,Rate,NetAmount,Location,Session,Firm) VALUES(@o,@p,@d,@i,@i,@q,50,100,'MAIN',@s,@f)",
+                    CommandType.Text, "@o", no, "@p", pos, "@d", day, "@i", item, "@q", b[1], "@s", ssn, "@f", b[0]);
+                Exec("INSERT INTO APOS_BillPrint(Bill_No,POS_Code,Date,Location,Session,Firm,Amount) VALUES(@o,@p,@d,'MAIN',@s,@f,100)", CommandType.Text, "@o", no, "@p", pos, "@d", day, "@s", ssn, "@f", b[0]);
+                Exec("INSERT INTO APOS_CustBill(Cust_Code,Cust_Name,Bill_No,POS_Code,Location,Session,Firm) VALUES('WALKIN',@c,@o,@p,'MAIN',@s,@f)", CommandType.Text, "@c", b[2], "@o", no, "@p", pos, "@s", ssn, "@f", b[0]);
+            }
+            var rows = Ui.Run(() =>
+            {
+                var f = new Report.ReprintBillReportRange();
+                f.BILLRANGE(new ComboBox { Text = no }, new ComboBox { Text = no }, day.ToString("dd/MM/yyyy"), "001", Firm, Firm, ssn);
+                f.Show();
+                return Rows(Doc(f));
+            });
+            Assert.Equal(new[] { "2 OWN BUYER" }, rows.Rows.Cast<DataRow>().Select(r => r["Quantity"] + " " + r["Cust_Name"]));
+            Assert.Empty(Ui.TakeMessages());
+            CloseAll(main);
+        }
+
+        /// <summary>
         /// Reprinting an A5 order (ReOrderForm, which no screen of the program opens, so it is
         /// given its order as a caller's ORDERNO does) hands the report the order's lines and the
         /// header it was asked for.
