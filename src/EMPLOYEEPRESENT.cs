@@ -271,8 +271,8 @@ namespace POS
                             h = "N";
                         }
                         // Each row is its own insert, opened and closed separately with no
-                        // transaction. If one fails, the loop stops with the earlier rows kept,
-                        // and from then on the date counts as saved.
+                        // transaction. If one fails, the loop stops with the earlier rows kept and
+                        // the error is shown, and from then on the date counts as saved.
                         string str1 = "insert into AUTO_EmployeeAttendance(Employee_Id,Employee_Name,Present,Absent,Leave,Holiday,Date,Time)values(@Employee_Id,@Employee_Name,@Present,@Absent,@Leave,@Holiday,@Date,@Time)";
                         cmd = new SqlCommand(str1, con);
                         cmd.Parameters.AddWithValue("@Employee_Id", dgvAttendance.Rows[i].Cells[4].Value);
@@ -383,11 +383,11 @@ namespace POS
             }
             catch (SqlException sqle)
             {
-                sqle.ToString();
+                MessageBox.Show(sqle.Message);
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message);
             }
             finally
             {
