@@ -418,13 +418,16 @@ namespace POS
         }
 
         /// <summary>
-        /// Ticks cell 1 on every row without clearing the other cells.
+        /// Ticks cell 1 on every row and clears cells 0, 2 and 3, as ticking Absent does.
         /// </summary>
         private void btnReset_Click(object sender, EventArgs e)
         {
             for (int i = 0; i < dgvAttendance.Rows.Count; i++)
             {
                 ((DataGridViewCheckBoxCell)dgvAttendance.Rows[i].Cells[1]).Value = true;
+                ((DataGridViewCheckBoxCell)dgvAttendance.Rows[i].Cells[0]).Value = false;
+                ((DataGridViewCheckBoxCell)dgvAttendance.Rows[i].Cells[2]).Value = false;
+                ((DataGridViewCheckBoxCell)dgvAttendance.Rows[i].Cells[3]).Value = false;
             }
         }
 

@@ -312,11 +312,13 @@ namespace POS.Tests
             Click(f, "btnADD");
             DataGridViewRow b = row("EB" + u);
             Assert.True(Ui.Run(() => (bool)b.Cells[1].Value));
+            // Reset marks everyone absent again, A included; then B is on leave
+            Click(f, "btnReset");
             Ui.Run(() => { b.Cells[1].Value = false; b.Cells[2].Value = true; });
             Click(f, "btnOK");
             Assert.Contains("Attendance Modify Successfully", Ui.TakeMessages());
             Assert.Equal("NNYN", marks("EB" + u));
-            Assert.Equal("YNNN", marks("EA" + u));
+            Assert.Equal("NYNN", marks("EA" + u));
             CloseAll();
         }
 
