@@ -56,6 +56,20 @@ namespace POS.Tests
             }
         }
 
+        /// <summary>
+        /// Fills Discount Master's header for an Item scheme: counter, code, description, Active,
+        /// and Fixed or Open mode. Call on the UI thread.
+        /// </summary>
+        static void ItemScheme(DiscountMaster dm, string pos, string code, bool open)
+        {
+            Ui.Find<ComboBox>(dm, "cmbPCode").Text = pos;
+            Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
+            Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
+            Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
+            Ui.Find<RadioButton>(dm, "radioButton12").Checked = true;
+            Ui.Find<RadioButton>(dm, open ? "rbtnOpen" : "rbtnFixed").Checked = true;
+        }
+
         static string Unique(string prefix)
         {
             return prefix + DateTime.Now.Ticks.ToString().Substring(10);
@@ -144,12 +158,7 @@ namespace POS.Tests
             {
                 Ui.Run(() =>
                 {
-                    Ui.Find<ComboBox>(dm, "cmbPCode").Text = pos;
-                    Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
-                    Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
-                    Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
-                    Ui.Find<RadioButton>(dm, "radioButton12").Checked = true;
-                    Ui.Find<RadioButton>(dm, open ? "rbtnOpen" : "rbtnFixed").Checked = true;
+                    ItemScheme(dm, pos, code, open);
                     Ui.Find<DataGridView>(dm, "dgvDISCOUNT").Rows[0].Cells[3].Value = "10";
                     Ui.Find<Button>(dm, "btnSave").PerformClick();
                 });
@@ -179,12 +188,7 @@ namespace POS.Tests
             DiscountMaster dm = Ui.Run(() => Ui.OpenForm<DiscountMaster>());
             Ui.Run(() =>
             {
-                Ui.Find<ComboBox>(dm, "cmbPCode").Text = pos;
-                Ui.Find<ComboBox>(dm, "cmbDisc").Text = code;
-                Ui.Find<TextBox>(dm, "txtDescription").Text = "TEN OFF";
-                Ui.Find<ComboBox>(dm, "cmbStatus").Text = "A-Active";
-                Ui.Find<RadioButton>(dm, "radioButton12").Checked = true;
-                Ui.Find<RadioButton>(dm, "rbtnFixed").Checked = true;
+                ItemScheme(dm, pos, code, false);
                 Ui.Find<ComboBox>(dm, "cmbCat").Text = ca;
                 Ui.Find<DataGridView>(dm, "dgvDISCOUNT").Rows[0].Cells[3].Value = "10";
                 Ui.Find<Button>(dm, "btnSave").PerformClick();
